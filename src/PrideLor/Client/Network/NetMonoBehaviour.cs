@@ -1,0 +1,27 @@
+using UnityEngine;
+
+namespace PrideLor.Client.Network
+{
+    /// <summary>
+    /// A script that receives messages: its observer is known to NetworkMgr while the script lives.
+    /// </summary>
+    public class NetMonoBehaviour : MonoBehaviour
+    {
+        private NetMsgObserver m_NetObserver = new NetMsgObserver();
+
+        public NetMonoBehaviour()
+        {
+            NetworkMgr.AddObserver(m_NetObserver);
+        }
+
+        protected NetMsgObserver NetObserver
+        {
+            get { return m_NetObserver; }
+        }
+
+        protected virtual void OnDestroy()
+        {
+            NetworkMgr.RemoveObserver(m_NetObserver);
+        }
+    }
+}

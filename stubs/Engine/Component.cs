@@ -1,0 +1,60 @@
+// Stand-in for the engine's UnityEngine.Component and Behaviour: a part of a GameObject.
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject m_GameObject;
+
+        public GameObject gameObject
+        {
+            get { return m_GameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return m_GameObject.transform; }
+        }
+
+        public override string name
+        {
+            get { return m_GameObject.name; }
+            set { m_GameObject.name = value; }
+        }
+
+        public T GetComponent<T>() where T : class
+        {
+            return m_GameObject.GetComponent<T>();
+        }
+
+        internal override void DestroyNow()
+        {
+            if (m_GameObject != null)
+            {
+                m_GameObject.RemoveComponent(this);
+            }
+            base.DestroyNow();
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        private bool m_bEnabled = true;
+
+        public bool enabled
+        {
+            get { return m_bEnabled; }
+            set
+            {
+                if (m_bEnabled == value)
+                {
+                    return;
+                }
+                m_bEnabled = value;
+                if (m_GameObject != null && m_GameObject.activeInHierarchy && this is MonoBehaviour)
+                {
+                    ((MonoBehaviour)this).CallMessage(value ? "OnEnable" : "OnDisable");
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,89 @@
+// Stand-in for the engine's UnityEngine.MonoBehaviour: a script whose Awake, OnEnable, Start,
+// Update and OnDestroy the frame loop calls by name, as the engine does.
+using System;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool m_bAwoken;
+        internal bool m_bStarted;
+
+        internal static MethodInfo FindMethod(Type type, string methodName)
+        {
+            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            {
+                MethodInfo method = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (method != null)
+                {
+                    return method;
+                }
+            }
+            return null;
+        }
+
+        internal bool CallMessage(string methodName, params object[] args)
+        {
+            MethodInfo method = FindMethod(GetType(), methodName);
+            if (method == null || method.GetParameters().Length != args.Length)
+            {
+                return false;
+            }
+            try
+            {
+                object result = method.Invoke(this, args);
+                if (result is System.Collections.IEnumerator)
+                {
+                    StartCoroutine((System.Collections.IEnumerator)result);
+                }
+            }
+            catch (TargetInvocationException ex)
+            {
+                Debug.LogException(ex.InnerException);
+            }
+            return true;
+        }
+
+        internal void Awaken()
+        {
+            if (m_bAwoken)
+            {
+                return;
+            }
+            m_bAwoken = true;
+            EngineLoop.Add(this);
+            CallMessage("Awake");
+            if (enabled && !m_bDestroyed)
+            {
+                CallMessage("OnEnable");
+            }
+        }
+
+        internal override void DestroyNow()
+        {
+            if (m_bDestroyed)
+            {
+                return;
+            }
+            if (m_bAwoken)
+            {
+                if (enabled && m_GameObject.activeInHierarchy)
+                {
+                    CallMessage("OnDisable");
+                }
+                CallMessage("OnDestroy");
+            }
+            EngineLoop.Remove(this);
+            base.DestroyNow();
+        }
+
+        public Coroutine StartCoroutine(System.Collections.IEnumerator routine)
+        {
+            Coroutine coroutine = new Coroutine(this, routine);
+            EngineLoop.AddCoroutine(coroutine);
+            coroutine.Step();
+            return coroutine;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the engine's UnityEngine.Resources: loads from the Resources folder beside the program.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        public static string RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+        /// <summary>
+        /// A path with no file gives null, as the engine does.
+        /// </summary>
+        public static Object Load(string path)
+        {
+            string dir = Path.GetDirectoryName(Path.Combine(RootPath, path));
+            if (!Directory.Exists(dir))
+            {
+                return null;
+            }
+            foreach (string file in Directory.GetFiles(dir, Path.GetFileName(path) + ".*"))
+            {
+                byte[] bytes = File.ReadAllBytes(file);
+                return new TextAsset { name = Path.GetFileName(path), bytes = bytes, text = System.Text.Encoding.UTF8.GetString(bytes) };
+            }
+            return null;
+        }
+    }
+}
