@@ -1,0 +1,4 @@
+namespace PrideLor.Client.Logic.Tips
+{
+    public delegate void CallBKNoData();
+}
