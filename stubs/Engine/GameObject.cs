@@ -8,6 +8,7 @@ namespace UnityEngine
     {
         internal List<Component> m_Components = new List<Component>();
         private bool m_bActiveSelf = true;
+        internal bool m_bAsset;
 
         public GameObject()
             : this("New Game Object")
@@ -42,7 +43,7 @@ namespace UnityEngine
             get
             {
                 Transform parent = transform.parent;
-                return m_bActiveSelf && (parent == null || parent.gameObject.activeInHierarchy);
+                return m_bActiveSelf && !m_bAsset && (parent == null || parent.gameObject.activeInHierarchy);
             }
         }
 
@@ -58,6 +59,11 @@ namespace UnityEngine
             {
                 ActiveChanged(value);
             }
+        }
+
+        internal void SetActiveSelf(bool value)
+        {
+            m_bActiveSelf = value;
         }
 
         internal void ActiveChanged(bool active)

@@ -27,6 +27,31 @@ namespace UnityEngine
             Destroy(obj);
         }
 
+        public static Object Instantiate(Object original)
+        {
+            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject copy = Prefab.Clone(source);
+            copy.name = source.name + "(Clone)";
+            if (copy.activeInHierarchy)
+            {
+                copy.ActiveChanged(true);
+            }
+            if (original is GameObject)
+            {
+                return copy;
+            }
+            return copy.GetComponent(original.GetType());
+        }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            Object copy = Instantiate(original);
+            Transform transform = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
+            transform.position = position;
+            transform.rotation = rotation;
+            return copy;
+        }
+
         public static void DontDestroyOnLoad(Object obj)
         {
         }

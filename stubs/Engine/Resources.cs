@@ -1,5 +1,6 @@
 // Stand-in for the engine's UnityEngine.Resources: loads from the Resources folder beside the program.
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -7,6 +8,7 @@ namespace UnityEngine
     public static class Resources
     {
         public static string RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+        private static Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>();
 
         /// <summary>
         /// A path with no file gives null, as the engine does.
@@ -20,6 +22,16 @@ namespace UnityEngine
             }
             foreach (string file in Directory.GetFiles(dir, Path.GetFileName(path) + ".*"))
             {
+                if (file.EndsWith(".prefab"))
+                {
+                    GameObject prefab;
+                    if (!s_Prefabs.TryGetValue(path, out prefab))
+                    {
+                        prefab = Prefab.Parse(Path.GetFileName(path), File.ReadAllText(file));
+                        s_Prefabs[path] = prefab;
+                    }
+                    return prefab;
+                }
                 byte[] bytes = File.ReadAllBytes(file);
                 return new TextAsset { name = Path.GetFileName(path), bytes = bytes, text = System.Text.Encoding.UTF8.GetString(bytes) };
             }

@@ -25,6 +25,37 @@ namespace UnityEngine
             }
         }
 
+        public Vector3 localPosition { get; set; }
+        public Vector3 localScale { get; set; } = Vector3.one;
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+
+        public Vector3 localEulerAngles
+        {
+            get { return localRotation.eulerAngles; }
+            set { localRotation = Quaternion.Euler(value); }
+        }
+
+        /// <summary>
+        /// World values add the parents' local values; the stand-in does not rotate or scale them.
+        /// </summary>
+        public Vector3 position
+        {
+            get { return m_Parent == null ? localPosition : m_Parent.position + localPosition; }
+            set { localPosition = m_Parent == null ? value : value - m_Parent.position; }
+        }
+
+        public Quaternion rotation
+        {
+            get { return m_Parent == null ? localRotation : Quaternion.Euler(m_Parent.rotation.eulerAngles + localEulerAngles); }
+            set { localRotation = m_Parent == null ? value : Quaternion.Euler(value.eulerAngles - m_Parent.rotation.eulerAngles); }
+        }
+
+        public Vector3 eulerAngles
+        {
+            get { return rotation.eulerAngles; }
+            set { rotation = Quaternion.Euler(value); }
+        }
+
         public int childCount
         {
             get { return m_Children.Count; }
