@@ -132,6 +132,35 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>
+        /// Calls the named method on every script of this object that has it.
+        /// </summary>
+        public void SendMessage(string methodName)
+        {
+            SendMessage(methodName, null);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (Component component in m_Components.ToArray())
+            {
+                MonoBehaviour script = component as MonoBehaviour;
+                if (script != null && !script.CallMessage(methodName, value))
+                {
+                    script.CallMessage(methodName);
+                }
+            }
+        }
+
+        public void BroadcastMessage(string methodName, object value)
+        {
+            SendMessage(methodName, value);
+            foreach (Transform child in transform.m_Children.ToArray())
+            {
+                child.gameObject.BroadcastMessage(methodName, value);
+            }
+        }
+
         internal override void DestroyNow()
         {
             if (m_bDestroyed)

@@ -1,0 +1,128 @@
+using System.Collections;
+using System.Collections.Generic;
+using PrideLor.Client.Common;
+using UnityEngine;
+
+/// <summary>
+/// Opens windows from their prefabs (UI/&lt;UIFlag name&gt;) and keeps which are shown.
+/// </summary>
+public static class UIMgr
+{
+    private static Dictionary<UIFlag, UIWnd> s_Windows = new Dictionary<UIFlag, UIWnd>();
+    private static List<UIFlag> s_Showing = new List<UIFlag>();
+
+    public static void ShowUISync(UIFlag showID)
+    {
+        ShowUISync(showID, null, UIFlag.none);
+    }
+
+    public static void ShowUISync(UIFlag showID, object exData)
+    {
+        ShowUISync(showID, exData, UIFlag.none);
+    }
+
+    public static void ShowUISync(UIFlag showID, object exData, UIFlag hideID)
+    {
+        if (hideID != UIFlag.none)
+        {
+            HideUI(hideID);
+        }
+        UIWnd wnd = LoadWnd(showID);
+        if (wnd == null)
+        {
+            return;
+        }
+        wnd.gameObject.SetActive(true);
+        if (!s_Showing.Contains(showID))
+        {
+            s_Showing.Add(showID);
+        }
+        wnd.OnShowWnd(new WndData { UIID = showID, ExData = exData });
+    }
+
+    public static IEnumerator ShowUIAsync(UIFlag showID)
+    {
+        return ShowUIAsync(showID, null);
+    }
+
+    public static IEnumerator ShowUIAsync(UIFlag showID, object exData)
+    {
+        ShowUISync(showID, exData);
+        yield break;
+    }
+
+    public static IEnumerator SwitchUIAsync(UIFlag showID)
+    {
+        foreach (UIFlag flag in s_Showing.ToArray())
+        {
+            HideUI(flag);
+        }
+        ShowUISync(showID);
+        yield break;
+    }
+
+    public static void PrepareUIAsync(UIFlag uiFlag)
+    {
+        UIWnd wnd = LoadWnd(uiFlag);
+        if (wnd != null && !s_Showing.Contains(uiFlag))
+        {
+            wnd.gameObject.SetActive(false);
+        }
+    }
+
+    public static void HideUI(UIFlag hideID)
+    {
+        UIWnd wnd;
+        if (!s_Showing.Remove(hideID) || !s_Windows.TryGetValue(hideID, out wnd) || wnd == null)
+        {
+            return;
+        }
+        wnd.OnHideWnd();
+        wnd.gameObject.SetActive(false);
+    }
+
+    public static bool IsUIShowing(UIFlag uiFlag)
+    {
+        return s_Showing.Contains(uiFlag);
+    }
+
+    public static void DestoryAllUI()
+    {
+        foreach (UIFlag flag in s_Showing.ToArray())
+        {
+            HideUI(flag);
+        }
+        foreach (UIWnd wnd in s_Windows.Values)
+        {
+            Object.Destroy(wnd.gameObject);
+        }
+        s_Windows.Clear();
+    }
+
+    public static IEnumerator DestoryAllUIAsync()
+    {
+        DestoryAllUI();
+        yield break;
+    }
+
+    private static UIWnd LoadWnd(UIFlag uiFlag)
+    {
+        UIWnd wnd;
+        if (s_Windows.TryGetValue(uiFlag, out wnd) && wnd != null)
+        {
+            return wnd;
+        }
+        GameObject prefab = Resources.Load("UI/" + uiFlag) as GameObject;
+        if (prefab == null)
+        {
+            Debug.LogError("UIMgr, no prefab UI/" + uiFlag);
+            return null;
+        }
+        GameObject go = (GameObject)Object.Instantiate(prefab);
+        go.name = uiFlag.ToString();
+        wnd = go.GetComponent<UIWnd>();
+        wnd.UIID = uiFlag;
+        s_Windows[uiFlag] = wnd;
+        return wnd;
+    }
+}

@@ -1,0 +1,26 @@
+using PrideLor.Client.Common;
+using UnityEngine;
+
+/// <summary>
+/// Base of every window; UIMgr shows and hides it.
+/// </summary>
+public class UIWnd : MonoBehaviour
+{
+    public UIFlag UIID { get; set; }
+
+    public virtual void OnShowWnd(WndData wndData)
+    {
+    }
+
+    public virtual void OnHideWnd()
+    {
+    }
+
+    protected virtual void OnEnable()
+    {
+    }
+
+    protected virtual void OnDisable()
+    {
+    }
+}

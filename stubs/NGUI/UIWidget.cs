@@ -1,0 +1,7 @@
+// Stand-in for NGUI's UIWidget: the base of drawn widgets; holds its colour.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+    public Color color = Color.white;
+}
