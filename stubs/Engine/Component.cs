@@ -26,6 +26,16 @@ namespace UnityEngine
             return m_GameObject.GetComponent<T>();
         }
 
+        public T GetComponentInChildren<T>() where T : class
+        {
+            return m_GameObject.GetComponentInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
+        {
+            return m_GameObject.GetComponentsInChildren<T>(includeInactive);
+        }
+
         internal override void DestroyNow()
         {
             if (m_GameObject != null)

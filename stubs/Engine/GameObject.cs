@@ -161,6 +161,32 @@ namespace UnityEngine
             }
         }
 
+        public T GetComponentInChildren<T>() where T : class
+        {
+            T[] found = GetComponentsInChildren<T>(false);
+            return found.Length > 0 ? found[0] : null;
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
+        {
+            List<T> found = new List<T>();
+            if (includeInactive || activeInHierarchy)
+            {
+                foreach (Component component in m_Components)
+                {
+                    if (component is T && !component.m_bDestroyed)
+                    {
+                        found.Add((T)(object)component);
+                    }
+                }
+                foreach (Transform child in transform.m_Children)
+                {
+                    found.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));
+                }
+            }
+            return found.ToArray();
+        }
+
         internal override void DestroyNow()
         {
             if (m_bDestroyed)

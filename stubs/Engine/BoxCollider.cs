@@ -1,0 +1,8 @@
+// Stand-in for the engine's BoxCollider: a component that catches touches; no physics here.
+namespace UnityEngine
+{
+    public class BoxCollider : Component
+    {
+        public bool enabled = true;
+    }
+}
