@@ -27,6 +27,8 @@ namespace UnityEngine
             get { return (Transform)m_Components[0]; }
         }
 
+        public int layer { get; set; }
+
         public GameObject gameObject
         {
             get { return this; }

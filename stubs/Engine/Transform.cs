@@ -8,6 +8,16 @@ namespace UnityEngine
         internal List<Transform> m_Children = new List<Transform>();
         private Transform m_Parent;
 
+        public Vector3 position { get; set; }
+
+        private Quaternion m_Rotation = new Quaternion(0, 0, 0, 1);
+
+        public Quaternion rotation
+        {
+            get { return m_Rotation; }
+            set { m_Rotation = value; }
+        }
+
         public Transform parent
         {
             get { return m_Parent; }

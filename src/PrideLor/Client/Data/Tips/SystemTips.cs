@@ -33,7 +33,7 @@ namespace PrideLor.Client.Data.Tips
             return s_Tips.TryGetValue(key, out content) ? content : key;
         }
 
-        public static string GetTipsContent(string key, string[] args)
+        public static string GetTipsContent(string key, params string[] args)
         {
             return string.Format(GetTipsContent(key), args);
         }

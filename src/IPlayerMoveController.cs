@@ -1,0 +1,6 @@
+/// <summary>
+/// The script that moves a player.
+/// </summary>
+public interface IPlayerMoveController
+{
+}

@@ -1,0 +1,88 @@
+using System.Collections;
+using PrideLor.Client.Common;
+using PrideLor.Client.Logic.Role;
+using UnityEngine;
+
+/// <summary>
+/// A player in a scene: its attributes, its body, and what hangs on it (vehicle, chat bubble).
+/// </summary>
+public class PlayerBase : MonoBehaviour
+{
+    private PlayerAttr m_RoleAttr = null;
+    private GameObject m_RoleBody = null;
+    private GameObject m_Vehicle = null;
+    private GameObject m_ChatBubble = null;
+    private byte m_PlayerMoveType = 0;
+
+    public PlayerAttr RoleAttr
+    {
+        get { return m_RoleAttr; }
+        set { m_RoleAttr = value; }
+    }
+
+    public GameObject RoleBody
+    {
+        get { return m_RoleBody; }
+        set { m_RoleBody = value; }
+    }
+
+    public byte PlayerMoveType
+    {
+        get { return m_PlayerMoveType; }
+        set { m_PlayerMoveType = value; }
+    }
+
+    /// <summary>
+    /// The player and its body go on bodyLayer, what it shows over itself on uiLayer.
+    /// </summary>
+    public void ChangeCurrentLayer(GameLayer bodyLayer, GameLayer uiLayer)
+    {
+        gameObject.layer = (int)bodyLayer;
+        if (m_RoleBody != null)
+        {
+            m_RoleBody.layer = (int)bodyLayer;
+        }
+        if (m_ChatBubble != null)
+        {
+            m_ChatBubble.layer = (int)uiLayer;
+        }
+    }
+
+    public void HideChatBubble()
+    {
+        if (m_ChatBubble != null)
+        {
+            m_ChatBubble.SetActive(false);
+        }
+    }
+
+    public IEnumerator UnloadVehicleAsync(bool isChangeVehicle)
+    {
+        if (m_Vehicle != null)
+        {
+            Destroy(m_Vehicle);
+            m_Vehicle = null;
+        }
+        yield break;
+    }
+
+    /// <summary>
+    /// Builds the body under the player, named after what it is for and its model index.
+    /// </summary>
+    public IEnumerator CreatePhysics(bool bVisible, PhysicsType physicsType, byte modelIndex)
+    {
+        if (m_RoleBody == null)
+        {
+            m_RoleBody = new GameObject(physicsType.ToString() + "_" + modelIndex);
+            m_RoleBody.transform.parent = transform;
+        }
+        m_RoleBody.SetActive(bVisible);
+        yield break;
+    }
+
+    public IEnumerator DestroyPlayer()
+    {
+        Destroy(gameObject);
+        yield break;
+    }
+}

@@ -1,0 +1,22 @@
+namespace PrideLor.Client.Logic
+{
+    /// <summary>
+    /// The local player and the engine-side logic, shared by every module.
+    /// </summary>
+    public static class CommonLogicData
+    {
+        private static IUnityLogic s_UnityLogic = null;
+
+        public static PlayerBase MainPlayer { get; set; }
+
+        public static IUnityLogic UnityLogic
+        {
+            get { return s_UnityLogic; }
+        }
+
+        public static void RegisteredUnityLogic(IUnityLogic unityLogic)
+        {
+            s_UnityLogic = unityLogic;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using PrideLor.Client.Network;
+
+namespace PrideLor.Client.Logic.Reward
+{
+    /// <summary>
+    /// What the reward-with-VIP window shows: title, text, where the reward came from, and the rewards.
+    /// </summary>
+    public class RewardWithVipWndParam
+    {
+        public string m_strTitle;
+        public string m_strContent;
+        public byte m_nShowSource;
+        public List<RewardItem> m_ListRewards = new List<RewardItem>();
+
+        public RewardWithVipWndParam(string title, string content, byte showSource)
+        {
+            m_strTitle = title;
+            m_strContent = content;
+            m_nShowSource = showSource;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using PrideLor.Client.Common;
+
+namespace PrideLor.Client.Logic.Role
+{
+    /// <summary>
+    /// A player's attributes: its id and the guides it has finished.
+    /// </summary>
+    public class PlayerAttr
+    {
+        public List<GuideType> m_ListFinishedGuide = new List<GuideType>();
+
+        public uint RoleID { get; set; }
+
+        public bool HasFinishGuide(GuideType guideType)
+        {
+            return m_ListFinishedGuide.Contains(guideType);
+        }
+    }
+}
