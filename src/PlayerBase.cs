@@ -32,9 +32,6 @@ public class PlayerBase : MonoBehaviour
         set { m_PlayerMoveType = value; }
     }
 
-    /// <summary>
-    /// The player and its body go on bodyLayer, what it shows over itself on uiLayer.
-    /// </summary>
     public void ChangeCurrentLayer(GameLayer bodyLayer, GameLayer uiLayer)
     {
         gameObject.layer = (int)bodyLayer;
@@ -66,9 +63,6 @@ public class PlayerBase : MonoBehaviour
         yield break;
     }
 
-    /// <summary>
-    /// Builds the body under the player, named after what it is for and its model index.
-    /// </summary>
     public IEnumerator CreatePhysics(bool bVisible, PhysicsType physicsType, byte modelIndex)
     {
         if (m_RoleBody == null)

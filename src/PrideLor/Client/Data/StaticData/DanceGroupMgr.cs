@@ -5,8 +5,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// Dance group static data, read once from Resources/Data: the boss event's helper dancers
-    /// ("id,name,sex" lines in BigMamaNpc).
+    /// Dance group static data, read once: the boss event's helpers ("id,name,sex" lines in Data/BigMamaNpc).
     /// </summary>
     public static class DanceGroupMgr
     {

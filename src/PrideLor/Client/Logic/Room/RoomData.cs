@@ -6,8 +6,7 @@ using PrideLor.Client.Network.Room;
 namespace PrideLor.Client.Logic.Room
 {
     /// <summary>
-    /// The room the local player dances in: what the server sent about it, the prepared song and
-    /// stage, and the players built for it.
+    /// The room the local player dances in: what the server sent, the prepared song and stage, its players.
     /// </summary>
     public static class RoomData
     {
@@ -56,10 +55,7 @@ namespace PrideLor.Client.Logic.Room
             byteStage = stage;
         }
 
-        /// <summary>
-        /// Builds a player for every dancer of the room, one a frame; the local player's own entry
-        /// takes the main player.
-        /// </summary>
+        // One player a frame; the local player's own entry takes the main player.
         public static IEnumerator CreateAllRoomPlayer()
         {
             IsCreatingRoom = true;

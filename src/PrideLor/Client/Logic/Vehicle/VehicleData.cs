@@ -7,9 +7,7 @@ namespace PrideLor.Client.Logic.Vehicle
     {
         public static bool IsOnVehicle = false;
 
-        /// <summary>
-        /// Leaving a room of the given type takes the player off its vehicle.
-        /// </summary>
+        // Leaving a room of any type takes the player off its vehicle.
         public static void QuitRoom(byte roomType)
         {
             IsOnVehicle = false;

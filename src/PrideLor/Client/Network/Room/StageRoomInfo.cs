@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace PrideLor.Client.Network.Room
 {
     /// <summary>
-    /// The room the server makes for a dance group stage (boss fight, challenge storey): id, scene,
-    /// song, mode, level, then its dancers.
+    /// A dance group stage room (boss fight, challenge storey): id, scene, song, mode, level, dancers.
     /// </summary>
     public class StageRoomInfo
     {
