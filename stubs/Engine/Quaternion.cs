@@ -1,29 +1,77 @@
-// Stand-in for the engine's UnityEngine.Quaternion: holds the euler angles it was made from.
+// Stand-in for the engine's UnityEngine.Quaternion.
+using System;
+
 namespace UnityEngine
 {
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Quaternion(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
 
         public static Quaternion identity
         {
-            get { return new Quaternion(); }
+            get { return new Quaternion(0, 0, 0, 1); }
+        }
+
+        /// <summary>
+        /// Degrees about z, then x, then y, as the engine applies them.
+        /// </summary>
+        public static Quaternion Euler(Vector3 euler)
+        {
+            double hx = euler.x * Math.PI / 360.0;
+            double hy = euler.y * Math.PI / 360.0;
+            double hz = euler.z * Math.PI / 360.0;
+            double cx = Math.Cos(hx), sx = Math.Sin(hx);
+            double cy = Math.Cos(hy), sy = Math.Sin(hy);
+            double cz = Math.Cos(hz), sz = Math.Sin(hz);
+            return new Quaternion(
+                (float)(cy * sx * cz + sy * cx * sz),
+                (float)(sy * cx * cz - cy * sx * sz),
+                (float)(cy * cx * sz - sy * sx * cz),
+                (float)(cy * cx * cz + sy * sx * sz));
         }
 
         public static Quaternion Euler(float x, float y, float z)
         {
-            return new Quaternion { eulerAngles = new Vector3(x, y, z) };
+            return Euler(new Vector3(x, y, z));
         }
 
-        public static Quaternion Euler(Vector3 euler)
+        public Vector3 eulerAngles
         {
-            return new Quaternion { eulerAngles = euler };
+            get
+            {
+                double sinX = Math.Max(-1.0, Math.Min(1.0, 2.0 * (w * x - y * z)));
+                double ex = Math.Asin(sinX);
+                double ey = Math.Atan2(2.0 * (w * y + x * z), 1.0 - 2.0 * (x * x + y * y));
+                double ez = Math.Atan2(2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z));
+                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
+            }
+        }
+
+        private static float Degrees(double radians)
+        {
+            double degrees = radians * 180.0 / Math.PI;
+            return (float)(degrees < 0 ? degrees + 360.0 : degrees);
         }
 
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
         {
             t = Mathf.Clamp01(t);
-            return Euler(a.eulerAngles + (b.eulerAngles - a.eulerAngles) * t);
+            double dot = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+            float sign = dot < 0 ? -1.0f : 1.0f;
+            Quaternion q = new Quaternion(a.x + (sign * b.x - a.x) * t, a.y + (sign * b.y - a.y) * t, a.z + (sign * b.z - a.z) * t, a.w + (sign * b.w - a.w) * t);
+            float len = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+            return len > 0 ? new Quaternion(q.x / len, q.y / len, q.z / len, q.w / len) : identity;
         }
     }
 }
