@@ -26,6 +26,16 @@ namespace UnityEngine
             return m_GameObject.GetComponent<T>();
         }
 
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            m_GameObject.SendMessage(methodName, value);
+        }
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            m_GameObject.SendMessage(methodName);
+        }
+
         public T GetComponentInChildren<T>() where T : class
         {
             return m_GameObject.GetComponentInChildren<T>();

@@ -8,20 +8,30 @@ namespace UnityEngine
         internal List<Transform> m_Children = new List<Transform>();
         private Transform m_Parent;
 
+        /// <summary>
+        /// A new parent keeps the object's world position, as the engine does.
+        /// </summary>
         public Transform parent
         {
             get { return m_Parent; }
             set
             {
-                if (m_Parent != null)
-                {
-                    m_Parent.m_Children.Remove(this);
-                }
-                m_Parent = value;
-                if (m_Parent != null)
-                {
-                    m_Parent.m_Children.Add(this);
-                }
+                Vector3 world = position;
+                SetParentKeepLocal(value);
+                position = world;
+            }
+        }
+
+        internal void SetParentKeepLocal(Transform value)
+        {
+            if (m_Parent != null)
+            {
+                m_Parent.m_Children.Remove(this);
+            }
+            m_Parent = value;
+            if (m_Parent != null)
+            {
+                m_Parent.m_Children.Add(this);
             }
         }
 
