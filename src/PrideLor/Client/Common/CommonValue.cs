@@ -1,0 +1,35 @@
+using UnityEngine;
+
+namespace PrideLor.Client.Common
+{
+    /// <summary>
+    /// Values shared across the client: folders, and the network the platform reports.
+    /// </summary>
+    public static class CommonValue
+    {
+        public static NetworkType NetWorkType { get; set; }
+
+        public static string ClientVerDir
+        {
+            get { return Application.persistentDataPath + "/ClientVer/"; }
+        }
+
+        public static string ServerVerDir
+        {
+            get { return Application.persistentDataPath + "/ServerVer/"; }
+        }
+
+        public static string InClientVerDir
+        {
+            get { return Application.streamingAssetsPath + "/ClientVer/"; }
+        }
+
+        public static string InServerVerDir
+        {
+            get { return Application.streamingAssetsPath + "/ServerVer/"; }
+        }
+
+        // Relative to the resource download URL.
+        public const string NetVerDir = "Config/";
+    }
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace PrideLor.Client.Data.Setting
+{
+    /// <summary>
+    /// The client's switches, read from Resources/Setting/SystemSetting ("key=value" lines).
+    /// </summary>
+    public static class SystemSetting
+    {
+        private static Dictionary<string, string> s_Settings = null;
+
+        public static bool IsWWWDownLoadOpen
+        {
+            get { return GetSetting("WWWDownLoadOpen") == "1"; }
+        }
+
+        private static string GetSetting(string strKey)
+        {
+            if (s_Settings == null)
+            {
+                s_Settings = new Dictionary<string, string>();
+                TextAsset asset = Resources.Load("Setting/SystemSetting") as TextAsset;
+                if (asset == null)
+                {
+                    Debug.LogError("SystemSetting, Setting/SystemSetting is missing");
+                    return string.Empty;
+                }
+                foreach (string line in asset.text.Split('\n'))
+                {
+                    string[] pair = line.Trim().Split(new char[] { '=' }, 2);
+                    if (pair.Length == 2)
+                    {
+                        s_Settings[pair[0]] = pair[1];
+                    }
+                }
+            }
+            string strValue;
+            return s_Settings.TryGetValue(strKey, out strValue) ? strValue : string.Empty;
+        }
+    }
+}
