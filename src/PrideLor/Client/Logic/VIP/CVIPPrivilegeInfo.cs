@@ -1,0 +1,13 @@
+namespace PrideLor.Client.Logic.VIP
+{
+    /// <summary>
+    /// What one VIP level grants.
+    /// </summary>
+    public class CVIPPrivilegeInfo
+    {
+        /// <summary>
+        /// Catwalk cloth groups granted on top of the base count.
+        /// </summary>
+        public byte m_nMaxCatWalkClothCount;
+    }
+}

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace PrideLor.Client.Logic.VIP
+{
+    /// <summary>
+    /// The VIP privilege table, read once from Resources/Data/VIPPrivilege ("level=catwalk cloth
+    /// groups" lines).
+    /// </summary>
+    public class VIPData
+    {
+        private static VIPData s_Instance;
+
+        private Dictionary<int, CVIPPrivilegeInfo> m_dicPrivilege;
+
+        public static VIPData Instance
+        {
+            get
+            {
+                if (s_Instance == null)
+                {
+                    s_Instance = new VIPData();
+                }
+                return s_Instance;
+            }
+        }
+
+        /// <summary>
+        /// Null for a level the table does not hold.
+        /// </summary>
+        public CVIPPrivilegeInfo GetVIPPrivilegeInfoByLevel(int nLevel)
+        {
+            if (m_dicPrivilege == null)
+            {
+                m_dicPrivilege = new Dictionary<int, CVIPPrivilegeInfo>();
+                TextAsset asset = Resources.Load("Data/VIPPrivilege") as TextAsset;
+                if (asset != null)
+                {
+                    foreach (string line in asset.text.Split('\n'))
+                    {
+                        string[] pair = line.Trim().Split('=');
+                        if (pair.Length == 2)
+                        {
+                            CVIPPrivilegeInfo info = new CVIPPrivilegeInfo();
+                            info.m_nMaxCatWalkClothCount = byte.Parse(pair[1]);
+                            m_dicPrivilege[int.Parse(pair[0])] = info;
+                        }
+                    }
+                }
+            }
+            CVIPPrivilegeInfo privilege;
+            return m_dicPrivilege.TryGetValue(nLevel, out privilege) ? privilege : null;
+        }
+    }
+}

@@ -1,0 +1,2 @@
+namespace PrideLor.DataFel { }
+namespace PrideLor.Client.Network.VIP { }

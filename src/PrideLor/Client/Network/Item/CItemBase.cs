@@ -1,0 +1,17 @@
+using PrideLor.Client.Data.Item;
+
+namespace PrideLor.Client.Network.Item
+{
+    /// <summary>
+    /// An item the player holds, with the static info of its item type.
+    /// </summary>
+    public class CItemBase
+    {
+        public CItemInfo m_ItemInfo;
+
+        public CItemInfo ItemInfo
+        {
+            get { return m_ItemInfo; }
+        }
+    }
+}
