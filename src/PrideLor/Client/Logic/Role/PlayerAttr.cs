@@ -4,13 +4,17 @@ using PrideLor.Client.Common;
 namespace PrideLor.Client.Logic.Role
 {
     /// <summary>
-    /// A player's attributes: its id and the guides it has finished.
+    /// A player's attributes: its id, its VIP state and the guides it has finished.
     /// </summary>
     public class PlayerAttr
     {
         public List<GuideType> m_ListFinishedGuide = new List<GuideType>();
 
         public uint RoleID { get; set; }
+
+        public bool IsVIP { get; set; }
+
+        public int VIPLevel { get; set; }
 
         public bool HasFinishGuide(GuideType guideType)
         {
