@@ -45,6 +45,13 @@ namespace UnityEngine
                     script.CallMessage("Update");
                 }
             }
+            foreach (MonoBehaviour script in s_Scripts.ToArray())
+            {
+                if (Runs(script) && script.m_bStarted)
+                {
+                    script.CallMessage("LateUpdate");
+                }
+            }
             foreach (Coroutine coroutine in s_Coroutines.ToArray())
             {
                 if (Runs(coroutine.m_Owner))

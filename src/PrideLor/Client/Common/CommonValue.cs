@@ -31,5 +31,11 @@ namespace PrideLor.Client.Common
 
         // Relative to the resource download URL.
         public const string NetVerDir = "Config/";
+
+        /// <summary>
+        /// Photos go under the program's writable data folder.
+        /// </summary>
+        public static string CaptureRelativeDir = "Capture/";
+        public static string CaptureAbsoluteDir = Application.persistentDataPath + "/" + CaptureRelativeDir;
     }
 }

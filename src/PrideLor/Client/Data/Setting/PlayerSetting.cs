@@ -7,5 +7,7 @@ namespace PrideLor.Client.Data.Setting
     {
         // 0: ask before downloading on a network other than wifi.
         public static int AutoDownLoadNetWorkSetting { get; set; }
+
+        public static bool OpenWorldMapGyro { get; set; }
     }
 }
