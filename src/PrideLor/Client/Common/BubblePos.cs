@@ -1,0 +1,13 @@
+namespace PrideLor.Client.Common
+{
+    /// <summary>
+    /// The corner a tips bubble points to.
+    /// </summary>
+    public enum BubblePos
+    {
+        TL,
+        TR,
+        BL,
+        BR,
+    }
+}
