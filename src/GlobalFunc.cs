@@ -16,4 +16,18 @@ public static class GlobalFunc
             label.font = GlobalValue.s_UIFont;
         }
     }
+
+    /// <summary>
+    /// The scale that shows the atlas's sprite at its size in pixels; one when the atlas or sprite
+    /// is not there.
+    /// </summary>
+    public static Vector3 SpriteScale(UIAtlas atlas, string spriteName)
+    {
+        UIAtlas.Sprite sprite = atlas != null ? atlas.GetSprite(spriteName) : null;
+        if (sprite == null)
+        {
+            return Vector3.one;
+        }
+        return new Vector3(sprite.outer.width, sprite.outer.height, 1);
+    }
 }

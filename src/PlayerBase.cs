@@ -9,6 +9,7 @@ using UnityEngine;
 public class PlayerBase : MonoBehaviour
 {
     private PlayerAttr m_RoleAttr = null;
+    private PlayerItem m_RoleItem = null;
     private GameObject m_RoleBody = null;
     private GameObject m_Vehicle = null;
     private GameObject m_ChatBubble = null;
@@ -18,6 +19,12 @@ public class PlayerBase : MonoBehaviour
     {
         get { return m_RoleAttr; }
         set { m_RoleAttr = value; }
+    }
+
+    public PlayerItem RoleItem
+    {
+        get { return m_RoleItem; }
+        set { m_RoleItem = value; }
     }
 
     public GameObject RoleBody

@@ -41,6 +41,11 @@ namespace UnityEngine
             return m_GameObject.GetComponentInChildren<T>();
         }
 
+        public T[] GetComponentsInChildren<T>() where T : class
+        {
+            return m_GameObject.GetComponentsInChildren<T>();
+        }
+
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
         {
             return m_GameObject.GetComponentsInChildren<T>(includeInactive);

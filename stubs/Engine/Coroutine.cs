@@ -20,6 +20,7 @@ namespace UnityEngine
     public class Coroutine : YieldInstruction
     {
         internal MonoBehaviour m_Owner;
+        internal string m_MethodName;
         private IEnumerator m_Routine;
         private float m_WaitUntil = -1.0f;
         private Coroutine m_WaitFor;

@@ -26,6 +26,17 @@ namespace UnityEngine
             s_Coroutines.Add(coroutine);
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner, string methodName)
+        {
+            foreach (Coroutine coroutine in s_Coroutines)
+            {
+                if (coroutine.m_Owner == owner && coroutine.m_MethodName == methodName)
+                {
+                    coroutine.m_bDone = true;
+                }
+            }
+        }
+
         public static void Step(float deltaTime)
         {
             Time.deltaTime = deltaTime;

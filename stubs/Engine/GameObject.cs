@@ -169,6 +169,11 @@ namespace UnityEngine
             return found.Length > 0 ? found[0] : null;
         }
 
+        public T[] GetComponentsInChildren<T>() where T : class
+        {
+            return GetComponentsInChildren<T>(false);
+        }
+
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
         {
             List<T> found = new List<T>();

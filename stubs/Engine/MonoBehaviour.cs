@@ -80,7 +80,28 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(System.Collections.IEnumerator routine)
         {
+            return RunCoroutine(routine, null);
+        }
+
+        /// <summary>
+        /// Starts the named coroutine method with the value; StopCoroutine stops it by that name.
+        /// </summary>
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            MethodInfo method = FindMethod(GetType(), methodName);
+            object[] args = method.GetParameters().Length == 0 ? new object[0] : new object[] { value };
+            return RunCoroutine((System.Collections.IEnumerator)method.Invoke(this, args), methodName);
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            EngineLoop.StopCoroutines(this, methodName);
+        }
+
+        private Coroutine RunCoroutine(System.Collections.IEnumerator routine, string methodName)
+        {
             Coroutine coroutine = new Coroutine(this, routine);
+            coroutine.m_MethodName = methodName;
             EngineLoop.AddCoroutine(coroutine);
             coroutine.Step();
             return coroutine;

@@ -22,6 +22,11 @@ namespace UnityEngine
             }
         }
 
+        public static void DestroyObject(Object obj)
+        {
+            Destroy(obj);
+        }
+
         public static void DestroyImmediate(Object obj)
         {
             Destroy(obj);

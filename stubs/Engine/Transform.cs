@@ -66,6 +66,11 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
+        public Transform root
+        {
+            get { return m_Parent == null ? this : m_Parent.root; }
+        }
+
         public int childCount
         {
             get { return m_Children.Count; }

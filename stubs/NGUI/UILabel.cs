@@ -1,6 +1,8 @@
-// Stand-in for NGUI's UILabel: holds its text and font.
+// Stand-in for NGUI's UILabel: holds its text, font and how the text is printed.
 public class UILabel : UIWidget
 {
     public string text = string.Empty;
     public UIFont font;
+    public bool supportEncoding = true;
+    public UIFont.SymbolStyle symbolStyle = UIFont.SymbolStyle.Uncolored;
 }

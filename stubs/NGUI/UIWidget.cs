@@ -4,4 +4,9 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     public Color color = Color.white;
+
+    public Transform cachedTransform
+    {
+        get { return transform; }
+    }
 }

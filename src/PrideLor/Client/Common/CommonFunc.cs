@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using UnityEngine;
 
 namespace PrideLor.Client.Common
 {
@@ -22,6 +23,46 @@ namespace PrideLor.Client.Common
         public static DateTime ConvertSecondToDateTime(uint nSeconds)
         {
             return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(nSeconds);
+        }
+
+        public static void SetLayer(GameObject go, GameLayer layer, bool bRecursive)
+        {
+            go.layer = (int)layer;
+            if (bRecursive)
+            {
+                for (int i = 0; i < go.transform.childCount; ++i)
+                {
+                    SetLayer(go.transform.GetChild(i).gameObject, layer, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The scale that shows the texture at its size in pixels.
+        /// </summary>
+        public static Vector3 GetTextureScale(Texture tex)
+        {
+            return new Vector3(tex.width, tex.height, 1);
+        }
+
+        /// <summary>
+        /// The local scale of the top object of the hierarchy the object is in.
+        /// </summary>
+        public static Vector3 GetRootScale(GameObject go)
+        {
+            return go.transform.root.localScale;
+        }
+
+        /// <summary>
+        /// The width of the filter's mesh; 0 without a mesh.
+        /// </summary>
+        public static float GetMeshFilterWidth(MeshFilter meshFilter)
+        {
+            if (meshFilter == null || meshFilter.sharedMesh == null)
+            {
+                return 0;
+            }
+            return meshFilter.sharedMesh.bounds.size.x;
         }
     }
 }

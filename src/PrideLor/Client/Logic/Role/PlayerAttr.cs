@@ -16,6 +16,8 @@ namespace PrideLor.Client.Logic.Role
 
         public int VIPLevel { get; set; }
 
+        public bool IsBoy { get; set; }
+
         public bool HasFinishGuide(GuideType guideType)
         {
             return m_ListFinishedGuide.Contains(guideType);

@@ -26,6 +26,14 @@ namespace PrideLor.Client.Logic.VIP
         }
 
         /// <summary>
+        /// The level's sprite ("vip_" and the level); none for a VIP that is not valid.
+        /// </summary>
+        public static string GetVIPSpriteName(bool bValid, ushort nLevel)
+        {
+            return bValid ? "vip_" + nLevel.ToString() : string.Empty;
+        }
+
+        /// <summary>
         /// Null for a level the table does not hold.
         /// </summary>
         public CVIPPrivilegeInfo GetVIPPrivilegeInfoByLevel(int nLevel)

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace PrideLor.Client.Data.StaticData
+{
+    /// <summary>
+    /// Effect tables, each read once: dance group badge effects from Data/TuanhuiEffect ("id,effect"
+    /// lines) and wedding ring effects from Data/WeddingRingEffect ("item id,effect" lines).
+    /// </summary>
+    public static class EffectInfoMgr
+    {
+        private static Dictionary<ushort, CTuanhuiEffectInfo> s_DicTuanhuiEffect = null;
+        private static Dictionary<uint, CWeddingRingEffectInfo> s_DicWeddingRingEffect = null;
+
+        /// <summary>
+        /// Null for an id the table does not hold.
+        /// </summary>
+        public static CTuanhuiEffectInfo GetTuanhuiEffectInfoById(ushort nEffectId)
+        {
+            if (s_DicTuanhuiEffect == null)
+            {
+                s_DicTuanhuiEffect = new Dictionary<ushort, CTuanhuiEffectInfo>();
+                foreach (string[] fields in ReadPairs("Data/TuanhuiEffect"))
+                {
+                    CTuanhuiEffectInfo info = new CTuanhuiEffectInfo();
+                    info.m_name = fields[1];
+                    s_DicTuanhuiEffect[ushort.Parse(fields[0])] = info;
+                }
+            }
+            CTuanhuiEffectInfo found;
+            return s_DicTuanhuiEffect.TryGetValue(nEffectId, out found) ? found : null;
+        }
+
+        /// <summary>
+        /// Null for an item the table does not hold.
+        /// </summary>
+        public static CWeddingRingEffectInfo GetWeddingRingEffectInfoByItemId(uint nItemId)
+        {
+            if (s_DicWeddingRingEffect == null)
+            {
+                s_DicWeddingRingEffect = new Dictionary<uint, CWeddingRingEffectInfo>();
+                foreach (string[] fields in ReadPairs("Data/WeddingRingEffect"))
+                {
+                    CWeddingRingEffectInfo info = new CWeddingRingEffectInfo();
+                    info.m_RingEffectName = fields[1];
+                    s_DicWeddingRingEffect[uint.Parse(fields[0])] = info;
+                }
+            }
+            CWeddingRingEffectInfo found;
+            return s_DicWeddingRingEffect.TryGetValue(nItemId, out found) ? found : null;
+        }
+
+        private static List<string[]> ReadPairs(string path)
+        {
+            List<string[]> pairs = new List<string[]>();
+            TextAsset asset = Resources.Load(path) as TextAsset;
+            if (asset != null)
+            {
+                foreach (string line in asset.text.Split('\n'))
+                {
+                    string[] fields = line.TrimEnd('\r').Split(',');
+                    if (fields.Length == 2)
+                    {
+                        pairs.Add(fields);
+                    }
+                }
+            }
+            return pairs;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace PrideLor.Client.Logic.Medal
+{
+    /// <summary>
+    /// Medal data: the medal types a player can wear, in the order they show, read once from
+    /// Data/MedalEquipTypes (one type a line).
+    /// </summary>
+    public static class MedalData
+    {
+        private static List<byte> s_ListEquipMedalTypes = null;
+
+        public static List<byte> ListEquipMedalTypes
+        {
+            get
+            {
+                if (s_ListEquipMedalTypes == null)
+                {
+                    s_ListEquipMedalTypes = new List<byte>();
+                    TextAsset asset = Resources.Load("Data/MedalEquipTypes") as TextAsset;
+                    if (asset != null)
+                    {
+                        foreach (string line in asset.text.Split('\n'))
+                        {
+                            string type = line.Trim();
+                            if (type.Length > 0)
+                            {
+                                s_ListEquipMedalTypes.Add(byte.Parse(type));
+                            }
+                        }
+                    }
+                }
+                return s_ListEquipMedalTypes;
+            }
+        }
+    }
+}
