@@ -15,6 +15,20 @@ public class PlayerBase : MonoBehaviour
     private GameObject m_ChatBubble = null;
     private byte m_PlayerMoveType = 0;
 
+    private RolePivot m_RolePivot = null;
+
+    public RolePivot RolePivot
+    {
+        get
+        {
+            if (m_RolePivot == null)
+            {
+                m_RolePivot = new RolePivot(transform);
+            }
+            return m_RolePivot;
+        }
+    }
+
     public PlayerAttr RoleAttr
     {
         get { return m_RoleAttr; }

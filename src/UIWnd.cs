@@ -8,6 +8,8 @@ public class UIWnd : MonoBehaviour
 {
     public UIFlag UIID { get; set; }
 
+    public bool ReadyShow { get; set; }
+
     public virtual void OnShowWnd(WndData wndData)
     {
     }

@@ -26,6 +26,16 @@ namespace UnityEngine
             return m_GameObject.GetComponent<T>();
         }
 
+        public void SendMessage(string methodName)
+        {
+            m_GameObject.SendMessage(methodName);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            m_GameObject.SendMessage(methodName, value);
+        }
+
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             m_GameObject.SendMessage(methodName, value);

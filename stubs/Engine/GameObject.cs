@@ -154,6 +154,11 @@ namespace UnityEngine
             }
         }
 
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            SendMessage(methodName, value);
+        }
+
         public void BroadcastMessage(string methodName, object value)
         {
             SendMessage(methodName, value);

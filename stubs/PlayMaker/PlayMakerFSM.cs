@@ -6,6 +6,12 @@ using UnityEngine;
 public class PlayMakerFSM : MonoBehaviour
 {
     public List<string> m_SentEvents = new List<string>();
+    private HutongGames.PlayMaker.FsmVariables m_Variables = new HutongGames.PlayMaker.FsmVariables();
+
+    public HutongGames.PlayMaker.FsmVariables FsmVariables
+    {
+        get { return m_Variables; }
+    }
 
     public void SendEvent(string eventName)
     {

@@ -72,5 +72,6 @@ namespace PrideLor.Client.Common
         ui_weddingstart,
         ui_welfare,
         ui_world,
+        ui_osu,
     }
 }

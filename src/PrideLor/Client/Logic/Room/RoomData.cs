@@ -27,6 +27,38 @@ namespace PrideLor.Client.Logic.Room
         public static string m_strCheckKey = string.Empty;
         public static byte[] byteStage = null;
 
+        /// <summary>
+        /// The local player's seat among the dancers, or null when it is not dancing.
+        /// </summary>
+        public static RoomRoleInfo Me
+        {
+            get
+            {
+                PlayerBase mainPlayer = CommonLogicData.MainPlayer;
+                int nPos = mainPlayer != null ? m_ListRoomPlayer.IndexOf(mainPlayer) : -1;
+                if (nPos < 0 || mainPlayer.RoleAttr == null)
+                {
+                    return null;
+                }
+                return new RoomRoleInfo { RoleID = mainPlayer.RoleAttr.RoleID, RolePos = nPos };
+            }
+        }
+
+        // A dancer's seat is its place in the room's player list; an empty or unknown seat gives null.
+        public static PlayerBase GetRoomPlayerByPos(int nPos)
+        {
+            if (nPos < 0 || nPos >= m_ListRoomPlayer.Count)
+            {
+                return null;
+            }
+            return m_ListRoomPlayer[nPos];
+        }
+
+        public static bool IsFairyDance()
+        {
+            return RoomType == CreateRoomType.Fairy;
+        }
+
         public static void SerializeBigMamaRoom(StageRoomInfo roomInfo)
         {
             SerializeStageRoom(roomInfo, CreateRoomType.BigMama);

@@ -1,0 +1,7 @@
+/// <summary>
+/// One beat's rank kept in a round's rank list.
+/// </summary>
+public class WrappedInt
+{
+    public int nRank;
+}
