@@ -6,6 +6,11 @@ using UnityEngine;
 /// </summary>
 public class CCatWalkMatch : COsuMatch
 {
+    public COsuAnimation OsuAnimation
+    {
+        get { return m_OsuAnimation; }
+    }
+
     public override void HandleRoundMark(int nRound, int nRoundMark, int nAllCombo, List<WrappedInt> listRank)
     {
         base.HandleRoundMark(nRound, nRoundMark, nAllCombo, listRank);

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using PrideLor.Client.Logic.Room;
 using UnityEngine;
 
 /// <summary>
@@ -17,9 +18,14 @@ public abstract class CMatchBase : MonoBehaviour
     private int m_nNextElement;
     private float m_fCurrentTime;
     private bool m_bRunning;
+    private bool m_bPrepared;
+    private bool m_bIsDancer;
+    private byte[] m_Stage;
 
     protected int m_nMark;
     protected int m_nRoundMark;
+
+    public static CMatchBase CurrentMatch { get; private set; }
 
     public bool HasGuide
     {
@@ -41,7 +47,63 @@ public abstract class CMatchBase : MonoBehaviour
         get { return m_nRoundMark; }
     }
 
+    /// <summary>
+    /// The stage the match reads: the one PrepareMatch gave, else the room's.
+    /// </summary>
+    protected byte[] Stage
+    {
+        get { return m_bPrepared ? m_Stage : RoomData.byteStage; }
+    }
+
+    /// <summary>
+    /// Whether the local player dances: as PrepareMatch said, else whether it has a seat in the room.
+    /// </summary>
+    protected bool IsDancer
+    {
+        get { return m_bPrepared ? m_bIsDancer : RoomData.Me != null; }
+    }
+
+    void Awake()
+    {
+        CurrentMatch = this;
+    }
+
+    void OnDestroy()
+    {
+        if (CurrentMatch == this)
+        {
+            CurrentMatch = null;
+        }
+    }
+
     public abstract IEnumerator InitMatch();
+
+    /// <summary>
+    /// Sets up the next InitMatch for a match played outside a room, as the catwalk show's.
+    /// </summary>
+    public void PrepareMatch(bool isDancer, bool hasGuide, byte[] stage)
+    {
+        m_bPrepared = true;
+        m_bIsDancer = isDancer;
+        m_bHasGuide = hasGuide;
+        m_Stage = stage;
+    }
+
+    public void BeginMatch()
+    {
+        StartCoroutine(InitMatch());
+    }
+
+    public void ResetTimeLine()
+    {
+        m_bRunning = false;
+        m_TimeLine.Clear();
+    }
+
+    public void CancelMatch()
+    {
+        OnHideMatch();
+    }
 
     /// <summary>
     /// Elements of equal time keep the order they were added in.

@@ -28,7 +28,7 @@ public class COsuMatch : CMatchBase
     public override IEnumerator InitMatch()
     {
         m_TimeLine.Clear();
-        m_StageInfo = COsuStageInfo.Parse(RoomData.byteStage);
+        m_StageInfo = COsuStageInfo.Parse(Stage);
         if (m_StageInfo == null)
         {
             Debug.LogError("COsuMatch InitMatch, the room's stage can not be read.");
@@ -56,7 +56,7 @@ public class COsuMatch : CMatchBase
         }
         m_TimeLine.Add(new TimeLineElement(roundTimes[roundTimes.Count - 1], "OnMatchEnd"));
 
-        m_OsuAnimation.SendMessage("OnMatchPrepare", RoomData.Me != null);
+        m_OsuAnimation.SendMessage("OnMatchPrepare", IsDancer);
         yield return null;
         BeginTimeLine(m_OsuAnimation.gameObject);
     }

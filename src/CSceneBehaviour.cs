@@ -7,10 +7,17 @@ public class CSceneBehaviour : MonoBehaviour
 {
     [SerializeField]
     private Transform m_CameraPivot;
+    [SerializeField]
+    private CSceneCamera m_CameraControl;
 
     private Transform m_FocusTarget;
 
     public static CSceneBehaviour Current { get; private set; }
+
+    public CSceneCamera CameraControl
+    {
+        get { return m_CameraControl; }
+    }
 
     void Awake()
     {

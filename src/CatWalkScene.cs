@@ -127,7 +127,7 @@ public class CatWalkScene : NetMonoBehaviour
         {
             // In a replay the outfits stored for this round replace the current ones before
             // loading.
-            Dictionary<uint, TShowClothGroup> dicReplayClothGroup = CatWalkReplayData.GetReplayRoundCloth((uint)(CatWalkBattleData.RoundCount));
+            Dictionary<uint, TShowClothGroup> dicReplayClothGroup = CatWalkReplayData.GetReplayRoundCloth((int)(CatWalkBattleData.RoundCount));
             foreach (KeyValuePair<uint, TShowClothGroup> kvPair in dicReplayClothGroup)
             {
                 CatWalkBattleData.ChangePlayerCloths(kvPair.Key, kvPair.Value);

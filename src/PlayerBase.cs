@@ -1,6 +1,8 @@
 using System.Collections;
+using System.Collections.Generic;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic.Role;
+using PrideLor.Client.Network.Item;
 using UnityEngine;
 
 /// <summary>
@@ -14,6 +16,9 @@ public class PlayerBase : MonoBehaviour
     private GameObject m_Vehicle = null;
     private GameObject m_ChatBubble = null;
     private byte m_PlayerMoveType = 0;
+    private PlayerStyleType m_CurrentStyle = PlayerStyleType.None;
+    private bool m_bIsToShow = true;
+    private Dictionary<ItemCloth_Type, GameObject> m_BodyParts = new Dictionary<ItemCloth_Type, GameObject>();
 
     private RolePivot m_RolePivot = null;
 
@@ -51,6 +56,28 @@ public class PlayerBase : MonoBehaviour
     {
         get { return m_PlayerMoveType; }
         set { m_PlayerMoveType = value; }
+    }
+
+    public PlayerStyleType CurrentStyle
+    {
+        get { return m_CurrentStyle; }
+        set { m_CurrentStyle = value; }
+    }
+
+    /// <summary>
+    /// Whether the body is shown; a body loaded later is shown when this is set, whatever the load asks.
+    /// </summary>
+    public bool IsToShow
+    {
+        get { return m_bIsToShow; }
+        set
+        {
+            m_bIsToShow = value;
+            if (m_RoleBody != null)
+            {
+                m_RoleBody.SetActive(value);
+            }
+        }
     }
 
     public void ChangeCurrentLayer(GameLayer bodyLayer, GameLayer uiLayer)
@@ -93,6 +120,70 @@ public class PlayerBase : MonoBehaviour
         }
         m_RoleBody.SetActive(bVisible);
         yield break;
+    }
+
+    /// <summary>
+    /// Builds the body wearing the cloths, one part a slot, each part named by its resource.
+    /// </summary>
+    public IEnumerator CreatePhysics(bool bVisible, Dictionary<ItemCloth_Type, string> dicCloths)
+    {
+        if (m_RoleBody == null)
+        {
+            m_RoleBody = new GameObject("Body");
+            m_RoleBody.transform.parent = transform;
+        }
+        foreach (KeyValuePair<ItemCloth_Type, string> cloth in dicCloths)
+        {
+            SetBodyPart(cloth.Key, cloth.Value);
+        }
+        m_RoleBody.SetActive(bVisible || m_bIsToShow);
+        yield break;
+    }
+
+    /// <summary>
+    /// Takes every cloth part off the body.
+    /// </summary>
+    public IEnumerator RevertBodyAsync(bool bVisible)
+    {
+        foreach (GameObject part in m_BodyParts.Values)
+        {
+            Destroy(part);
+        }
+        m_BodyParts.Clear();
+        if (m_RoleBody != null)
+        {
+            m_RoleBody.SetActive(bVisible || m_bIsToShow);
+        }
+        yield break;
+    }
+
+    /// <summary>
+    /// Puts the item's part on its slot in place of the part there; onLoaded is called when it is on.
+    /// </summary>
+    public IEnumerator LoadBodyPartAsync(uint nItemID, ItemCloth_Type clothPos, string strResName, Callback onLoaded, bool bVisible)
+    {
+        if (m_RoleBody != null)
+        {
+            SetBodyPart(clothPos, strResName);
+            m_RoleBody.SetActive(bVisible || m_bIsToShow);
+        }
+        if (onLoaded != null)
+        {
+            onLoaded();
+        }
+        yield break;
+    }
+
+    private void SetBodyPart(ItemCloth_Type clothPos, string strResName)
+    {
+        GameObject part;
+        if (m_BodyParts.TryGetValue(clothPos, out part))
+        {
+            Destroy(part);
+        }
+        part = new GameObject(strResName);
+        part.transform.parent = m_RoleBody.transform;
+        m_BodyParts[clothPos] = part;
     }
 
     public IEnumerator DestroyPlayer()

@@ -21,6 +21,11 @@ namespace UnityEngine
             set { m_GameObject.name = value; }
         }
 
+        public Animation animation
+        {
+            get { return m_GameObject.GetComponent<Animation>(); }
+        }
+
         public T GetComponent<T>() where T : class
         {
             return m_GameObject.GetComponent<T>();

@@ -26,11 +26,14 @@ namespace UnityEngine
             s_Coroutines.Add(coroutine);
         }
 
+        /// <summary>
+        /// A null name stops all of the owner's coroutines.
+        /// </summary>
         internal static void StopCoroutines(MonoBehaviour owner, string methodName)
         {
             foreach (Coroutine coroutine in s_Coroutines)
             {
-                if (coroutine.m_Owner == owner && coroutine.m_MethodName == methodName)
+                if (coroutine.m_Owner == owner && (methodName == null || coroutine.m_MethodName == methodName))
                 {
                     coroutine.m_bDone = true;
                 }

@@ -93,9 +93,19 @@ namespace UnityEngine
             return RunCoroutine((System.Collections.IEnumerator)method.Invoke(this, args), methodName);
         }
 
+        public Coroutine StartCoroutine(string methodName)
+        {
+            return StartCoroutine(methodName, null);
+        }
+
         public void StopCoroutine(string methodName)
         {
             EngineLoop.StopCoroutines(this, methodName);
+        }
+
+        public void StopAllCoroutines()
+        {
+            EngineLoop.StopCoroutines(this, null);
         }
 
         private Coroutine RunCoroutine(System.Collections.IEnumerator routine, string methodName)

@@ -64,6 +64,16 @@ namespace UnityEngine
             return (float)(degrees < 0 ? degrees + 360.0 : degrees);
         }
 
+        /// <summary>
+        /// The rotation whose forward is the direction, with up kept up.
+        /// </summary>
+        public static Quaternion LookRotation(Vector3 forward)
+        {
+            double yaw = Math.Atan2(forward.x, forward.z) * 180.0 / Math.PI;
+            double pitch = -Math.Atan2(forward.y, Math.Sqrt(forward.x * forward.x + forward.z * forward.z)) * 180.0 / Math.PI;
+            return Euler((float)pitch, (float)yaw, 0);
+        }
+
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
         {
             t = Mathf.Clamp01(t);

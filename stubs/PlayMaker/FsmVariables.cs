@@ -7,6 +7,8 @@ namespace HutongGames.PlayMaker
     public class FsmVariables
     {
         private Dictionary<string, FsmString> m_Strings = new Dictionary<string, FsmString>();
+        private Dictionary<string, FsmInt> m_Ints = new Dictionary<string, FsmInt>();
+        private Dictionary<string, FsmGameObject> m_GameObjects = new Dictionary<string, FsmGameObject>();
 
         public FsmString GetFsmString(string name)
         {
@@ -15,6 +17,27 @@ namespace HutongGames.PlayMaker
             {
                 variable = new FsmString();
                 m_Strings[name] = variable;
+            }
+            return variable;
+        }
+
+        public FsmInt GetFsmInt(string name)
+        {
+            return Get(m_Ints, name);
+        }
+
+        public FsmGameObject GetFsmGameObject(string name)
+        {
+            return Get(m_GameObjects, name);
+        }
+
+        private static T Get<T>(Dictionary<string, T> variables, string name) where T : new()
+        {
+            T variable;
+            if (!variables.TryGetValue(name, out variable))
+            {
+                variable = new T();
+                variables[name] = variable;
             }
             return variable;
         }

@@ -541,6 +541,8 @@ public enum AmusementDevice
     XiaoXiong,      /*小熊*/
     QianShuiTing,   /*潜水艇*/
     ShiGuangDan,    /*时光蛋*/
+    SpeedBoat,
+    UnderseaBoat = QianShuiTing,
 }
 
 //活动菜单Option

@@ -14,6 +14,11 @@ namespace PrideLor.Client.Logic
             get { return s_UnityLogic; }
         }
 
+        public static bool IsMainPlayer(uint roleID)
+        {
+            return MainPlayer != null && MainPlayer.RoleAttr != null && MainPlayer.RoleAttr.RoleID == roleID;
+        }
+
         public static void RegisteredUnityLogic(IUnityLogic unityLogic)
         {
             s_UnityLogic = unityLogic;

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using PrideLor.Client.Network.Amusement;
+
+namespace PrideLor.Client.Logic.Amusement
+{
+    /// <summary>
+    /// The amusement room: the local player, the guests and their avatars, and which device each
+    /// player is using.
+    /// </summary>
+    public class AmusementData
+    {
+        public static AmusementPlayer m_MeInfo = new AmusementPlayer();
+        public static List<AmusementPlayer> m_GuestList = new List<AmusementPlayer>();
+        public static Dictionary<uint, PlayerBase> m_PlayerList = new Dictionary<uint, PlayerBase>();
+
+        private static Dictionary<uint, int> s_ItemUseState = new Dictionary<uint, int>();
+
+        public static AmusementPlayer GetAmusementGuestById(uint roleId)
+        {
+            return m_GuestList.Find(guest => guest.m_RoleId == roleId);
+        }
+
+        public static PlayerBase GetAmusementPlayerById(uint roleId)
+        {
+            PlayerBase player;
+            return m_PlayerList.TryGetValue(roleId, out player) ? player : null;
+        }
+
+        public static void RecordItemUseState(uint roleId, int itemIndex)
+        {
+            s_ItemUseState[roleId] = itemIndex;
+        }
+
+        public static void RemoveItemUseState(uint roleId)
+        {
+            s_ItemUseState.Remove(roleId);
+        }
+
+        /// <summary>
+        /// The other players using the item, in no set order.
+        /// </summary>
+        public static List<uint> GetOtherPlayerOnItem(int itemIndex, uint roleId)
+        {
+            List<uint> others = new List<uint>();
+            foreach (KeyValuePair<uint, int> use in s_ItemUseState)
+            {
+                if (use.Value == itemIndex && use.Key != roleId)
+                {
+                    others.Add(use.Key);
+                }
+            }
+            return others;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace PrideLor.Client.Network.Amusement
+{
+    /// <summary>
+    /// A guest of the amusement room: its role, where it stood before using a device, and whether
+    /// it invited its partner.
+    /// </summary>
+    public class AmusementPlayer
+    {
+        public uint m_RoleId;
+        public float m_fPosX;
+        public float m_fPosY;
+        public float m_fPosZ;
+        public float m_fOrient;
+        public bool m_IsInviter;
+    }
+}
