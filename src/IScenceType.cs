@@ -5,4 +5,9 @@ using UnityEngine;
 /// </summary>
 public abstract class IScenceType : MonoBehaviour
 {
+    public abstract void PlayerEnterScene(bool bNewStyle);
+
+    protected virtual void OnDestroy()
+    {
+    }
 }

@@ -69,9 +69,9 @@ public class LanternScene : IScenceType
 	{
 		bool bIsSuccess = false;
 
-		// Null, the Error type and duplicates are refused; an existing control of the same type is
+		// Null, the None type and duplicates are refused; an existing control of the same type is
 		// kept, not replaced.
-		if (control != null && control.TweenAlphaType != LanternTweenAlphaType.Error && !m_DicTweenAlphaControl.ContainsKey(control.TweenAlphaType))
+		if (control != null && control.TweenAlphaType != LanternTweenAlphaType.None && !m_DicTweenAlphaControl.ContainsKey(control.TweenAlphaType))
 		{
 			m_DicTweenAlphaControl.Add(control.TweenAlphaType, control);
 			bIsSuccess = true;

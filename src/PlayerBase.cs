@@ -14,6 +14,8 @@ public class PlayerBase : MonoBehaviour
     private GameObject m_Vehicle = null;
     private GameObject m_ChatBubble = null;
     private byte m_PlayerMoveType = 0;
+    private PlayerStyleType m_CurrentStyle = PlayerStyleType.None;
+    private bool m_bIsToShow = true;
 
     public PlayerAttr RoleAttr
     {
@@ -37,6 +39,36 @@ public class PlayerBase : MonoBehaviour
     {
         get { return m_PlayerMoveType; }
         set { m_PlayerMoveType = value; }
+    }
+
+    public PlayerStyleType CurrentStyle
+    {
+        get { return m_CurrentStyle; }
+        set { m_CurrentStyle = value; }
+    }
+
+    /// <summary>
+    /// Whether the body is shown.
+    /// </summary>
+    public bool IsToShow
+    {
+        get { return m_bIsToShow; }
+        set
+        {
+            m_bIsToShow = value;
+            if (m_RoleBody != null)
+            {
+                m_RoleBody.SetActive(value);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Null until the body is created.
+    /// </summary>
+    public PlayerPivot RolePivot
+    {
+        get { return m_RoleBody != null ? m_RoleBody.GetComponent<PlayerPivot>() : null; }
     }
 
     public void ChangeCurrentLayer(GameLayer bodyLayer, GameLayer uiLayer)
@@ -76,6 +108,9 @@ public class PlayerBase : MonoBehaviour
         {
             m_RoleBody = new GameObject(physicsType.ToString() + "_" + modelIndex);
             m_RoleBody.transform.parent = transform;
+            GameObject lookCamera = new GameObject("PivotLookCamera");
+            lookCamera.transform.parent = m_RoleBody.transform;
+            m_RoleBody.AddComponent<PlayerPivot>().PivotLookCamera = lookCamera.transform;
         }
         m_RoleBody.SetActive(bVisible);
         yield break;

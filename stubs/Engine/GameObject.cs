@@ -154,6 +154,16 @@ namespace UnityEngine
             }
         }
 
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            SendMessage(methodName);
+        }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            SendMessage(methodName, value);
+        }
+
         public void BroadcastMessage(string methodName, object value)
         {
             SendMessage(methodName, value);

@@ -1,11 +1,18 @@
 // Stand-in for PlayMaker's PlayMakerFSM: a state machine whose graph is art data not held here;
-// it keeps the events sent to it.
+// it keeps the events sent to it and its variables.
 using System.Collections.Generic;
+using HutongGames.PlayMaker;
 using UnityEngine;
 
 public class PlayMakerFSM : MonoBehaviour
 {
     public List<string> m_SentEvents = new List<string>();
+    private FsmVariables m_FsmVariables = new FsmVariables();
+
+    public FsmVariables FsmVariables
+    {
+        get { return m_FsmVariables; }
+    }
 
     public void SendEvent(string eventName)
     {

@@ -6,6 +6,9 @@ namespace PrideLor.Client.Common
     public static class CommonDef
     {
         public const string SD_ASSETBUNDLE_CONFIGS_VERSION = "ConfigVersion.txt";
+        // Vertical sync counts: every second screen refresh while idle, every refresh while dancing.
+        public const int GAMESETTING_IDLE_VSYNC = 2;
+        public const int GAMESETTING_PLAY_VSYNC = 1;
         public static readonly string[] SD_ASSETBUNDLE_CONFIGS = { "UIConfig.txt", "SceneConfig.txt", "ClothConfig.txt" };
     }
 }

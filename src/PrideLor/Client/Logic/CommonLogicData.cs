@@ -9,6 +9,8 @@ namespace PrideLor.Client.Logic
 
         public static PlayerBase MainPlayer { get; set; }
 
+        public static PlayerBase NpcPlayer { get; set; }
+
         public static IUnityLogic UnityLogic
         {
             get { return s_UnityLogic; }

@@ -18,6 +18,8 @@ namespace PrideLor.Client.Logic.Role
 
         public bool IsBoy { get; set; }
 
+        public string RoleName { get; set; }
+
         public bool HasFinishGuide(GuideType guideType)
         {
             return m_ListFinishedGuide.Contains(guideType);

@@ -1,0 +1,40 @@
+// Stand-in for NGUI's TweenAlpha: fades its object's widget from 'from' to 'to'.
+using UnityEngine;
+
+public class TweenAlpha : UITweener
+{
+    public float from = 1.0f;
+    public float to = 1.0f;
+
+    public float alpha
+    {
+        get
+        {
+            UIWidget widget = GetComponent<UIWidget>();
+            return widget != null ? widget.color.a : 1.0f;
+        }
+        set
+        {
+            UIWidget widget = GetComponent<UIWidget>();
+            if (widget != null)
+            {
+                Color c = widget.color;
+                c.a = value;
+                widget.color = c;
+            }
+        }
+    }
+
+    protected override void OnUpdate(float factor)
+    {
+        alpha = Mathf.Lerp(from, to, factor);
+    }
+
+    public static TweenAlpha Begin(GameObject go, float duration, float alpha)
+    {
+        TweenAlpha tween = Begin<TweenAlpha>(go, duration);
+        tween.from = tween.alpha;
+        tween.to = alpha;
+        return tween;
+    }
+}
