@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The behaviour of the loaded scene, reached as Current; its camera pivot follows the focused player.
+/// The behaviour on a loaded scene's root, reached as Current: its stand positions, its dance
+/// effects and its camera, whose pivot follows the focused player.
 /// </summary>
 public class CSceneBehaviour : MonoBehaviour
 {
@@ -9,6 +10,10 @@ public class CSceneBehaviour : MonoBehaviour
     private Transform m_CameraPivot;
     [SerializeField]
     private CSceneCamera m_CameraControl;
+    [SerializeField]
+    private IStandPlayerPosition[] m_StandPlayerPosition;
+    [SerializeField]
+    private PlayMakerFSM[] m_DanceEffect;
 
     private Transform m_FocusTarget;
 
@@ -17,6 +22,16 @@ public class CSceneBehaviour : MonoBehaviour
     public CSceneCamera CameraControl
     {
         get { return m_CameraControl; }
+    }
+
+    public IStandPlayerPosition[] StandPlayerPosition
+    {
+        get { return m_StandPlayerPosition; }
+    }
+
+    public PlayMakerFSM[] DanceEffect
+    {
+        get { return m_DanceEffect; }
     }
 
     void Awake()
@@ -40,6 +55,17 @@ public class CSceneBehaviour : MonoBehaviour
     public void CameraNoFocus()
     {
         m_FocusTarget = null;
+    }
+
+    /// <summary>
+    /// A fixed camera does not turn with the gyro.
+    /// </summary>
+    public void CameraFixed(bool bFixed)
+    {
+        foreach (GyroRotate gyroRotate in GetComponentsInChildren<GyroRotate>(true))
+        {
+            gyroRotate.enabled = !bFixed;
+        }
     }
 
     void LateUpdate()

@@ -5,4 +5,11 @@ using UnityEngine;
 /// </summary>
 public abstract class IScenceType : MonoBehaviour
 {
+    public virtual void PlayerEnterScene(bool bNewStyle)
+    {
+    }
+
+    protected virtual void OnDestroy()
+    {
+    }
 }

@@ -2,21 +2,30 @@ using UnityEngine;
 
 /// <summary>
 /// The points of a player that effects hang on; the fixed one stays at the player's root and does
-/// not follow the body's animation.
+/// not follow the body's animation, the other faces the camera.
 /// </summary>
 public class RolePivot
 {
     private Transform m_PivotFixed;
+    private Transform m_PivotLookCamera;
 
     public RolePivot(Transform player)
     {
         m_PivotFixed = new GameObject("PivotFixed").transform;
         m_PivotFixed.parent = player;
         m_PivotFixed.localPosition = Vector3.zero;
+        m_PivotLookCamera = new GameObject("PivotLookCamera").transform;
+        m_PivotLookCamera.parent = player;
+        m_PivotLookCamera.localPosition = Vector3.zero;
     }
 
     public Transform PivotFixed
     {
         get { return m_PivotFixed; }
+    }
+
+    public Transform PivotLookCamera
+    {
+        get { return m_PivotLookCamera; }
     }
 }

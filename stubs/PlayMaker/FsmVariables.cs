@@ -6,19 +6,19 @@ namespace HutongGames.PlayMaker
 {
     public class FsmVariables
     {
+        private Dictionary<string, FsmBool> m_Bools = new Dictionary<string, FsmBool>();
         private Dictionary<string, FsmString> m_Strings = new Dictionary<string, FsmString>();
         private Dictionary<string, FsmInt> m_Ints = new Dictionary<string, FsmInt>();
         private Dictionary<string, FsmGameObject> m_GameObjects = new Dictionary<string, FsmGameObject>();
 
+        public FsmBool GetFsmBool(string name)
+        {
+            return Get(m_Bools, name);
+        }
+
         public FsmString GetFsmString(string name)
         {
-            FsmString variable;
-            if (!m_Strings.TryGetValue(name, out variable))
-            {
-                variable = new FsmString();
-                m_Strings[name] = variable;
-            }
-            return variable;
+            return Get(m_Strings, name);
         }
 
         public FsmInt GetFsmInt(string name)
