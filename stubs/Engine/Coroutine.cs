@@ -38,7 +38,18 @@ namespace UnityEngine
             {
                 return;
             }
-            if (!m_Routine.MoveNext())
+            bool more;
+            try
+            {
+                more = m_Routine.MoveNext();
+            }
+            catch (System.Exception ex)
+            {
+                // As the engine does: the exception is logged and only this coroutine ends.
+                Debug.LogException(ex);
+                more = false;
+            }
+            if (!more)
             {
                 m_bDone = true;
                 return;

@@ -8,6 +8,8 @@ namespace UnityEngine
         private string m_Name = string.Empty;
         internal bool m_bDestroyed;
 
+        public HideFlags hideFlags { get; set; }
+
         public virtual string name
         {
             get { return m_Name; }

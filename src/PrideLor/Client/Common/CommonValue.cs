@@ -9,6 +9,9 @@ namespace PrideLor.Client.Common
     {
         public static NetworkType NetWorkType { get; set; }
 
+        public const string AudioExtensionType = ".ogg";
+        public const AudioType AudioType = UnityEngine.AudioType.OGGVORBIS;
+
         public static string ClientVerDir
         {
             get { return Application.persistentDataPath + "/ClientVer/"; }

@@ -1,0 +1,24 @@
+using PrideLor.Client.Network.Amusement;
+using UnityEngine;
+
+/// <summary>
+/// The amusement room scene: runs the room's events that the server notifies.
+/// </summary>
+public class AmusementScene : IScenceType
+{
+    private SceneEvent_MerryGoRound m_MerryGoRound;
+
+    void Awake()
+    {
+        m_MerryGoRound = gameObject.AddComponent<SceneEvent_MerryGoRound>();
+    }
+
+    void SetAmusementEvent(AmusementEventParam param)
+    {
+        AmusementEventParam_MerryGoRound merryGoRound = param as AmusementEventParam_MerryGoRound;
+        if (merryGoRound != null)
+        {
+            m_MerryGoRound.OnMerryGoRound(merryGoRound);
+        }
+    }
+}

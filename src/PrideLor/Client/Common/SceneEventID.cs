@@ -1,0 +1,11 @@
+namespace PrideLor.Client.Common
+{
+    /// <summary>
+    /// The scene objects that scene events run on.
+    /// </summary>
+    public enum SceneEventID
+    {
+        None,
+        MerryGoRound,
+    }
+}
