@@ -1,8 +1,9 @@
+using PrideLor.Client.Common;
 using UnityEngine;
 
 /// <summary>
 /// The behaviour on a loaded scene's root, reached as Current: its stand positions, its dance
-/// effects and its camera, whose pivot follows the focused player.
+/// effects, its event items (children) and its camera, whose pivot follows the focused player.
 /// </summary>
 public class CSceneBehaviour : MonoBehaviour
 {
@@ -66,6 +67,21 @@ public class CSceneBehaviour : MonoBehaviour
         {
             gyroRotate.enabled = !bFixed;
         }
+    }
+
+    /// <summary>
+    /// Null when the scene has no event item of that ID.
+    /// </summary>
+    public ISceneEventItem GetSceneEventItemByID(SceneEventID id)
+    {
+        foreach (ISceneEventItem item in GetComponentsInChildren<ISceneEventItem>())
+        {
+            if (item.ID == id)
+            {
+                return item;
+            }
+        }
+        return null;
     }
 
     void LateUpdate()

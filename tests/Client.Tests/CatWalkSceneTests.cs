@@ -48,14 +48,6 @@ namespace Client.Tests
         void FinishUseAmusementItem() { m_Calls.Add("Finish"); }
     }
 
-    class SceneItem : ISceneItem
-    {
-        public SceneItemBehaviour SceneBehaviour { get; set; }
-        public int DeviceID { get; set; }
-        public int ItemIndex { get; set; }
-        public Vector3 CameraRotate { get; set; }
-    }
-
     // A loopback game server NetworkMgr is connected to for one test, and disconnected from after.
     sealed class Loopback : IDisposable
     {
@@ -391,7 +383,11 @@ namespace Client.Tests
             AmusementData.m_PlayerList = new Dictionary<uint, PlayerBase> { { 1, m_Me }, { 2, m_Partner } };
             AmusementData.RecordItemUseState(1, 5);
             AmusementData.RecordItemUseState(2, 5);
-            SceneItem item = new SceneItem { SceneBehaviour = behaviour, DeviceID = (int)device, ItemIndex = 5, CameraRotate = new Vector3(0, 90, 0) };
+            SceneItem item = behaviour.gameObject.AddComponent<SceneItem>();
+            Set(item, "m_SceneBehaviour", behaviour);
+            Set(item, "m_DeviceID", (int)device);
+            Set(item, "m_ItemIndex", 5);
+            Set(item, "m_CameraRotate", new Vector3(0, 90, 0));
             return new SceneBehaviourParam { m_Player = m_Me, m_SceneItem = item, m_PartnerType = AmusementRelationType.Inviter };
         }
 

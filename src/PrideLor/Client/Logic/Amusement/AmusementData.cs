@@ -5,10 +5,11 @@ namespace PrideLor.Client.Logic.Amusement
 {
     /// <summary>
     /// The amusement room: the local player, the guests and their avatars, and which device each
-    /// player is using.
+    /// player is using (the local player's item index, 0: none).
     /// </summary>
     public class AmusementData
     {
+        public static int m_MeItemIndex = 0;
         public static AmusementPlayer m_MeInfo = new AmusementPlayer();
         public static List<AmusementPlayer> m_GuestList = new List<AmusementPlayer>();
         public static Dictionary<uint, PlayerBase> m_PlayerList = new Dictionary<uint, PlayerBase>();
