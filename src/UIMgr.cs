@@ -51,6 +51,14 @@ public static class UIMgr
         yield break;
     }
 
+    /// <summary>
+    /// Opens the match window for a stage; osu is the only song mode, so it is the osu window.
+    /// </summary>
+    public static IEnumerator LoadMatch(byte[] stageInfo)
+    {
+        return ShowUIAsync(UIFlag.ui_osu, stageInfo);
+    }
+
     public static IEnumerator SwitchUIAsync(UIFlag showID)
     {
         foreach (UIFlag flag in s_Showing.ToArray())
