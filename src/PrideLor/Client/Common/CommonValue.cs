@@ -9,5 +9,11 @@ namespace PrideLor.Client.Common
         /// </summary>
         public static string CaptureRelativeDir = "Capture/";
         public static string CaptureAbsoluteDir = Application.persistentDataPath + "/" + CaptureRelativeDir;
+
+        /// <summary>
+        /// Static data: the downloaded copy first, then the one shipped with the program.
+        /// </summary>
+        public static string StaDataDir = Application.persistentDataPath + "/Data/";
+        public static string InStaDataDir = "Resources/Data/";
     }
 }

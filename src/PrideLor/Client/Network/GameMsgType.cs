@@ -393,5 +393,7 @@ namespace PrideLor.Client.Network
         MSG_S2C_UpgradeInstanller,
         MSG_S2C_ValidChargeDevice,
         MSG_S2C_WeddingRoomStateChanged,
+        MSG_C2S_RequestEnterCeremony,
+        MSG_C2S_SwitchLine,
     }
 }

@@ -12,6 +12,8 @@ namespace PrideLor.Client.Logic.Role
 
         public uint RoleID { get; set; }
 
+        public bool IsBoy { get; set; }
+
         public bool IsVIP { get; set; }
 
         public int VIPLevel { get; set; }

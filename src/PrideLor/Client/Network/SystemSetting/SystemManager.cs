@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using PrideLor.Client.Common;
+
 namespace PrideLor.Client.Network.SystemSetting
 {
     /// <summary>
@@ -8,5 +11,16 @@ namespace PrideLor.Client.Network.SystemSetting
         public static SystemManager SysMgr = new SystemManager();
 
         public byte m_DefPlayerMoveType = 0;
+
+        /// <summary>
+        /// The switches the server has sent; a feature it has not named is off.
+        /// </summary>
+        public Dictionary<FunctionSwitch, bool> m_FunctionStates = new Dictionary<FunctionSwitch, bool>();
+
+        public bool GetFunctionState(FunctionSwitch function)
+        {
+            bool isOpen;
+            return m_FunctionStates.TryGetValue(function, out isOpen) && isOpen;
+        }
     }
 }

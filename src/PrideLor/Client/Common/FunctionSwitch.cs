@@ -1,0 +1,11 @@
+namespace PrideLor.Client.Common
+{
+    /// <summary>
+    /// The features the server can switch on or off.
+    /// </summary>
+    public enum FunctionSwitch
+    {
+        DanceGroupCeremony,
+        NewDivorce,
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace PrideLor.Client.Logic.MsgBox
+{
+    /// <summary>
+    /// The entries waiting in the player's message box, oldest first.
+    /// </summary>
+    public class MsgBoxData
+    {
+        public static List<MsgBoxInfo> m_ListMsgBoxInfo = new List<MsgBoxInfo>();
+
+        public static void AddTipMsg(MsgBoxInfoType type, string title, TipInfo tip, GameObject target, string funcName)
+        {
+            MsgBoxInfo info = new MsgBoxInfo();
+            info.m_Type = type;
+            info.m_strTitle = title;
+            info.m_Data = tip;
+            info.m_Target = target;
+            info.m_strFuncName = funcName;
+            m_ListMsgBoxInfo.Add(info);
+        }
+    }
+}

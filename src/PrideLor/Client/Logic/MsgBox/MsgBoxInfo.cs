@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace PrideLor.Client.Logic.MsgBox
+{
+    /// <summary>
+    /// One message box entry: on opening it, m_strFuncName is sent to m_Target with m_Data.
+    /// </summary>
+    public class MsgBoxInfo
+    {
+        public MsgBoxInfoType m_Type;
+        public string m_strTitle = string.Empty;
+        public object m_Data;
+        public GameObject m_Target;
+        public string m_strFuncName = string.Empty;
+    }
+}

@@ -1,0 +1,10 @@
+namespace PrideLor.Client.Logic.MsgBox
+{
+    /// <summary>
+    /// The kinds of notice a TipInfo carries.
+    /// </summary>
+    public enum TipMsgType
+    {
+        CeremonyNotice,
+    }
+}

@@ -1,0 +1,348 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using PrideLor.Client.Common;
+using PrideLor.Client.Loader;
+using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Amusement;
+using PrideLor.Client.Logic.Announcement;
+using PrideLor.Client.Logic.Couple;
+using PrideLor.Client.Logic.DanceGroup;
+using PrideLor.Client.Logic.Divorce;
+using PrideLor.Client.Logic.Loading;
+using PrideLor.Client.Logic.MsgBox;
+using PrideLor.Client.Logic.Role;
+using PrideLor.Client.Logic.Room;
+using PrideLor.Client.Logic.Tips;
+using PrideLor.Client.Logic.Wedding;
+using PrideLor.Client.Network;
+using PrideLor.Client.Network.Activity;
+using PrideLor.Client.Network.DanceGroup;
+using PrideLor.Client.Network.SystemSetting;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Stands in for the engine-side logic of the ceremony switches: records each call with its
+    /// arguments, builds players, and gives the scene behaviours of the ceremony scenes.
+    /// </summary>
+    public class CeremonyUnityLogic : DispatchProxy
+    {
+        public List<KeyValuePair<string, object[]>> m_Calls = new List<KeyValuePair<string, object[]>>();
+        public GameObject m_Scene = new GameObject("scene");
+
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            m_Calls.Add(new KeyValuePair<string, object[]>(method.Name, args));
+            if (method.Name == "CreateRoleLogic")
+            {
+                BriefAttr attr = (BriefAttr)args[0];
+                PlayerBase player = new GameObject(attr.m_strRoleName).AddComponent<PlayerBase>();
+                player.RoleAttr = new PlayerAttr { RoleID = attr.m_nRoleID, IsBoy = attr.m_bIsBoy };
+                return player;
+            }
+            if (method.Name == "AddCompent")
+            {
+                if ((ScenceType)args[0] == ScenceType.CeremonyOut_Scene)
+                {
+                    return m_Scene.GetComponent<OutScene>() ?? m_Scene.AddComponent<OutScene>();
+                }
+                return m_Scene.GetComponent<InScene>() ?? m_Scene.AddComponent<InScene>();
+            }
+            return method.ReturnType == typeof(IEnumerator) ? new object[0].GetEnumerator() : null;
+        }
+
+        public object[] Last(string name)
+        {
+            return m_Calls.Last(c => c.Key == name).Value;
+        }
+    }
+
+    public class OutScene : ICeremonyOutScene
+    {
+        public List<string> m_Entered = new List<string>();
+
+        public override void PlayerEnterScene(bool isShowPlayer, bool isRefresh)
+        {
+            m_Entered.Add(isRefresh + ":" + string.Join(",", DanceGroupCeremonyData.m_DicCeremonyPlayer.Keys.OrderBy(k => k)));
+        }
+    }
+
+    public class InScene : ICeremonyInScene
+    {
+        public int m_nEntered;
+
+        public override IEnumerator IEPlayerEnterScene()
+        {
+            m_nEntered++;
+            yield return null;
+        }
+    }
+
+    public class CeremonyTests
+    {
+        NetMsgObserver m_Observer = new NetMsgObserver();
+        CeremonyUnityLogic m_Fake;
+        GameObject m_MainLogic = new GameObject("MainLogic");
+
+        public CeremonyTests()
+        {
+            DancegroupCeremonyLogic.CreateLogic(m_Observer).RegistNetMessage();
+            AnnouncementLogic.CreateLogic(m_Observer).RegistNetMessage();
+            DancegroupCeremonyLogic.GetMainLogicObj(m_MainLogic);
+            MainCoroutine.InitMainCoroutine();
+            IUnityLogic logic = DispatchProxy.Create<IUnityLogic, CeremonyUnityLogic>();
+            m_Fake = (CeremonyUnityLogic)(object)logic;
+            CommonLogicData.RegisteredUnityLogic(logic);
+            PlayerBase main = new GameObject("me").AddComponent<PlayerBase>();
+            main.RoleAttr = new PlayerAttr { RoleID = 7 };
+            CommonLogicData.MainPlayer = main;
+
+            DanceGroupCeremonyData.DestroyWholeRoom();
+            SystemManager.SysMgr.m_FunctionStates.Clear();
+            TipsBoxMgr.s_Boxes.Clear();
+            MsgBoxData.m_ListMsgBoxInfo.Clear();
+            MsgWaitMgr.StopWaiting();
+            RoomData.RoomID = 0;
+            AmusementData.m_RoomId = 0;
+            MyWeddingRoomData.m_WeddingRoomId = 0;
+            DanceGroupBigMamaData.m_bHadRoom = false;
+        }
+
+        void Receive<T>(params object[] fields) where T : GameMsgBase, new()
+        {
+            T msg = new T();
+            Assert.True(msg.doDecode(Wire.Read(Body(fields))));
+            Assert.True(m_Observer.ProcessMsg(msg));
+        }
+
+        static NetWriteBuffer Body(params object[] fields)
+        {
+            NetWriteBuffer body = new NetWriteBuffer();
+            foreach (object field in fields)
+            {
+                if (field is byte) body.PutByte((byte)field);
+                else if (field is bool) body.PutBool((bool)field);
+                else if (field is ushort) body.PutUShort((ushort)field);
+                else if (field is int) body.PutInt((int)field);
+                else if (field is uint) body.PutUInt((uint)field);
+                else body.PutString((string)field);
+            }
+            return body;
+        }
+
+        static void Frames(int count)
+        {
+            for (int i = 0; i < count; ++i)
+            {
+                EngineLoop.Step(0.02f);
+            }
+        }
+
+        static string LastTip()
+        {
+            return TipsBoxMgr.s_Boxes[TipsBoxMgr.s_Boxes.Count - 1].m_strContent;
+        }
+
+        static uint[] Built()
+        {
+            return DanceGroupCeremonyData.m_DicCeremonyPlayer.Keys.OrderBy(k => k).ToArray();
+        }
+
+        // Room of the main player 7, the girl rookie 8 "Ann" and the boy 9 "Bo".
+        static object[] Room(byte error)
+        {
+            return new object[] { error, (ushort)3, 7u, "me", false, false, 8u, "Ann", false, true, 9u, "Bo", true, false };
+        }
+
+        [Fact]
+        public void EnteringBuildsTheOutdoorRoomAndStartingMovesTheCeremonyIndoors()
+        {
+            Receive<GameMsg_S2C_EnterCeremonyRes>(Room(0));
+            Assert.True(DanceGroupCeremonyData.m_bIsCreatingRoom);
+            Frames(5);
+
+            Assert.True(DanceGroupCeremonyData.m_bHasRoom);
+            Assert.False(DanceGroupCeremonyData.m_bIsCreatingRoom);
+            Assert.False(DanceGroupCeremonyData.IsFakeRoom);
+            Assert.Equal(new uint[] { 8, 9 }, Built());
+            Assert.Equal(new[] { "False:8,9" }, m_Fake.m_Scene.GetComponent<OutScene>().m_Entered);
+            Assert.Contains("CeremonyOut", AnimationLoader.s_LoadedSceneAnimations);
+            Assert.Equal(UIFlag.ui_dancegroupceremonyroom, m_Fake.Last("ShowUIAsync")[0]);
+            Assert.Equal("HideSwitching", m_Fake.m_Calls.Last().Key);
+
+            Receive<GameMsg_S2C_StartCeremonyRes>((byte)0, (ushort)1, 8u, 3);
+            Assert.True(DanceGroupCeremonyData.m_bIsStartCeremony);
+            Frames(5);
+
+            Assert.Equal("stage_ceremony_indoor", SceneLoader.s_StageSceneName);
+            Assert.Equal(1, m_Fake.m_Scene.GetComponent<InScene>().m_nEntered);
+            Assert.Equal(8u, DanceGroupCeremonyData.m_ListRookiePraiseInfos.Single().m_nRoleId);
+            Assert.DoesNotContain("CeremonyOut", AnimationLoader.s_LoadedSceneAnimations);
+            Assert.Equal(UIFlag.ui_dancegroupceremony, m_Fake.Last("ShowUIAsync")[0]);
+            Assert.False(DanceGroupCeremonyData.m_bIsStartCeremony);
+        }
+
+        [Fact]
+        public void ConfigAndApplyCountSyncKeepTheirValues()
+        {
+            Receive<GameMsg_S2C_SyncCeremonyConfig>(2, (byte)1, 50, 3, (byte)2, 10, 30);
+            Assert.Equal(30, DanceGroupCeremonyData.m_nPraiseCDTime);
+            Assert.Equal(10, DanceGroupCeremonyData.m_nPraiseMoneyCount);
+
+            MyDanceGroupData.m_HasDanceGroup = false;
+            MyDanceGroupData.m_MyGroupInfo = null;
+            Receive<GameMsg_S2C_SyncCermonyApplyTimes>(4);
+            MyDanceGroupData.m_HasDanceGroup = true;
+            MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo();
+            Receive<GameMsg_S2C_SyncCermonyApplyTimes>(4);
+            Assert.Equal(4, MyDanceGroupData.m_MyGroupInfo.m_nCeremonyCount);
+        }
+
+        [Fact]
+        public void StateNoticeIsQueuedOnlyWhenSwitchedOnOpenAndOutsideTheRoom()
+        {
+            Receive<GameMsg_S2C_SyncCeremonyState>((byte)1, 3, "Line 3");
+            Assert.Equal(3, DanceGroupCeremonyData.m_nMyGroupCeremonyLineID);
+            Assert.Equal("Line 3", DanceGroupCeremonyData.m_strMyGroupCeremonyLineName);
+            SystemManager.SysMgr.m_FunctionStates[FunctionSwitch.DanceGroupCeremony] = true;
+            Receive<GameMsg_S2C_SyncCeremonyState>((byte)2, 3, "Line 3");
+            DanceGroupCeremonyData.m_bHasRoom = true;
+            Receive<GameMsg_S2C_SyncCeremonyState>((byte)1, 3, "Line 3");
+            Assert.Empty(MsgBoxData.m_ListMsgBoxInfo);
+
+            DanceGroupCeremonyData.m_bHasRoom = false;
+            Receive<GameMsg_S2C_SyncCeremonyState>((byte)1, 3, "Line 3");
+            MsgBoxInfo info = MsgBoxData.m_ListMsgBoxInfo.Single();
+            Assert.Equal("Dance group ceremony", info.m_strTitle);
+            Assert.Same(m_MainLogic, info.m_Target);
+            Assert.Equal("ShowCeremonyNotice", info.m_strFuncName);
+            Assert.Equal(TipMsgType.CeremonyNotice, ((TipInfo)info.m_Data).type);
+        }
+
+        [Fact]
+        public void EnterIsRefusedWithTheLastBlockingTipAndFailedAnswersLeaveNoRoom()
+        {
+            RoomData.RoomID = 5;
+            DanceGroupBigMamaData.m_bHadRoom = true;
+            DancegroupCeremonyLogic.DoEnterCeremony();
+            Assert.Equal("Leave the boss challenge before going to the ceremony.", LastTip());
+            AmusementData.m_RoomId = 2;
+            DanceGroupBigMamaData.m_bHadRoom = false;
+            DancegroupCeremonyLogic.DoSwitchLine();
+            Assert.Equal("Leave the amusement room before going to the ceremony.", LastTip());
+            Assert.Empty(MsgWaitMgr.s_WaitingTypes);
+
+            Receive<GameMsg_S2C_EnterCeremonyRes>((byte)2);
+            Assert.Equal("The ceremony room is full.", LastTip());
+            Receive<GameMsg_S2C_RefreshCeremonyRes>((byte)1);
+            Assert.False(DanceGroupCeremonyData.m_bHasRoom);
+            Assert.Empty(m_Fake.m_Calls);
+        }
+
+        [Fact]
+        public void PlayersComingGoingRefreshedAndMadeRookiesFollowTheRoom()
+        {
+            Receive<GameMsg_S2C_EnterCeremonyRes>(Room(0));
+            Frames(5);
+            Receive<GameMsg_S2C_OtherPlayerEnterCeremony>(10u, "Cy", true, false);
+            Receive<GameMsg_S2C_OtherPlayerQuitCeremony>(9u);
+            Frames(2);
+            Assert.Equal(new uint[] { 8, 10 }, Built());
+
+            Receive<GameMsg_S2C_RefreshCeremonyRes>((byte)0, (ushort)2, 7u, "me", false, false, 11u, "Di", false, false);
+            Frames(2);
+            Assert.Equal(new uint[] { 11 }, Built());
+            Assert.Equal("True:11", m_Fake.m_Scene.GetComponent<OutScene>().m_Entered.Last());
+
+            Receive<GameMsg_S2C_SyncCeremonyRookie>(11u, true, 11u, "Di", false, false);
+            Receive<GameMsg_S2C_SyncCeremonyRookie>(12u, false, 12u, "Ed", true, false);
+            Receive<GameMsg_S2C_SyncCeremonyRookie>(13u, true, 13u, "Fa", false, false);
+            Frames(2);
+            Assert.Equal(new uint[] { 11, 13 }, Built());
+            Assert.True(DanceGroupCeremonyData.m_CeremonyRoomInfo.m_ListPlayers.Where(p => p.m_nRoleId != 7).All(p => p.m_bIsRookie));
+        }
+
+        [Fact]
+        public void QuitWaitsForTheRoomAndTellsAKickedPlayerWhoKickedThem()
+        {
+            DanceGroupCeremonyData.m_bHasRoom = true;
+            DanceGroupCeremonyData.m_bIsCreatingRoom = true;
+            Receive<GameMsg_S2C_StartCeremonyFail>((byte)1);
+            Assert.Equal("Only the one who applied can start the ceremony.", LastTip());
+            TipsBoxMgr.Answer(true);
+            Frames(2);
+            Assert.True(DanceGroupCeremonyData.m_bHasRoom);
+
+            DanceGroupCeremonyData.m_bIsCreatingRoom = false;
+            Frames(2);
+            Assert.False(DanceGroupCeremonyData.m_bHasRoom);
+            Assert.Equal(string.Empty, ((BackToWorldData)m_Fake.Last("BackToWorld")[1]).m_strTips);
+
+            Receive<GameMsg_S2C_EnterCeremonyRes>(Room(0));
+            Frames(5);
+            Receive<GameMsg_S2C_QuitCeremonyRes>((byte)0, (byte)1, 8u, (byte)ECeremonyRoomQuitTo.QuitTo_World);
+            Frames(2);
+            Assert.Equal("Ann has asked you to leave the ceremony.", ((BackToWorldData)m_Fake.Last("BackToWorld")[1]).m_strTips);
+            Assert.Equal(UIFlag.ui_world, m_Fake.Last("BackToWorld")[0]);
+            Assert.Empty(Built());
+        }
+
+        [Fact]
+        public void CoupleDataIsReadFromTheRoleDataAndSeparationClearsTheSharedInfo()
+        {
+            SystemManager.SysMgr.m_FunctionStates[FunctionSwitch.NewDivorce] = true;
+            NetReadBuffer role = Wire.Read(Body(3u, 9u, "Bo", false, 520u, (byte)2, 100u, 0u, "Hi", 0u, true));
+            CoupleData.SerializeCoupleData(role);
+            Assert.True(CoupleData.m_HasCouple);
+            Assert.Equal("Bo", CoupleData.m_MyCoupleInfo.m_CoupleName);
+            Assert.Equal(520u, CoupleData.m_MyCoupleInfo.m_Intimacy);
+            Assert.True(DivorceData.m_SmallRoleId);
+
+            CoupleData.BeMarried(200u);
+            Assert.True(CoupleData.m_MyCoupleInfo.m_HasMarried);
+            var held = CoupleData.m_MyCoupleInfo;
+            CoupleData.BeSeparate();
+            Assert.False(CoupleData.m_HasCouple);
+            Assert.False(held.m_HasMarried);
+            Assert.Equal(string.Empty, held.m_CoupleName);
+        }
+
+        [Fact]
+        public void CoupleDataRulesForNoPairTheDivorceSwitchSexAndRefuseReasons()
+        {
+            NetReadBuffer role = Wire.Read(Body(0u, 0u, "", false, 0u, (byte)0, 0u, 0u, "", 5u, (byte)42));
+            CoupleData.SerializeCoupleData(role);
+            Assert.False(CoupleData.m_HasCouple);
+            Assert.Equal(42, role.GetByte());
+
+            CommonLogicData.MainPlayer.RoleAttr.IsBoy = true;
+            Assert.Equal(Sex_Type.Male, CoupleData.GetCoupleSex());
+            CoupleData.m_MyCoupleInfo.m_nSmallRoleId = 0;
+            Assert.Equal(Sex_Type.Female, CoupleData.GetCoupleSex());
+            CommonLogicData.MainPlayer = null;
+            Assert.Equal(Sex_Type.Male, CoupleData.GetCoupleSex());
+
+            Assert.Equal("The player already has a partner.", CoupleData.GetRefuseReason(2));
+            Assert.Equal("The player is busy and cannot answer now.", CoupleData.GetRefuseReason(9));
+        }
+
+        [Fact]
+        public void AnnouncementsPutHotOnesFirstKeepTheirOrderNumberAndAreReplacedWhole()
+        {
+            Receive<GameMsg_S2C_UpdateAnnouncement>(4, (ushort)3, false, true, false);
+            Assert.Equal(4, AnnouncementData.AnnounceVersion);
+            Assert.Equal((byte)2, AnnouncementData.ListAnnounce[0].m_nIndex);
+            Assert.Equal(new byte[] { 1, 3 }, AnnouncementData.ListAnnounce.Skip(1).Select(a => a.m_nIndex).OrderBy(i => i));
+            Assert.Equal((byte)2, AnnouncementData.ListHotAnnounce.Single().m_nIndex);
+
+            Receive<GameMsg_S2C_UpdateAnnouncement>(5, (ushort)0);
+            Assert.Equal(5, AnnouncementData.AnnounceVersion);
+            Assert.Empty(AnnouncementData.ListAnnounce);
+            Assert.Empty(AnnouncementData.ListHotAnnounce);
+        }
+    }
+}
