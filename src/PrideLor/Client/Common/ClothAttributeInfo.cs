@@ -13,5 +13,10 @@ namespace PrideLor.Client.Common
             m_nAttrID = nAttrID;
             m_nAttrValue = nAttrValue;
         }
+
+        public static ClothAttributeInfo CopyClothAttributeInfo(ClothAttributeInfo info)
+        {
+            return new ClothAttributeInfo(info.m_nAttrID, info.m_nAttrValue);
+        }
     }
 }

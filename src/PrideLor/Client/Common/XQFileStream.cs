@@ -4,15 +4,18 @@ using System.Text;
 namespace PrideLor.Client.Common
 {
     /// <summary>
-    /// Little-endian reader of a static data file's bytes; open until Close.
+    /// Little-endian reader of a static data file; open from a readable file until Close.
     /// </summary>
     public class XQFileStream
     {
         private BinaryReader m_Reader;
 
-        public XQFileStream(byte[] data)
+        public XQFileStream(string fileName)
         {
-            m_Reader = new BinaryReader(new MemoryStream(data));
+            if (File.Exists(fileName))
+            {
+                m_Reader = new BinaryReader(File.OpenRead(fileName));
+            }
         }
 
         public bool IsOpen()
@@ -22,8 +25,11 @@ namespace PrideLor.Client.Common
 
         public void Close()
         {
-            m_Reader.Close();
-            m_Reader = null;
+            if (m_Reader != null)
+            {
+                m_Reader.Close();
+                m_Reader = null;
+            }
         }
 
         public byte ReadByte()
@@ -42,11 +48,16 @@ namespace PrideLor.Client.Common
         }
 
         /// <summary>
-        /// Reads len UTF-8 bytes into str.
+        /// Reads len UTF-8 bytes into str; a file that ends early throws EndOfStreamException.
         /// </summary>
         public void ReadString(ref string str, ushort len)
         {
-            str = Encoding.UTF8.GetString(m_Reader.ReadBytes(len));
+            byte[] bytes = m_Reader.ReadBytes(len);
+            if (bytes.Length < len)
+            {
+                throw new EndOfStreamException();
+            }
+            str = Encoding.UTF8.GetString(bytes);
         }
     }
 }

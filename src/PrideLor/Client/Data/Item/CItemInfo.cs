@@ -6,5 +6,28 @@ namespace PrideLor.Client.Data.Item
     public class CItemInfo
     {
         public uint m_nType;
+        public string m_strName = string.Empty;
+        public ItemClass m_nClass;
+        public bool m_bIsOldEffectCloth;
+
+        public bool IsCloth()
+        {
+            return m_nClass == ItemClass.Cloth;
+        }
+
+        public bool IsBadge()
+        {
+            return m_nClass == ItemClass.Badge;
+        }
+
+        public bool IsWeddingRing()
+        {
+            return m_nClass == ItemClass.WeddingRing;
+        }
+
+        public bool IsEffectSealExpandable()
+        {
+            return m_nClass == ItemClass.EffectSeal;
+        }
     }
 }

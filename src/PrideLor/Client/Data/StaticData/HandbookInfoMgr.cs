@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.IO;
 using PrideLor.Client.Common;
 using PrideLor.Client.Data.Handbook;
 using UnityEngine;
@@ -5,7 +7,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// The handbook tables, read once from Resources/Data/Handbook in CHandbookInfoMgr's layout.
+    /// The handbook tables, read once from the file Resources/Data/Handbook.bytes in CHandbookInfoMgr's layout.
     /// </summary>
     public static class HandbookInfoMgr
     {
@@ -18,11 +20,7 @@ namespace PrideLor.Client.Data.StaticData
                 if (s_Mgr == null)
                 {
                     s_Mgr = new CHandbookInfoMgr();
-                    TextAsset asset = Resources.Load("Data/Handbook") as TextAsset;
-                    if (asset != null)
-                    {
-                        s_Mgr.Load(new XQFileStream(asset.bytes));
-                    }
+                    s_Mgr.Load(new XQFileStream(Path.Combine(Resources.RootPath, "Data/Handbook.bytes")));
                 }
                 return s_Mgr;
             }
@@ -41,6 +39,16 @@ namespace PrideLor.Client.Data.StaticData
         public static uint GetAddedValueByAttrGroup(uint stoneID, byte groupID)
         {
             return Mgr.GetAddedValueByAttrGroup(stoneID, groupID);
+        }
+
+        public static List<StoneAddedValueInfo> GetTopGroupByID(uint stoneID, int count)
+        {
+            return Mgr.GetTopGroupByID(stoneID, count);
+        }
+
+        public static List<StoneAddedValueInfo> GetGroupListByID(uint stoneID)
+        {
+            return Mgr.GetGroupListByID(stoneID);
         }
     }
 }

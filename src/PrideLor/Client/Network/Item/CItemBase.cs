@@ -8,6 +8,7 @@ namespace PrideLor.Client.Network.Item
     public class CItemBase
     {
         public CItemInfo m_ItemInfo;
+        public uint m_nTopAttrValue;
 
         public CItemInfo ItemInfo
         {

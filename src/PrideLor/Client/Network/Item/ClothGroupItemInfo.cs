@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace PrideLor.Client.Network.Item
 {
     /// <summary>
@@ -18,6 +20,19 @@ namespace PrideLor.Client.Network.Item
         {
             m_nType = DataIn.GetByte();
             m_nItemID = DataIn.GetUInt();
+        }
+
+        public static List<ClothGroupItemInfo> DecodeList(NetReadBuffer DataIn)
+        {
+            List<ClothGroupItemInfo> list = new List<ClothGroupItemInfo>();
+            ushort count = DataIn.GetUShort();
+            for (int i = 0; i < count; ++i)
+            {
+                ClothGroupItemInfo cloth = new ClothGroupItemInfo();
+                cloth.doDecode(DataIn);
+                list.Add(cloth);
+            }
+            return list;
         }
     }
 }

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using PrideLor.Client.Data.Item;
+using UnityEngine;
+
+namespace PrideLor.Client.Data.StaticData
+{
+    /// <summary>
+    /// The item table, read once from Data/ItemInfo: "type,class,oldEffectCloth,name" lines (class by
+    /// name, old effect cloth 0 or 1).
+    /// </summary>
+    public class ItemDataMgr
+    {
+        private static Dictionary<uint, CItemInfo> s_DicItem = null;
+
+        /// <summary>
+        /// Null for an id the table does not hold.
+        /// </summary>
+        public static CItemInfo GetByID(uint nItemID)
+        {
+            if (s_DicItem == null)
+            {
+                s_DicItem = new Dictionary<uint, CItemInfo>();
+                TextAsset asset = Resources.Load("Data/ItemInfo") as TextAsset;
+                if (asset != null)
+                {
+                    foreach (string line in asset.text.Split('\n'))
+                    {
+                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 4);
+                        if (fields.Length == 4)
+                        {
+                            CItemInfo info = new CItemInfo();
+                            info.m_nType = uint.Parse(fields[0]);
+                            info.m_nClass = (ItemClass)Enum.Parse(typeof(ItemClass), fields[1]);
+                            info.m_bIsOldEffectCloth = fields[2] == "1";
+                            info.m_strName = fields[3];
+                            s_DicItem[info.m_nType] = info;
+                        }
+                    }
+                }
+            }
+            CItemInfo found;
+            return s_DicItem.TryGetValue(nItemID, out found) ? found : null;
+        }
+    }
+}

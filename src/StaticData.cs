@@ -1,0 +1,14 @@
+/// <summary>
+/// The static data managers under the short names the scripts call them by:
+/// StaticData.ItemDataMgr is PrideLor.Client.Data.StaticData.ItemDataMgr.
+/// </summary>
+public static class StaticData
+{
+    public class ItemDataMgr : PrideLor.Client.Data.StaticData.ItemDataMgr
+    {
+    }
+
+    public class EffectInfoMgr : PrideLor.Client.Data.StaticData.EffectInfoMgr
+    {
+    }
+}
