@@ -75,25 +75,11 @@ namespace Client.Tests
             Assert.True(m_Observer.ProcessMsg(msg));
         }
 
-        static NetWriteBuffer Body(params object[] fields)
-        {
-            NetWriteBuffer body = new NetWriteBuffer();
-            foreach (object field in fields)
-            {
-                if (field is byte) body.PutByte((byte)field);
-                else if (field is bool) body.PutBool((bool)field);
-                else if (field is ushort) body.PutUShort((ushort)field);
-                else if (field is int) body.PutInt((int)field);
-                else if (field is uint) body.PutUInt((uint)field);
-                else body.PutString((string)field);
-            }
-            return body;
-        }
 
         // Error 0, room 9 (scene 3, song 120, mode 1, level 2) with the main player 7 and role 100, key, 2 stage bytes.
         static NetWriteBuffer RoomAnswer()
         {
-            return Body((byte)0, 9u, (byte)3, (ushort)120, (byte)1, (byte)2, (ushort)2, 7u, "me", false, 100u, "Bo", true,
+            return Wire.Body((byte)0, 9u, (byte)3, (ushort)120, (byte)1, (byte)2, (ushort)2, 7u, "me", false, 100u, "Bo", true,
                 "key", (ushort)2, (byte)0xAB, (byte)0xCD);
         }
 
@@ -126,7 +112,7 @@ namespace Client.Tests
         [Fact]
         public void BeatenBossIsAnnouncedByNameUntilTheRewardIsClaimed()
         {
-            Receive<GameMsg_S2C_SyncBigMamaConfig>(Body((byte)2, (byte)2, "Mia", (byte)1));
+            Receive<GameMsg_S2C_SyncBigMamaConfig>(Wire.Body((byte)2, (byte)2, "Mia", (byte)1));
 
             Assert.Equal(2, DanceGroupBigMamaData.m_nCurActivityState);
             Assert.Equal("Mia", DanceGroupBigMamaData.m_strRoleName);
@@ -136,7 +122,7 @@ namespace Client.Tests
             Assert.Equal("Mia has beaten the boss! Claim your reward.", LastChat());
             Assert.Equal((byte)ChatChannel.DanceGroup, ChatData.m_ListChats[0].Channel);
 
-            NetWriteBuffer reward = Body((byte)0, false, 30u, (ushort)1, 5001u, (ushort)2, -1, 100, 0);
+            NetWriteBuffer reward = Wire.Body((byte)0, false, 30u, (ushort)1, 5001u, (ushort)2, -1, 100, 0);
             Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(reward);
 
             Assert.Equal(2, DanceGroupBigMamaData.m_nRewardState);
@@ -152,24 +138,24 @@ namespace Client.Tests
         [Fact]
         public void EventOpensOnlyAfterAnEndAndAnnouncesEvery1200()
         {
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Body((byte)1));
+            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1));
             DanceGroupBigMamaData.SendBigMamaOpenChat(5f);
             DanceGroupBigMamaData.SendBigMamaOpenChat(1190f);
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Body((byte)1));
+            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1));
             DanceGroupBigMamaData.SendBigMamaOpenChat(5f);
             Assert.Single(ChatData.m_ListChats);
             DanceGroupBigMamaData.SendBigMamaOpenChat(5f);
             Assert.Equal(2, ChatData.m_ListChats.Count);
             Assert.Equal("The dance group boss challenge is open: come and dance!", LastChat());
 
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Body((byte)2));
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Body((byte)1));
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Body((byte)7));
+            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)2));
+            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1));
+            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)7));
             Assert.Equal(2, DanceGroupBigMamaData.m_nCurActivityState);
             Assert.True(DanceGroupBigMamaData.m_bNeedSendSucChat);
             Assert.False(DanceGroupBigMamaData.m_bNeedSendOpenChat);
 
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Body((byte)0));
+            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)0));
             Assert.Equal(0, DanceGroupBigMamaData.m_nCurActivityState);
             Assert.False(DanceGroupBigMamaData.m_bNeedSendSucChat);
         }
@@ -177,17 +163,17 @@ namespace Client.Tests
         [Fact]
         public void AllRoundsLostMakeTheRewardClaimableOnlyWhileTheEventIsOpen()
         {
-            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Body((ushort)3, (byte)1, 90000u, false, (byte)0, ""));
+            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)3, (byte)1, 90000u, false, (byte)0, ""));
             Assert.Equal(3, DanceGroupBigMamaData.m_nCurStageRound);
             Assert.Equal(90000u, DanceGroupBigMamaData.m_nTargetScore);
 
-            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Body((ushort)0, (byte)0, 0u, true, (byte)1, ""));
+            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)0, (byte)0, 0u, true, (byte)1, ""));
             Assert.Equal(2, DanceGroupBigMamaData.m_nCurActivityState);
             Assert.Equal(0, DanceGroupBigMamaData.m_nRewardState);
 
             DanceGroupBigMamaData.NoticeBigMamaState(0);
             DanceGroupBigMamaData.NoticeBigMamaState(1);
-            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Body((ushort)0, (byte)0, 0u, true, (byte)0, ""));
+            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)0, (byte)0, 0u, true, (byte)0, ""));
             Assert.Equal(1, DanceGroupBigMamaData.m_nRewardState);
             DanceGroupBigMamaData.SendBigMamaSucChat(1f);
             Assert.Equal("The boss has been beaten with the help of Xiao Lian! Claim your reward.", LastChat());
@@ -202,14 +188,14 @@ namespace Client.Tests
             GameMsg_S2C_RequestFightBigMamaRes refused = new GameMsg_S2C_RequestFightBigMamaRes();
             refused.doDecode(new NetReadBuffer(bytes));
             m_Observer.ProcessMsg(refused);
-            Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(Body((byte)2, false, 0u, (ushort)0, 0, 0));
+            Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(Wire.Body((byte)2, false, 0u, (ushort)0, 0, 0));
 
             Assert.True(HasTip("The challenge is not open now."));
             Assert.True(HasTip("The reward has already been claimed."));
             Assert.DoesNotContain("LoadMatch", m_Fake.m_Calls);
 
             DanceGroupBigMamaData.m_bSkipGuide = true;
-            Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(Body((byte)0, true, 0u, (ushort)0, 0, 0));
+            Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(Wire.Body((byte)0, true, 0u, (ushort)0, 0, 0));
             Assert.True(DanceGroupBigMamaData.m_bGetGuideReward);
             Assert.Equal(0, DanceGroupBigMamaData.m_nRewardState);
             Assert.Equal("You skipped the guide; here is your guide reward.", ((RewardWithVipWndParam)m_Fake.m_ShownData).m_strContent);
@@ -258,17 +244,17 @@ namespace Client.Tests
         [Fact]
         public void ChallengeRewardStoreysAreListedOnceAndRemovedOnClaim()
         {
-            Receive<GameMsg_S2C_SyncChallengeConfig>(Body(30, (ushort)20, (byte)1, 50u, "help", (ushort)1, 2));
+            Receive<GameMsg_S2C_SyncChallengeConfig>(Wire.Body(30, (ushort)20, (byte)1, 50u, "help", (ushort)1, 2));
             Assert.Equal(30, DanceGroupChallengeData.m_nTotalStoreyCount);
             Assert.Equal("help", DanceGroupChallengeData.m_strChallengeHelp);
 
-            Receive<GameMsg_S2C_ChallengeRewardNotice>(Body(3));
-            Receive<GameMsg_S2C_ChallengeRewardNotice>(Body(3));
+            Receive<GameMsg_S2C_ChallengeRewardNotice>(Wire.Body(3));
+            Receive<GameMsg_S2C_ChallengeRewardNotice>(Wire.Body(3));
             Assert.Equal(new[] { 2, 3 }, DanceGroupChallengeData.m_ListRewardStorey);
-            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Body((byte)1, true, 0));
-            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Body((byte)0, false, 2));
+            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Wire.Body((byte)1, true, 0));
+            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Wire.Body((byte)0, false, 2));
             Assert.Equal(new[] { 3 }, DanceGroupChallengeData.m_ListRewardStorey);
-            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Body((byte)0, true, 9));
+            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Wire.Body((byte)0, true, 9));
             Assert.Empty(DanceGroupChallengeData.m_ListRewardStorey);
         }
 
@@ -277,15 +263,15 @@ namespace Client.Tests
         {
             DanceGroupChallengeData.RefreshCurStoreyIndex(1);
             DanceGroupChallengeData.RefreshChanceMoney(0, 0);
-            Receive<GameMsg_S2C_RequestEnterChallengeRes>(Body((byte)4, 6, (byte)1, 20u));
-            Receive<GameMsg_S2C_RequestAddChallengeChanceRes>(Body((byte)4, (byte)1, 40u));
+            Receive<GameMsg_S2C_RequestEnterChallengeRes>(Wire.Body((byte)4, 6, (byte)1, 20u));
+            Receive<GameMsg_S2C_RequestAddChallengeChanceRes>(Wire.Body((byte)4, (byte)1, 40u));
             Assert.Equal(1, DanceGroupChallengeData.m_nCurStoreyIndex);
             Assert.Equal(0u, DanceGroupChallengeData.m_nChanceMoneyCount);
 
-            Receive<GameMsg_S2C_RequestEnterChallengeRes>(Body((byte)0, 6, (byte)1, 20u));
+            Receive<GameMsg_S2C_RequestEnterChallengeRes>(Wire.Body((byte)0, 6, (byte)1, 20u));
             Assert.Equal(6, DanceGroupChallengeData.m_nCurStoreyIndex);
             Assert.Equal(20u, DanceGroupChallengeData.m_nChanceMoneyCount);
-            Receive<GameMsg_S2C_RequestAddChallengeChanceRes>(Body((byte)0, (byte)1, 40u));
+            Receive<GameMsg_S2C_RequestAddChallengeChanceRes>(Wire.Body((byte)0, (byte)1, 40u));
             Assert.Equal(40u, DanceGroupChallengeData.m_nChanceMoneyCount);
         }
 
@@ -306,7 +292,7 @@ namespace Client.Tests
         public void ClosingTheChallengeDropsStoreyRewardsAndScore()
         {
             DanceGroupChallengeData.AddStoreyReward(4);
-            Receive<GameMsg_S2C_ChallengeStageEnd>(Body(4, 88000u, (ushort)2));
+            Receive<GameMsg_S2C_ChallengeStageEnd>(Wire.Body(4, 88000u, (ushort)2));
             Assert.Equal(88000u, DanceGroupChallengeData.m_ScoreInfo.m_nScore);
 
             Assert.True(m_Observer.ProcessMsg(new GameMsg_S2C_ChallengeClosedNotice()));

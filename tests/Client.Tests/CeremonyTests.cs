@@ -115,24 +115,10 @@ namespace Client.Tests
         void Receive<T>(params object[] fields) where T : GameMsgBase, new()
         {
             T msg = new T();
-            Assert.True(msg.doDecode(Wire.Read(Body(fields))));
+            Assert.True(msg.doDecode(Wire.Read(Wire.Body(fields))));
             Assert.True(m_Observer.ProcessMsg(msg));
         }
 
-        static NetWriteBuffer Body(params object[] fields)
-        {
-            NetWriteBuffer body = new NetWriteBuffer();
-            foreach (object field in fields)
-            {
-                if (field is byte) body.PutByte((byte)field);
-                else if (field is bool) body.PutBool((bool)field);
-                else if (field is ushort) body.PutUShort((ushort)field);
-                else if (field is int) body.PutInt((int)field);
-                else if (field is uint) body.PutUInt((uint)field);
-                else body.PutString((string)field);
-            }
-            return body;
-        }
 
         static void Frames(int count)
         {
@@ -295,7 +281,7 @@ namespace Client.Tests
         public void CoupleDataIsReadFromTheRoleDataAndSeparationClearsTheSharedInfo()
         {
             SystemManager.SysMgr.m_FunctionStates[FunctionSwitch.NewDivorce] = true;
-            NetReadBuffer role = Wire.Read(Body(3u, 9u, "Bo", false, 520u, (byte)2, 100u, 0u, "Hi", 0u, true));
+            NetReadBuffer role = Wire.Read(Wire.Body(3u, 9u, "Bo", false, 520u, (byte)2, 100u, 0u, "Hi", 0u, true));
             CoupleData.SerializeCoupleData(role);
             Assert.True(CoupleData.m_HasCouple);
             Assert.Equal("Bo", CoupleData.m_MyCoupleInfo.m_CoupleName);
@@ -314,7 +300,7 @@ namespace Client.Tests
         [Fact]
         public void CoupleDataRulesForNoPairTheDivorceSwitchSexAndRefuseReasons()
         {
-            NetReadBuffer role = Wire.Read(Body(0u, 0u, "", false, 0u, (byte)0, 0u, 0u, "", 5u, (byte)42));
+            NetReadBuffer role = Wire.Read(Wire.Body(0u, 0u, "", false, 0u, (byte)0, 0u, 0u, "", 5u, (byte)42));
             CoupleData.SerializeCoupleData(role);
             Assert.False(CoupleData.m_HasCouple);
             Assert.Equal(42, role.GetByte());

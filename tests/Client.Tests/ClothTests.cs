@@ -59,24 +59,11 @@ namespace Client.Tests
             m_NameBroadcasts++;
         }
 
-        static NetWriteBuffer Body(params object[] fields)
-        {
-            NetWriteBuffer body = new NetWriteBuffer();
-            foreach (object field in fields)
-            {
-                if (field is byte) body.PutByte((byte)field);
-                else if (field is ushort) body.PutUShort((ushort)field);
-                else if (field is int) body.PutInt((int)field);
-                else if (field is uint) body.PutUInt((uint)field);
-                else body.PutString((string)field);
-            }
-            return body;
-        }
 
         T Receive<T>(params object[] fields) where T : GameMsgBase, new()
         {
             T msg = new T();
-            Assert.True(msg.doDecode(Wire.Read(Body(fields))));
+            Assert.True(msg.doDecode(Wire.Read(Wire.Body(fields))));
             Assert.True(m_Observer.ProcessMsg(msg));
             return msg;
         }
@@ -346,7 +333,7 @@ namespace Client.Tests
         static GameMsg_S2C_GetCoolDown CoolDowns()
         {
             GameMsg_S2C_GetCoolDown msg = new GameMsg_S2C_GetCoolDown();
-            msg.doDecode(Wire.Read(Body((ushort)2, (ushort)5, 3, (ushort)6, 1)));
+            msg.doDecode(Wire.Read(Wire.Body((ushort)2, (ushort)5, 3, (ushort)6, 1)));
             return msg;
         }
 
@@ -376,7 +363,7 @@ namespace Client.Tests
             Assert.Equal(1, CoolDownData.GetCoolDownTime(5));
 
             GameMsg_S2C_UpdateCoolDown update = new GameMsg_S2C_UpdateCoolDown();
-            update.doDecode(Wire.Read(Body((ushort)9, 4)));
+            update.doDecode(Wire.Read(Wire.Body((ushort)9, 4)));
             CoolDownData.UpdateCoolDown(update.m_ItemCoolDown);
             CoolDownData.UpdateCoolDown(new CoolDownInfo { m_nType = 5, m_nDuration = 0 });
             CoolDownData.UpdateCoolDown(new CoolDownInfo { m_nType = 6, m_nDuration = 7 });

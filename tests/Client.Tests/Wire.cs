@@ -18,5 +18,20 @@ namespace Client.Tests
         {
             return new NetReadBuffer(body.ToArray());
         }
+
+        public static NetWriteBuffer Body(params object[] fields)
+        {
+            NetWriteBuffer body = new NetWriteBuffer();
+            foreach (object field in fields)
+            {
+                if (field is byte) body.PutByte((byte)field);
+                else if (field is bool) body.PutBool((bool)field);
+                else if (field is ushort) body.PutUShort((ushort)field);
+                else if (field is int) body.PutInt((int)field);
+                else if (field is uint) body.PutUInt((uint)field);
+                else body.PutString((string)field);
+            }
+            return body;
+        }
     }
 }
