@@ -4,11 +4,13 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// Effect tables, each read once: dance group badge effects from Data/TuanhuiEffect ("id,effect"
-    /// lines) and wedding ring effects from Data/WeddingRingEffect ("item id,effect" lines).
+    /// Effect tables, each read once: the cloth effects, dance group badge effects from
+    /// Data/TuanhuiEffect ("id,effect" lines) and wedding ring effects from Data/WeddingRingEffect
+    /// ("item id,effect" lines).
     /// </summary>
-    public static class EffectInfoMgr
+    public class EffectInfoMgr
     {
+        public static ClothEffectStaticDataMgr m_ClothEffectStaticDataMgr = new ClothEffectStaticDataMgr();
         private static Dictionary<ushort, CTuanhuiEffectInfo> s_DicTuanhuiEffect = null;
         private static Dictionary<uint, CWeddingRingEffectInfo> s_DicWeddingRingEffect = null;
 
