@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Reflection;
+using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Role;
+using PrideLor.Client.Network.Player;
 using UnityEngine;
 using Xunit;
 
@@ -149,6 +152,38 @@ namespace Client.Tests
             Assert.Equal(new object[] { 8, 9, null, null }, mgrs[0].m_Items.ConvertAll(item => item.m_Data));
             Assert.False(mgrs[0].m_Items[2].gameObject.activeSelf);
             Object.Destroy(root);
+        }
+
+        [Fact]
+        public void TransformItemShowsOwnedAndCurrentTransforms()
+        {
+            CommonLogicData.MainPlayer = new GameObject("me").AddComponent<PlayerBase>();
+            CommonLogicData.MainPlayer.RoleAttr = new PlayerAttr { ClothEffectTransformID = 7 };
+            CommonLogicData.MainPlayer.RoleAttr.m_DicClothEffectSuit[7] = new PlayerClothEffectSuit { m_nTransformID = 7 };
+            UITransformItemBasicState item = new GameObject("item").AddComponent<UITransformItemBasicState>();
+            UILabel name = new GameObject("name").AddComponent<UILabel>();
+            UILabel condition = new GameObject("condition").AddComponent<UILabel>();
+            GameObject normal = new GameObject("normal");
+            GameObject locked = new GameObject("lock");
+            GameObject current = new GameObject("current");
+            Set(item, "m_Icon", new GameObject("icon").AddComponent<UIIcon>());
+            Set(item, "m_SealIcon", new GameObject("seal").AddComponent<UIIcon>());
+            Set(item, "m_LabelName", name);
+            Set(item, "m_LabelNameCondtion", condition);
+            Set(item, "m_Normal", normal);
+            Set(item, "m_LockSign", locked);
+            Set(item, "m_CurTransform", current);
+
+            item.InitUI(new TransformUIInfo { ClothEffectTransformID = 7, TransformName = "Swan" });
+            Assert.Equal("Swan", name.text);
+            Assert.True(normal.activeSelf && current.activeSelf && !locked.activeSelf);
+            Assert.Equal(1f, item.AlphaValue);
+
+            item.InitUI(new TransformUIInfo { ClothEffectTransformID = 8, TransformName = "Fox" });
+            Assert.Equal("Fox", condition.text);
+            Assert.True(!normal.activeSelf && !current.activeSelf && locked.activeSelf);
+            Assert.Equal(0.4f, item.AlphaValue);
+            CommonLogicData.MainPlayer = null;
         }
     }
 }

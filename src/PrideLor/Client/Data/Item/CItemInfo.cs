@@ -7,6 +7,7 @@ namespace PrideLor.Client.Data.Item
     {
         public uint m_nType;
         public string m_strName = string.Empty;
+        public string m_strIcon = string.Empty;
         public ItemClass m_nClass;
         public bool m_bIsOldEffectCloth;
 

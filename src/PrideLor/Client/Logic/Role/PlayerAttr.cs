@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using PrideLor.Client.Common;
+using PrideLor.Client.Network.Player;
 
 namespace PrideLor.Client.Logic.Role
 {
     /// <summary>
-    /// A player's attributes: its id, its VIP state and the guides it has finished.
+    /// A player's attributes: its id, its VIP state, its cloth effect transform and suits (by
+    /// transform id) and the guides it has finished.
     /// </summary>
     public class PlayerAttr
     {
@@ -18,7 +20,9 @@ namespace PrideLor.Client.Logic.Role
 
         public int VIPLevel { get; set; }
 
-        public bool IsBoy { get; set; }
+        public uint ClothEffectTransformID { get; set; }
+
+        public Dictionary<uint, PlayerClothEffectSuit> m_DicClothEffectSuit = new Dictionary<uint, PlayerClothEffectSuit>();
 
         public bool HasFinishGuide(GuideType guideType)
         {

@@ -1,0 +1,11 @@
+namespace PrideLor.Client.Network.Player
+{
+    /// <summary>
+    /// A cloth effect suit the player owns, and the transform it unlocks.
+    /// </summary>
+    public class PlayerClothEffectSuit
+    {
+        public uint m_nSuitID;
+        public uint m_nTransformID;
+    }
+}
