@@ -199,7 +199,7 @@ namespace Client.Tests
             CatWalkBattleData.SetCurrentRoundCloth(21, new TShowClothGroup());
             players[11].m_ClothGroup.m_listClothes.Add(new ClothGroupItemInfo { m_nItemID = 10001 });
             players[11].m_ClothGroup.m_listClothes.Add(new ClothGroupItemInfo { m_nItemID = 10002 });
-            players[21].m_ClothGroup.m_listClothes.Add(new ClothGroupItemInfo { m_nItemID = 20002 });
+            players[21].m_ClothGroup.m_listClothes.Add(new ClothGroupItemInfo { m_nItemID = 10003 });
             CatWalkBattleData.SetPlayerLoadProgress(21, 100);
 
             MainCoroutine.InitMainCoroutine();

@@ -6,8 +6,12 @@ namespace PrideLor.Client.Data.Item
     public class CItemInfo
     {
         public uint m_nType;
+        public string m_strName = string.Empty;
+        public string m_strIcon = string.Empty;
         public string m_strAtlas = string.Empty;
         public byte m_nClothPos;
+        public ItemClass m_nClass;
+        public bool m_bIsOldEffectCloth;
 
         /// <summary>
         /// The body slot a cloth is worn on.
@@ -15,6 +19,26 @@ namespace PrideLor.Client.Data.Item
         public byte GetClothPos()
         {
             return m_nClothPos;
+        }
+
+        public bool IsCloth()
+        {
+            return m_nClass == ItemClass.Cloth;
+        }
+
+        public bool IsBadge()
+        {
+            return m_nClass == ItemClass.Badge;
+        }
+
+        public bool IsWeddingRing()
+        {
+            return m_nClass == ItemClass.WeddingRing;
+        }
+
+        public bool IsEffectSealExpandable()
+        {
+            return m_nClass == ItemClass.EffectSeal;
         }
     }
 }

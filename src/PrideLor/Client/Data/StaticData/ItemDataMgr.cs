@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using PrideLor.Client.Data.Item;
 using UnityEngine;
@@ -5,9 +6,10 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// The item table, read once from Data/ItemInfo: "id,atlas,cloth slot" lines.
+    /// The item table, read once from Data/ItemInfo: "type,class,oldEffectCloth,atlas,cloth slot,name"
+    /// lines (class by name, old effect cloth 0 or 1).
     /// </summary>
-    public static class ItemDataMgr
+    public class ItemDataMgr
     {
         private static Dictionary<uint, CItemInfo> s_DicItem = null;
 
@@ -24,13 +26,16 @@ namespace PrideLor.Client.Data.StaticData
                 {
                     foreach (string line in asset.text.Split('\n'))
                     {
-                        string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 3)
+                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 6);
+                        if (fields.Length == 6)
                         {
                             CItemInfo info = new CItemInfo();
                             info.m_nType = uint.Parse(fields[0]);
-                            info.m_strAtlas = fields[1];
-                            info.m_nClothPos = byte.Parse(fields[2]);
+                            info.m_nClass = (ItemClass)Enum.Parse(typeof(ItemClass), fields[1]);
+                            info.m_bIsOldEffectCloth = fields[2] == "1";
+                            info.m_strAtlas = fields[3];
+                            info.m_nClothPos = byte.Parse(fields[4]);
+                            info.m_strName = fields[5];
                             s_DicItem[info.m_nType] = info;
                         }
                     }

@@ -4,11 +4,13 @@ using PrideLor.Client.Network.Amusement;
 namespace PrideLor.Client.Logic.Amusement
 {
     /// <summary>
-    /// The amusement room: the local player, the guests and their avatars, and which device each
-    /// player is using (the local player's item index, 0: none).
+    /// The amusement room the main player is in (room id 0: none): the local player, the guests
+    /// and their avatars, and which device each player is using (the local player's item index,
+    /// 0: none).
     /// </summary>
     public class AmusementData
     {
+        public static uint m_RoomId = 0;
         public static int m_MeItemIndex = 0;
         public static AmusementPlayer m_MeInfo = new AmusementPlayer();
         public static List<AmusementPlayer> m_GuestList = new List<AmusementPlayer>();
