@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using PrideLor.Client.Common;
+using PrideLor.Client.Logic;
 using UnityEngine;
 
 /// <summary>
@@ -57,6 +58,22 @@ public static class UIMgr
     public static IEnumerator LoadMatch(byte[] stageInfo)
     {
         return ShowUIAsync(UIFlag.ui_osu, stageInfo);
+    }
+
+    /// <summary>
+    /// Takes off what the windows put on the main player.
+    /// </summary>
+    public static IEnumerator RevertCloth()
+    {
+        PlayerBase mainPlayer = CommonLogicData.MainPlayer;
+        if (mainPlayer != null)
+        {
+            IEnumerator itor = mainPlayer.RevertBodyAsync(mainPlayer.IsToShow);
+            while (itor.MoveNext())
+            {
+                yield return itor.Current;
+            }
+        }
     }
 
     public static IEnumerator SwitchUIAsync(UIFlag showID)

@@ -128,10 +128,6 @@ namespace Client.Tests
         List<string> m_Events = new List<string>();
         Dictionary<string, Callback> m_Listeners = new Dictionary<string, Callback>();
 
-        static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, Own).SetValue(target, value);
-        }
 
         static void Near(Vector3 e, Vector3 a)
         {
@@ -359,11 +355,11 @@ namespace Client.Tests
             AmusementData.m_MeInfo.m_RoleId = 1;
             GameObject root = Make<CSceneBehaviour>("amusement").gameObject;
             m_Camera = Make<CSceneCamera>("camera", root.transform);
-            Set(m_Camera, "m_SpringControl", m_Camera.gameObject.AddComponent<SpringCameraControl>());
-            Set(root.GetComponent<CSceneBehaviour>(), "m_CameraControl", m_Camera);
+            Fields.Set(m_Camera, "m_SpringControl", m_Camera.gameObject.AddComponent<SpringCameraControl>());
+            Fields.Set(root.GetComponent<CSceneBehaviour>(), "m_CameraControl", m_Camera);
             m_Dock = Make<Transform>("dock", root.transform);
             m_Dock.position = new Vector3(0, -5, 0);
-            Set(root.AddComponent<AmusementScene>(), "m_UnderseaBoatDock", m_Dock);
+            Fields.Set(root.AddComponent<AmusementScene>(), "m_UnderseaBoatDock", m_Dock);
             return Make<SceneRecorder>("handler").gameObject.AddComponent<SceneBehaviourHandler>();
         }
 
@@ -372,22 +368,22 @@ namespace Client.Tests
             SceneItemBehaviour behaviour = Make<SceneItemBehaviour>("item");
             Transform seat = Make<Transform>("seat", behaviour.transform);
             seat.position = new Vector3(10, 0, 0);
-            Set(behaviour, "m_BehaviourID", behaviourID);
-            Set(behaviour, "m_PlayerMoveTo", seat);
-            Set(behaviour, "m_BoyAnimation", "sit_b");
-            Set(behaviour, "m_GirlAnimation", "sit_g");
-            Set(behaviour, "m_CoupleAnimations", new[] { new SceneItemCoupleAnimation { m_RelationType = AmusementRelationType.Inviter, m_BoyAnimation = "hug_b", m_GirlAnimation = "hug_g" } });
-            Set(behaviour, "m_ExpressLoveEffect", Make<ParticleSystem>("love", behaviour.transform));
-            Set(behaviour, "m_ShowLoveEffect", Make<ParticleSystem>("show", behaviour.transform));
+            Fields.Set(behaviour, "m_BehaviourID", behaviourID);
+            Fields.Set(behaviour, "m_PlayerMoveTo", seat);
+            Fields.Set(behaviour, "m_BoyAnimation", "sit_b");
+            Fields.Set(behaviour, "m_GirlAnimation", "sit_g");
+            Fields.Set(behaviour, "m_CoupleAnimations", new[] { new SceneItemCoupleAnimation { m_RelationType = AmusementRelationType.Inviter, m_BoyAnimation = "hug_b", m_GirlAnimation = "hug_g" } });
+            Fields.Set(behaviour, "m_ExpressLoveEffect", Make<ParticleSystem>("love", behaviour.transform));
+            Fields.Set(behaviour, "m_ShowLoveEffect", Make<ParticleSystem>("show", behaviour.transform));
             AmusementData.m_GuestList = new List<AmusementPlayer> { new AmusementPlayer { m_RoleId = 1, m_IsInviter = true }, new AmusementPlayer { m_RoleId = 2 } };
             AmusementData.m_PlayerList = new Dictionary<uint, PlayerBase> { { 1, m_Me }, { 2, m_Partner } };
             AmusementData.RecordItemUseState(1, 5);
             AmusementData.RecordItemUseState(2, 5);
             SceneItem item = behaviour.gameObject.AddComponent<SceneItem>();
-            Set(item, "m_SceneBehaviour", behaviour);
-            Set(item, "m_DeviceID", (int)device);
-            Set(item, "m_ItemIndex", 5);
-            Set(item, "m_CameraRotate", new Vector3(0, 90, 0));
+            Fields.Set(item, "m_SceneBehaviour", behaviour);
+            Fields.Set(item, "m_DeviceID", (int)device);
+            Fields.Set(item, "m_ItemIndex", 5);
+            Fields.Set(item, "m_CameraRotate", new Vector3(0, 90, 0));
             return new SceneBehaviourParam { m_Player = m_Me, m_SceneItem = item, m_PartnerType = AmusementRelationType.Inviter };
         }
 

@@ -84,19 +84,6 @@ namespace Client.Tests
             return player;
         }
 
-        static void Set(object target, string field, object value)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo info = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (info != null)
-                {
-                    info.SetValue(target, value);
-                    return;
-                }
-            }
-            throw new MissingFieldException(field);
-        }
 
         static void Steps(int count)
         {
@@ -116,15 +103,15 @@ namespace Client.Tests
             left.transform.position = new Vector3(1, 0, 5);
             GameObject right = Make("Right", duet.gameObject);
             right.transform.position = new Vector3(3, 2, 5);
-            Set(duet, "m_PlayerPosition", new Transform[] { left.transform, right.transform });
+            Fields.Set(duet, "m_PlayerPosition", new Transform[] { left.transform, right.transform });
             effects = new PlayMakerFSM[effectCount];
             for (int i = 0; i < effectCount; ++i)
             {
                 effects[i] = Make("Effect" + i, scene).AddComponent<PlayMakerFSM>();
             }
             CSceneBehaviour behaviour = scene.GetComponent<CSceneBehaviour>();
-            Set(behaviour, "m_StandPlayerPosition", new IStandPlayerPosition[] { solo, duet });
-            Set(behaviour, "m_DanceEffect", effects);
+            Fields.Set(behaviour, "m_StandPlayerPosition", new IStandPlayerPosition[] { solo, duet });
+            Fields.Set(behaviour, "m_DanceEffect", effects);
             scene.SetActive(true);
             return scene;
         }
@@ -187,7 +174,7 @@ namespace Client.Tests
             GameObject part = Make(type.ToString(), null);
             part.SetActive(false);
             UISprite sprite = part.AddComponent<UISprite>();
-            Set(part.AddComponent<LanternTweenAlphaControl>(), "m_TweenAlphaType", type);
+            Fields.Set(part.AddComponent<LanternTweenAlphaControl>(), "m_TweenAlphaType", type);
             part.SetActive(true);
             return sprite;
         }
@@ -274,15 +261,15 @@ namespace Client.Tests
             GameObject ui = Make("UI", scene);
             Make("Subtitle", ui).AddComponent<UILabel>();
             target = Make("Target", null).AddComponent<NoviceTarget>();
-            Set(behaviour, "m_StandMainPlayer", Make("StandMain", scene).transform);
-            Set(behaviour, "m_StandNpcPlayer", new Transform[] { Make("StandNpc", scene).transform });
-            Set(behaviour, "m_NoviceTeachCtrlFSM", Make("Ctrl", scene).AddComponent<PlayMakerFSM>());
-            Set(behaviour, "m_NameFSM", Make("Name", scene).AddComponent<PlayMakerFSM>());
-            Set(behaviour, "m_UIroot", ui);
-            Set(behaviour, "m_Target", target.gameObject);
-            Set(behaviour, "m_BoyStyleTexNamePrefix", "B_");
-            Set(behaviour, "m_GirlStyleTexNamePrefix", "G_");
-            Set(behaviour, "m_ArrayStyle", new NoviceUITexture[] { new NoviceUITexture { m_UITexture = Make("Style", ui).AddComponent<UITexture>(), m_strTexName = "Step1" }, null });
+            Fields.Set(behaviour, "m_StandMainPlayer", Make("StandMain", scene).transform);
+            Fields.Set(behaviour, "m_StandNpcPlayer", new Transform[] { Make("StandNpc", scene).transform });
+            Fields.Set(behaviour, "m_NoviceTeachCtrlFSM", Make("Ctrl", scene).AddComponent<PlayMakerFSM>());
+            Fields.Set(behaviour, "m_NameFSM", Make("Name", scene).AddComponent<PlayMakerFSM>());
+            Fields.Set(behaviour, "m_UIroot", ui);
+            Fields.Set(behaviour, "m_Target", target.gameObject);
+            Fields.Set(behaviour, "m_BoyStyleTexNamePrefix", "B_");
+            Fields.Set(behaviour, "m_GirlStyleTexNamePrefix", "G_");
+            Fields.Set(behaviour, "m_ArrayStyle", new NoviceUITexture[] { new NoviceUITexture { m_UITexture = Make("Style", ui).AddComponent<UITexture>(), m_strTexName = "Step1" }, null });
             scene.SetActive(true);
             Assert.False(behaviour.StandMainPlayer.gameObject.activeSelf);
             Assert.False(behaviour.StandNpcPlayer[0].gameObject.activeSelf);

@@ -15,10 +15,6 @@ namespace Client.Tests
     {
         const string InviteButtonEvent = "AMUSEMENT_CHANGE_DEVICE_INVITE_BUTTON";
 
-        static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-        }
 
         static GameObject Child(GameObject parent, string name)
         {
@@ -43,12 +39,12 @@ namespace Client.Tests
             root.SetActive(false);
             root.AddComponent<CSceneBehaviour>();
             GameObject carrousel = Child(root, "Carrousel");
-            Set(carrousel.AddComponent<SceneEventItem>(), "m_ID", SceneEventID.MerryGoRound);
+            Fields.Set(carrousel.AddComponent<SceneEventItem>(), "m_ID", SceneEventID.MerryGoRound);
             carrousel.AddComponent<Animation>().clip = new AnimationClip { name = "carrousel_run", length = 10 };
             for (int index = 3; index <= 4; ++index)
             {
                 GameObject seat = Child(carrousel, "Seat" + index);
-                Set(seat.AddComponent<SceneItem>(), "m_ItemIndex", index);
+                Fields.Set(seat.AddComponent<SceneItem>(), "m_ItemIndex", index);
                 seat.AddComponent<UIButtonMessage>().functionName = "OnClickItem";
             }
             root.SetActive(true);
@@ -189,11 +185,11 @@ namespace Client.Tests
             animation.AddClip(new AnimationClip { name = "a_fulidonghua", length = 1, wrapMode = WrapMode.Loop }, "a_fulidonghua");
             animation.AddClip(new AnimationClip { name = "a_huodongdonghua", length = 1, wrapMode = WrapMode.Loop }, "a_huodongdonghua");
             SwingAnimation_Control swing = go.AddComponent<SwingAnimation_Control>();
-            Set(swing, "m_SwingType", System.Enum.ToObject(swing.GetType().GetField("m_SwingType", BindingFlags.Instance | BindingFlags.NonPublic).FieldType, swingType));
-            Set(swing, "m_AffectObject", withAffect ? affect : null);
-            Set(swing, "m_SwingAnimation", animation);
-            Set(swing, "m_TipNumObject", tip);
-            Set(swing, "m_TipNumLabel", tip.AddComponent<UILabel>());
+            Fields.Set(swing, "m_SwingType", System.Enum.ToObject(swing.GetType().GetField("m_SwingType", BindingFlags.Instance | BindingFlags.NonPublic).FieldType, swingType));
+            Fields.Set(swing, "m_AffectObject", withAffect ? affect : null);
+            Fields.Set(swing, "m_SwingAnimation", animation);
+            Fields.Set(swing, "m_TipNumObject", tip);
+            Fields.Set(swing, "m_TipNumLabel", tip.AddComponent<UILabel>());
             go.SetActive(true);
             return swing;
         }

@@ -59,19 +59,6 @@ namespace Client.Tests
 
     public class UITests
     {
-        static void Set(object target, string field, object value)
-        {
-            for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo info = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (info != null)
-                {
-                    info.SetValue(target, value);
-                    return;
-                }
-            }
-            throw new System.MissingFieldException(field);
-        }
 
         static void Click(GameObject root, string path)
         {
@@ -109,10 +96,10 @@ namespace Client.Tests
             TestItemCtrl ctrl = root.AddComponent<TestItemCtrl>();
             UILabel page = new GameObject("Page").AddComponent<UILabel>();
             GameObject next = new GameObject("Next");
-            Set(wrapper, "m_OverlappedGrid", grid);
-            Set(wrapper, "m_ItemCtrl", ctrl);
-            Set(wrapper, "mLabelPage", page);
-            Set(wrapper, "m_ArrowNext", next);
+            Fields.Set(wrapper, "m_OverlappedGrid", grid);
+            Fields.Set(wrapper, "m_ItemCtrl", ctrl);
+            Fields.Set(wrapper, "mLabelPage", page);
+            Fields.Set(wrapper, "m_ArrowNext", next);
             List<TestItemMgr> mgrs = new List<TestItemMgr>();
             for (int i = 0; i < 2; ++i)
             {
@@ -120,8 +107,8 @@ namespace Client.Tests
                 cellObj.transform.parent = root.transform;
                 UIOverlappedCellImp cell = cellObj.AddComponent<UIOverlappedCellImp>();
                 TestItemMgr mgr = cellObj.AddComponent<TestItemMgr>();
-                Set(cell, "m_ItemCount", 4);
-                Set(cell, "m_ItemMgr", mgr);
+                Fields.Set(cell, "m_ItemCount", 4);
+                Fields.Set(cell, "m_ItemMgr", mgr);
                 mgrs.Add(mgr);
             }
 
@@ -166,13 +153,13 @@ namespace Client.Tests
             GameObject normal = new GameObject("normal");
             GameObject locked = new GameObject("lock");
             GameObject current = new GameObject("current");
-            Set(item, "m_Icon", new GameObject("icon").AddComponent<UIIcon>());
-            Set(item, "m_SealIcon", new GameObject("seal").AddComponent<UIIcon>());
-            Set(item, "m_LabelName", name);
-            Set(item, "m_LabelNameCondtion", condition);
-            Set(item, "m_Normal", normal);
-            Set(item, "m_LockSign", locked);
-            Set(item, "m_CurTransform", current);
+            Fields.Set(item, "m_Icon", new GameObject("icon").AddComponent<UIIcon>());
+            Fields.Set(item, "m_SealIcon", new GameObject("seal").AddComponent<UIIcon>());
+            Fields.Set(item, "m_LabelName", name);
+            Fields.Set(item, "m_LabelNameCondtion", condition);
+            Fields.Set(item, "m_Normal", normal);
+            Fields.Set(item, "m_LockSign", locked);
+            Fields.Set(item, "m_CurTransform", current);
 
             item.InitUI(new TransformUIInfo { ClothEffectTransformID = 7, TransformName = "Swan" });
             Assert.Equal("Swan", name.text);
