@@ -40,5 +40,15 @@ namespace UnityEngine
         {
             get { return new Color(0, 1, 0); }
         }
+
+        public static Color red
+        {
+            get { return new Color(1, 0, 0); }
+        }
+
+        public static Color gray
+        {
+            get { return new Color(0.5f, 0.5f, 0.5f); }
+        }
     }
 }

@@ -60,6 +60,12 @@ namespace PrideLor.Client.Common.Messengers
                 callback();
             }
         }
+
+        // Broadcasts never require a listener nor clear the listeners, so every mode broadcasts alike.
+        public static void Broadcast(string eventType, MessengerMode mode)
+        {
+            Broadcast(eventType);
+        }
     }
 
     public static class Messenger<T>
@@ -81,6 +87,11 @@ namespace PrideLor.Client.Common.Messengers
             {
                 callback(arg1);
             }
+        }
+
+        public static void Broadcast(string eventType, T arg1, MessengerMode mode)
+        {
+            Broadcast(eventType, arg1);
         }
     }
 

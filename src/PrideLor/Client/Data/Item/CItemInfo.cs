@@ -12,6 +12,8 @@ namespace PrideLor.Client.Data.Item
         public byte m_nClothPos;
         public ItemClass m_nClass;
         public bool m_bIsOldEffectCloth;
+        public byte m_ClothColor;
+        public uint m_nClothEffect;
 
         /// <summary>
         /// The body slot a cloth is worn on.

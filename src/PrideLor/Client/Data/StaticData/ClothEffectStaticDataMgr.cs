@@ -4,11 +4,13 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// The cloth effects by effect id, read once from Data/ClothEffect: "effectId,level,relatedItemId,clothType,name" lines.
+    /// The cloth effects by effect id, read once from Data/ClothEffect: "effectId,level,relatedItemId,clothType,name" lines;
+    /// the effect seals from Data/ClothEffectSeal: "sealItemType,level" lines.
     /// </summary>
     public class ClothEffectStaticDataMgr
     {
         private Dictionary<uint, ClothEffectInfo> m_dicClothEffect = null;
+        private Dictionary<uint, ClothEffectSealInfo> m_dicSeal = null;
 
         /// <summary>
         /// Null for an id the table does not hold.
@@ -39,6 +41,34 @@ namespace PrideLor.Client.Data.StaticData
             }
             ClothEffectInfo found;
             return m_dicClothEffect.TryGetValue(effectId, out found) ? found : null;
+        }
+
+        /// <summary>
+        /// Null for an item that is not an effect seal.
+        /// </summary>
+        public ClothEffectSealInfo GetClothEffectSealInfo(uint sealItemType)
+        {
+            if (m_dicSeal == null)
+            {
+                m_dicSeal = new Dictionary<uint, ClothEffectSealInfo>();
+                TextAsset asset = Resources.Load("Data/ClothEffectSeal") as TextAsset;
+                if (asset != null)
+                {
+                    foreach (string line in asset.text.Split('\n'))
+                    {
+                        string[] fields = line.TrimEnd('\r').Split(',');
+                        if (fields.Length == 2)
+                        {
+                            ClothEffectSealInfo info = new ClothEffectSealInfo();
+                            info.m_SealItemType = uint.Parse(fields[0]);
+                            info.Level = ushort.Parse(fields[1]);
+                            m_dicSeal[info.m_SealItemType] = info;
+                        }
+                    }
+                }
+            }
+            ClothEffectSealInfo found;
+            return m_dicSeal.TryGetValue(sealItemType, out found) ? found : null;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace PrideLor.Client.Data.StaticData
     /// <summary>
     /// The handbook tables, read once from the file Resources/Data/Handbook.bytes in CHandbookInfoMgr's layout.
     /// </summary>
-    public static class HandbookInfoMgr
+    public class HandbookInfoMgr
     {
         private static CHandbookInfoMgr s_Mgr;
 
@@ -29,6 +29,21 @@ namespace PrideLor.Client.Data.StaticData
         public static CHandbookInfo GetHandBookInfo(uint id)
         {
             return Mgr.GetHandBookInfo(id);
+        }
+
+        public static string GetAttrSpriteNameByID(byte attrID)
+        {
+            return Mgr.GetAttrSpriteNameByID(attrID);
+        }
+
+        public static bool CheckHasEffectStone(uint stoneID)
+        {
+            return Mgr.CheckHasEffectStone(stoneID);
+        }
+
+        public static List<string> GetGroupAttrSpriteNameByGroupID(byte groupID)
+        {
+            return Mgr.GetGroupAttrSpriteNameByGroupID(groupID);
         }
 
         public static byte GetAttrGroupByID(byte attrID)

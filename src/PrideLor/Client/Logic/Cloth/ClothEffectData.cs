@@ -15,6 +15,7 @@ namespace PrideLor.Client.Logic.Cloth
 	{
 		UnLock,
 		LevelUp,
+		Replace,
 	}
 
 	/// <summary>

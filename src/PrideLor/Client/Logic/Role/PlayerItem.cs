@@ -1,14 +1,17 @@
 using System.Collections.Generic;
+using PrideLor.Client.Network.Item;
 using PrideLor.Client.Network.Player;
 
 namespace PrideLor.Client.Logic.Role
 {
     /// <summary>
-    /// What a player owns: its seven-colour progress by cloth effect suit, as the server sent it.
+    /// What a player owns: its items, and its seven-colour and handbook progress by cloth effect suit, as the server sent them.
     /// </summary>
     public class PlayerItem
     {
+        public List<CItemBase> m_ListItem = new List<CItemBase>();
         public Dictionary<uint, ClothEffectSevenColorProgress> m_DicSevenColorProgress = new Dictionary<uint, ClothEffectSevenColorProgress>();
+        public Dictionary<uint, ClothEffectHandbookProgress> m_DicHandbookProgress = new Dictionary<uint, ClothEffectHandbookProgress>();
 
         /// <summary>
         /// Null for a suit with no progress.
@@ -17,6 +20,43 @@ namespace PrideLor.Client.Logic.Role
         {
             ClothEffectSevenColorProgress progress;
             return m_DicSevenColorProgress.TryGetValue(suitID, out progress) ? progress : null;
+        }
+
+        /// <summary>
+        /// A suit with no progress yet gives progress 0.
+        /// </summary>
+        public ClothEffectHandbookProgress GetClothEffectHandbookcProgress(uint suitID)
+        {
+            ClothEffectHandbookProgress progress;
+            return m_DicHandbookProgress.TryGetValue(suitID, out progress) ? progress : new ClothEffectHandbookProgress();
+        }
+
+        /// <summary>
+        /// The first held item of the type; null when none is held.
+        /// </summary>
+        public CItemBase GetItemByType(uint itemType)
+        {
+            for (int i = 0; i < m_ListItem.Count; ++i)
+            {
+                if (m_ListItem[i].ItemInfo != null && m_ListItem[i].ItemInfo.m_nType == itemType)
+                {
+                    return m_ListItem[i];
+                }
+            }
+            return null;
+        }
+
+        public uint GetAllItemTotalCount(uint itemType)
+        {
+            uint count = 0;
+            for (int i = 0; i < m_ListItem.Count; ++i)
+            {
+                if (m_ListItem[i].ItemInfo != null && m_ListItem[i].ItemInfo.m_nType == itemType)
+                {
+                    count += m_ListItem[i].m_nCount;
+                }
+            }
+            return count;
         }
     }
 }

@@ -9,6 +9,9 @@ namespace PrideLor.Client.Network.Item
     {
         public CItemInfo m_ItemInfo;
         public uint m_nTopAttrValue;
+        public byte m_nColumn;
+        public ushort m_nIndex;
+        public ushort m_nCount = 1;
 
         public CItemInfo ItemInfo
         {

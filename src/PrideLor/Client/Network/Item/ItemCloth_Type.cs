@@ -5,5 +5,10 @@ namespace PrideLor.Client.Network.Item
     /// </summary>
     public enum ItemCloth_Type
     {
+        ItemCloth_Type_Begin = 0,
+        ItemCloth_Type_Body = 2,
+        ItemCloth_Type_Suit = 3,
+        ItemCloth_Type_Leg = 4,
+        ItemCloth_Type_Feet = 5,
     }
 }

@@ -1,0 +1,4 @@
+namespace PrideLor.Client.Data.Role { }
+namespace PrideLor.Client.Logic.Misc { }
+namespace PrideLor.Client.Network.NPC { }
+namespace PrideLor.Client.Network.Lobby { }
