@@ -1,0 +1,238 @@
+using System.Collections.Generic;
+using System.Reflection;
+using PrideLor.Client.Common;
+using PrideLor.Client.Common.Messengers;
+using PrideLor.Client.Data.Cloth;
+using PrideLor.Client.Data.Item;
+using PrideLor.Client.Data.StaticData;
+using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Cloth;
+using PrideLor.Client.Logic.Role;
+using PrideLor.Client.Network;
+using PrideLor.Client.Network.Item;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Opens windows through UIMgr, as the engine-side logic does.
+    /// </summary>
+    public class WindowUnityLogic : DispatchProxy
+    {
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            if (method.Name == "ShowUISync")
+            {
+                UIMgr.ShowUISync((UIFlag)args[0], args[1]);
+            }
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Cloth attribute view, effect signs, the level-up stuff list and the effect success window.
+    /// </summary>
+    public class ClothUITests
+    {
+        static CEquipItem Cloth(uint type, byte color, uint effectId, ushort count = 1)
+        {
+            CItemInfo info = new CItemInfo { m_nType = type, m_nClass = ItemClass.Cloth, m_strAtlas = "hair_" + type, m_nClothPos = 2, m_ClothColor = color };
+            return new CEquipItem { m_ItemInfo = info, m_EffectId = effectId, m_nCount = count };
+        }
+
+        static PlayerBase MainPlayer(params CItemBase[] items)
+        {
+            PlayerBase player = new GameObject("Main").AddComponent<PlayerBase>();
+            player.RoleAttr = new PlayerAttr { IsBoy = false };
+            player.RoleItem = new PlayerItem();
+            player.RoleItem.m_ListItem.AddRange(items);
+            CommonLogicData.MainPlayer = player;
+            return player;
+        }
+
+        static T Make<T>(string name) where T : Component
+        {
+            return new GameObject(name).AddComponent<T>();
+        }
+
+        [Fact]
+        public void LevelUpResultOpensTheSuccessWindowWearingTheUpgradedPart()
+        {
+            PlayerBase player = MainPlayer(Cloth(10001, 3, 101));
+            CommonLogicData.RegisteredUnityLogic(DispatchProxy.Create<IUnityLogic, WindowUnityLogic>());
+            NetMsgObserver obs = new NetMsgObserver();
+            ClothEffectLogic.CreateLogic(obs).RegistNetMessage();
+            GameMsg_S2C_LevelUpEffectResult msg = new GameMsg_S2C_LevelUpEffectResult();
+            Assert.True(msg.doDecode(Wire.Read(Wire.Body(10001u, 102u))));
+            int closed = 0;
+            Callback onClose = () => closed++;
+            Messenger.AddListener("Close_ClothEffectSuc", onClose);
+
+            Assert.True(obs.ProcessMsg(msg));
+            for (int i = 0; i < 3; ++i)
+            {
+                EngineLoop.Step(0.1f);
+            }
+
+            Assert.True(UIMgr.IsUIShowing(UIFlag.ui_clotheffectsuc));
+            UIClothEffectSucCtrl wnd = (UIClothEffectSucCtrl)((Dictionary<UIFlag, UIWnd>)typeof(UIMgr).GetField("s_Windows", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[UIFlag.ui_clotheffectsuc];
+            Assert.True(wnd.ReadyShow);
+            Assert.True(wnd.transform.Find("LevelUp").gameObject.activeSelf);
+            Assert.False(wnd.transform.Find("Replace").gameObject.activeSelf);
+            Transform dock = wnd.transform.Find("Preview/Dock");
+            PartPlayer part = dock.GetChild(0).GetComponent<PartPlayer>();
+            Assert.Equal("hair_10001.clh", part.transform.GetChild(0).name);
+
+            wnd.transform.Find("Close").gameObject.SendMessage("OnClick");
+            Messenger.RemoveListener("Close_ClothEffectSuc", onClose);
+            Assert.False(UIMgr.IsUIShowing(UIFlag.ui_clotheffectsuc));
+            Assert.Equal(1, closed);
+            Assert.Equal(0, dock.childCount);
+            UIMgr.DestoryAllUI();
+            Object.Destroy(player.gameObject);
+            CommonLogicData.MainPlayer = null;
+        }
+
+        [Fact]
+        public void SignShowsLevelAndBackgroundByClothColourOldEffectAndSeal()
+        {
+            UIClothEffectSign sign = Make<UIClothEffectSign>("Sign");
+            GameObject root = new GameObject("Root"), all = new GameObject("All"), cloth = new GameObject("Cloth"), seal = new GameObject("Seal");
+            UISprite level = Make<UISprite>("Level");
+            Fields.Set(sign, "m_EffectRoot", root);
+            Fields.Set(sign, "m_bgAll", all);
+            Fields.Set(sign, "m_bgCloth", cloth);
+            Fields.Set(sign, "m_bgSeal", seal);
+            Fields.Set(sign, "m_SpriteEffectLevel", level);
+
+            sign.Show(Cloth(10001, 7, 102));
+            Assert.True(root.activeSelf && all.activeSelf && !cloth.activeSelf && !seal.activeSelf);
+            Assert.Equal("fys_2", level.spriteName);
+
+            sign.Show(Cloth(10001, 7, 0));
+            Assert.True(root.activeSelf && cloth.activeSelf && !all.activeSelf);
+            Assert.False(level.gameObject.activeSelf);
+
+            CEquipItem old = Cloth(10001, 3, 102);
+            old.m_ItemInfo.m_bIsOldEffectCloth = true;
+            sign.Show(old);
+            Assert.False(root.activeSelf);
+            sign.Show(Cloth(10001, 8, 102));
+            Assert.False(root.activeSelf);
+
+            sign.Show(ItemDataMgr.GetByID(20001));
+            Assert.True(root.activeSelf && seal.activeSelf && !all.activeSelf);
+            Assert.Equal("fys_1", level.spriteName);
+            sign.Show(ItemDataMgr.GetByID(30001));
+            Assert.False(root.activeSelf);
+
+            foreach (GameObject go in new[] { sign.gameObject, root, all, cloth, seal, level.gameObject })
+            {
+                Object.Destroy(go);
+            }
+        }
+
+        [Fact]
+        public void AttributeViewIsAlwaysClearedAndPutsObjectsBack()
+        {
+            ClothAttribute_ViewCtrl view = Make<ClothAttribute_ViewCtrl>("View");
+            GameObject panel = new GameObject("Panel"), first = new GameObject("First"), second = new GameObject("Second");
+            first.transform.localScale = new Vector3(2, 2, 2);
+            first.transform.localPosition = new Vector3(5, 0, 0);
+            second.transform.localPosition = new Vector3(7, 0, 0);
+            Fields.Set(view, "m_GoAttrInfo", panel);
+            Fields.Set(view, "m_listGameObject", new List<GameObject> { first, second });
+            Fields.Set(view, "m_listOrgPosition", new List<Vector3> { new Vector3(1, 0, 0) });
+
+            view.SetClothAttrView(10001, 20001, false);
+
+            Assert.False(view.HasAttrInfo);
+            Assert.False(panel.activeSelf);
+            Assert.Equal(1f, first.transform.localScale.x);
+            Assert.Equal(1f, first.transform.localPosition.x);
+            Assert.Equal(7f, second.transform.localPosition.x);
+
+            view.SetStoneAttrView(20001);
+            Assert.False(view.HasAttrInfo);
+            foreach (GameObject go in new[] { view.gameObject, panel, first, second })
+            {
+                Object.Destroy(go);
+            }
+        }
+
+        [Fact]
+        public void StuffListMarksShortfallsHidesSpareSlotsAndShowsThePickedCloth()
+        {
+            PlayerBase player = MainPlayer(Cloth(10001, 3, 101), Cloth(20001, 0, 0, 2), Cloth(20001, 0, 0, 3), Cloth(20002, 0, 0, 1));
+            ClotEffectLevelUp_StuffList list = Make<ClotEffectLevelUp_StuffList>("List");
+            ClotEffectLevelUp_StuffItem[] slots = new ClotEffectLevelUp_StuffItem[3];
+            for (int i = 0; i < slots.Length; ++i)
+            {
+                slots[i] = Make<ClotEffectLevelUp_StuffItem>("Slot" + i);
+                Fields.Set(slots[i], "m_LabelOwned", Make<UILabel>("Owned"));
+                Fields.Set(slots[i], "m_LabelCount", Make<UILabel>("Count"));
+                Fields.Set(slots[i], "m_GlobItem", Make<GlobUI_GoodsItem>("Goods"));
+                slots[i].transform.parent = list.transform;
+            }
+            ClothEffect_LevelUpPickBtn pick = Make<ClothEffect_LevelUpPickBtn>("Pick");
+            GameObject cell = Make<GlobUI_GoodsItem>("Cell").gameObject;
+            Fields.Set(pick, "m_ItemPrefab", cell);
+            Fields.Set(pick, "m_ItemDock", pick.transform);
+            Fields.Set(list, "m_ArrayItem", slots);
+            Fields.Set(list, "m_PickBtn", pick);
+
+            list.InitItemList(new List<ClothEffectItemConfig>
+            {
+                new ClothEffectItemConfig { ItemID = 20001, ItemCount = 4, ValidTime = -1 },
+                new ClothEffectItemConfig { ItemID = 20002, ItemCount = 3, ValidTime = -1 },
+            });
+            list.InitIcon(player.RoleItem.GetItemByType(10001));
+
+            Assert.Equal("4", Label(slots[0], "m_LabelOwned"));
+            Assert.Equal("[ff3300]1", Label(slots[1], "m_LabelOwned"));
+            Assert.Equal("/3", Label(slots[1], "m_LabelCount"));
+            Assert.False(slots[2].gameObject.activeSelf);
+            Assert.Equal(1, pick.transform.childCount);
+
+            list.Hide();
+            Assert.False(slots[0].gameObject.activeSelf);
+            Assert.Equal(0, pick.transform.childCount);
+            Object.Destroy(list.gameObject);
+            Object.Destroy(pick.gameObject);
+            Object.Destroy(cell);
+            Object.Destroy(player.gameObject);
+            CommonLogicData.MainPlayer = null;
+        }
+
+        static string Label(Component owner, string field)
+        {
+            return ((UILabel)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).text;
+        }
+
+        [Fact]
+        public void DetailPreviewKeepsOneLevelChosen()
+        {
+            ClothEffect_DetailPreview preview = Make<ClothEffect_DetailPreview>("Preview");
+            GameObject[] checks = { new GameObject("Check1"), new GameObject("Check2") };
+            ClothEffect_DetailItem[] items = new ClothEffect_DetailItem[2];
+            for (int i = 0; i < items.Length; ++i)
+            {
+                items[i] = Make<ClothEffect_DetailItem>("Level" + i);
+                Fields.Set(items[i], "m_LabelLevel", Make<UILabel>("Label"));
+                Fields.Set(items[i], "m_CkExtern", checks[i]);
+                items[i].InitItem((ushort)(i + 1), preview);
+            }
+
+            items[0].gameObject.SendMessage("OnClickItem");
+            items[1].gameObject.SendMessage("OnClickItem");
+
+            Assert.False(checks[0].activeSelf);
+            Assert.True(checks[1].activeSelf);
+            foreach (Component c in new Component[] { preview, items[0], items[1] })
+            {
+                Object.Destroy(c.gameObject);
+            }
+        }
+    }
+}
