@@ -2,3 +2,9 @@ namespace PrideLor.Client.Data.Role { }
 namespace PrideLor.Client.Logic.Misc { }
 namespace PrideLor.Client.Network.NPC { }
 namespace PrideLor.Client.Network.Lobby { }
+namespace PrideLor.Client.Logic.Scene { }
+namespace PrideLor.Client.Logic.Music { }
+namespace PrideLor.Client.Logic.Name { }
+namespace PrideLor.Client.Logic.SpashScreen { }
+namespace PrideLor.Client.Logic.FairyRoom { }
+namespace PrideLor.Client.Logic.CoinExchange { }
