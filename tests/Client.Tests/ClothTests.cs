@@ -272,8 +272,8 @@ namespace Client.Tests
         void ReceiveGroups()
         {
             Receive<GameMsg_S2C_GetClothGroups>((byte)1, (ushort)2,
-                (byte)1, "Party", (ushort)2, (byte)1, 10001u, (byte)2, 10002u,
-                (byte)2, "Work", (ushort)1, (byte)1, 10003u);
+                (byte)1, "Party", (byte)0, (ushort)2, (byte)1, 10001u, (byte)2, 10002u,
+                (byte)2, "Work", (byte)0, (ushort)1, (byte)1, 10003u);
         }
 
         [Fact]

@@ -12,6 +12,11 @@ namespace PrideLor.Client.Network
             m_MsgType = msgType;
         }
 
+        public GameMsgType msgType
+        {
+            get { return m_MsgType; }
+        }
+
         public virtual bool doEncode(NetWriteBuffer DataOut)
         {
             return true;

@@ -395,5 +395,10 @@ namespace PrideLor.Client.Network
         MSG_S2C_WeddingRoomStateChanged,
         MSG_C2S_RequestEnterCeremony,
         MSG_C2S_SwitchLine,
+        MSG_C2S_SelectClothGroup,
+        MSG_C2S_UpdateClothGroup,
+        MSG_C2S_UpdateClothGroupName,
+        MSG_C2S_TShow_InsertClothGroup,
+        MSG_C2S_TShow_UpdateClothGroup,
     }
 }

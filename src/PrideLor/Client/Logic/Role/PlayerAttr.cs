@@ -22,6 +22,8 @@ namespace PrideLor.Client.Logic.Role
 
         public uint ClothEffectTransformID { get; set; }
 
+        public uint TransformID { get; set; }
+
         public Dictionary<uint, PlayerClothEffectSuit> m_DicClothEffectSuit = new Dictionary<uint, PlayerClothEffectSuit>();
 
         public string RoleName { get; set; }

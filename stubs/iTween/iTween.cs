@@ -1,0 +1,56 @@
+// Stand-in for the iTween plug-in: a tween component that moves an object's scale to a target over a time, eased.
+using System;
+using System.Collections;
+using UnityEngine;
+
+public class iTween : MonoBehaviour
+{
+    public enum EaseType
+    {
+        linear,
+        easeOutBack,
+    }
+
+    private Vector3 m_From;
+    private Vector3 m_To;
+    private float m_Time;
+    private float m_Elapsed;
+    private EaseType m_EaseType;
+
+    public static void ScaleTo(GameObject target, Hashtable args)
+    {
+        iTween old = target.GetComponent<iTween>();
+        if (old != null)
+        {
+            Destroy(old);
+        }
+        Vector3 from = target.transform.localScale;
+        iTween tween = target.AddComponent<iTween>();
+        tween.m_From = from;
+        tween.m_To = new Vector3(Arg(args, "x", from.x), Arg(args, "y", from.y), Arg(args, "z", from.z));
+        tween.m_Time = Arg(args, "time", 1f);
+        tween.m_EaseType = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.easeOutBack;
+    }
+
+    private static float Arg(Hashtable args, string key, float fallback)
+    {
+        return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : fallback;
+    }
+
+    private void Update()
+    {
+        m_Elapsed += Time.deltaTime;
+        float t = m_Time > 0 ? Mathf.Clamp01(m_Elapsed / m_Time) : 1f;
+        if (m_EaseType == EaseType.easeOutBack)
+        {
+            const float s = 1.70158f;
+            float u = t - 1f;
+            t = u * u * ((s + 1f) * u + s) + 1f;
+        }
+        transform.localScale = m_From + (m_To - m_From) * t;
+        if (m_Elapsed >= m_Time)
+        {
+            Destroy(this);
+        }
+    }
+}
