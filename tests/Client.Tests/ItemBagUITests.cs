@@ -1,0 +1,118 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using PrideLor.Client.Common;
+using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Cloth;
+using PrideLor.Client.Logic.Loading;
+using PrideLor.Client.Logic.Role;
+using PrideLor.Client.Logic.Tips;
+using PrideLor.Client.Network;
+using PrideLor.Client.Network.Item;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// The item bag window (ui_itembag): its cloth group panel, and the item tips and item list parts.
+    /// </summary>
+    public class ItemBagUITests : IDisposable
+    {
+        NetMsgObserver m_Observer = new NetMsgObserver();
+        PlayerBase m_Player;
+
+        public ItemBagUITests()
+        {
+            ClothGroupLogic.CreateLogic(m_Observer).RegistNetMessage();
+            ClothGroupData.ClearClothGroupCache();
+            TipsBoxMgr.s_Boxes.Clear();
+            MsgWaitMgr.StopWaiting();
+            MainCoroutine.InitMainCoroutine();
+            m_Player = new GameObject("me").AddComponent<PlayerBase>();
+            m_Player.RoleAttr = new PlayerAttr { RoleID = 11 };
+            CommonLogicData.MainPlayer = m_Player;
+            Receive<GameMsg_S2C_GetClothGroups>((byte)1, (ushort)3,
+                (byte)1, "Party", (byte)0, (ushort)2, (byte)1, 10001u, (byte)2, 10002u,
+                (byte)2, "Work", (byte)0, (ushort)1, (byte)1, 10003u,
+                (byte)3, "Gala", (byte)2, (ushort)0);
+        }
+
+        public void Dispose()
+        {
+            UIMgr.DestoryAllUI();
+            CommonLogicData.MainPlayer = null;
+            UnityEngine.Object.Destroy(m_Player.gameObject);
+        }
+
+        void Receive<T>(params object[] fields) where T : GameMsgBase, new()
+        {
+            T msg = new T();
+            Assert.True(msg.doDecode(Wire.Read(Wire.Body(fields))));
+            Assert.True(m_Observer.ProcessMsg(msg));
+        }
+
+        static ItemBagControl OpenBag(object from)
+        {
+            UIMgr.ShowUISync(UIFlag.ui_itembag, from);
+            var windows = (Dictionary<UIFlag, UIWnd>)typeof(UIMgr).GetField("s_Windows", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            ItemBagControl bag = (ItemBagControl)windows[UIFlag.ui_itembag];
+            Click(bag, "ClothGroup/Open");
+            return bag;
+        }
+
+        static void Click(Component root, string path)
+        {
+            root.transform.Find(path).gameObject.SendMessage("OnClick");
+        }
+
+        static Transform Row(ItemBagControl bag, int index)
+        {
+            return bag.transform.Find("ClothGroup/List/Grid").GetChild(index);
+        }
+
+        static T Part<T>(Transform row, string path) where T : Component
+        {
+            return row.Find(path).GetComponent<T>();
+        }
+
+        static List<string> FsmEvents(ItemBagControl bag)
+        {
+            return bag.transform.Find("ClothGroup").GetComponent<PlayMakerFSM>().m_SentEvents;
+        }
+
+        [Fact]
+        public void ClothGroupsListInTheBagAndAreWornSavedAndRenamed()
+        {
+            using (Loopback server = new Loopback())
+            {
+                ItemBagControl bag = OpenBag(UIFlag.ui_world);
+                Assert.Equal(UIFlag.ui_world, bag.FromWhere);
+                Assert.Equal(3, bag.transform.Find("ClothGroup/List/Grid").childCount);
+                Assert.Equal("Work", Part<UIInput>(Row(bag, 1), "Name").text);
+                Assert.False(Part<UISprite>(Row(bag, 0), "Lock").gameObject.activeSelf);
+                Assert.True(Part<UISprite>(Row(bag, 2), "Lock").gameObject.activeSelf);
+                Assert.Equal("vip_2", Part<UISprite>(Row(bag, 2), "Vip").spriteName);
+
+                Click(Row(bag, 1), "Select");
+                Assert.Equal((byte)2, server.Read(GameMsgType.MSG_C2S_SelectClothGroup).GetByte());
+                Assert.Equal(new[] { GameMsgType.MSG_C2S_SelectClothGroup }, MsgWaitMgr.s_WaitingTypes);
+                Receive<GameMsg_S2C_SelectClothGroupRes>((byte)2, "", (ushort)0);
+                Assert.Equal("2", bag.transform.Find("ClothGroup/CurrentID").GetComponent<UILabel>().text);
+                Assert.Equal(new[] { "OnClick" }, FsmEvents(bag));
+                Assert.Equal(10003u, bag.Fitting.FittingCloths[(ItemCloth_Type)1].ItemInfo.m_nType);
+
+                Click(bag, "ClothGroup/Save");
+                NetReadBuffer save = server.Read(GameMsgType.MSG_C2S_UpdateClothGroup);
+                Assert.Equal(new object[] { (byte)2, (ushort)1, (byte)1, 10003u }, new object[] { save.GetByte(), save.GetUShort(), save.GetByte(), save.GetUInt() });
+
+                Part<UIInput>(Row(bag, 0), "Name").text = "Club";
+                Row(bag, 0).gameObject.SendMessage("OnFinishInput");
+                NetReadBuffer rename = server.Read(GameMsgType.MSG_C2S_UpdateClothGroupName);
+                Assert.Equal((byte)1, rename.GetByte());
+                Assert.Equal("Club", rename.GetPerfixString());
+            }
+        }
+    }
+}
