@@ -3,7 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using PrideLor.Client.Common;
+using PrideLor.Client.Common.Messengers;
+using PrideLor.Client.Data.StaticData;
 using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Logic.Cloth;
 using PrideLor.Client.Logic.Loading;
 using PrideLor.Client.Logic.Role;
@@ -113,6 +116,62 @@ namespace Client.Tests
                 Assert.Equal((byte)1, rename.GetByte());
                 Assert.Equal("Club", rename.GetPerfixString());
             }
+        }
+
+        [Fact]
+        public void VipRowsUnlockOnRefreshAndTheCurrentGroupOrAnEmptyNameSendNothing()
+        {
+            ItemBagControl bag = OpenBag(null);
+            m_Player.RoleAttr.IsVIP = true;
+            m_Player.RoleAttr.VIPLevel = 1;
+            Messenger.Broadcast(GameMsgsInform.ClothGroup_ChangeGroupName);
+            Assert.True(Part<UISprite>(Row(bag, 2), "Lock").gameObject.activeSelf);
+            m_Player.RoleAttr.VIPLevel = 2;
+            Messenger.Broadcast(GameMsgsInform.ClothGroup_ChangeGroupName);
+            Assert.False(Part<UISprite>(Row(bag, 2), "Lock").gameObject.activeSelf);
+
+            Click(Row(bag, 0), "Select");
+            Assert.Equal(new[] { "OnClick" }, FsmEvents(bag));
+            Assert.Empty(MsgWaitMgr.s_WaitingTypes);
+
+            Part<UIInput>(Row(bag, 0), "Name").text = "";
+            Row(bag, 0).gameObject.SendMessage("OnFinishInput");
+            Assert.Equal("Party", Part<UIInput>(Row(bag, 0), "Name").text);
+            Assert.IsNotType<GameMsg_C2S_UpdateClothGroupName>(typeof(NetworkMgr).GetField("s_LoginMsg", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+        }
+
+        [Fact]
+        public void ATransformedPlayerCannotSwitchOrSaveGroups()
+        {
+            ItemBagControl bag = OpenBag(null);
+            m_Player.RoleAttr.TransformID = 5;
+            Click(Row(bag, 1), "Select");
+            Click(bag, "ClothGroup/Save");
+            Assert.Equal(2, TipsBoxMgr.s_Boxes.Count);
+            Assert.Equal("You cannot change clothes while transformed.", TipsBoxMgr.s_Boxes[0].m_strContent);
+            Assert.Empty(FsmEvents(bag));
+            Assert.Empty(MsgWaitMgr.s_WaitingTypes);
+        }
+
+        [Fact]
+        public void SavingAnExistingShowOutfitSendsOnlyTheClothesItLacks()
+        {
+            CEquipItem held = new CEquipItem { m_ItemInfo = ItemDataMgr.GetByID(10001) };
+            CatWalkEquipData.SetClothGroup(new Dictionary<byte, CatWalkClothGridInfo> {
+                { 4, new CatWalkClothGridInfo { m_dicCloth = new Dictionary<ItemCloth_Type, CEquipItem> { { (ItemCloth_Type)1, held }, { (ItemCloth_Type)2, null } } } } });
+            using (Loopback server = new Loopback())
+            {
+                ItemBagControl bag = OpenBag(UIFlag.ui_catwalkclothsetting);
+                bag.CatWalkClothSettingIndexID = 4;
+                Receive<GameMsg_S2C_SelectClothGroupRes>((byte)1, "", (ushort)0);
+
+                Click(bag, "ClothGroup/Save");
+                NetReadBuffer save = server.Read(GameMsgType.MSG_C2S_TShow_UpdateClothGroup);
+                Assert.Equal((byte)4, save.GetByte());
+                save.GetInt();
+                Assert.Equal(new object[] { (ushort)1, (byte)2, 10002u }, new object[] { save.GetUShort(), save.GetByte(), save.GetUInt() });
+            }
+            CatWalkEquipData.SetClothGroup(new Dictionary<byte, CatWalkClothGridInfo>());
         }
     }
 }
