@@ -47,10 +47,12 @@ public class iTween : MonoBehaviour
             float u = t - 1f;
             t = u * u * ((s + 1f) * u + s) + 1f;
         }
-        transform.localScale = m_From + (m_To - m_From) * t;
         if (m_Elapsed >= m_Time)
         {
+            transform.localScale = m_To;
             Destroy(this);
+            return;
         }
+        transform.localScale = m_From + (m_To - m_From) * t;
     }
 }

@@ -173,5 +173,41 @@ namespace Client.Tests
             }
             CatWalkEquipData.SetClothGroup(new Dictionary<byte, CatWalkClothGridInfo>());
         }
+
+        [Fact]
+        public void ItemTipsTakeTheirSideLayoutAndGrowAndShrinkOnShowAndHide()
+        {
+            ItemTips_ViewCtrl tips = new GameObject("tips").AddComponent<ItemTips_ViewCtrl>();
+            GameObject box = new GameObject("box"), a = new GameObject("a"), b = new GameObject("b");
+            box.transform.parent = a.transform.parent = b.transform.parent = tips.transform;
+            BoxCollider collider = box.AddComponent<BoxCollider>();
+            Fields.Set(tips, "m_GoTips", box);
+            Fields.Set(tips, "m_ColliderTips", collider);
+            Fields.Set(tips, "m_LabelTips", box.AddComponent<UILabel>());
+            Fields.Set(tips, "m_SpriteArrow", a.AddComponent<UISprite>());
+            Fields.Set(tips, "m_ListGameObject", new List<GameObject> { a, b });
+            Fields.Set(tips, "m_ListLeftPos", new List<Vector3> { new Vector3(-5, 0, 0) });
+            Fields.Set(tips, "m_ListRightPos", new List<Vector3> { new Vector3(5, 0, 0), new Vector3(9, 0, 0) });
+
+            tips.SetRightTips("Soft silk.");
+            Assert.Equal("Soft silk.", box.GetComponent<UILabel>().text);
+            Assert.Equal(new Vector3(9, 0, 0), b.transform.localPosition);
+            Assert.Equal(180f, Math.Abs(a.transform.localEulerAngles.y), 3);
+            tips.SetLeftTips("Soft silk.");
+            Assert.Equal(new Vector3(-5, 0, 0), a.transform.localPosition);
+            Assert.Equal(new Vector3(9, 0, 0), b.transform.localPosition);
+            Assert.Equal(0f, a.transform.localEulerAngles.y, 3);
+            Assert.False(collider.enabled);
+
+            tips.ShowTips();
+            Assert.True(collider.enabled);
+            for (int i = 0; i < 6; i++) EngineLoop.Step(0.1f);
+            Assert.Equal(new Vector3(1, 1, 1), box.transform.localScale);
+            tips.HideTips();
+            Assert.False(collider.enabled);
+            for (int i = 0; i < 3; i++) EngineLoop.Step(0.1f);
+            Assert.Equal(new Vector3(0.001f, 0.001f, 1), box.transform.localScale);
+            UnityEngine.Object.Destroy(tips.gameObject);
+        }
     }
 }
