@@ -18,6 +18,17 @@ using Xunit;
 
 namespace Client.Tests
 {
+    class PageCell : UIOverlappedCell
+    {
+        public int m_Shown = -1;
+
+        public override void OnCellCreate(UIOverlappedGrid parent, int nCellIndex) { }
+        public override void OnCellSelect(int nCellIndex) { }
+        public override void OnCellRefresh(int nCellIndex) { }
+        public override void OnCellShow(int nCellIndex) { m_Shown = nCellIndex; }
+        public override void OnCellHide() { }
+    }
+
     /// <summary>
     /// The item bag window (ui_itembag): its cloth group panel, and the item tips and item list parts.
     /// </summary>
@@ -208,6 +219,28 @@ namespace Client.Tests
             for (int i = 0; i < 3; i++) EngineLoop.Step(0.1f);
             Assert.Equal(new Vector3(0.001f, 0.001f, 1), box.transform.localScale);
             UnityEngine.Object.Destroy(tips.gameObject);
+        }
+
+        [Fact]
+        public void TheItemListBuildsItsGridOnceAndLaterOnlyRewindsIt()
+        {
+            ItemBag_ItemList list = new GameObject("list").AddComponent<ItemBag_ItemList>();
+            UIOverlappedGrid grid = new GameObject("grid").AddComponent<UIOverlappedGrid>();
+            PageCell cell = new GameObject("cell").AddComponent<PageCell>();
+            grid.transform.parent = list.transform;
+            cell.transform.parent = grid.transform;
+            Fields.Set(list, "m_Grid", grid);
+
+            list.ReinitList(2);
+            grid.DragNext();
+            grid.DragNext();
+            Assert.Equal(1, cell.m_Shown);
+            list.ReinitList(5);
+            Assert.Equal(0, cell.m_Shown);
+            grid.DragNext();
+            grid.DragNext();
+            Assert.Equal(1, cell.m_Shown);
+            UnityEngine.Object.Destroy(list.gameObject);
         }
     }
 }
