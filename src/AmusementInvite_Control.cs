@@ -1,4 +1,3 @@
-using Common;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.Invitee;
 using PrideLor.Client.Logic.VIP;

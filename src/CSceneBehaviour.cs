@@ -84,6 +84,21 @@ public class CSceneBehaviour : MonoBehaviour
         return null;
     }
 
+    /// <summary>
+    /// Null when the scene has no item of that index.
+    /// </summary>
+    public ISceneItem GetSceneObjByIndex(int index)
+    {
+        foreach (ISceneItem item in GetComponentsInChildren<ISceneItem>())
+        {
+            if (item.ItemIndex == index)
+            {
+                return item;
+            }
+        }
+        return null;
+    }
+
     void LateUpdate()
     {
         if (m_FocusTarget != null && m_CameraPivot != null)

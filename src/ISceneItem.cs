@@ -11,5 +11,7 @@ public interface ISceneItem
 
     int ItemIndex { get; }
 
+    int InviteType { get; }
+
     Vector3 CameraRotate { get; }
 }

@@ -21,6 +21,12 @@ public class PlayerBase : MonoBehaviour
     private Dictionary<ItemCloth_Type, GameObject> m_BodyParts = new Dictionary<ItemCloth_Type, GameObject>();
 
     private RolePivot m_RolePivot = null;
+    private PlayerMovementMotor m_MovementMotor = new PlayerMovementMotor();
+
+    public PlayerMovementMotor MovementMotor
+    {
+        get { return m_MovementMotor; }
+    }
 
     public RolePivot RolePivot
     {

@@ -10,6 +10,8 @@ public class SceneItem : MonoBehaviour, ISceneItem
     [SerializeField]
     private int m_DeviceID;
     [SerializeField]
+    private int m_InviteType;
+    [SerializeField]
     private SceneItemBehaviour m_SceneBehaviour;
     [SerializeField]
     private Vector3 m_CameraRotate;
@@ -22,6 +24,11 @@ public class SceneItem : MonoBehaviour, ISceneItem
     public int DeviceID
     {
         get { return m_DeviceID; }
+    }
+
+    public int InviteType
+    {
+        get { return m_InviteType; }
     }
 
     public SceneItemBehaviour SceneBehaviour

@@ -92,6 +92,20 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// The live, active scripts of the type, in an array of that type.
+        /// </summary>
+        internal static Object[] FindObjectsOfType(System.Type type)
+        {
+            List<MonoBehaviour> found = s_Scripts.FindAll(script => type.IsInstanceOfType(script) && !script.m_bDestroyed && script.gameObject.activeInHierarchy);
+            Object[] result = (Object[])System.Array.CreateInstance(type, found.Count);
+            for (int i = 0; i < found.Count; ++i)
+            {
+                result[i] = found[i];
+            }
+            return result;
+        }
+
         private static bool Runs(MonoBehaviour script)
         {
             return !script.m_bDestroyed && script.enabled && script.gameObject.activeInHierarchy;

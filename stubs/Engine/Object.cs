@@ -59,6 +59,11 @@ namespace UnityEngine
             return copy;
         }
 
+        public static Object[] FindObjectsOfType(System.Type type)
+        {
+            return EngineLoop.FindObjectsOfType(type);
+        }
+
         public static void DontDestroyOnLoad(Object obj)
         {
         }

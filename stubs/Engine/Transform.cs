@@ -3,9 +3,17 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component
+    public class Transform : Component, System.Collections.IEnumerable
     {
         internal List<Transform> m_Children = new List<Transform>();
+
+        /// <summary>
+        /// The children, as they were when the loop began.
+        /// </summary>
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return m_Children.ToArray().GetEnumerator();
+        }
         private Transform m_Parent;
 
         /// <summary>

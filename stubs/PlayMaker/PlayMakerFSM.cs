@@ -9,6 +9,11 @@ public class PlayMakerFSM : MonoBehaviour
     public List<string> m_SentEvents = new List<string>();
     private FsmVariables m_FsmVariables = new FsmVariables();
 
+    public Fsm Fsm
+    {
+        get { return new Fsm(this); }
+    }
+
     public FsmVariables FsmVariables
     {
         get { return m_FsmVariables; }

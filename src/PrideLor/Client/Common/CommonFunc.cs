@@ -12,6 +12,21 @@ namespace PrideLor.Client.Common
         /// <summary>
         /// The encoding of the client's text files.
         /// </summary>
+        /// <summary>
+        /// Whether the text holds a Chinese character (CJK unified ideographs).
+        /// </summary>
+        public static bool HasChinese(string text)
+        {
+            foreach (char c in text)
+            {
+                if (c >= '\u4e00' && c <= '\u9fa5')
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public static Encoding GetCharsetEncoding()
         {
             return Encoding.UTF8;

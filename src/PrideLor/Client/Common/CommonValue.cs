@@ -9,6 +9,11 @@ namespace PrideLor.Client.Common
     {
         public static NetworkType NetWorkType { get; set; }
 
+        /// <summary>
+        /// The phone system the client runs on, as the server numbers it.
+        /// </summary>
+        public static byte PhoneOS { get; set; }
+
         public const string AudioExtensionType = ".ogg";
         public const AudioType AudioType = UnityEngine.AudioType.OGGVORBIS;
 

@@ -12,6 +12,37 @@ namespace PrideLor.Client.Data.StaticData
     public static class TransfomrInfoMgr
     {
         private static Dictionary<uint, CClothEffectTransformInfo> s_DicTransform = null;
+        private static Dictionary<byte, AmusementStyleInfo> s_DicStyle = null;
+
+        /// <summary>
+        /// The amusement room style of a room colour, read once from Data/AmusementStyle ("colour,
+        /// title background atlas,title background sprite" lines); null for a colour the table does
+        /// not hold.
+        /// </summary>
+        public static AmusementStyleInfo GetStyleInfo(byte roomColor)
+        {
+            if (s_DicStyle == null)
+            {
+                s_DicStyle = new Dictionary<byte, AmusementStyleInfo>();
+                TextAsset asset = Resources.Load("Data/AmusementStyle") as TextAsset;
+                if (asset != null)
+                {
+                    foreach (string line in asset.text.Split('\n'))
+                    {
+                        string[] fields = line.TrimEnd('\r').Split(',');
+                        if (fields.Length == 3)
+                        {
+                            AmusementStyleInfo info = new AmusementStyleInfo();
+                            info.TitleBgAtlas = fields[1];
+                            info.TitleBgSprite = fields[2];
+                            s_DicStyle[byte.Parse(fields[0])] = info;
+                        }
+                    }
+                }
+            }
+            AmusementStyleInfo found;
+            return s_DicStyle.TryGetValue(roomColor, out found) ? found : null;
+        }
 
         /// <summary>
         /// Null for an id the table does not hold.

@@ -11,6 +11,14 @@ namespace PrideLor.Client.Logic.Amusement
     public class AmusementData
     {
         public static uint m_RoomId = 0;
+        public static string m_RoomName = string.Empty;
+        public static string m_RoomPwd = string.Empty;
+        public static bool m_HasPwd = false;
+        public static bool m_IsHost = false;
+        public static byte m_RoomCapacity = 0;
+        public static byte m_SceneId = 0;
+        public static byte m_RoomColor = 0;
+        public static uint m_ClothEffectTransformID = 0;
         public static int m_MeItemIndex = 0;
         public static AmusementPlayer m_MeInfo = new AmusementPlayer();
         public static List<AmusementPlayer> m_GuestList = new List<AmusementPlayer>();
@@ -37,6 +45,11 @@ namespace PrideLor.Client.Logic.Amusement
         public static void RemoveItemUseState(uint roleId)
         {
             s_ItemUseState.Remove(roleId);
+        }
+
+        public static bool IsOnItem(uint roleId)
+        {
+            return s_ItemUseState.ContainsKey(roleId);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PrideLor.Client.Common;
 using UnityEngine;
 
 namespace PrideLor.Client.Logic.MsgBox
@@ -9,6 +10,19 @@ namespace PrideLor.Client.Logic.MsgBox
     public class MsgBoxData
     {
         public static List<MsgBoxInfo> m_ListMsgBoxInfo = new List<MsgBoxInfo>();
+
+        /// <summary>
+        /// An entry that opens the window with the data; the title names its sender.
+        /// </summary>
+        public static void AddMsg(MsgBoxInfoType type, UIFlag uiFlag, object data, string title)
+        {
+            MsgBoxInfo info = new MsgBoxInfo();
+            info.m_Type = type;
+            info.m_UIFlag = uiFlag;
+            info.m_Data = data;
+            info.m_strTitle = title;
+            m_ListMsgBoxInfo.Add(info);
+        }
 
         public static void AddTipMsg(MsgBoxInfoType type, string title, TipInfo tip, GameObject target, string funcName)
         {

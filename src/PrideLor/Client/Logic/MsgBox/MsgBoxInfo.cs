@@ -1,9 +1,11 @@
+using PrideLor.Client.Common;
 using UnityEngine;
 
 namespace PrideLor.Client.Logic.MsgBox
 {
     /// <summary>
-    /// One message box entry: on opening it, m_strFuncName is sent to m_Target with m_Data.
+    /// One message box entry: on opening it, m_strFuncName is sent to m_Target with m_Data, or the
+        /// m_UIFlag window is opened with it.
     /// </summary>
     public class MsgBoxInfo
     {
@@ -12,5 +14,6 @@ namespace PrideLor.Client.Logic.MsgBox
         public object m_Data;
         public GameObject m_Target;
         public string m_strFuncName = string.Empty;
+        public UIFlag m_UIFlag = UIFlag.none;
     }
 }

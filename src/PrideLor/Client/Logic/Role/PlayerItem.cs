@@ -11,6 +11,16 @@ namespace PrideLor.Client.Logic.Role
         public Dictionary<uint, ClothEffectSevenColorProgress> m_DicSevenColorProgress = new Dictionary<uint, ClothEffectSevenColorProgress>();
 
         /// <summary>
+        /// The transform cloth worn (0: none).
+        /// </summary>
+        public uint m_TransformClothID = 0;
+
+        public bool HasTransformCloth()
+        {
+            return m_TransformClothID != 0;
+        }
+
+        /// <summary>
         /// Null for a suit with no progress.
         /// </summary>
         public ClothEffectSevenColorProgress GetClothEffectSevenColorProgress(uint suitID)

@@ -10,6 +10,7 @@ namespace PrideLor.Client.Logic.VIP
     public class VIPData
     {
         private static VIPData s_Instance;
+        private static Dictionary<ushort, Color> s_NameColors;
 
         private Dictionary<int, CVIPPrivilegeInfo> m_dicPrivilege;
 
@@ -31,6 +32,33 @@ namespace PrideLor.Client.Logic.VIP
         public static string GetVIPSpriteName(bool bValid, ushort nLevel)
         {
             return bValid ? "vip_" + nLevel.ToString() : string.Empty;
+        }
+
+        /// <summary>
+        /// The name colour of a VIP level, from Resources/Data/VIPNameColor ("level=r,g,b" lines);
+        /// white for level 0 or a level the table does not hold.
+        /// </summary>
+        public static Color GetVIPNameColor(ushort nLevel)
+        {
+            if (s_NameColors == null)
+            {
+                s_NameColors = new Dictionary<ushort, Color>();
+                TextAsset asset = Resources.Load("Data/VIPNameColor") as TextAsset;
+                if (asset != null)
+                {
+                    foreach (string line in asset.text.Split('\n'))
+                    {
+                        string[] pair = line.Trim().Split('=');
+                        if (pair.Length == 2)
+                        {
+                            string[] rgb = pair[1].Split(',');
+                            s_NameColors[ushort.Parse(pair[0])] = new Color(byte.Parse(rgb[0]) / 255f, byte.Parse(rgb[1]) / 255f, byte.Parse(rgb[2]) / 255f);
+                        }
+                    }
+                }
+            }
+            Color color;
+            return nLevel > 0 && s_NameColors.TryGetValue(nLevel, out color) ? color : Color.white;
         }
 
         /// <summary>

@@ -7,6 +7,8 @@ namespace PrideLor.Client.Network.Amusement
     public class AmusementPlayer
     {
         public uint m_RoleId;
+        public string m_RoleName = string.Empty;
+        public byte m_RoleSex;
         public float m_fPosX;
         public float m_fPosY;
         public float m_fPosZ;

@@ -1,0 +1,7 @@
+namespace PrideLor.Client.Common
+{
+    public enum VehicleErrorType : uint
+    {
+        Success = 0,
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for PlayMaker's HutongGames.PlayMaker.Fsm: the state machine of a PlayMakerFSM; an
+// event sent to it is kept by its owner.
+namespace HutongGames.PlayMaker
+{
+    public class Fsm
+    {
+        private PlayMakerFSM m_Owner;
+
+        public Fsm(PlayMakerFSM owner)
+        {
+            m_Owner = owner;
+        }
+
+        public void Event(string eventName)
+        {
+            m_Owner.SendEvent(eventName);
+        }
+    }
+}
