@@ -139,9 +139,9 @@ namespace Client.Tests
                 Assert.Equal("abc1", change.GetPerfixString());
 
                 // The main logic stores the reply in the room data before the window refreshes.
-                AmusementData.m_RoomName = "Party";
-                AmusementData.m_HasPwd = true;
-                Deliver(wnd, new GameMsgBase(GameMsgType.MSG_S2C_ChangeAmuseRoomInfoSuc));
+                GameMsg_S2C_ChangeAmusementRoomInfoSuc changed = Decode(new GameMsg_S2C_ChangeAmusementRoomInfoSuc(), "Party", "abc1", true);
+                AmusementData.ChangeAmusementRoomInfo(changed.m_NewName, changed.m_NewPwd, changed.m_HasPwd);
+                Deliver(wnd, changed);
                 Assert.Equal("Party", Text("Top/Info/RoomName"));
                 Assert.True(Go("Top/Info/Lock").activeSelf);
 
@@ -184,7 +184,7 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void ChineseRoomPasswordIsRejectedAndFailuresAndNewHostAreTold()
+        public void ChineseRoomPasswordIsRejectedFailuresAreToldAndHostControlsFollowTheHost()
         {
             EnterRoom();
             AmusementUI_Control wnd = ShowRoom();
@@ -197,8 +197,16 @@ namespace Client.Tests
             Deliver(wnd, Decode(new GameMsg_S2C_DoAmusementActionFail(), "Amusement_RoomFull"));
             Assert.Equal("The room is full.", LastTip());
 
+            GameMsg_S2C_ChangeAmusementRoomHostSuc host = Decode(new GameMsg_S2C_ChangeAmusementRoomHostSuc(), 11u, 12u, "pwd");
+            AmusementData.DismissOldHost(host.m_OldHostID);
+            AmusementData.PromoteNewHost(host.m_NewHostID, host.m_RoomPwd);
+            Deliver(wnd, host);
+            Assert.False(AmusementData.m_IsHost);
+            Assert.Equal(string.Empty, AmusementData.m_RoomPwd);
+            Assert.False(Go("Top/Info/Password").activeSelf);
+            Assert.False(Go("OffDevice/Invite").GetComponent<UIImageButton>().isEnabled);
+
             AmusementData.m_GuestList.RemoveAt(1);
-            Go("Top/Info/Password").SetActive(false);
             Deliver(wnd, Decode(new GameMsg_S2C_QuitAmusementPlayer(), 12u, 11u, "pwd"));
             Assert.True(Go("Top/Info/Password").activeSelf);
             Assert.Equal("You are now the host of the room.", LastTip());

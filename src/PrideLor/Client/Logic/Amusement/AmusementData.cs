@@ -26,6 +26,33 @@ namespace PrideLor.Client.Logic.Amusement
 
         private static Dictionary<uint, int> s_ItemUseState = new Dictionary<uint, int>();
 
+        public static void ChangeAmusementRoomInfo(string roomName, string roomPwd, bool hasPwd)
+        {
+            m_RoomName = roomName;
+            m_RoomPwd = roomPwd;
+            m_HasPwd = hasPwd;
+        }
+
+        public static void DismissOldHost(uint oldHostId)
+        {
+            if (oldHostId == m_MeInfo.m_RoleId)
+            {
+                m_IsHost = false;
+            }
+        }
+
+        /// <summary>
+        /// Only the new host is given the room password.
+        /// </summary>
+        public static void PromoteNewHost(uint newHostId, string roomPwd)
+        {
+            if (newHostId == m_MeInfo.m_RoleId)
+            {
+                m_IsHost = true;
+                m_RoomPwd = roomPwd;
+            }
+        }
+
         public static AmusementPlayer GetAmusementGuestById(uint roleId)
         {
             return m_GuestList.Find(guest => guest.m_RoleId == roleId);
