@@ -42,50 +42,8 @@ namespace PrideLor.Client.Logic
         /// Static helpers that only broadcast UI events. Nothing happens unless a listener has
         /// subscribed with the same event name and the same parameter types.
         /// </summary>
-        public class AmusementMgr
+        public partial class AmusementMgr
         {
-            private static List<PrideLor.Client.Data.Amusement.AmusementPoseData> s_Poses = null;
-
-            /// <summary>
-            /// The poses in order, read once from Data/AmusementPose (one pose id a line).
-            /// </summary>
-            private static List<PrideLor.Client.Data.Amusement.AmusementPoseData> Poses
-            {
-                get
-                {
-                    if (s_Poses == null)
-                    {
-                        s_Poses = new List<PrideLor.Client.Data.Amusement.AmusementPoseData>();
-                        TextAsset asset = Resources.Load("Data/AmusementPose") as TextAsset;
-                        if (asset != null)
-                        {
-                            foreach (string line in asset.text.Split('\n'))
-                            {
-                                string poseID = line.Trim();
-                                if (poseID.Length > 0)
-                                {
-                                    s_Poses.Add(new PrideLor.Client.Data.Amusement.AmusementPoseData { m_PoseID = int.Parse(poseID) });
-                                }
-                            }
-                        }
-                    }
-                    return s_Poses;
-                }
-            }
-
-            public static int GetAmusementPoseTotalCount()
-            {
-                return Poses.Count;
-            }
-
-            /// <summary>
-            /// Null for an index out of the table.
-            /// </summary>
-            public static PrideLor.Client.Data.Amusement.AmusementPoseData GetAmusementPoseByIndex(int index)
-            {
-                return index >= 0 && index < Poses.Count ? Poses[index] : null;
-            }
-
             public static void ChangeVehicleUI(bool isChanged)
             {
                 Messenger<bool>.Broadcast("VEHICLE_CHANGE_UI",isChanged);
