@@ -11,12 +11,47 @@ namespace PrideLor.Client.Logic.Amusement
     public class AmusementData
     {
         public static uint m_RoomId = 0;
+        public static string m_RoomName = string.Empty;
+        public static string m_RoomPwd = string.Empty;
+        public static bool m_HasPwd = false;
+        public static bool m_IsHost = false;
+        public static byte m_RoomCapacity = 0;
+        public static byte m_SceneId = 0;
+        public static byte m_RoomColor = 0;
+        public static uint m_ClothEffectTransformID = 0;
         public static int m_MeItemIndex = 0;
         public static AmusementPlayer m_MeInfo = new AmusementPlayer();
         public static List<AmusementPlayer> m_GuestList = new List<AmusementPlayer>();
         public static Dictionary<uint, PlayerBase> m_PlayerList = new Dictionary<uint, PlayerBase>();
 
         private static Dictionary<uint, int> s_ItemUseState = new Dictionary<uint, int>();
+
+        public static void ChangeAmusementRoomInfo(string roomName, string roomPwd, bool hasPwd)
+        {
+            m_RoomName = roomName;
+            m_RoomPwd = roomPwd;
+            m_HasPwd = hasPwd;
+        }
+
+        public static void DismissOldHost(uint oldHostId)
+        {
+            if (oldHostId == m_MeInfo.m_RoleId)
+            {
+                m_IsHost = false;
+            }
+        }
+
+        /// <summary>
+        /// Only the new host is given the room password.
+        /// </summary>
+        public static void PromoteNewHost(uint newHostId, string roomPwd)
+        {
+            if (newHostId == m_MeInfo.m_RoleId)
+            {
+                m_IsHost = true;
+                m_RoomPwd = roomPwd;
+            }
+        }
 
         public static AmusementPlayer GetAmusementGuestById(uint roleId)
         {
@@ -37,6 +72,11 @@ namespace PrideLor.Client.Logic.Amusement
         public static void RemoveItemUseState(uint roleId)
         {
             s_ItemUseState.Remove(roleId);
+        }
+
+        public static bool IsOnItem(uint roleId)
+        {
+            return s_ItemUseState.ContainsKey(roleId);
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace PrideLor.Client.Logic
         /// Static helpers that only broadcast UI events. Nothing happens unless a listener has
         /// subscribed with the same event name and the same parameter types.
         /// </summary>
-        public class AmusementMgr
+        public partial class AmusementMgr
         {
             public static void ChangeVehicleUI(bool isChanged)
             {

@@ -14,6 +14,16 @@ namespace PrideLor.Client.Logic.Role
         public Dictionary<uint, ClothEffectHandbookProgress> m_DicHandbookProgress = new Dictionary<uint, ClothEffectHandbookProgress>();
 
         /// <summary>
+        /// The transform cloth worn (0: none).
+        /// </summary>
+        public uint m_TransformClothID = 0;
+
+        public bool HasTransformCloth()
+        {
+            return m_TransformClothID != 0;
+        }
+
+        /// <summary>
         /// Null for a suit with no progress.
         /// </summary>
         public ClothEffectSevenColorProgress GetClothEffectSevenColorProgress(uint suitID)
