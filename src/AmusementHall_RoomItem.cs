@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-using PrideLor.Client.Logic.StaticData;
+using PrideLor.Client.Logic.Amusement;
 using PrideLor.Client.Network.Amusement;
 using PrideLor.Client.Loader;
 using PrideLor.Client.Data.Transform;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using PrideLor.Client.Data.Amusement;
 using PrideLor.Client.Data.StaticData;
+using PrideLor.Client.Logic.Amusement;
 using PrideLor.Client.Logic.ThemeCheck;
 using UnityEngine;
 

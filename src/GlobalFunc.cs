@@ -1,4 +1,5 @@
 using PrideLor.Client.Common;
+using PrideLor.Client.Network;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +7,23 @@ using UnityEngine;
 /// </summary>
 public static class GlobalFunc
 {
+    /// <summary>
+    /// Counts a player action for the analytics service; there is none here, so it is only logged.
+    /// </summary>
+    public static void SendUmengEventName(string eventName)
+    {
+        Debug.Log("Umeng event: " + eventName);
+    }
+
+    /// <summary>
+    /// The reply to viewing a player's info card: the card window is not part of the client yet,
+    /// so the reply is logged.
+    /// </summary>
+    public static void GetOtherPlayerInfo(GameMsgBase msg)
+    {
+        Debug.Log("Role info: " + msg.m_MsgType);
+    }
+
     /// <summary>
     /// Gives every label under the object the game's font.
     /// </summary>

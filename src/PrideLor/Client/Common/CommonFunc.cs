@@ -18,6 +18,21 @@ namespace PrideLor.Client.Common
         }
 
         /// <summary>
+        /// Whether the text holds a Chinese character (CJK unified ideographs).
+        /// </summary>
+        public static bool HasChinese(string text)
+        {
+            foreach (char c in text)
+            {
+                if (c >= '\u4e00' && c <= '\u9fa5')
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Server times are seconds since 1970-01-01 UTC; the result stays in UTC.
         /// </summary>
         public static DateTime ConvertSecondToDateTime(uint nSeconds)

@@ -395,5 +395,11 @@ namespace PrideLor.Client.Network
         MSG_S2C_WeddingRoomStateChanged,
         MSG_C2S_RequestEnterCeremony,
         MSG_C2S_SwitchLine,
+        MSG_C2S_GetAmuseRoomList,
+        MSG_C2S_CreateAmuseRoom,
+        MSG_C2S_TryEnterAmuseRoom,
+        MSG_C2S_EnterAmuseRoom,
+        MSG_C2S_TShowBackroom_GetList,
+        MSG_C2S_GroupAmuse_TryEnterRoom,
     }
 }

@@ -7,11 +7,12 @@ namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
     /// Cloth effect transforms, read once from Data/ClothEffectTransform ("id,title effect,title
-    /// width" lines).
+    /// width" lines), and amusement room styles from Data/AmusementStyle ("id,atlas,sprite").
     /// </summary>
     public static class TransfomrInfoMgr
     {
         private static Dictionary<uint, CClothEffectTransformInfo> s_DicTransform = null;
+        private static Dictionary<byte, AmusementStyleInfo> s_DicStyle = null;
 
         /// <summary>
         /// Null for an id the table does not hold.
@@ -39,6 +40,34 @@ namespace PrideLor.Client.Data.StaticData
             }
             CClothEffectTransformInfo found;
             return s_DicTransform.TryGetValue(transformID, out found) ? found : null;
+        }
+
+        /// <summary>
+        /// Null for a style the table does not hold.
+        /// </summary>
+        public static AmusementStyleInfo GetStyleInfo(byte styleID)
+        {
+            if (s_DicStyle == null)
+            {
+                s_DicStyle = new Dictionary<byte, AmusementStyleInfo>();
+                TextAsset asset = Resources.Load("Data/AmusementStyle") as TextAsset;
+                if (asset != null)
+                {
+                    foreach (string line in asset.text.Split('\n'))
+                    {
+                        string[] fields = line.TrimEnd('\r').Split(',');
+                        if (fields.Length == 3)
+                        {
+                            AmusementStyleInfo info = new AmusementStyleInfo();
+                            info.BackgroundAtlas = fields[1];
+                            info.BackgroundSprite = fields[2];
+                            s_DicStyle[byte.Parse(fields[0])] = info;
+                        }
+                    }
+                }
+            }
+            AmusementStyleInfo found;
+            return s_DicStyle.TryGetValue(styleID, out found) ? found : null;
         }
     }
 }

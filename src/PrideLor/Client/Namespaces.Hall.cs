@@ -1,0 +1,2 @@
+namespace PrideLor.Client.Logic.Global { }
+namespace PrideLor.Client.Network.Others { }

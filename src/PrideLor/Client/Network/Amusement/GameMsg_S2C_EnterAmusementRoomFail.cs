@@ -1,0 +1,26 @@
+namespace PrideLor.Client.Network.Amusement
+{
+    public class GameMsg_S2C_EnterAmusementRoomFail : GameMsgBase
+    {
+        public string m_strError = string.Empty;
+
+        public GameMsg_S2C_EnterAmusementRoomFail()
+            : base(GameMsgType.MSG_S2C_EnterAmuseRoomFail)
+        {
+        }
+
+        /// <summary>
+        /// The error is a SystemTips key.
+        /// </summary>
+        public override bool doDecode(NetReadBuffer DataIn)
+        {
+            m_strError = DataIn.GetPerfixString();
+            return true;
+        }
+
+        public static GameMsgBase CreateMsg()
+        {
+            return new GameMsg_S2C_EnterAmusementRoomFail();
+        }
+    }
+}
