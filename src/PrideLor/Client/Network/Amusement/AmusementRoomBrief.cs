@@ -10,7 +10,7 @@ namespace PrideLor.Client.Network.Amusement
         public uint m_RoomID;
         public string m_RoomName = string.Empty;
         public bool m_HasPwd;
-        public byte m_Scene;
+        public ushort m_Scene;
         public byte m_Color;
         public byte[] m_PlayerSex = new byte[0];
         public bool m_isCatWalk;
@@ -20,7 +20,7 @@ namespace PrideLor.Client.Network.Amusement
             m_RoomID = DataIn.GetUInt();
             m_RoomName = DataIn.GetPerfixString();
             m_HasPwd = DataIn.GetBool();
-            m_Scene = DataIn.GetByte();
+            m_Scene = DataIn.GetUShort();
             m_Color = DataIn.GetByte();
             m_PlayerSex = new byte[DataIn.GetUShort()];
             for (int i = 0; i < m_PlayerSex.Length; ++i)

@@ -8,14 +8,14 @@ namespace PrideLor.Client.Network.CatWalk {
         public uint m_nRoomID;
         public uint m_nTeamID;
         public string m_strRoomName = string.Empty;
-        public byte m_nSceneID;
+        public ushort m_nSceneID;
         public List<byte> m_listPlayerSex = new List<byte>();
 
         public void doDecode(NetReadBuffer DataIn) {
             m_nRoomID = DataIn.GetUInt();
             m_nTeamID = DataIn.GetUInt();
             m_strRoomName = DataIn.GetPerfixString();
-            m_nSceneID = DataIn.GetByte();
+            m_nSceneID = DataIn.GetUShort();
             ushort len = DataIn.GetUShort();
             for (int i = 0; i < len; ++i) {
                 m_listPlayerSex.Add(DataIn.GetByte());
