@@ -150,7 +150,7 @@ namespace Client.Tests
 
             Click("Bottom/Create");
             Transform types = m_Hall.transform.Find("Create/Dock/Types/Panel/Grid");
-            AmusementHall_TypeItem last = types.GetChild(4).GetComponent<AmusementHall_TypeItem>();
+            AmusementHall_TypeItem last = types.GetChild(3).GetComponent<AmusementHall_TypeItem>();
             Assert.Equal(4, last.m_SceneID);
             Assert.True(last.transform.Find("Lock").gameObject.activeSelf);
             Assert.Equal(0.5f, last.transform.Find("Icon").GetComponent<UITexture>().color.a);

@@ -76,33 +76,44 @@ namespace PrideLor.Client.Logic
 
             private static List<AmusementSceneData> s_SceneList = null;
 
-            /// <summary>A new list each call, from Data/AmusementScene ("id,cross line,transform,name,scene,icon").</summary>
-            public static List<AmusementSceneData> GetAllAmusementSceneList()
+            /// <summary>Every scene of Data/AmusementScene ("id,cross line,transform,name,scene,icon"), read once.</summary>
+            private static List<AmusementSceneData> SceneList
             {
-                if (s_SceneList == null)
+                get
                 {
-                    s_SceneList = new List<AmusementSceneData>();
-                    TextAsset asset = Resources.Load("Data/AmusementScene") as TextAsset;
-                    if (asset != null)
+                    if (s_SceneList == null)
                     {
-                        foreach (string line in asset.text.Split('\n'))
+                        s_SceneList = new List<AmusementSceneData>();
+                        TextAsset asset = Resources.Load("Data/AmusementScene") as TextAsset;
+                        if (asset != null)
                         {
-                            string[] fields = line.TrimEnd('\r').Split(',');
-                            if (fields.Length == 6)
+                            foreach (string line in asset.text.Split('\n'))
                             {
-                                AmusementSceneData data = new AmusementSceneData();
-                                data.m_SceneID = int.Parse(fields[0]);
-                                data.m_IsCrossLine = fields[1] == "1";
-                                data.m_ClothEffectTransformID = uint.Parse(fields[2]);
-                                data.m_SceneName = fields[3];
-                                data.m_UnityName = fields[4];
-                                data.m_IconName = fields[5];
-                                s_SceneList.Add(data);
+                                string[] fields = line.TrimEnd('\r').Split(',');
+                                if (fields.Length == 6)
+                                {
+                                    AmusementSceneData data = new AmusementSceneData();
+                                    data.m_SceneID = int.Parse(fields[0]);
+                                    data.m_IsCrossLine = fields[1] == "1";
+                                    data.m_ClothEffectTransformID = uint.Parse(fields[2]);
+                                    data.m_SceneName = fields[3];
+                                    data.m_UnityName = fields[4];
+                                    data.m_IconName = fields[5];
+                                    s_SceneList.Add(data);
+                                }
                             }
                         }
                     }
+                    return s_SceneList;
                 }
-                return new List<AmusementSceneData>(s_SceneList);
+            }
+
+            /// <summary>
+            /// A new list each call of the scenes a hall room is made in: all but the cross-line ones.
+            /// </summary>
+            public static List<AmusementSceneData> GetAllAmusementSceneList()
+            {
+                return SceneList.FindAll(data => !data.m_IsCrossLine);
             }
 
             public static AmusementSceneData GetCrossLineAmusementSceneByID(int sceneID)
@@ -117,7 +128,7 @@ namespace PrideLor.Client.Logic
 
             private static AmusementSceneData FindScene(int sceneID, bool bCrossLine)
             {
-                foreach (AmusementSceneData data in GetAllAmusementSceneList())
+                foreach (AmusementSceneData data in SceneList)
                 {
                     if (data.m_SceneID == sceneID && data.m_IsCrossLine == bCrossLine)
                     {
