@@ -1,12 +1,45 @@
-// Stand-in for NGUI's UIDraggablePanel: a scroll view; holds how far its content is dragged.
+// Stand-in for NGUI's UIDraggablePanel: a clipped panel whose contents are moved by dragging.
 using UnityEngine;
 
 public class UIDraggablePanel : MonoBehaviour
 {
-    public Vector3 m_DragOffset = Vector3.zero;
+    private Vector3 m_StartPos;
+    private bool m_StartKept = false;
 
+    public UIPanel panel
+    {
+        get { return GetComponent<UIPanel>(); }
+    }
+
+    void Awake()
+    {
+        KeepStart();
+    }
+
+    private void KeepStart()
+    {
+        if (!m_StartKept)
+        {
+            m_StartPos = transform.localPosition;
+            m_StartKept = true;
+        }
+    }
+
+    /// <summary>
+    /// Back to where the panel started, the first item at its top-left.
+    /// </summary>
     public void ResetPosition()
     {
-        m_DragOffset = Vector3.zero;
+        KeepStart();
+        transform.localPosition = m_StartPos;
+    }
+
+    /// <summary>
+    /// Moves the panel so that the point at destPos comes to dockPos (world positions).
+    /// </summary>
+    public void JumpToDestPosition(Vector3 destPos, Vector3 dockPos)
+    {
+        KeepStart();
+        transform.position = transform.position + (dockPos - destPos);
     }
 }

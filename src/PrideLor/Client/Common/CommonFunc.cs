@@ -12,6 +12,11 @@ namespace PrideLor.Client.Common
         /// <summary>
         /// The encoding of the client's text files.
         /// </summary>
+        public static Encoding GetCharsetEncoding()
+        {
+            return Encoding.UTF8;
+        }
+
         /// <summary>
         /// Whether the text holds a Chinese character (CJK unified ideographs).
         /// </summary>
@@ -25,11 +30,6 @@ namespace PrideLor.Client.Common
                 }
             }
             return false;
-        }
-
-        public static Encoding GetCharsetEncoding()
-        {
-            return Encoding.UTF8;
         }
 
         /// <summary>

@@ -417,5 +417,11 @@ namespace PrideLor.Client.Network
         MSG_C2S_TShow_RequestTeamClothGroup,
         MSG_C2S_GetRoleInfo,
         MSG_C2S_InviteDanceGroupMember,
+        MSG_C2S_GetAmuseRoomList,
+        MSG_C2S_CreateAmuseRoom,
+        MSG_C2S_TryEnterAmuseRoom,
+        MSG_C2S_EnterAmuseRoom,
+        MSG_C2S_TShowBackroom_GetList,
+        MSG_C2S_GroupAmuse_TryEnterRoom,
     }
 }

@@ -7,7 +7,7 @@ namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
     /// Cloth effect transforms, read once from Data/ClothEffectTransform ("id,title effect,title
-    /// width" lines).
+    /// width" lines), and amusement room styles from Data/AmusementStyle ("id,atlas,sprite").
     /// </summary>
     public static class TransfomrInfoMgr
     {
@@ -16,8 +16,8 @@ namespace PrideLor.Client.Data.StaticData
 
         /// <summary>
         /// The amusement room style of a room colour, read once from Data/AmusementStyle ("colour,
-        /// title background atlas,title background sprite" lines); null for a colour the table does
-        /// not hold.
+        /// title background atlas,title background sprite,item background atlas,item background
+        /// sprite" lines); null for a colour the table does not hold.
         /// </summary>
         public static AmusementStyleInfo GetStyleInfo(byte roomColor)
         {
@@ -30,11 +30,13 @@ namespace PrideLor.Client.Data.StaticData
                     foreach (string line in asset.text.Split('\n'))
                     {
                         string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 3)
+                        if (fields.Length == 5)
                         {
                             AmusementStyleInfo info = new AmusementStyleInfo();
                             info.TitleBgAtlas = fields[1];
                             info.TitleBgSprite = fields[2];
+                            info.BackgroundAtlas = fields[3];
+                            info.BackgroundSprite = fields[4];
                             s_DicStyle[byte.Parse(fields[0])] = info;
                         }
                     }
