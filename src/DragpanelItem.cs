@@ -5,4 +5,12 @@ using UnityEngine;
 /// </summary>
 public class DragpanelItem : MonoBehaviour
 {
+    protected bool m_HasInit = false;
+
+    public virtual UIDragPanelContents DragPanelContents { get { return null; } }
+
+    public bool HasInit()
+    {
+        return m_HasInit;
+    }
 }

@@ -29,7 +29,7 @@ public class WelfareItemList : MonoBehaviour
         Vector3 destPos = Vector3.zero;
 
         IWelfare welfare;
-        for (EWelfareType welType = EWelfareType.Checkin; welType < EWelfareType.WelfareTypeNum; welType++)
+        for (EWelfareType welType = EWelfareType.Checkin; welType < EWelfareType.Max; welType++)
         {
             welfare = WalfareFactory.GetWalfareByType(welType);
             if (welfare != null && welfare.IsOpening())

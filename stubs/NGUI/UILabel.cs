@@ -3,6 +3,7 @@ public class UILabel : UIWidget
 {
     public string text = string.Empty;
     public UIFont font;
+    public int lineWidth = 0;
     public bool supportEncoding = true;
     public UIFont.SymbolStyle symbolStyle = UIFont.SymbolStyle.Uncolored;
 }

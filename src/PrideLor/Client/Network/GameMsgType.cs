@@ -395,5 +395,7 @@ namespace PrideLor.Client.Network
         MSG_S2C_WeddingRoomStateChanged,
         MSG_C2S_RequestEnterCeremony,
         MSG_C2S_SwitchLine,
+        MSG_C2S_GetInvitationInviterInfo,
+        MSG_C2S_ItemAward,
     }
 }

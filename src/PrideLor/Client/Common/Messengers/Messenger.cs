@@ -60,6 +60,11 @@ namespace PrideLor.Client.Common.Messengers
                 callback();
             }
         }
+
+        public static void Broadcast(string eventType, MessengerMode mode)
+        {
+            Broadcast(eventType);
+        }
     }
 
     public static class Messenger<T>
@@ -81,6 +86,11 @@ namespace PrideLor.Client.Common.Messengers
             {
                 callback(arg1);
             }
+        }
+
+        public static void Broadcast(string eventType, T arg1, MessengerMode mode)
+        {
+            Broadcast(eventType, arg1);
         }
     }
 

@@ -12,6 +12,8 @@ namespace PrideLor.Client.Network.SystemSetting
 
         public byte m_DefPlayerMoveType = 0;
 
+        public bool m_InvitationIsOpen = false;
+
         /// <summary>
         /// The switches the server has sent; a feature it has not named is off.
         /// </summary>
