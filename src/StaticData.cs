@@ -11,4 +11,12 @@ public static class StaticData
     public class EffectInfoMgr : PrideLor.Client.Data.StaticData.EffectInfoMgr
     {
     }
+
+    public class ChatMotionMgr : PrideLor.Client.Data.StaticData.ChatMotionMgr
+    {
+    }
+
+    public class TransfomrInfoMgr : PrideLor.Client.Data.StaticData.TransfomrInfoMgr
+    {
+    }
 }

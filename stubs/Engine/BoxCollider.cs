@@ -1,8 +1,9 @@
-// Stand-in for the engine's BoxCollider: a component that catches touches; no physics here.
+// Stand-in for the engine's BoxCollider: a box that catches touches (centre and size); no physics here.
 namespace UnityEngine
 {
-    public class BoxCollider : Component
+    public class BoxCollider : Collider
     {
-        public bool enabled = true;
+        public Vector3 center;
+        public Vector3 size;
     }
 }

@@ -26,6 +26,16 @@ namespace UnityEngine
             get { return m_GameObject.GetComponent<Animation>(); }
         }
 
+        public Camera camera
+        {
+            get { return m_GameObject.GetComponent<Camera>(); }
+        }
+
+        public Collider collider
+        {
+            get { return m_GameObject.GetComponent<Collider>(); }
+        }
+
         public T GetComponent<T>() where T : class
         {
             return m_GameObject.GetComponent<T>();

@@ -38,6 +38,32 @@ namespace PrideLor.Client.Common
         }
 
         /// <summary>
+        /// As SetLayer, but objects already on exceptLayer keep it; NONE excepts none.
+        /// </summary>
+        public static void SetLayer(GameObject go, GameLayer layer, bool bRecursive, GameLayer exceptLayer)
+        {
+            if (exceptLayer == GameLayer.NONE || go.layer != (int)exceptLayer)
+            {
+                go.layer = (int)layer;
+            }
+            if (bRecursive)
+            {
+                for (int i = 0; i < go.transform.childCount; ++i)
+                {
+                    SetLayer(go.transform.GetChild(i).gameObject, layer, true, exceptLayer);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The colour of a 0xRRGGBB value, opaque.
+        /// </summary>
+        public static Color GetColor(uint rgb)
+        {
+            return new Color(((rgb >> 16) & 0xFF) / 255f, ((rgb >> 8) & 0xFF) / 255f, (rgb & 0xFF) / 255f, 1);
+        }
+
+        /// <summary>
         /// The scale that shows the texture at its size in pixels.
         /// </summary>
         public static Vector3 GetTextureScale(Texture tex)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PrideLor.Client.Data.Chat;
 using UnityEngine;
 
 namespace PrideLor.Client.Data.StaticData
@@ -13,6 +14,7 @@ namespace PrideLor.Client.Data.StaticData
         public static ClothEffectStaticDataMgr m_ClothEffectStaticDataMgr = new ClothEffectStaticDataMgr();
         private static Dictionary<ushort, CTuanhuiEffectInfo> s_DicTuanhuiEffect = null;
         private static Dictionary<uint, CWeddingRingEffectInfo> s_DicWeddingRingEffect = null;
+        private static Dictionary<byte, ChatHornInfo> s_DicChatHorn = null;
 
         /// <summary>
         /// Null for an id the table does not hold.
@@ -50,6 +52,25 @@ namespace PrideLor.Client.Data.StaticData
             }
             CWeddingRingEffectInfo found;
             return s_DicWeddingRingEffect.TryGetValue(nItemId, out found) ? found : null;
+        }
+
+        /// <summary>
+        /// Big horn looks from Data/ChatHorn ("horn type,frame sprite" lines); null for a type the table does not hold.
+        /// </summary>
+        public static ChatHornInfo GetChatHornInfoByType(byte nHornType)
+        {
+            if (s_DicChatHorn == null)
+            {
+                s_DicChatHorn = new Dictionary<byte, ChatHornInfo>();
+                foreach (string[] fields in ReadPairs("Data/ChatHorn"))
+                {
+                    ChatHornInfo info = new ChatHornInfo();
+                    info.m_HornContentEffect = fields[1];
+                    s_DicChatHorn[byte.Parse(fields[0])] = info;
+                }
+            }
+            ChatHornInfo found;
+            return s_DicChatHorn.TryGetValue(nHornType, out found) ? found : null;
         }
 
         private static List<string[]> ReadPairs(string path)

@@ -7,9 +7,9 @@ namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
     /// Cloth effect transforms, read once from Data/ClothEffectTransform ("id,title effect,title
-    /// width" lines).
+    /// width[,chat title effect,horn type]" lines).
     /// </summary>
-    public static class TransfomrInfoMgr
+    public class TransfomrInfoMgr
     {
         private static Dictionary<uint, CClothEffectTransformInfo> s_DicTransform = null;
 
@@ -27,11 +27,16 @@ namespace PrideLor.Client.Data.StaticData
                     foreach (string line in asset.text.Split('\n'))
                     {
                         string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 3)
+                        if (fields.Length == 3 || fields.Length == 5)
                         {
                             CClothEffectTransformInfo info = new CClothEffectTransformInfo();
                             info.TitleEffectResName = fields[1];
-                            info.TitleEffectWidth = float.Parse(fields[2], CultureInfo.InvariantCulture);
+                            info.TitleEffectWidth = uint.Parse(fields[2], CultureInfo.InvariantCulture);
+                            if (fields.Length == 5)
+                            {
+                                info.TitleEffectUIResName = fields[3];
+                                info.HornType = byte.Parse(fields[4]);
+                            }
                             s_DicTransform[uint.Parse(fields[0])] = info;
                         }
                     }

@@ -9,5 +9,10 @@ namespace PrideLor.Client.Logic.VIP
         /// Catwalk cloth groups granted on top of the base count.
         /// </summary>
         public byte m_nMaxCatWalkClothCount;
+
+        /// <summary>
+        /// Horn messages of this level carry a text effect.
+        /// </summary>
+        public bool m_bSpeakerFontEffe;
     }
 }

@@ -5,7 +5,7 @@ namespace PrideLor.Client.Logic.VIP
 {
     /// <summary>
     /// The VIP privilege table, read once from Resources/Data/VIPPrivilege ("level=catwalk cloth
-    /// groups" lines).
+    /// groups[,horn text effect 0 or 1]" lines).
     /// </summary>
     public class VIPData
     {
@@ -34,9 +34,23 @@ namespace PrideLor.Client.Logic.VIP
         }
 
         /// <summary>
-        /// Null for a level the table does not hold.
+        /// The highest level the table holds.
         /// </summary>
-        public CVIPPrivilegeInfo GetVIPPrivilegeInfoByLevel(int nLevel)
+        public ushort VIPMaxLevel
+        {
+            get
+            {
+                Load();
+                int max = 0;
+                foreach (int level in m_dicPrivilege.Keys)
+                {
+                    max = System.Math.Max(max, level);
+                }
+                return (ushort)max;
+            }
+        }
+
+        private void Load()
         {
             if (m_dicPrivilege == null)
             {
@@ -49,13 +63,23 @@ namespace PrideLor.Client.Logic.VIP
                         string[] pair = line.Trim().Split('=');
                         if (pair.Length == 2)
                         {
+                            string[] values = pair[1].Split(',');
                             CVIPPrivilegeInfo info = new CVIPPrivilegeInfo();
-                            info.m_nMaxCatWalkClothCount = byte.Parse(pair[1]);
+                            info.m_nMaxCatWalkClothCount = byte.Parse(values[0]);
+                            info.m_bSpeakerFontEffe = values.Length > 1 && values[1] == "1";
                             m_dicPrivilege[int.Parse(pair[0])] = info;
                         }
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Null for a level the table does not hold.
+        /// </summary>
+        public CVIPPrivilegeInfo GetVIPPrivilegeInfoByLevel(int nLevel)
+        {
+            Load();
             CVIPPrivilegeInfo privilege;
             return m_dicPrivilege.TryGetValue(nLevel, out privilege) ? privilege : null;
         }

@@ -1,0 +1,51 @@
+using PrideLor.Client.Common;
+using UnityEngine;
+
+/// <summary>
+/// The chat window: its screen list shows the chats of the channel it is opened with (the lobby by
+/// default), and one voice message plays at a time.
+/// </summary>
+public class ChatUI_Ctrl : UIWnd
+{
+    public static ChatUI_Ctrl Singletion = null;
+
+    [SerializeField]
+    private ChatUI_ScreenList m_ScreenList;
+
+    private ChatUI_ContentItem m_PlayingItem = null;
+
+    void Awake()
+    {
+        Singletion = this;
+    }
+
+    public override void OnShowWnd(WndData wndData)
+    {
+        ChatChannel channel = ChatChannel.Lobby;
+        if (wndData != null && wndData.ExData is ChatChannel)
+        {
+            channel = (ChatChannel)wndData.ExData;
+        }
+        m_ScreenList.RefreshBigWindowList(channel);
+        base.OnShowWnd(wndData);
+    }
+
+    public void PlayVoice(ChatUI_ContentItem item)
+    {
+        if (m_PlayingItem != null && m_PlayingItem != item)
+        {
+            m_PlayingItem.EndVoice();
+        }
+        m_PlayingItem = item;
+        item.StartPlayVoice();
+    }
+
+    protected override void OnDestroy()
+    {
+        if (Singletion == this)
+        {
+            Singletion = null;
+        }
+        base.OnDestroy();
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace PrideLor.Client.Loader
+{
+    /// <summary>
+    /// UI atlases by name, from the prefabs in Resources/Atlas, loaded on first use and kept.
+    /// </summary>
+    public static class UIAtlasLoader
+    {
+        private static Dictionary<string, UIAtlas> s_Atlases = new Dictionary<string, UIAtlas>();
+
+        /// <summary>
+        /// Null when the atlas is not there.
+        /// </summary>
+        public static UIAtlas GetUIAtlas(string strName)
+        {
+            UIAtlas atlas;
+            if (!s_Atlases.TryGetValue(strName, out atlas))
+            {
+                GameObject go = Resources.Load("Atlas/" + strName) as GameObject;
+                atlas = go != null ? go.GetComponent<UIAtlas>() : null;
+                s_Atlases[strName] = atlas;
+            }
+            return atlas;
+        }
+    }
+}

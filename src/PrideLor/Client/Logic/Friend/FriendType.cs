@@ -1,0 +1,10 @@
+namespace PrideLor.Client.Logic.Friend
+{
+    /// <summary>
+    /// Where a selected player was picked from.
+    /// </summary>
+    public enum FriendType
+    {
+        ChatContent,
+    }
+}

@@ -1,0 +1,2 @@
+namespace PrideLor.Client.Network.Friend { }
+namespace PrideLor.Client.Network.VIP { }
