@@ -12,6 +12,10 @@ public static class StaticData
     {
     }
 
+    public class HandbookInfoMgr : PrideLor.Client.Data.StaticData.HandbookInfoMgr
+    {
+    }
+
     public class ChatMotionMgr : PrideLor.Client.Data.StaticData.ChatMotionMgr
     {
     }

@@ -9,7 +9,7 @@ namespace PrideLor.Client.Data.StaticData
     /// <summary>
     /// The handbook tables, read once from the file Resources/Data/Handbook.bytes in CHandbookInfoMgr's layout.
     /// </summary>
-    public static class HandbookInfoMgr
+    public class HandbookInfoMgr
     {
         private static CHandbookInfoMgr s_Mgr;
 
@@ -34,6 +34,16 @@ namespace PrideLor.Client.Data.StaticData
         public static byte GetAttrGroupByID(byte attrID)
         {
             return Mgr.GetAttrGroupByID(attrID);
+        }
+
+        public static List<byte> GetGroupAttrIDByGroupID(byte groupID)
+        {
+            return Mgr.GetGroupAttrIDByGroupID(groupID);
+        }
+
+        public static string GetAttrSpriteNameByID(byte attrID)
+        {
+            return Mgr.GetAttrSpriteNameByID(attrID);
         }
 
         public static uint GetAddedValueByAttrGroup(uint stoneID, byte groupID)
