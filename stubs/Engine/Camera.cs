@@ -10,6 +10,19 @@ namespace UnityEngine
         public Color backgroundColor;
         public int cullingMask = -1;
         public Rect rect = new Rect(0, 0, 1, 1);
+        public float orthographicSize = 1f;
+
+        /// <summary>
+        /// An orthographic, unrotated view: orthographicSize is half the view's height in world units;
+        /// z is the distance in front of the camera.
+        /// </summary>
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 offset = position - transform.position;
+            float halfHeight = Screen.height / 2f;
+            float halfWidth = Screen.width / 2f;
+            return new Vector3(halfWidth + offset.x / orthographicSize * halfHeight, halfHeight + offset.y / orthographicSize * halfHeight, offset.z);
+        }
 
         public void Render()
         {

@@ -1,0 +1,10 @@
+namespace PrideLor.Client.Logic.Guide
+{
+    /// <summary>
+    /// Which way a guide arrow points; None shows no arrow.
+    /// </summary>
+    public enum GuideArrowDir
+    {
+        None,
+    }
+}

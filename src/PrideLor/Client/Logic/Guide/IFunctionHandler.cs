@@ -1,0 +1,9 @@
+namespace PrideLor.Client.Logic.Guide
+{
+    /// <summary>
+    /// The feature a function guide is shown for.
+    /// </summary>
+    public interface IFunctionHandler
+    {
+    }
+}
