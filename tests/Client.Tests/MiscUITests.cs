@@ -68,6 +68,12 @@ namespace Client.Tests
             return screen.GetComponentsInChildren<ChatUI_ContentItem>().Where(i => i.transform.parent == screen.transform).ToList();
         }
 
+        static T Window<T>(UIFlag flag) where T : UIWnd
+        {
+            Dictionary<UIFlag, UIWnd> windows = (Dictionary<UIFlag, UIWnd>)typeof(UIMgr).GetField("s_Windows", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return (T)windows[flag];
+        }
+
         static NetMsgObserver ObserverOf(NetMonoBehaviour script)
         {
             return (NetMsgObserver)typeof(NetMonoBehaviour).GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(script);
@@ -237,6 +243,145 @@ namespace Client.Tests
             search.SendMessage("OnChooseSearchHandy");
             search.SendMessage("OnClickSearchAttribute");
             Assert.Equal(5, handler.m_Type);
+        }
+        #endregion
+
+        #region welfare, gift code, exchange seal
+        [Fact]
+        public void WelfareWindowListsOpenEntriesAndRebuildsOnRewardNews()
+        {
+            SystemManager.SysMgr.m_InvitationIsOpen = true;
+            RecruitData.m_AcculumateRewardDic[1] = new BindInvCodeRewardInfo { m_nReceivedFlag = 1 };
+            UIMgr.ShowUISync(UIFlag.ui_welfare);
+            Welfare_Control wnd = Window<Welfare_Control>(UIFlag.ui_welfare);
+            EngineLoop.Step(0.1f);
+            EngineLoop.Step(0.1f);
+
+            WelfareItem item = wnd.GetComponentsInChildren<WelfareItem>().Single(i => i.transform.parent.name == "Grid");
+            Assert.False(item.transform.Find("State").gameObject.activeSelf);
+            Assert.False(item.transform.Find("Loading").gameObject.activeSelf);
+
+            RecruitData.m_AcculumateRewardDic[2] = new BindInvCodeRewardInfo { m_nReceivedFlag = 0 };
+            ObserverOf(wnd).ProcessMsg(new GameMsgBase(GameMsgType.MSG_S2C_GetInvitationInviterRewardSuc));
+            Assert.True(item.transform.Find("State").gameObject.activeSelf);
+            Assert.Single(wnd.GetComponentsInChildren<WelfareItem>(), i => i.transform.parent.name == "Grid");
+
+            item.SendMessage("OnClickWelfareBtn");
+            Assert.Equal(new[] { GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, GameMsgType.MSG_S2C_GetInvitationInviterInfoFail }, MsgWaitMgr.s_WaitingTypes);
+
+            SystemManager.SysMgr.m_InvitationIsOpen = false;
+            ObserverOf(wnd).ProcessMsg(new GameMsgBase(GameMsgType.MSG_S2C_GetMonthCardRewardsSuc));
+            Assert.False(item.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ExchangeSealShowsPendingRewardsOnceThenClearsThem()
+        {
+            ExchangeSealInfo seal = AllActivityData.m_ExchangeSealInfo;
+            seal.mTitle = "Seal";
+            seal.mContent = "Thanks";
+            seal.mListRewardElem.Add(new RewardItemElem { m_nItemID = 424242, m_nCount = 3 });
+            UIMgr.ShowUISync(UIFlag.ui_exchangeseal);
+            ExchangeSeal_Ctrl wnd = Window<ExchangeSeal_Ctrl>(UIFlag.ui_exchangeseal);
+
+            Assert.Equal("Seal", wnd.transform.Find("Title").GetComponent<UILabel>().text);
+            Assert.Equal("424242 x3", wnd.transform.Find("Rewards/Items").GetComponent<UILabel>().text);
+            Assert.Empty(seal.mListRewardElem);
+
+            wnd.transform.Find("Title").GetComponent<UILabel>().text = string.Empty;
+            UIMgr.ShowUISync(UIFlag.ui_exchangeseal);
+            Assert.Equal(string.Empty, wnd.transform.Find("Title").GetComponent<UILabel>().text);
+        }
+
+        [Fact]
+        public void GiftCodePanelPlacesTheInputBelowTheTextAndSendsOnlyACode()
+        {
+            AllActivityData.m_CDKeyInfo = new CDKeyInfo { m_Title = "Gift", m_Content = new string('x', 25) + "\n\nshort" };
+            GiftExchange gift = Make("gift").AddComponent<GiftExchange>();
+            UILabel content = Child<UILabel>(gift.gameObject, "content");
+            content.font = GlobalValue.s_UIFont;
+            content.lineWidth = 100;
+            content.transform.localScale = new Vector3(10, 20, 1);
+            content.transform.localPosition = new Vector3(0, -30, 0);
+            UIInput input = Child<UIInput>(gift.gameObject, "code");
+            GameObject inputPanel = Child<Transform>(gift.gameObject, "inputPanel").gameObject;
+            Fields.Set(gift, "m_ActiveTitle", Child<UILabel>(gift.gameObject, "title"));
+            Fields.Set(gift, "m_ActiveContent", content);
+            Fields.Set(gift, "m_AwardCodeInput", input);
+            Fields.Set(gift, "m_SimpleGrid", Child<UISimpleGrid>(gift.gameObject, "grid"));
+            Fields.Set(gift, "m_ActivityTitle", Child<Transform>(gift.gameObject, "titlePanel").gameObject);
+            Fields.Set(gift, "m_ActivityInput", inputPanel);
+
+            gift.InitActivityInfo();
+            Assert.Equal(new Vector3(0, -30 - 5 * 20 - 50, 0), inputPanel.transform.localPosition);
+
+            gift.SendMessage("OnClickConfirmBtn", gift.gameObject);
+            Assert.Equal("Please enter a gift code.", TipsBoxMgr.s_Boxes.Single().m_strContent);
+            Assert.Empty(MsgWaitMgr.s_WaitingTypes);
+
+            GameMsg_C2S_ItemAward sent = new GameMsg_C2S_ItemAward { m_strAwardCode = "AB12" };
+            Assert.Equal("AB12", Wire.Encode(sent).GetPerfixString());
+        }
+        #endregion
+
+        #region guide, room spin
+        [Fact]
+        public void FunctionGuideDockShowsTheGuideItsWay()
+        {
+            FunctionGuideDock dock = Make("dock").AddComponent<FunctionGuideDock>();
+            dock.m_GuideDockType = FunctionGuideShowType.DialogWithFinger;
+            dock.m_Camera = Make("cam").AddComponent<Camera>();
+            dock.m_TransTL = Make("tl").transform;
+            dock.m_TransTL.position = new Vector3(-0.5f, 0.5f, 1);
+            dock.m_TransBR = Make("br").transform;
+            dock.m_TransBR.position = new Vector3(0.1f, -0.1f, 1);
+
+            dock.ShowGuide("Tap here", true, null, "more");
+            FunctionGuideCtrl guide = DynamicPrefabMgr.Instance.FunctionGuide;
+            m_Made.Add(guide.gameObject);
+            Assert.Equal(new Vector3(-0.2f * 360, 0.2f * 360, 0), guide.transform.Find("Finger").localPosition);
+            Assert.False(guide.transform.Find("Arrow").gameObject.activeSelf);
+            Assert.Equal("Tap here", guide.transform.Find("Dialog/Tips").GetComponent<UILabel>().text);
+
+            dock.m_GuideDockType = FunctionGuideShowType.Dialog;
+            dock.m_UseOwnOffset = true;
+            dock.m_Offset = new Vector3(5, 6, 0);
+            dock.ShowGuide("Tap here", false, null, "more");
+            Assert.Equal("Tap here\nmore", guide.transform.Find("Dialog/Tips").GetComponent<UILabel>().text);
+            Assert.False(guide.transform.Find("Dialog/Stop").gameObject.activeSelf);
+            Assert.False(guide.transform.Find("Finger").gameObject.activeSelf);
+            Assert.Equal(new Vector3(5, 6, 0), guide.transform.Find("Dialog").localPosition);
+        }
+
+        [Fact]
+        public void RoomSpinFollowsTheDragThenCoastsToAStop()
+        {
+            Transform target = Make("player").transform;
+            GameObject pad = Make("pad");
+            pad.SetActive(false);
+            Room_Modify_Test spin = pad.AddComponent<Room_Modify_Test>();
+            Fields.Set(spin, "m_TargetTran", target);
+            pad.SetActive(true);
+
+            spin.SendMessage("OnPress", true);
+            spin.SendMessage("OnDrag", new Vector2(-16, 0));
+            spin.SendMessage("OnDrag", new Vector2(-16, 0));
+            Assert.Equal(5f, target.eulerAngles.y, 3);
+            spin.SendMessage("OnPress", false);
+            for (int i = 0; i < 400; i++)
+            {
+                EngineLoop.Step(0.02f);
+            }
+            float coasted = target.eulerAngles.y;
+            EngineLoop.Step(0.02f);
+            Assert.Equal(coasted, target.eulerAngles.y, 3);
+            Assert.Equal(5f + 10 * 0.25f * 40 + 0.25f * 10, coasted, 2);
+
+            spin.SendMessage("OnPress", true);
+            spin.SendMessage("OnDrag", new Vector2(1, 0));
+            spin.SendMessage("OnPress", false);
+            EngineLoop.Step(0.02f);
+            Assert.Equal(coasted - 0.25f * 0.625f, target.eulerAngles.y, 3);
         }
         #endregion
     }
