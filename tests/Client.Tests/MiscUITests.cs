@@ -21,10 +21,10 @@ namespace Client.Tests
     public class MiscUITests : IDisposable
     {
         List<GameObject> m_Made = new List<GameObject>();
+        UIFont m_Font = GlobalValue.s_UIFont;
 
         public MiscUITests()
         {
-            GlobalValue.s_UIFont = Make("font").AddComponent<UIFont>();
             ChatData.m_ListChats.Clear();
             TipsBoxMgr.s_Boxes.Clear();
             MsgWaitMgr.StopWaiting();
@@ -34,7 +34,7 @@ namespace Client.Tests
         {
             UIMgr.DestoryAllUI();
             m_Made.ForEach(UnityEngine.Object.Destroy);
-            GlobalValue.s_UIFont = null;
+            GlobalValue.s_UIFont = m_Font;
             ChatData.m_ListChats.Clear();
             RecruitData.m_AcculumateRewardDic.Clear();
             SystemManager.SysMgr.m_InvitationIsOpen = false;
