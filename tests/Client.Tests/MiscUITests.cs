@@ -266,7 +266,11 @@ namespace Client.Tests
             Assert.True(item.transform.Find("State").gameObject.activeSelf);
             Assert.Single(wnd.GetComponentsInChildren<WelfareItem>(), i => i.transform.parent.name == "Grid");
 
-            item.SendMessage("OnClickWelfareBtn");
+            using (Loopback server = new Loopback())
+            {
+                item.SendMessage("OnClickWelfareBtn");
+                server.Read(GameMsgType.MSG_C2S_GetInvitationInviterInfo);
+            }
             Assert.Equal(new[] { GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, GameMsgType.MSG_S2C_GetInvitationInviterInfoFail }, MsgWaitMgr.s_WaitingTypes);
 
             SystemManager.SysMgr.m_InvitationIsOpen = false;
@@ -319,8 +323,13 @@ namespace Client.Tests
             Assert.Equal("Please enter a gift code.", TipsBoxMgr.s_Boxes.Single().m_strContent);
             Assert.Empty(MsgWaitMgr.s_WaitingTypes);
 
-            GameMsg_C2S_ItemAward sent = new GameMsg_C2S_ItemAward { m_strAwardCode = "AB12" };
-            Assert.Equal("AB12", Wire.Encode(sent).GetPerfixString());
+            using (Loopback server = new Loopback())
+            {
+                input.text = "AB12";
+                gift.SendMessage("OnClickConfirmBtn", gift.gameObject);
+                Assert.Equal("AB12", server.Read(GameMsgType.MSG_C2S_ItemAward).GetPerfixString());
+            }
+            Assert.Equal(new[] { GameMsgType.MSG_S2C_ItemAwardSuc, GameMsgType.MSG_S2C_ItemAwardFail }, MsgWaitMgr.s_WaitingTypes);
         }
         #endregion
 
