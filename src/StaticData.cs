@@ -15,4 +15,12 @@ public static class StaticData
     public class HandbookInfoMgr : PrideLor.Client.Data.StaticData.HandbookInfoMgr
     {
     }
+
+    public class ChatMotionMgr : PrideLor.Client.Data.StaticData.ChatMotionMgr
+    {
+    }
+
+    public class TransfomrInfoMgr : PrideLor.Client.Data.StaticData.TransfomrInfoMgr
+    {
+    }
 }

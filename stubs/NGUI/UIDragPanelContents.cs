@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIDragPanelContents: passes drags on a widget to the scroll view it names.
+// Stand-in for NGUI's UIDragPanelContents: lets a drag on this object move its draggable panel.
 using UnityEngine;
 
 public class UIDragPanelContents : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIInput: an input field; holds the text typed into it.
+// Stand-in for NGUI's UIInput: a text field; holds what was typed.
 using UnityEngine;
 
 public class UIInput : MonoBehaviour

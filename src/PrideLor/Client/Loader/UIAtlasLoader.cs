@@ -1,33 +1,41 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// UI atlases by name, from Resources/UIAtlas, kept while referenced.
+    /// UI atlases by name, from the prefabs in Resources/Atlas, loaded on first use and kept until
+    /// released.
     /// </summary>
     public static class UIAtlasLoader
     {
-        private static AssetCache<GameObject> s_Atlases = new AssetCache<GameObject>("UIAtlas/");
+        private static Dictionary<string, UIAtlas> s_Atlases = new Dictionary<string, UIAtlas>();
 
         /// <summary>
-        /// Null until the atlas is loaded, or when there is no such atlas.
+        /// Null when the atlas is not there.
         /// </summary>
         public static UIAtlas GetUIAtlas(string strName)
         {
-            GameObject go = s_Atlases.Get(strName);
-            return go != null ? go.GetComponent<UIAtlas>() : null;
+            UIAtlas atlas;
+            if (!s_Atlases.TryGetValue(strName, out atlas))
+            {
+                GameObject go = Resources.Load("Atlas/" + strName) as GameObject;
+                atlas = go != null ? go.GetComponent<UIAtlas>() : null;
+                s_Atlases[strName] = atlas;
+            }
+            return atlas;
         }
 
         public static IEnumerator LoadUIAtlasAsync(string strName)
         {
-            s_Atlases.Load(strName);
+            GetUIAtlas(strName);
             yield break;
         }
 
         public static void ReleaseUIAtlas(string strName)
         {
-            s_Atlases.Release(strName, null);
+            s_Atlases.Remove(strName);
         }
     }
 }

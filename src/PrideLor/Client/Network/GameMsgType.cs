@@ -423,5 +423,7 @@ namespace PrideLor.Client.Network
         MSG_C2S_EnterAmuseRoom,
         MSG_C2S_TShowBackroom_GetList,
         MSG_C2S_GroupAmuse_TryEnterRoom,
+        MSG_C2S_GetInvitationInviterInfo,
+        MSG_C2S_ItemAward,
     }
 }

@@ -51,6 +51,11 @@ namespace PrideLor.Client.Data.StaticData
             return Mgr.GetAttrGroupByID(attrID);
         }
 
+        public static List<byte> GetGroupAttrIDByGroupID(byte groupID)
+        {
+            return Mgr.GetGroupAttrIDByGroupID(groupID);
+        }
+
         public static uint GetAddedValueByAttrGroup(uint stoneID, byte groupID)
         {
             return Mgr.GetAddedValueByAttrGroup(stoneID, groupID);
