@@ -10,6 +10,40 @@ namespace UnityEngine
         public Color backgroundColor;
         public int cullingMask = -1;
         public Rect rect = new Rect(0, 0, 1, 1);
+        public bool orthographic;
+        public float orthographicSize = 5.0f;
+        public float fieldOfView = 60.0f;
+
+        /// <summary>
+        /// Screen pixels (z: distance ahead) of a world point; the camera looks along +z, as the
+        /// stand-in's transforms do not rotate positions.
+        /// </summary>
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 d = position - transform.position;
+            float halfHeight = HalfHeightAt(d.z);
+            float width = Screen.width * rect.width;
+            float height = Screen.height * rect.height;
+            float aspect = width / height;
+            return new Vector3((d.x / (halfHeight * aspect) + 1) * 0.5f * width + rect.x * Screen.width,
+                (d.y / halfHeight + 1) * 0.5f * height + rect.y * Screen.height, d.z);
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            float halfHeight = HalfHeightAt(position.z);
+            float width = Screen.width * rect.width;
+            float height = Screen.height * rect.height;
+            float aspect = width / height;
+            Vector3 d = new Vector3(((position.x - rect.x * Screen.width) / width * 2 - 1) * halfHeight * aspect,
+                ((position.y - rect.y * Screen.height) / height * 2 - 1) * halfHeight, position.z);
+            return transform.position + d;
+        }
+
+        private float HalfHeightAt(float distance)
+        {
+            return orthographic ? orthographicSize : distance * (float)System.Math.Tan(fieldOfView * System.Math.PI / 360.0);
+        }
 
         public void Render()
         {

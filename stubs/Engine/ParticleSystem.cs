@@ -18,5 +18,10 @@ namespace UnityEngine
         {
             m_bPlaying = true;
         }
+
+        public void Stop()
+        {
+            m_bPlaying = false;
+        }
     }
 }

@@ -3,4 +3,16 @@ public class UISprite : UIWidget
 {
     public UIAtlas atlas;
     public string spriteName = string.Empty;
+
+    /// <summary>
+    /// Sizes the sprite to its pixels in the atlas; without the atlas or the sprite the size stays.
+    /// </summary>
+    public void MakePixelPerfect()
+    {
+        UIAtlas.Sprite sprite = atlas != null ? atlas.GetSprite(spriteName) : null;
+        if (sprite != null)
+        {
+            cachedTransform.localScale = new UnityEngine.Vector3(sprite.outer.width, sprite.outer.height, 1);
+        }
+    }
 }

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UITweener: moves from 0 to 1 over its duration, one frame at a time, then
-// calls its finish target and turns itself off.
+// Stand-in for NGUI's UITweener: moves from 0 to 1 (or back, played in reverse) over its duration,
+// one frame at a time, then calls its finish target and turns itself off.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -11,6 +11,7 @@ public abstract class UITweener : MonoBehaviour
     public string callWhenFinished;
     public float duration = 1.0f;
     private float m_Factor;
+    private float m_Direction = 1.0f;
 
     public float tweenFactor
     {
@@ -19,9 +20,9 @@ public abstract class UITweener : MonoBehaviour
 
     void Update()
     {
-        m_Factor = duration > 0.0f ? Mathf.Clamp01(m_Factor + Time.deltaTime / duration) : 1.0f;
+        m_Factor = duration > 0.0f ? Mathf.Clamp01(m_Factor + m_Direction * Time.deltaTime / duration) : (m_Direction > 0.0f ? 1.0f : 0.0f);
         OnUpdate(m_Factor);
-        if (m_Factor >= 1.0f)
+        if (m_Direction > 0.0f ? m_Factor >= 1.0f : m_Factor <= 0.0f)
         {
             enabled = false;
             if (onFinished != null)
@@ -37,10 +38,26 @@ public abstract class UITweener : MonoBehaviour
 
     protected abstract void OnUpdate(float factor);
 
+    public void Play(bool forward)
+    {
+        m_Direction = forward ? 1.0f : -1.0f;
+        enabled = true;
+    }
+
+    /// <summary>
+    /// Back to the start of the current direction, with the object set to it.
+    /// </summary>
+    public void Reset()
+    {
+        m_Factor = m_Direction > 0.0f ? 0.0f : 1.0f;
+        OnUpdate(m_Factor);
+    }
+
     protected static T Begin<T>(GameObject go, float duration) where T : UITweener
     {
         T tween = go.GetComponent<T>() ?? go.AddComponent<T>();
         tween.m_Factor = 0.0f;
+        tween.m_Direction = 1.0f;
         tween.duration = duration;
         tween.enabled = true;
         return tween;

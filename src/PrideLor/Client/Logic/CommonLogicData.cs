@@ -11,6 +11,14 @@ namespace PrideLor.Client.Logic
 
         public static PlayerBase NpcPlayer { get; set; }
 
+        /// <summary>
+        /// The local player's role ID; 0 while there is no player.
+        /// </summary>
+        public static uint MainPlayerID
+        {
+            get { return MainPlayer != null && MainPlayer.RoleAttr != null ? MainPlayer.RoleAttr.RoleID : 0; }
+        }
+
         public static IUnityLogic UnityLogic
         {
             get { return s_UnityLogic; }

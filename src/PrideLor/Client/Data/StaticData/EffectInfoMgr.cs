@@ -5,14 +5,15 @@ namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
     /// Effect tables, each read once: the cloth effects, dance group badge effects from
-    /// Data/TuanhuiEffect ("id,effect" lines) and wedding ring effects from Data/WeddingRingEffect
-    /// ("item id,effect" lines).
+    /// Data/TuanhuiEffect ("id,effect" lines), badges from Data/TuanhuiBadge ("id,picture" lines)
+    /// and wedding ring effects from Data/WeddingRingEffect ("item id,effect" lines).
     /// </summary>
     public class EffectInfoMgr
     {
         public static ClothEffectStaticDataMgr m_ClothEffectStaticDataMgr = new ClothEffectStaticDataMgr();
         private static Dictionary<ushort, CTuanhuiEffectInfo> s_DicTuanhuiEffect = null;
         private static Dictionary<uint, CWeddingRingEffectInfo> s_DicWeddingRingEffect = null;
+        private static Dictionary<ushort, PrideLor.Client.Data.CTuanhuiBadgeInfo> s_DicTuanhuiBadge = null;
 
         /// <summary>
         /// Null for an id the table does not hold.
@@ -31,6 +32,25 @@ namespace PrideLor.Client.Data.StaticData
             }
             CTuanhuiEffectInfo found;
             return s_DicTuanhuiEffect.TryGetValue(nEffectId, out found) ? found : null;
+        }
+
+        /// <summary>
+        /// Null for an id the table does not hold.
+        /// </summary>
+        public static PrideLor.Client.Data.CTuanhuiBadgeInfo GetTuanhuiBadgeInfoById(ushort nBadgeId)
+        {
+            if (s_DicTuanhuiBadge == null)
+            {
+                s_DicTuanhuiBadge = new Dictionary<ushort, PrideLor.Client.Data.CTuanhuiBadgeInfo>();
+                foreach (string[] fields in ReadPairs("Data/TuanhuiBadge"))
+                {
+                    PrideLor.Client.Data.CTuanhuiBadgeInfo info = new PrideLor.Client.Data.CTuanhuiBadgeInfo();
+                    info.m_spriteName = fields[1];
+                    s_DicTuanhuiBadge[ushort.Parse(fields[0])] = info;
+                }
+            }
+            PrideLor.Client.Data.CTuanhuiBadgeInfo found;
+            return s_DicTuanhuiBadge.TryGetValue(nBadgeId, out found) ? found : null;
         }
 
         /// <summary>
