@@ -6,6 +6,7 @@ using PrideLor.Client.Common.Messengers;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Logic.DanceGroup;
+using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Network;
 using PrideLor.Client.Network.CatWalk;
 using UnityEngine;
@@ -27,6 +28,7 @@ namespace Client.Tests
             CatWalkRankData.MaxRankCount = 0;
             MyDanceGroupData.m_MyGroupId = 0;
             CommonLogicData.MainPlayer = null;
+            CatWalkBattleData.InitCatWalkRuntimePK(0, 0, new List<uint>(), 0, new List<uint>(), null);
             EngineLoop.Step(0.01f);
         }
 
@@ -182,6 +184,114 @@ namespace Client.Tests
                 Assert.Equal("pf_disi", page.Find("I1/m_picRank").GetComponent<UISprite>().spriteName);
                 Assert.False(tab.transform.Find("List/Loading").gameObject.activeSelf);
             }
+        }
+
+        // Room 7: group 901 with roles 11 and 12 against 902 with role 21.
+        static void Battle()
+        {
+            Dictionary<uint, CatWalkBattlePlayerInfo> players = new Dictionary<uint, CatWalkBattlePlayerInfo>();
+            players[11] = new CatWalkBattlePlayerInfo { m_isBoy = true, m_strName = "Ann" };
+            players[12] = new CatWalkBattlePlayerInfo { m_strName = "Bo" };
+            players[21] = new CatWalkBattlePlayerInfo { m_strName = "Cy" };
+            CatWalkBattleData.InitCatWalkRuntimePK(7, 901, new List<uint> { 11, 12 }, 902, new List<uint> { 21 }, players);
+            CatWalkBattleData.SetMyDanceGroupID(901);
+        }
+
+        [Fact]
+        public void ShowCutSceneAndNameCardFollowTheBattle()
+        {
+            Battle();
+            CatWalkPKUI_CutScene cut = View<CatWalkPKUI_CutScene>("CatWalkPKUI_CutScene",
+                "m_picRound1 = Round1 : UISprite", "m_picRound2 = Round2 : UISprite",
+                "m_objLeftIcon = L0, L1, L2", "m_objRightIcon = R0, R1, R2",
+                "m_arrLeftIcons = L0, L1, L2 : HeadIconTexture", "m_arrRightIcons = R0, R1, R2 : HeadIconTexture",
+                "m_vsPanel = VS : UIPanel", "m_taVSobj = VS : TweenAlpha", "m_tsVSobj = VS : TweenScale",
+                "m_tpLeftGrid = Left : TweenPosition", "m_tpRightGrid = Right : TweenPosition");
+            cut.InitCutScene(CatWalkBattleData.GetCatWalkTeamIDs(true), CatWalkBattleData.GetCatWalkTeamIDs(false));
+            Assert.Equal(new[] { true, true, false, true, false, false },
+                new[] { "L0", "L1", "L2", "R0", "R1", "R2" }.Select(n => cut.transform.Find(n).gameObject.activeSelf));
+            cut.SetCurRound(12);
+            Assert.Equal("t_huihe_01", cut.transform.Find("Round1").GetComponent<UISprite>().spriteName);
+            Assert.Equal("t_huihe_02", cut.transform.Find("Round2").GetComponent<UISprite>().spriteName);
+
+            TweenScale scale = cut.transform.Find("VS").GetComponent<TweenScale>();
+            scale.from = Vector3.zero;
+            scale.to = new Vector3(2, 2, 1);
+            cut.ResetAni();
+            Assert.Equal(Vector3.zero, scale.transform.localScale);
+            cut.PlayAni();
+            EngineLoop.Step(0.5f);
+            Assert.Equal(new Vector3(1, 1, 0.5f), scale.transform.localScale);
+
+            CatWalkPKUI_RuntimeNameCard card = View<CatWalkPKUI_RuntimeNameCard>("CatWalkPKUI_RuntimeNameCard",
+                "m_ObjEnable = Card", "m_HeadIcon = Card/Head : HeadIconTexture", "m_txtName = Card/Name : UILabel",
+                "Card/Name.font = Font : UIFont", "m_psStar = Card/Star : ParticleSystem",
+                "m_HeadIconScale = Card/Head : TweenScale", "m_txtNameScale = Card/Name : TweenScale",
+                "m_psTweenPos = Card/Star : TweenPosition", "m_nDisableTime = 1");
+            Transform shown = card.transform.Find("Card");
+            card.PerpareNameCard(11, true, "Ann");
+            Assert.Equal(new Vector3(3, 0, 0), card.transform.Find("Card/Star").GetComponent<TweenPosition>().to);
+            Assert.Equal(new Vector3(3600, 3600, 0), shown.localPosition);
+            card.Play();
+            Assert.Equal(Vector3.zero, shown.localPosition);
+            Assert.True(card.transform.Find("Card/Star").GetComponent<ParticleSystem>().isPlaying);
+            for (int i = 0; i < 8; i++)
+            {
+                EngineLoop.Step(0.2f);
+            }
+            Assert.Equal(new Vector3(3600, 3600, 0), shown.localPosition);
+            Assert.False(card.transform.Find("Card/Star").GetComponent<ParticleSystem>().isPlaying);
+        }
+
+        [Fact]
+        public void EmotesQueuePerDancerAndReuseTheirIcon()
+        {
+            PlayerBase me = new GameObject("me").AddComponent<PlayerBase>();
+            m_Objects.Add(me.gameObject);
+            me.RoleAttr = new PlayerAttr { RoleID = 11, IsBoy = true };
+            me.transform.position = new Vector3(1, 0, 0);
+            CommonLogicData.MainPlayer = me;
+            GameObject sceneRoot = new GameObject("scene");
+            m_Objects.Add(sceneRoot);
+            sceneRoot.AddComponent<CSceneBehaviour>();
+            sceneRoot.SetActive(false);
+            CatWalkScene scene = sceneRoot.AddComponent<CatWalkScene>();
+            Camera main = new GameObject("main").AddComponent<Camera>();
+            m_Objects.Add(main.gameObject);
+            main.transform.position = new Vector3(0, 0, -10);
+            Fields.Set(scene, "m_MainCamera", main);
+            Fields.Set(scene, "m_dicPlayerBase", new Dictionary<byte, PlayerBase> { { 0, me } });
+
+            CatWalkPKUI_FacialExControl emotes = View<CatWalkPKUI_FacialExControl>("CatWalkPKUI_FacialExControl",
+                "m_prePicFacialEx = Template : UISprite", "Template : TweenAlpha",
+                "m_UICamera = UICamera : Camera",
+                "Smile : CatWalkPKUI_FacialExItem", "Smile.m_Control = . : CatWalkPKUI_FacialExControl", "Smile.m_nID = 3",
+                "Smile.m_btnFacialEx = Smile : UIImageButton", "Smile.target = Smile/Icon : UISprite", "Smile.m_txtName = Smile/Name : UILabel");
+            Camera ui = emotes.transform.Find("UICamera").GetComponent<Camera>();
+            ui.orthographic = true;
+            ui.orthographicSize = 1;
+            Assert.Equal("titai_bq_03", emotes.transform.Find("Smile/Icon").GetComponent<UISprite>().spriteName);
+            emotes.transform.Find("Smile").gameObject.SendMessage("OnClickBtn");
+            emotes.transform.Find("Smile").gameObject.SendMessage("OnClickBtn");
+            Transform icon = emotes.transform.Find("11");
+            Assert.Equal("titai_bq_03", icon.GetComponent<UISprite>().spriteName);
+            // Over the dancer: one unit right at ten ahead is 1 / (10 tan 30°) of the UI's half height.
+            Assert.Equal(1 / (10 * Math.Tan(Math.PI / 6)), icon.position.x, 3);
+            Assert.Equal(4, emotes.transform.childCount);
+
+            // The second emote waits for the first to fade, then plays on the same icon.
+            EngineLoop.Step(1.05f);
+            Assert.True(icon.gameObject.activeSelf);
+            Assert.Equal(4, emotes.transform.childCount);
+            EngineLoop.Step(1.05f);
+            Assert.False(icon.gameObject.activeSelf);
+
+            // A player with no dancer in the show gets no icon.
+            CommonLogicData.MainPlayer = me.gameObject.AddComponent<PlayerBase>();
+            CommonLogicData.MainPlayer.RoleAttr = new PlayerAttr { RoleID = 99 };
+            emotes.ClickFacialEx(1);
+            Assert.Null(emotes.transform.Find("99"));
+            Assert.False(icon.gameObject.activeSelf);
         }
     }
 }
