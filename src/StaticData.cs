@@ -11,4 +11,8 @@ public static class StaticData
     public class EffectInfoMgr : PrideLor.Client.Data.StaticData.EffectInfoMgr
     {
     }
+
+    public class CatWalkMgr : PrideLor.Client.Data.StaticData.CatWalkMgr
+    {
+    }
 }

@@ -10,6 +10,7 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static bool m_HasDanceGroup = false;
         public static DanceGroupInfo m_MyGroupInfo = null;
         public static uint m_MyGroupId = 0;
+        public static byte m_MyPosition = 0;
 
         public static bool HasDanceGroup
         {

@@ -6,5 +6,8 @@ namespace PrideLor.Client.Network.DanceGroup
     public class DanceGroupInfo
     {
         public int m_nCeremonyCount;
+        public uint m_nResA;
+        public uint m_nResB;
+        public uint m_nResC;
     }
 }

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace PrideLor.Client.Data.StaticData
+{
+    /// <summary>
+    /// The contest's static data: its rules text, read from Data/CatWalkRule when first asked for
+    /// and dropped when the contest window closes.
+    /// </summary>
+    public class CatWalkMgr
+    {
+        private static string s_strRule = null;
+
+        public static string GetRuleData()
+        {
+            if (s_strRule == null)
+            {
+                TextAsset asset = Resources.Load("Data/CatWalkRule") as TextAsset;
+                s_strRule = asset != null ? asset.text : string.Empty;
+            }
+            return s_strRule;
+        }
+
+        public static void ReleaseRuleData()
+        {
+            s_strRule = null;
+        }
+    }
+}

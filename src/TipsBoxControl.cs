@@ -1,0 +1,22 @@
+using PrideLor.Client.Logic.Tips;
+
+/// <summary>
+/// The windows' tips boxes; they wait in TipsBoxMgr until answered.
+/// </summary>
+public static class TipsBoxControl
+{
+    public static void ShowOKTipsBox(string content)
+    {
+        TipsBoxMgr.ShowOKTipsBox(content);
+    }
+
+    public static void ShowOKTipsBox(string content, CallBKNoData okCallback)
+    {
+        TipsBoxMgr.ShowOKTipsBox(content, okCallback);
+    }
+
+    public static void ShowYesNoTipsBox(string content, CallBKNoData yesCallback)
+    {
+        TipsBoxMgr.ShowYesNoTipsBox(content, yesCallback, null);
+    }
+}
