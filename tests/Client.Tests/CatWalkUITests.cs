@@ -1,12 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Reflection;
 using PrideLor.Client.Common.Messengers;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Logic.DanceGroup;
 using PrideLor.Client.Logic.Role;
+using PrideLor.Client.Logic.Tips;
+using PrideLor.Client.Common;
+using PrideLor.Client.Network.DanceGroup;
 using PrideLor.Client.Network;
 using PrideLor.Client.Network.CatWalk;
 using UnityEngine;
@@ -28,6 +33,12 @@ namespace Client.Tests
             CatWalkRankData.MaxRankCount = 0;
             MyDanceGroupData.m_MyGroupId = 0;
             CommonLogicData.MainPlayer = null;
+            UIMgr.DestoryAllUI();
+            CatWalkData.ReleaseCatWalkData();
+            CatWalkRewardData.ReleaseRewardInfo();
+            MyDanceGroupData.m_MyPosition = 0;
+            MyDanceGroupData.m_MyGroupInfo = null;
+            TipsBoxMgr.s_Boxes.Clear();
             CatWalkBattleData.InitCatWalkRuntimePK(0, 0, new List<uint>(), 0, new List<uint>(), null);
             EngineLoop.Step(0.01f);
         }
@@ -44,50 +55,19 @@ namespace Client.Tests
             return go.GetComponent<T>();
         }
 
-        static string[] RankItem(string path)
+        // A window part cut out of the window's view, as the window's prefab builds it.
+        T Part<T>(string window, string path) where T : Component
         {
-            List<string> lines = new List<string> { path + " : CatWalkMainUI_RankItem" };
-            foreach (string label in new[] { "m_txtDanceGroupName", "m_txtTitleName", "m_txtTitleJob", "m_txtMemberCount", "m_txtTurnCount", "m_txtScore", "m_txtRank" })
-            {
-                lines.Add(path + "." + label + " = " + path + "/" + label + " : UILabel");
-            }
-            foreach (string sprite in new[] { "m_picRank", "m_picbgTop", "m_picbgBG", "m_picbgMember", "m_picbgRank" })
-            {
-                lines.Add(path + "." + sprite + " = " + path + "/" + sprite + " : UISprite");
-            }
-            lines.Add(path + ".m_strbgBGSelf = bg_self");
-            lines.Add(path + ".m_strbgBGOther = bg_other");
-            lines.Add(path + ".m_LeaderHeadIcon = " + path + "/Leader : HeadIconTexture");
-            lines.Add(path + ".m_arrMemberHeadIcon = " + path + "/M0, " + path + "/M1 : HeadIconTexture");
-            lines.Add(path + ".m_LoadingTexture = " + path + "/Loading");
-            return lines.ToArray();
-        }
-
-        CatWalkMainUI_Rank RankTab()
-        {
-            List<string> lines = new List<string>
-            {
-                "CatWalkMainUI_Rank",
-                "m_RankList = List : CatWalkMainUI_RankList",
-                "m_nItemCount = 2",
-                "m_tweenMyRank = MyRank : TweenPosition",
-                "m_txtMyRank = MyRank/Label : UILabel",
-                "List.m_Grid = List/Grid : UIOverlappedGrid",
-                "List.m_LoadingObj = List/Loading",
-                "List.m_Control = . : CatWalkMainUI_Rank",
-                "List/Grid/Page : CatWalkMainUI_RankUnit",
-                "List/Grid/Page.m_RankList = List",
-                "List/Grid/Page.m_arrRankItem = List/Grid/Page/I0, List/Grid/Page/I1 : CatWalkMainUI_RankItem",
-            };
-            lines.AddRange(RankItem("List/Grid/Page/I0"));
-            lines.AddRange(RankItem("List/Grid/Page/I1"));
-            return View<CatWalkMainUI_Rank>(lines.ToArray());
+            IEnumerable<string> lines = File.ReadAllLines(Path.Combine(Resources.RootPath, "UI/" + window + ".prefab"))
+                .Where(l => l.StartsWith(path + "/") || l.StartsWith(path + "."))
+                .Select(l => Regex.Replace(Regex.Replace(l.Substring(path.Length + 1), "(^|[=,] )" + path + "/", "$1"), "= " + path + "( |$)", "= .$1"));
+            return View<T>(new[] { typeof(T).Name }.Concat(lines).ToArray());
         }
 
         // One rank row on the wire: rank, group, name, leader, leader name, boy, members, badge, wins, score, member heads.
-        static object[] Row(uint rank, uint group, string name, params uint[] members)
+        static object[] Row(uint rank, params uint[] members)
         {
-            List<object> row = new List<object> { rank, group, name, 5u, "Lead" + rank, (byte)1, 6u, (ushort)1, (byte)3, rank * 100, (ushort)members.Length };
+            List<object> row = new List<object> { rank, 900 + rank, "G" + rank, 5u, "Lead", (byte)1, 6u, (ushort)1, (byte)3, rank * 100, (ushort)members.Length };
             foreach (uint member in members)
             {
                 row.Add(member);
@@ -99,22 +79,15 @@ namespace Client.Tests
         // The server's rank page handed on as NetworkMgr does: MainLogic stores the rows first, then the tab draws them.
         static void Reply(CatWalkMainUI_Rank tab, uint page, uint total, uint myRank, params object[][] rows)
         {
-            List<object> fields = new List<object> { page, total, myRank, (ushort)rows.Length };
-            foreach (object[] row in rows)
-            {
-                fields.AddRange(row);
-            }
             GameMsg_S2C_TShow_GetRankListRes msg = (GameMsg_S2C_TShow_GetRankListRes)GameMsg_S2C_TShow_GetRankListRes.CreateMsg();
-            Assert.True(msg.doDecode(Wire.Read(Wire.Body(fields.ToArray()))));
+            Assert.True(msg.doDecode(Wire.Read(Wire.Body(new object[] { page, total, myRank, (ushort)rows.Length }.Concat(rows.SelectMany(r => r)).ToArray()))));
             CatWalkRankData.SelfGroupRank = msg.m_nMyRank;
             CatWalkRankData.MaxRankCount = msg.m_nTotalCount;
             foreach (CatWalkRankGroupInfo info in msg.m_listGroupInfo)
             {
                 CatWalkRankData.AttachRankInfo(info.m_nRank, info);
             }
-            NetMsgObserver observer = (NetMsgObserver)typeof(NetMonoBehaviour)
-                .GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
-            Assert.True(observer.ProcessMsg(msg));
+            Hand(tab, msg);
         }
 
         static string Text(Component root, string path)
@@ -122,67 +95,51 @@ namespace Client.Tests
             return root.transform.Find(path).GetComponent<UILabel>().text;
         }
 
+        static string Sprite(Component root, string path)
+        {
+            return root.transform.Find(path).GetComponent<UISprite>().spriteName;
+        }
+
+        static bool Shown(Component root, string path)
+        {
+            return root.transform.Find(path).gameObject.activeSelf;
+        }
+
         [Fact]
-        public void RankTabAsksForEachPageAndDrawsTheReply()
+        public void RankTabAsksForEachPageOnceAndDrawsIt()
         {
             MyDanceGroupData.m_MyGroupId = 902;
-            CatWalkMainUI_Rank tab = RankTab();
+            CatWalkMainUI_Rank tab = Part<CatWalkMainUI_Rank>("ui_catwalkmain", "Rank");
             using (Loopback server = new Loopback())
             {
                 tab.InitRank();
                 NetReadBuffer request = server.Read(GameMsgType.MSG_C2S_TShow_GetRankList);
-                Assert.Equal(new uint[] { 0, 2, 6 }, new[] { request.GetUInt(), request.GetUInt(), request.GetUInt() });
-                Assert.True(tab.transform.Find("List/Loading").gameObject.activeSelf);
+                Assert.Equal(new uint[] { 0, 4, 6 }, new[] { request.GetUInt(), request.GetUInt(), request.GetUInt() });
+                Assert.True(Shown(tab, "List/Loading"));
 
-                Reply(tab, 0, 3, 2, Row(1, 901, "Stars", 31, 32), Row(2, 902, "Moons", 41));
+                Reply(tab, 0, 6, 2, Row(1, 31, 32), Row(2, 41), Row(3, 51), Row(4, 61));
                 Assert.Equal(2, tab.MaxPage);
                 Assert.Equal("No.2", Text(tab, "MyRank/Label"));
-                Assert.False(tab.transform.Find("List/Loading").gameObject.activeSelf);
-                Transform page = tab.transform.Find("List/Grid/Page");
-                Assert.Equal("Stars", Text(page, "I0/m_txtDanceGroupName"));
-                Assert.Equal("100", Text(page, "I0/m_txtScore"));
-                Assert.Equal("pf_diyi", page.Find("I0/m_picRank").GetComponent<UISprite>().spriteName);
-                Assert.Equal("bg_other", page.Find("I0/m_picbgBG").GetComponent<UISprite>().spriteName);
-                Assert.Equal("bg_self", page.Find("I1/m_picbgBG").GetComponent<UISprite>().spriteName);
-                Assert.True(page.Find("I0/M1").gameObject.activeSelf);
-                Assert.False(page.Find("I1/M1").gameObject.activeSelf);
+                Assert.False(Shown(tab, "List/Loading"));
+                Transform page = tab.transform.Find("List/Grid/Page0");
+                Assert.Equal(new[] { "G1", "100" }, new[] { Text(page, "Item0/DanceGroupName"), Text(page, "Item0/Score") });
+                Assert.Equal(new[] { "pf_diyi", "pf_disi" }, new[] { Sprite(page, "Item0/Rank"), Sprite(page, "Item3/Rank") });
+                Assert.Equal(new[] { "pf_bg", "pf_bg_self" }, new[] { Sprite(page, "Item0/bgBG"), Sprite(page, "Item1/bgBG") });
+                Assert.Equal(new[] { true, true, false }, new[] { "Item0/Member1", "Item1/Member0", "Item1/Member1" }.Select(p => Shown(page, p)));
 
-                // The next page holds rank 3 only: it is asked for, and its second row stays hidden.
+                // The last page holds ranks 5 and 6: past four they show their number, the other rows stay hidden.
                 tab.transform.Find("List/Grid").GetComponent<UIOverlappedGrid>().DragNext();
-                request = server.Read(GameMsgType.MSG_C2S_TShow_GetRankList);
-                Assert.Equal(1u, request.GetUInt());
-                Reply(tab, 1, 3, 2, Row(3, 903, "Suns", 51));
-                Assert.Equal("Suns", Text(page, "I0/m_txtDanceGroupName"));
-                Assert.Equal("pf_disan", page.Find("I0/m_picRank").GetComponent<UISprite>().spriteName);
-                Assert.False(page.Find("I1").gameObject.activeSelf);
-            }
-        }
+                Assert.Equal(1u, server.Read(GameMsgType.MSG_C2S_TShow_GetRankList).GetUInt());
+                Reply(tab, 1, 6, 2, Row(5, 71), Row(6, 81));
+                page = tab.transform.Find("List/Grid/Page1");
+                Assert.Equal("NO.05", Text(page, "Item0/RankText"));
+                Assert.False(Shown(page, "Item0/Rank"));
+                Assert.False(Shown(page, "Item2"));
 
-        [Fact]
-        public void RankRowsPastFourShowTheirNumberAndPagesRoundUp()
-        {
-            CatWalkMainUI_Rank tab = RankTab();
-            using (Loopback server = new Loopback())
-            {
-                tab.InitRank();
-                server.Read(GameMsgType.MSG_C2S_TShow_GetRankList);
-                Reply(tab, 0, 5, 0, Row(1, 901, "A", 1), Row(2, 902, "B", 2));
-                Assert.Equal(3, tab.MaxPage);
-                tab.transform.Find("List/Grid").GetComponent<UIOverlappedGrid>().DragNext();
-                server.Read(GameMsgType.MSG_C2S_TShow_GetRankList);
-                Reply(tab, 1, 5, 0, Row(3, 903, "C", 3), Row(4, 904, "D", 4));
-                tab.transform.Find("List/Grid").GetComponent<UIOverlappedGrid>().DragNext();
-                server.Read(GameMsgType.MSG_C2S_TShow_GetRankList);
-                Reply(tab, 2, 5, 0, Row(5, 905, "E", 5));
-                Transform page = tab.transform.Find("List/Grid/Page");
-                Assert.Equal("NO.05", Text(page, "I0/m_txtRank"));
-                Assert.False(page.Find("I0/m_picRank").gameObject.activeSelf);
-
-                // A page already held is drawn from the cache: no request goes out.
+                // A page already held is drawn from what was stored, without asking again.
                 tab.transform.Find("List/Grid").GetComponent<UIOverlappedGrid>().DragPrevious();
-                Assert.Equal("C", Text(page, "I0/m_txtDanceGroupName"));
-                Assert.Equal("pf_disi", page.Find("I1/m_picRank").GetComponent<UISprite>().spriteName);
-                Assert.False(tab.transform.Find("List/Loading").gameObject.activeSelf);
+                Assert.False(Shown(tab, "List/Loading"));
+                Assert.Equal("G4", Text(tab, "List/Grid/Page0/Item3/DanceGroupName"));
             }
         }
 
@@ -201,18 +158,12 @@ namespace Client.Tests
         public void ShowCutSceneAndNameCardFollowTheBattle()
         {
             Battle();
-            CatWalkPKUI_CutScene cut = View<CatWalkPKUI_CutScene>("CatWalkPKUI_CutScene",
-                "m_picRound1 = Round1 : UISprite", "m_picRound2 = Round2 : UISprite",
-                "m_objLeftIcon = L0, L1, L2", "m_objRightIcon = R0, R1, R2",
-                "m_arrLeftIcons = L0, L1, L2 : HeadIconTexture", "m_arrRightIcons = R0, R1, R2 : HeadIconTexture",
-                "m_vsPanel = VS : UIPanel", "m_taVSobj = VS : TweenAlpha", "m_tsVSobj = VS : TweenScale",
-                "m_tpLeftGrid = Left : TweenPosition", "m_tpRightGrid = Right : TweenPosition");
+            CatWalkPKUI_CutScene cut = Part<CatWalkPKUI_CutScene>("ui_catwalkpk", "PK/CutScene");
             cut.InitCutScene(CatWalkBattleData.GetCatWalkTeamIDs(true), CatWalkBattleData.GetCatWalkTeamIDs(false));
             Assert.Equal(new[] { true, true, false, true, false, false },
-                new[] { "L0", "L1", "L2", "R0", "R1", "R2" }.Select(n => cut.transform.Find(n).gameObject.activeSelf));
+                new[] { "Left/Icon0", "Left/Icon1", "Left/Icon2", "Right/Icon0", "Right/Icon1", "Right/Icon2" }.Select(n => Shown(cut, n)));
             cut.SetCurRound(12);
-            Assert.Equal("t_huihe_01", cut.transform.Find("Round1").GetComponent<UISprite>().spriteName);
-            Assert.Equal("t_huihe_02", cut.transform.Find("Round2").GetComponent<UISprite>().spriteName);
+            Assert.Equal(new[] { "t_huihe_01", "t_huihe_02" }, new[] { Sprite(cut, "Round1"), Sprite(cut, "Round2") });
 
             TweenScale scale = cut.transform.Find("VS").GetComponent<TweenScale>();
             scale.from = Vector3.zero;
@@ -223,11 +174,7 @@ namespace Client.Tests
             EngineLoop.Step(0.5f);
             Assert.Equal(new Vector3(1, 1, 0.5f), scale.transform.localScale);
 
-            CatWalkPKUI_RuntimeNameCard card = View<CatWalkPKUI_RuntimeNameCard>("CatWalkPKUI_RuntimeNameCard",
-                "m_ObjEnable = Card", "m_HeadIcon = Card/Head : HeadIconTexture", "m_txtName = Card/Name : UILabel",
-                "Card/Name.font = Font : UIFont", "m_psStar = Card/Star : ParticleSystem",
-                "m_HeadIconScale = Card/Head : TweenScale", "m_txtNameScale = Card/Name : TweenScale",
-                "m_psTweenPos = Card/Star : TweenPosition", "m_nDisableTime = 1");
+            CatWalkPKUI_RuntimeNameCard card = Part<CatWalkPKUI_RuntimeNameCard>("ui_catwalkpk", "PK/LeftCard");
             Transform shown = card.transform.Find("Card");
             card.PerpareNameCard(11, true, "Ann");
             Assert.Equal(new Vector3(3, 0, 0), card.transform.Find("Card/Star").GetComponent<TweenPosition>().to);
@@ -235,7 +182,7 @@ namespace Client.Tests
             card.Play();
             Assert.Equal(Vector3.zero, shown.localPosition);
             Assert.True(card.transform.Find("Card/Star").GetComponent<ParticleSystem>().isPlaying);
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < 18; i++)
             {
                 EngineLoop.Step(0.2f);
             }
@@ -262,17 +209,13 @@ namespace Client.Tests
             Fields.Set(scene, "m_MainCamera", main);
             Fields.Set(scene, "m_dicPlayerBase", new Dictionary<byte, PlayerBase> { { 0, me } });
 
-            CatWalkPKUI_FacialExControl emotes = View<CatWalkPKUI_FacialExControl>("CatWalkPKUI_FacialExControl",
-                "m_prePicFacialEx = Template : UISprite", "Template : TweenAlpha",
-                "m_UICamera = UICamera : Camera",
-                "Smile : CatWalkPKUI_FacialExItem", "Smile.m_Control = . : CatWalkPKUI_FacialExControl", "Smile.m_nID = 3",
-                "Smile.m_btnFacialEx = Smile : UIImageButton", "Smile.target = Smile/Icon : UISprite", "Smile.m_txtName = Smile/Name : UILabel");
-            Camera ui = emotes.transform.Find("UICamera").GetComponent<Camera>();
+            CatWalkPKUI_FacialExControl emotes = Part<CatWalkPKUI_FacialExControl>("ui_catwalkpk", "Facial");
+            Camera ui = emotes.transform.Find("Camera").GetComponent<Camera>();
             ui.orthographic = true;
             ui.orthographicSize = 1;
-            Assert.Equal("titai_bq_03", emotes.transform.Find("Smile/Icon").GetComponent<UISprite>().spriteName);
-            emotes.transform.Find("Smile").gameObject.SendMessage("OnClickBtn");
-            emotes.transform.Find("Smile").gameObject.SendMessage("OnClickBtn");
+            Assert.Equal(new[] { "titai_bq_03", "Cheer" }, new[] { Sprite(emotes, "List/Emote3/Icon"), Text(emotes, "List/Emote3/Name") });
+            Click(emotes, "List/Emote3");
+            Click(emotes, "List/Emote3");
             Transform icon = emotes.transform.Find("11");
             Assert.Equal("titai_bq_03", icon.GetComponent<UISprite>().spriteName);
             // Over the dancer: one unit right at ten ahead is 1 / (10 tan 30°) of the UI's half height.
@@ -293,5 +236,181 @@ namespace Client.Tests
             Assert.Null(emotes.transform.Find("99"));
             Assert.False(icon.gameObject.activeSelf);
         }
+
+        static void Hand(NetMonoBehaviour target, GameMsgBase msg)
+        {
+            NetMsgObserver observer = (NetMsgObserver)typeof(NetMonoBehaviour)
+                .GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+            Assert.True(observer.ProcessMsg(msg));
+        }
+
+        static void Click(Component wnd, string path)
+        {
+            wnd.transform.Find(path).gameObject.SendMessage("OnClick");
+        }
+
+#if CATWALK_WINDOWS
+        // The windows wait for MainLogic (BackToWorld, SwitchToCatWalkAmusement) to join the build.
+        // The window as the program opens it, with its server messages handed to it as NetworkMgr does.
+        static T Open<T>(UIFlag flag) where T : UIWnd
+        {
+            UIMgr.ShowUISync(flag);
+            EngineLoop.Step(0.01f);
+            FieldInfo windows = typeof(UIMgr).GetField("s_Windows", BindingFlags.NonPublic | BindingFlags.Static);
+            return (T)((Dictionary<UIFlag, UIWnd>)windows.GetValue(null))[flag];
+        }
+
+        // The lobby as the enter reply leaves it: stages 100 s apart from 1000, now at 1050.
+        static void Lobby(CatWalkTimeStage stage)
+        {
+            CatWalkData.ReleaseCatWalkData();
+            CatWalkData.InitCatWalkInfo(new List<uint> { 1000, 1100, 1200, 1300, 1400, 1500 }, 1050, 3, 2, stage, false, 0, 0,
+                "Spring Show", null, new List<byte> { 1, 4 }, 10, 20, 30, new Dictionary<byte, short>());
+            MyDanceGroupData.m_MyPosition = (byte)TuanHuiPositionType.Tuanhuizhang;
+            MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo { m_nResA = 50, m_nResB = 50, m_nResC = 50 };
+        }
+
+        [Fact]
+        public void LobbySignsUpAndOpensItsTabs()
+        {
+            Lobby(CatWalkTimeStage.SigningUp);
+            CatWalkRewardData.SetNoReceiveRewardCount(1);
+            TipsBoxMgr.s_Boxes.Clear();
+            using (Loopback server = new Loopback())
+            {
+                CatWalkMainUI_Control wnd = Open<CatWalkMainUI_Control>(UIFlag.ui_catwalkmain);
+                Assert.Equal("Spring Show", Text(wnd, "Title"));
+                Assert.Equal("3", Text(wnd, "Season"));
+                Assert.Equal(new[] { "titai_1", "titai_4" }, wnd.transform.Find("Styles").GetComponentsInChildren<UISprite>().Select(x => x.spriteName));
+                Assert.Equal("No rival yet", Text(wnd, "Enemy"));
+                Assert.Equal("Sign up", Text(wnd, "Main/Label"));
+                Assert.True(wnd.transform.Find("Main").GetComponent<UIImageButton>().isEnabled);
+                Assert.True(wnd.transform.Find("Tabs/Reward/Point").gameObject.activeSelf);
+                Assert.Equal("50", Text(wnd, "Time/Second"));
+
+                // Enough of each resource: the yes box sends the sign-up, and the reply turns the button off.
+                Click(wnd, "Main");
+                Assert.Contains("Funds: [00FF00]50[-]/10", TipsBoxMgr.s_Boxes[0].m_strContent);
+                TipsBoxMgr.Answer(true);
+                server.Read(GameMsgType.MSG_C2S_TShow_SignUp);
+                CatWalkData.IsAlreadySignUp = true;
+                Hand(wnd, GameMsg_S2C_TShow_SignUpRes.CreateMsg());
+                Assert.Equal("Signed up", Text(wnd, "Main/Label"));
+                Assert.False(wnd.transform.Find("Main").GetComponent<UIImageButton>().isEnabled);
+
+                // One tab at a time: the rank tab asks for its first page, the rule tab replaces it.
+                Click(wnd, "Tabs/Rank");
+                NetReadBuffer request = server.Read(GameMsgType.MSG_C2S_TShow_GetRankList);
+                Assert.Equal(new uint[] { 0, 4 }, new[] { request.GetUInt(), request.GetUInt() });
+                Click(wnd, "Tabs/Rule");
+                Assert.False(wnd.transform.Find("Rank").gameObject.activeSelf);
+                Assert.StartsWith("Dance group leaders sign", Text(wnd, "Rule/Text"));
+                Click(wnd, "Tabs/Rule");
+                Assert.False(wnd.transform.Find("Rule").gameObject.activeSelf);
+
+                // A finished fight marks the schedule until it is opened.
+                Hand(wnd, GameMsg_S2C_TShow_NotifyFightEndResult.CreateMsg());
+                Assert.True(wnd.transform.Find("Tabs/Schedule/Point").gameObject.activeSelf);
+                Click(wnd, "Tabs/Schedule");
+                Assert.False(wnd.transform.Find("Tabs/Schedule/Point").gameObject.activeSelf);
+                Assert.Equal(new DateTime(1970, 1, 1, 0, 18, 20).ToString("MM-dd HH:mm"), Text(wnd, "Schedule/Stage2"));
+
+                // Rewards: the tab asks for them and lists the last period's; one is received by its key.
+                Click(wnd, "Tabs/Reward");
+                Assert.False(wnd.transform.Find("Tabs/Reward/Point").gameObject.activeSelf);
+                server.Read(GameMsgType.MSG_C2S_TShow_RequestPeriodReward);
+                EngineLoop.Step(0.01f);
+                GameMsg_S2C_TShow_RequestPeriodRewardRes rewards = (GameMsg_S2C_TShow_RequestPeriodRewardRes)GameMsg_S2C_TShow_RequestPeriodRewardRes.CreateMsg();
+                Assert.True(rewards.doDecode(Wire.Read(Wire.Body((ushort)1, "log-7", (byte)0, 3, 0, (ushort)0, 100, 0, (ushort)0))));
+                CatWalkRewardData.SetPeriodRewardList(rewards.m_listLastRewards, rewards.m_listCurrRewards);
+                Hand(wnd.transform.Find("Reward").GetComponent<CatWalkMainUI_Reward>(), rewards);
+                Assert.Equal("Group rank 3 or better", Text(wnd, "Reward/Reward0"));
+                Assert.False(wnd.transform.Find("Reward/Reward1").gameObject.activeSelf);
+                Click(wnd, "Reward/Get");
+                Assert.Equal("log-7", server.Read(GameMsgType.MSG_C2S_TShow_GetReward).GetPerfixString());
+            }
+        }
+
+        [Fact]
+        public void LobbyButtonFollowsTheStageAndThePost()
+        {
+            Lobby(CatWalkTimeStage.SigningUp);
+            MyDanceGroupData.m_MyGroupInfo.m_nResB = 20;
+            CatWalkMainUI_Control wnd = Open<CatWalkMainUI_Control>(UIFlag.ui_catwalkmain);
+            // Holding just what sign-up takes is not enough: an OK box, nothing to send.
+            Click(wnd, "Main");
+            Assert.False(TipsBoxMgr.s_Boxes[0].m_bYesNo);
+            Assert.Contains("Fame: [FF0000]20[-]/20", TipsBoxMgr.s_Boxes[0].m_strContent);
+            UIMgr.HideUI(UIFlag.ui_catwalkmain);
+
+            MyDanceGroupData.m_MyPosition = 0;
+            UIMgr.ShowUISync(UIFlag.ui_catwalkmain);
+            Assert.False(wnd.transform.Find("Main").GetComponent<UIImageButton>().isEnabled);
+            UIMgr.HideUI(UIFlag.ui_catwalkmain);
+
+            // Matching asks for the rival on show; the answer replaces the label with the bare name.
+            Lobby(CatWalkTimeStage.Matching);
+            using (Loopback server = new Loopback())
+            {
+                UIMgr.ShowUISync(UIFlag.ui_catwalkmain);
+                server.Read(GameMsgType.MSG_C2S_TShow_RequestEnemyName);
+                Assert.Equal("No rival was found for your group", Text(wnd, "Enemy"));
+                Assert.Equal("Matching", Text(wnd, "Main/Label"));
+                Assert.False(wnd.transform.Find("Main").GetComponent<UIImageButton>().isEnabled);
+                CatWalkData.StrEnemyName = "Moons";
+                Hand(wnd, GameMsg_S2C_TShow_RequestEnemyName.CreateMsg());
+                Assert.Equal("Moons", Text(wnd, "Enemy"));
+            }
+        }
+
+        [Fact]
+        public void ShowWindowFollowsTheRounds()
+        {
+            Battle();
+            CatWalkBattleData.SetWinGroupID(902);
+            CatWalkBattleData.SetCatWalkGroupScore(901, 0);
+            CatWalkBattleData.SetCatWalkGroupScore(902, 0);
+            CatWalkBattleData.GetCatWalkPlayerInfo(11).m_nTotalScore = 120.5f;
+            CatWalkBattleData.GetCatWalkPlayerInfo(12).m_nTotalScore = 30;
+            CatWalkBattleData.GetCatWalkPlayerInfo(21).m_nTotalScore = 80;
+            CatWalkPKUI_Control wnd = Open<CatWalkPKUI_Control>(UIFlag.ui_catwalkpk);
+            Assert.False(wnd.transform.Find("Facial").gameObject.activeSelf);
+            Assert.False(wnd.transform.Find("PK/CutScene/Left/Icon2").gameObject.activeSelf);
+
+            // Each dancer's total joins the team's, cut to whole points first; a team without a dancer stays blank.
+            Messenger<int>.Broadcast("CATWALK_PK_PLAYER_CHANGE", 0);
+            Assert.Equal(new[] { "Ann", "120", "120", "Cy", "80" }, new[] { "Left/Name", "Left/Score", "Left/Team", "Right/Name", "Right/Team" }.Select(p => Text(wnd, "PK/Score/" + p)));
+            Messenger<int>.Broadcast("CATWALK_PK_PLAYER_CHANGE", 1);
+            Assert.Equal(new[] { "Bo", "150", "", "80" }, new[] { "Left/Name", "Left/Team", "Right/Name", "Right/Team" }.Select(p => Text(wnd, "PK/Score/" + p)));
+            Messenger.Broadcast("CATWALK_PK_BEGINPOSE_TIME");
+            Assert.Equal(Vector3.zero, wnd.transform.Find("PK/LeftCard/Card").localPosition);
+            Assert.Equal(new Vector3(3600, 3600, 0), wnd.transform.Find("PK/RightCard/Card").localPosition);
+
+            // The round switch hides the scores for two seconds, then tells the scene it is over.
+            bool ended = false;
+            Callback onEnd = () => ended = true;
+            Messenger.AddListener("CATWALK_ROUNDSWITCH_END", onEnd);
+            Messenger.Broadcast("CATWALK_ROUNDSWITCH_BEGIN");
+            EngineLoop.Step(0.01f);
+            Assert.False(wnd.transform.Find("PK/Score").gameObject.activeSelf);
+            EngineLoop.Step(2.0f);
+            EngineLoop.Step(0.01f);
+            Messenger.RemoveListener("CATWALK_ROUNDSWITCH_END", onEnd);
+            Assert.True(ended);
+            Assert.True(wnd.transform.Find("PK/Score").gameObject.activeSelf);
+
+            Messenger.Broadcast("CATWALK_PK_RESULT");
+            Assert.True(wnd.transform.Find("Result/Lose").gameObject.activeSelf);
+            Click(wnd, "FacialBtn");
+            Assert.True(wnd.transform.Find("Facial").gameObject.activeSelf);
+
+            // Leaving closes the window; its listeners go with it.
+            Click(wnd, "Result/Leave");
+            Assert.False(UIMgr.IsUIShowing(UIFlag.ui_catwalkpk));
+            Assert.Null(CatWalkBattleData.GetCatWalkTeamIDs(true));
+            Messenger<int>.Broadcast("CATWALK_PK_PLAYER_CHANGE", 0);
+            Assert.Equal("Bo", Text(wnd, "PK/Score/Left/Name"));
+        }
+#endif
     }
 }
