@@ -1,4 +1,4 @@
-// Stand-in for NGUI's TweenAlpha: fades its object's widget from 'from' to 'to'.
+// Stand-in for NGUI's TweenAlpha: fades its object's widget (or panel) from 'from' to 'to'.
 using UnityEngine;
 
 public class TweenAlpha : UITweener
@@ -11,16 +11,22 @@ public class TweenAlpha : UITweener
         get
         {
             UIWidget widget = GetComponent<UIWidget>();
-            return widget != null ? widget.color.a : 1.0f;
+            UIPanel panel = GetComponent<UIPanel>();
+            return widget != null ? widget.color.a : (panel != null ? panel.alpha : 1.0f);
         }
         set
         {
             UIWidget widget = GetComponent<UIWidget>();
+            UIPanel panel = GetComponent<UIPanel>();
             if (widget != null)
             {
                 Color c = widget.color;
                 c.a = value;
                 widget.color = c;
+            }
+            else if (panel != null)
+            {
+                panel.alpha = value;
             }
         }
     }

@@ -165,14 +165,18 @@ namespace Client.Tests
             cut.SetCurRound(12);
             Assert.Equal(new[] { "t_huihe_01", "t_huihe_02" }, new[] { Sprite(cut, "Round1"), Sprite(cut, "Round2") });
 
+            // The VS mark starts small and clear, then grows in as it shows.
             TweenScale scale = cut.transform.Find("VS").GetComponent<TweenScale>();
             scale.from = Vector3.zero;
             scale.to = new Vector3(2, 2, 1);
+            cut.transform.Find("VS").GetComponent<TweenAlpha>().from = 0;
             cut.ResetAni();
             Assert.Equal(Vector3.zero, scale.transform.localScale);
+            Assert.Equal(0, cut.transform.Find("VS").GetComponent<UIPanel>().alpha);
             cut.PlayAni();
             EngineLoop.Step(0.5f);
             Assert.Equal(new Vector3(1, 1, 0.5f), scale.transform.localScale);
+            Assert.Equal(0.5f, cut.transform.Find("VS").GetComponent<UIPanel>().alpha);
 
             CatWalkPKUI_RuntimeNameCard card = Part<CatWalkPKUI_RuntimeNameCard>("ui_catwalkpk", "PK/LeftCard");
             Transform shown = card.transform.Find("Card");
