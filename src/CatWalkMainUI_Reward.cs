@@ -8,8 +8,7 @@ using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Data.Tips;
 
 /// <summary>
-/// Reward tab: asks the server for the period rewards, lists the last period's, which can be
-/// received until the end of the reward time, and receives the first of them on the button.
+/// Reward tab: lists the last period's rewards the server sends and receives the first on the button.
 /// </summary>
 public class CatWalkMainUI_Reward : NetMonoBehaviour
 {

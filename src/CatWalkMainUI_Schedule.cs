@@ -6,8 +6,7 @@ using PrideLor.Client.Logic.Loading;
 using PrideLor.Client.Logic.CatWalk;
 
 /// <summary>
-/// Schedule tab: the start time of each stage from sign-up to the end, and the way to the replays
-/// of past fights.
+/// Schedule tab: each stage's start time, and the way to the replays of past fights.
 /// </summary>
 public class CatWalkMainUI_Schedule : MonoBehaviour
 {

@@ -15,8 +15,7 @@ namespace UnityEngine
         public float fieldOfView = 60.0f;
 
         /// <summary>
-        /// Screen pixels (z: distance ahead) of a world point; the camera looks along +z, as the
-        /// stand-in's transforms do not rotate positions.
+        /// Screen pixels (z: distance ahead) of a world point, looking along +z (transforms do not rotate here).
         /// </summary>
         public Vector3 WorldToScreenPoint(Vector3 position)
         {

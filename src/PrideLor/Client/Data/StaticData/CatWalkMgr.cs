@@ -3,8 +3,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// The contest's static data: its rules text, read from Data/CatWalkRule when first asked for
-    /// and dropped when the contest window closes.
+    /// The contest's rules text from Data/CatWalkRule, read when first asked for until released.
     /// </summary>
     public class CatWalkMgr
     {

@@ -5,8 +5,7 @@ using PrideLor.Client.Network.CatWalk;
 namespace PrideLor.Client.Logic.CatWalk
 {
     /// <summary>
-    /// The contest's rewards as the server last sent them: the count not yet received, the time they
-    /// can be received in, the last and current period's rewards and the season's.
+    /// The contest's rewards as the server last sent them, and how many are not yet received.
     /// </summary>
     public class CatWalkRewardData
     {
