@@ -23,4 +23,8 @@ public static class StaticData
     public class TransfomrInfoMgr : PrideLor.Client.Data.StaticData.TransfomrInfoMgr
     {
     }
+
+    public class CatWalkMgr : PrideLor.Client.Data.StaticData.CatWalkMgr
+    {
+    }
 }

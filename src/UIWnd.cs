@@ -3,7 +3,7 @@ using PrideLor.Client.Network;
 using UnityEngine;
 
 /// <summary>
-/// Base of every window; UIMgr shows and hides it.
+/// Base of every window; UIMgr shows and hides it. A window receives the server's messages.
 /// </summary>
 public class UIWnd : NetMonoBehaviour
 {

@@ -340,6 +340,8 @@ namespace Client.Tests
             FunctionGuideDock dock = Make("dock").AddComponent<FunctionGuideDock>();
             dock.m_GuideDockType = FunctionGuideShowType.DialogWithFinger;
             dock.m_Camera = Make("cam").AddComponent<Camera>();
+            dock.m_Camera.orthographic = true;
+            dock.m_Camera.orthographicSize = 1;
             dock.m_TransTL = Make("tl").transform;
             dock.m_TransTL.position = new Vector3(-0.5f, 0.5f, 1);
             dock.m_TransBR = Make("br").transform;
