@@ -11,6 +11,11 @@ public class DanceGroup_BigMamaTargetScore : MonoBehaviour
     [SerializeField]
     private UILabel m_LabelTarget;
 
+    [SerializeField]
+    private UISprite m_SpriteScoreBar;
+
+    private uint m_nTarget = 0;
+
     public void InitBigMamaTarget()
     {
         bool bBigMama = RoomData.RoomType == CreateRoomType.BigMama;
@@ -19,5 +24,18 @@ public class DanceGroup_BigMamaTargetScore : MonoBehaviour
         {
             m_LabelTarget.text = DanceGroupBigMamaData.m_nTargetScore.ToString();
         }
+    }
+
+    public void SetGuide(uint target)
+    {
+        m_nTarget = target;
+        gameObject.SetActive(true);
+        m_LabelTarget.text = target.ToString();
+        RefreshScore(0);
+    }
+
+    public void RefreshScore(uint score)
+    {
+        m_SpriteScoreBar.fillAmount = m_nTarget > 0 ? Mathf.Min(1f, (float)score / m_nTarget) : 0f;
     }
 }

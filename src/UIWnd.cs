@@ -1,10 +1,11 @@
 using PrideLor.Client.Common;
+using PrideLor.Client.Network;
 using UnityEngine;
 
 /// <summary>
 /// Base of every window; UIMgr shows and hides it.
 /// </summary>
-public class UIWnd : MonoBehaviour
+public class UIWnd : NetMonoBehaviour
 {
     public UIFlag UIID { get; set; }
 

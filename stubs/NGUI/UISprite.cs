@@ -3,4 +3,5 @@ public class UISprite : UIWidget
 {
     public UIAtlas atlas;
     public string spriteName = string.Empty;
+    public float fillAmount = 1f;
 }

@@ -9,6 +9,8 @@ namespace PrideLor.Client.Common
     {
         public static NetworkType NetWorkType { get; set; }
 
+        public static byte PhoneOS { get; set; }
+
         public const string AudioExtensionType = ".ogg";
         public const AudioType AudioType = UnityEngine.AudioType.OGGVORBIS;
 

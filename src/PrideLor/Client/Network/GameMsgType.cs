@@ -395,5 +395,10 @@ namespace PrideLor.Client.Network
         MSG_S2C_WeddingRoomStateChanged,
         MSG_C2S_RequestEnterCeremony,
         MSG_C2S_SwitchLine,
+        MSG_C2S_CompleteBigMamaGuide,
+        MSG_C2S_RequestBigMamaGuideReward,
+        MSG_C2S_RequestBigMamaStageInfo,
+        MSG_C2S_RequestGetBigMamaReward,
+        MSG_C2S_RequestFightBigMama,
     }
 }

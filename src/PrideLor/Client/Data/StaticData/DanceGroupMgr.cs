@@ -5,11 +5,13 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// Dance group static data, read once: the boss event's helpers ("id,name,sex" lines in Data/BigMamaNpc).
+    /// Dance group static data, read once: the boss event's helpers ("id,name,sex" lines in Data/BigMamaNpc)
+    /// and stories ("npc id,speaker id,line" lines in Data/BigMamaStory).
     /// </summary>
     public static class DanceGroupMgr
     {
         private static List<BigMamaNpcData> s_ListBigMamaNpc = null;
+        private static Dictionary<byte, BigMamaStoryData> s_DicBigMamaStory = null;
 
         public static List<BigMamaNpcData> GetBigMamaNpc()
         {
@@ -34,6 +36,38 @@ namespace PrideLor.Client.Data.StaticData
                 }
             }
             return s_ListBigMamaNpc;
+        }
+    
+
+        public static BigMamaStoryData GetStoryByNpcID(byte npcID)
+        {
+            if (s_DicBigMamaStory == null)
+            {
+                s_DicBigMamaStory = new Dictionary<byte, BigMamaStoryData>();
+                TextAsset asset = Resources.Load("Data/BigMamaStory") as TextAsset;
+                if (asset != null)
+                {
+                    foreach (string line in asset.text.Split('\n'))
+                    {
+                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 3);
+                        if (fields.Length == 3)
+                        {
+                            byte storyNpc = byte.Parse(fields[0]);
+                            byte speaker = byte.Parse(fields[1]);
+                            BigMamaStoryData story;
+                            if (!s_DicBigMamaStory.TryGetValue(storyNpc, out story))
+                            {
+                                story = new BigMamaStoryData();
+                                s_DicBigMamaStory.Add(storyNpc, story);
+                            }
+                            story.m_ListNpcID.Add(speaker);
+                            story.m_ListContent.Add(new BigMamaStoryContent(speaker, fields[2]));
+                        }
+                    }
+                }
+            }
+            BigMamaStoryData data;
+            return s_DicBigMamaStory.TryGetValue(npcID, out data) ? data : null;
         }
     }
 }

@@ -26,6 +26,8 @@ namespace PrideLor.Client.Logic.Role
 
         public string RoleName { get; set; }
 
+        public string CurLineName { get; set; }
+
         public bool HasFinishGuide(GuideType guideType)
         {
             return m_ListFinishedGuide.Contains(guideType);

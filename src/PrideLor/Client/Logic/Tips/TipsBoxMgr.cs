@@ -29,6 +29,11 @@ namespace PrideLor.Client.Logic.Tips
             Show(new TipsBoxInfo { m_strContent = content, m_YesCallback = okCallback });
         }
 
+        public static void ShowYesNoTipsBox(string content, CallBKNoData yesCallback)
+        {
+            ShowYesNoTipsBox(string.Empty, content, yesCallback, null);
+        }
+
         public static void ShowYesNoTipsBox(string content, CallBKNoData yesCallback, CallBKNoData noCallback)
         {
             ShowYesNoTipsBox(string.Empty, content, yesCallback, noCallback);

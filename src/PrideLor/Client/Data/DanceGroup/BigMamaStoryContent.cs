@@ -1,0 +1,17 @@
+namespace PrideLor.Client.Data.DanceGroup
+{
+    /// <summary>
+    /// One line of a boss event story and who says it.
+    /// </summary>
+    public class BigMamaStoryContent
+    {
+        public byte m_nNpcID;
+        public string m_strContent;
+
+        public BigMamaStoryContent(byte npcID, string content)
+        {
+            m_nNpcID = npcID;
+            m_strContent = content;
+        }
+    }
+}
