@@ -36,6 +36,6 @@ public class DanceGroup_BigMamaTargetScore : MonoBehaviour
 
     public void RefreshScore(uint score)
     {
-        m_SpriteScoreBar.fillAmount = m_nTarget > 0 ? Mathf.Min(1f, (float)score / m_nTarget) : 0f;
+        m_SpriteScoreBar.fillAmount = m_nTarget > 0 ? Mathf.Clamp01((float)score / m_nTarget) : 0f;
     }
 }
