@@ -9,7 +9,7 @@ public class UIButtonMessage : MonoBehaviour
     void OnClick()
     {
         GameObject receiver = target != null ? target : gameObject;
-        if (!string.IsNullOrEmpty(functionName))
+        if (enabled && !string.IsNullOrEmpty(functionName))
         {
             receiver.SendMessage(functionName, gameObject);
         }

@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using PrideLor.Client.Common;
+using PrideLor.Client.Common.Messengers;
+using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.DanceGroup;
+using PrideLor.Client.Logic.Role;
+using PrideLor.Client.Logic.Tips;
+using PrideLor.Client.Network;
+using PrideLor.Client.Network.DanceGroup;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests
+{
+    public class DanceGroupUITests : IDisposable
+    {
+        NetMsgObserver m_Logic = new NetMsgObserver();
+        PlayerBase m_Me;
+
+        public DanceGroupUITests()
+        {
+            DanceGroupBigMamaLogic.CreateLogic(m_Logic).RegistNetMessage();
+            MainCoroutine.InitMainCoroutine();
+            CommonLogicData.RegisteredUnityLogic(DispatchProxy.Create<IUnityLogic, FakeUnityLogic>());
+            m_Me = new GameObject("me").AddComponent<PlayerBase>();
+            m_Me.RoleAttr = new PlayerAttr { RoleID = 7, RoleName = "Ann", CurLineName = "Line 2" };
+            CommonLogicData.MainPlayer = m_Me;
+            DanceGroupBigMamaData.DestroyWholeRoom();
+            DanceGroupBigMamaData.m_bNeedGuide = true;
+            DanceGroupBigMamaData.m_bSkipGuide = false;
+            DanceGroupBigMamaData.m_bGetGuideReward = false;
+            TipsBoxMgr.s_Boxes.Clear();
+        }
+
+        public void Dispose()
+        {
+            UIMgr.DestoryAllUI();
+            UnityEngine.Object.Destroy(m_Me.gameObject);
+            CommonLogicData.MainPlayer = null;
+        }
+
+        static T Open<T>(UIFlag flag) where T : UIWnd
+        {
+            UIMgr.ShowUISync(flag);
+            FieldInfo windows = typeof(UIMgr).GetField("s_Windows", BindingFlags.NonPublic | BindingFlags.Static);
+            T wnd = (T)((Dictionary<UIFlag, UIWnd>)windows.GetValue(null))[flag];
+            EngineLoop.Step(0.02f);
+            return wnd;
+        }
+
+        static void Receive(UIWnd wnd, GameMsgBase msg)
+        {
+            PropertyInfo observer = typeof(NetMonoBehaviour).GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True(((NetMsgObserver)observer.GetValue(wnd)).ProcessMsg(msg));
+        }
+
+        static T Decode<T>(NetWriteBuffer body) where T : GameMsgBase, new()
+        {
+            T msg = new T();
+            Assert.True(msg.doDecode(Wire.Read(body)));
+            return msg;
+        }
+
+        static void Click(Component wnd, string path)
+        {
+            wnd.transform.Find(path).gameObject.SendMessage("OnClick");
+        }
+
+        static bool Active(Component wnd, string path)
+        {
+            return wnd.transform.Find(path).gameObject.activeSelf;
+        }
+
+        static bool Enabled(Component wnd, string path)
+        {
+            return wnd.transform.Find(path).GetComponent<UIImageButton>().isEnabled;
+        }
+
+        static string Text(Component wnd, string path)
+        {
+            return wnd.transform.Find(path).GetComponent<UILabel>().text;
+        }
+
+        static void Seconds(float seconds)
+        {
+            for (float t = 0f; t < seconds; t += 0.1f)
+            {
+                EngineLoop.Step(0.1f);
+            }
+        }
+
+        [Fact]
+        public void BigMamaRoomShowsTheBeatenBossAndClaimsTheGroupReward()
+        {
+            m_Me.RoleAttr.m_ListFinishedGuide.Add(GuideType.BigMamaComplete);
+            m_Logic.ProcessMsg(Decode<GameMsg_S2C_SyncBigMamaConfig>(Wire.Body((byte)2, (byte)2, "Mia", (byte)1)));
+            using (Loopback server = new Loopback())
+            {
+                DanceGroup_BigMamaRoomWnd wnd = Open<DanceGroup_BigMamaRoomWnd>(UIFlag.ui_dancegroupbigmama);
+
+                Assert.False(Active(wnd, "Guide"));
+                Assert.Equal("Line 2", Text(wnd, "NeedHide/Line"));
+                Assert.True(Enabled(wnd, "Reward") && Active(wnd, "Reward/Effect") && Enabled(wnd, "Fight"));
+                Click(wnd, "Fight");
+                Assert.Equal("Your group beat the boss thanks to Mia: claim your reward.", TipsBoxMgr.s_Boxes[0].m_strContent);
+
+                Click(wnd, "Reward");
+                server.Read(GameMsgType.MSG_C2S_RequestGetBigMamaReward);
+                GameMsgBase reply = Decode<GameMsg_S2C_RequestGetBigMamaRewardRes>(Wire.Body((byte)0, false, 0u, (ushort)0, 0, 0));
+                m_Logic.ProcessMsg(reply);
+                Receive(wnd, reply);
+                Assert.False(Enabled(wnd, "Reward") || Active(wnd, "Reward/Effect"));
+
+                Receive(wnd, Decode<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)0)));
+                server.Read(GameMsgType.MSG_C2S_RequestBigMamaStageInfo);
+            }
+        }
+
+        [Fact]
+        public void BigMamaGuideScoresThreeBallsAndSkippingAsksForTheSkipReward()
+        {
+            using (Loopback server = new Loopback())
+            {
+                DanceGroup_BigMamaRoomWnd wnd = Open<DanceGroup_BigMamaRoomWnd>(UIFlag.ui_dancegroupbigmama);
+                server.Read(GameMsgType.MSG_C2S_CompleteBigMamaGuide);
+                Assert.False(DanceGroupBigMamaData.CheckNeedGuid());
+                Assert.True(DanceGroupBigMamaData.m_bInGuide && Active(wnd, "Guide") && !Active(wnd, "Fight"));
+                Assert.Equal("Welcome to the boss challenge! Let me show you how it works.", Text(wnd, "Guide/Story/Content"));
+
+                Click(wnd, "Guide/Story/Next");
+                Click(wnd, "Guide/Story/Next");
+                PlayMakerFSM fsm = wnd.transform.Find("Guide").GetComponent<PlayMakerFSM>();
+                Assert.Equal(new[] { "ShowFightBtn" }, fsm.m_SentEvents);
+                Click(wnd, "Guide/Room/Fight");
+                Seconds(1.5f);
+                Assert.True(Active(wnd, "Guide/Stage") && !Enabled(wnd, "Guide/Room/Fight"));
+                Assert.Equal("Ann", Text(wnd, "Guide/Stage/Name"));
+
+                foreach (string ball in new[] { "Ball1", "Ball1", "Ball2", "Ball3" })
+                {
+                    Click(wnd, "Guide/Stage/" + ball);
+                }
+                Assert.Equal("1500", Text(wnd, "Guide/Stage/Score"));
+                Assert.Equal(0.75f, wnd.transform.Find("Guide/Stage/Bar/Fill").GetComponent<UISprite>().fillAmount);
+                Assert.Equal("ShowTarget", fsm.m_SentEvents[1]);
+
+                Click(wnd, "Guide/Skip");
+                TipsBoxMgr.Answer(true);
+                Assert.Equal(1, server.Read(GameMsgType.MSG_C2S_RequestBigMamaGuideReward).GetByte());
+                Seconds(1.5f);
+                Assert.False(DanceGroupBigMamaData.m_bInGuide || Active(wnd, "Guide"));
+                Assert.True(Active(wnd, "NeedHide") && Active(wnd, "Help"));
+            }
+        }
+
+        [Fact]
+        public void BigMamaButtonsFollowTheStateAndAnNpcWinPlaysItsStoryBeforeTheClaim()
+        {
+            m_Me.RoleAttr.m_ListFinishedGuide.Add(GuideType.BigMamaComplete);
+            using (Loopback server = new Loopback())
+            {
+                DanceGroup_BigMamaRoomWnd wnd = Open<DanceGroup_BigMamaRoomWnd>(UIFlag.ui_dancegroupbigmama);
+                Assert.False(Active(wnd, "Reward") || Enabled(wnd, "Fight"));
+
+                m_Logic.ProcessMsg(Decode<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1)));
+                GameMsgBase stage = Decode<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)3, (byte)1, 90000u, false, (byte)0, ""));
+                m_Logic.ProcessMsg(stage);
+                Receive(wnd, stage);
+                Assert.Equal("90000", Text(wnd, "Announce/Target"));
+                Assert.True(Enabled(wnd, "Fight") && !Enabled(wnd, "Reward"));
+                CommonValue.PhoneOS = 2;
+                Click(wnd, "Fight");
+                Assert.Equal(2, server.Read(GameMsgType.MSG_C2S_RequestFightBigMama).GetByte());
+
+                GameMsgBase lost = Decode<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)0, (byte)0, 0u, true, (byte)0, ""));
+                m_Logic.ProcessMsg(lost);
+                Receive(wnd, lost);
+                Click(wnd, "Reward");
+                Assert.Equal("Talk to Xiao Lian to claim your reward.", TipsBoxMgr.s_Boxes[0].m_strContent);
+                Click(wnd, "Fight");
+                Assert.False(Active(wnd, "NeedHide"));
+                Click(wnd, "Story/Next");
+                Click(wnd, "Story/Next");
+                server.Read(GameMsgType.MSG_C2S_RequestGetBigMamaReward);
+                Assert.True(Active(wnd, "NeedHide") && !Active(wnd, "Story"));
+            }
+        }
+
+        [Fact]
+        public void ClosingTheBigMamaRulesMovesTheGuideOnlyWhileInIt()
+        {
+            m_Me.RoleAttr.m_ListFinishedGuide.Add(GuideType.BigMamaComplete);
+            int heard = 0;
+            Callback onHelp = () => heard++;
+            Messenger.AddListener("BIGMAMA_GUIDE_SHOWHELP", onHelp);
+            DanceGroupBigMamaData.m_strRule = "Dance well.";
+            DanceGroup_BigMamaRoomWnd wnd = Open<DanceGroup_BigMamaRoomWnd>(UIFlag.ui_dancegroupbigmama);
+
+            Click(wnd, "Help");
+            Assert.Equal("Dance well.", Text(wnd, "Rule/Content"));
+            Click(wnd, "Rule/Close");
+            DanceGroupBigMamaData.m_bInGuide = true;
+            Click(wnd, "Help");
+            Click(wnd, "Rule/Close");
+            DanceGroupBigMamaData.m_bInGuide = false;
+            Messenger.RemoveListener("BIGMAMA_GUIDE_SHOWHELP", onHelp);
+            Assert.Equal(1, heard);
+            Assert.False(Active(wnd, "Rule"));
+        }
+    }
+}
