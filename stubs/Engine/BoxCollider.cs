@@ -1,8 +1,7 @@
 // Stand-in for the engine's BoxCollider: a component that catches touches; no physics here.
 namespace UnityEngine
 {
-    public class BoxCollider : Component
+    public class BoxCollider : Collider
     {
-        public bool enabled = true;
     }
 }

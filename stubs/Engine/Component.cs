@@ -26,6 +26,11 @@ namespace UnityEngine
             get { return m_GameObject.GetComponent<Animation>(); }
         }
 
+        public Collider collider
+        {
+            get { return GetComponent<Collider>(); }
+        }
+
         public T GetComponent<T>() where T : class
         {
             return m_GameObject.GetComponent<T>();

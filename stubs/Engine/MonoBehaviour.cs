@@ -12,21 +12,46 @@ namespace UnityEngine
 
         internal static MethodInfo FindMethod(Type type, string methodName)
         {
+            return FindMethod(type, methodName, null);
+        }
+
+        // With args, the overload whose parameters take them, as the engine picks among a message's overloads.
+        internal static MethodInfo FindMethod(Type type, string methodName, object[] args)
+        {
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                MethodInfo method = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (method != null)
+                foreach (MethodInfo method in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    return method;
+                    if (method.Name == methodName && (args == null || Takes(method, args)))
+                    {
+                        return method;
+                    }
                 }
             }
             return null;
         }
 
+        private static bool Takes(MethodInfo method, object[] args)
+        {
+            ParameterInfo[] parameters = method.GetParameters();
+            if (parameters.Length != args.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < args.Length; ++i)
+            {
+                if (args[i] != null && !parameters[i].ParameterType.IsInstanceOfType(args[i]))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
         internal bool CallMessage(string methodName, params object[] args)
         {
-            MethodInfo method = FindMethod(GetType(), methodName);
-            if (method == null || method.GetParameters().Length != args.Length)
+            MethodInfo method = FindMethod(GetType(), methodName, args);
+            if (method == null)
             {
                 return false;
             }

@@ -11,6 +11,7 @@ public abstract class UITweener : MonoBehaviour
     public string callWhenFinished;
     public float duration = 1.0f;
     private float m_Factor;
+    private bool m_bForward = true;
 
     public float tweenFactor
     {
@@ -19,9 +20,10 @@ public abstract class UITweener : MonoBehaviour
 
     void Update()
     {
-        m_Factor = duration > 0.0f ? Mathf.Clamp01(m_Factor + Time.deltaTime / duration) : 1.0f;
+        float step = duration > 0.0f ? Time.deltaTime / duration : 1.0f;
+        m_Factor = Mathf.Clamp01(m_bForward ? m_Factor + step : m_Factor - step);
         OnUpdate(m_Factor);
-        if (m_Factor >= 1.0f)
+        if (m_bForward ? m_Factor >= 1.0f : m_Factor <= 0.0f)
         {
             enabled = false;
             if (onFinished != null)
@@ -36,6 +38,18 @@ public abstract class UITweener : MonoBehaviour
     }
 
     protected abstract void OnUpdate(float factor);
+
+    public void Reset()
+    {
+        m_Factor = m_bForward ? 0.0f : 1.0f;
+        OnUpdate(m_Factor);
+    }
+
+    public void Play(bool forward)
+    {
+        m_bForward = forward;
+        enabled = true;
+    }
 
     protected static T Begin<T>(GameObject go, float duration) where T : UITweener
     {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using PrideLor.Client.Common;
 using PrideLor.Client.Common.Messengers;
+using PrideLor.Client.Loader;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.DanceGroup;
 using PrideLor.Client.Logic.Role;
@@ -18,12 +19,21 @@ namespace Client.Tests
     {
         NetMsgObserver m_Logic = new NetMsgObserver();
         PlayerBase m_Me;
+        GameObject m_Scene;
+        FakeUnityLogic m_Fake;
 
         public DanceGroupUITests()
         {
             DanceGroupBigMamaLogic.CreateLogic(m_Logic).RegistNetMessage();
+            DanceGroupFairyLogic.CreateLogic(m_Logic).RegistNetMessage();
             MainCoroutine.InitMainCoroutine();
-            CommonLogicData.RegisteredUnityLogic(DispatchProxy.Create<IUnityLogic, FakeUnityLogic>());
+            IUnityLogic logic = DispatchProxy.Create<IUnityLogic, FakeUnityLogic>();
+            m_Fake = (FakeUnityLogic)(object)logic;
+            CommonLogicData.RegisteredUnityLogic(logic);
+            m_Scene = new GameObject("scene");
+            m_Scene.AddComponent<CSceneBehaviour>();
+            m_Scene.AddComponent<FairyOperation>();
+            DanceGroupFairyData.ClearAllData();
             m_Me = new GameObject("me").AddComponent<PlayerBase>();
             m_Me.RoleAttr = new PlayerAttr { RoleID = 7, RoleName = "Ann", CurLineName = "Line 2" };
             CommonLogicData.MainPlayer = m_Me;
@@ -38,6 +48,7 @@ namespace Client.Tests
         {
             UIMgr.DestoryAllUI();
             UnityEngine.Object.Destroy(m_Me.gameObject);
+            UnityEngine.Object.Destroy(m_Scene);
             CommonLogicData.MainPlayer = null;
         }
 
@@ -54,6 +65,11 @@ namespace Client.Tests
         {
             PropertyInfo observer = typeof(NetMonoBehaviour).GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic);
             Assert.True(((NetMsgObserver)observer.GetValue(wnd)).ProcessMsg(msg));
+        }
+
+        void ReceiveInLogic<T>(NetWriteBuffer body) where T : GameMsgBase, new()
+        {
+            Assert.True(m_Logic.ProcessMsg(Decode<T>(body)));
         }
 
         static T Decode<T>(NetWriteBuffer body) where T : GameMsgBase, new()
@@ -208,6 +224,156 @@ namespace Client.Tests
             Messenger.RemoveListener("BIGMAMA_GUIDE_SHOWHELP", onHelp);
             Assert.Equal(1, heard);
             Assert.False(Active(wnd, "Rule"));
+        }
+
+        void Enter(byte state, int curLevel, int left, byte guideStep)
+        {
+            m_Logic.ProcessMsg(Decode<GameMsg_S2C_EnterFairyLandRes>(Wire.Body(state, curLevel, 10, left, 5, true, guideStep)));
+            Seconds(0.2f);
+        }
+
+        [Fact]
+        public void EnteringTheFairyLandKeepsItsStateAndOpensTheFairyWindowOnItsScene()
+        {
+            using (Loopback server = new Loopback())
+            {
+                DanceGroupFairyData.RequestGoToFairy(new BackToWorldData());
+                server.Read(GameMsgType.MSG_C2S_EnterFairyLand);
+            }
+            Enter(1, 3, 2, 1);
+
+            Assert.Equal(FairyState.Start, DanceGroupFairyData.m_FairyState);
+            Assert.Equal(3, DanceGroupFairyData.m_nCurLevelId);
+            Assert.Equal(FairyGuideStep.OpenLevel, DanceGroupFairyData.m_CurGuideStep);
+            Assert.Equal("fairyland", SceneLoader.s_StageSceneName);
+            Assert.NotNull(m_Scene.GetComponent<FairyScene>());
+            Assert.Equal(PlayerStyleType.World, m_Me.CurrentStyle);
+            Assert.Equal(new[] { "ShowSwitching", "DestoryAllUIAsync", "ShowUIAsync", "HideSwitching" }, m_Fake.m_Calls.ToArray());
+        }
+
+        [Fact(Skip = "DanceGroupFairyCtrl comes into the build with MainLogic (BackToWorld, RequestRecharge)")]
+        public void FairyWindowGuidesToTheLevelBuysTimesAndFindsARoom()
+        {
+            Enter(1, 3, 0, 1);
+            FairyOperation map = m_Scene.GetComponent<FairyOperation>();
+            using (Loopback server = new Loopback())
+            {
+                UIWnd wnd = Open<UIWnd>(UIFlag.ui_dancegroup_fairy);
+                Assert.Equal("Challenges left: 0/5", Text(wnd, "Main/ChallengeCount"));
+                Assert.True(Active(wnd, "Guide/OpenLevel") && Active(wnd, "Main/LastRank/Tip"));
+
+                map.ClickLevel(3);
+                Assert.Equal(3, server.Read(GameMsgType.MSG_C2S_FairyLandChapterInfo).GetInt());
+                Assert.True(Active(wnd, "Guide/Challenge"));
+                GameMsgBase level = Decode<GameMsg_S2C_FairyLevelInfo>(Wire.Body(3, (ushort)120, (byte)1, (byte)2, 9000u, 4000u));
+                m_Logic.ProcessMsg(level);
+                Receive(wnd, level);
+                Seconds(0.1f);
+                Assert.Equal("9000", Text(wnd, "Stage/Target"));
+
+                Click(wnd, "Main/AddCount");
+                server.Read(GameMsgType.MSG_C2S_FairyLandBuyChallengeTimes);
+                GameMsgBase buy = Decode<GameMsg_S2C_FairyBugChallenge>(Wire.Body((byte)2));
+                m_Logic.ProcessMsg(buy);
+                Receive(wnd, buy);
+                Assert.Equal(new[] { "You do not have enough money. Recharge now?", "You do not have enough money." }, TipsBoxMgr.s_Boxes.ConvertAll(b => b.m_strContent));
+
+                Click(wnd, "Stage/Start");
+                Assert.Equal(0, server.Read(GameMsgType.MSG_C2S_GetFairyLandRoomList).GetUShort());
+                Click(wnd, "Lobby/Create");
+                Assert.True(server.Read(GameMsgType.MSG_C2S_CreateFairyLandRoom).GetBool());
+                Click(wnd, "Lobby/Find");
+                wnd.transform.Find("Input/Field").GetComponent<UIInput>().text = "42";
+                Click(wnd, "Input/OK");
+                Assert.Equal(42u, server.Read(GameMsgType.MSG_C2S_EnterFairyLandRoom).GetUInt());
+
+                map.DragLevels(2);
+                Seconds(1.5f);
+                Assert.Equal(1f, wnd.transform.Find("ReturnCurLevel").GetComponent<UISprite>().color.a);
+                Click(wnd, "ReturnCurLevel");
+                Assert.Equal(3, map.ViewLevel);
+            }
+        }
+
+        [Fact]
+        public void FairyRankPartsMakeOneListOnlyWithTheLastPart()
+        {
+            ReceiveInLogic<GameMsg_S2C_FairyRank>(Wire.Body((byte)1, false, (ushort)1, "Ann", 900u));
+            Assert.Empty(DanceGroupFairyData.GetRankList(DanceGroupFairyRankType.LastScore));
+            ReceiveInLogic<GameMsg_S2C_FairyRank>(Wire.Body((byte)1, true, (ushort)1, "Bo", 800u));
+            ReceiveInLogic<GameMsg_S2C_FairyRank>(Wire.Body((byte)0, true, (ushort)1, "Cy", 700u));
+
+            DanceGroupFairyRank panel = new GameObject("rank").AddComponent<DanceGroupFairyRank>();
+            UILabel rows = panel.gameObject.AddComponent<UILabel>();
+            Fields.Set(panel, "m_LabelList", rows);
+            panel.RefreshRankList(DanceGroupFairyRankType.LastScore);
+            Assert.Equal("1 Ann 900\n2 Bo 800\n", rows.text);
+            Assert.Equal("Cy", DanceGroupFairyData.GetRankList(DanceGroupFairyRankType.CurScore)[0].m_strName);
+            UnityEngine.Object.Destroy(panel.gameObject);
+        }
+
+        [Fact]
+        public void FairyGuideRunsItsStepsOnceAndRestartsOnlyByReGuide()
+        {
+            List<FairyGuideStep> steps = new List<FairyGuideStep>();
+            DanceGroupFairyData.ReGuide();
+            for (int i = 0; i < 5; i++)
+            {
+                steps.Add(DanceGroupFairyData.m_CurGuideStep);
+                DanceGroupFairyData.NextGuideStep();
+            }
+            Assert.Equal(new[] { FairyGuideStep.OpenLevel, FairyGuideStep.Challenge, FairyGuideStep.CreateTeam, FairyGuideStep.OpenStorage, FairyGuideStep.NONE }, steps);
+            Assert.Equal(FairyGuideStep.NONE, DanceGroupFairyData.m_CurGuideStep);
+        }
+
+        [Fact]
+        public void FairyChallengeTimesScoresAndChargeOfferFollowTheServer()
+        {
+            Enter(1, 3, 1, 0);
+            int offers = 0;
+            DanceGroupFairyData.BuyChallengeTimes(() => offers++);
+            ReceiveInLogic<GameMsg_S2C_FairyBugChallenge>(Wire.Body((byte)0));
+            ReceiveInLogic<GameMsg_S2C_FairyBugChallenge>(Wire.Body((byte)2));
+            DanceGroupFairyData.BuyChallengeTimes(() => offers++);
+            ReceiveInLogic<GameMsg_S2C_FairyBugChallenge>(Wire.Body((byte)2));
+            ReceiveInLogic<GameMsg_S2C_FairyBugChallenge>(Wire.Body((byte)2));
+            Assert.Equal(1, offers);
+
+            ReceiveInLogic<GameMsg_S2C_FairyResetZero>(Wire.Body());
+            Assert.Equal(5, DanceGroupFairyData.GetLeftChallege());
+            ReceiveInLogic<GameMsg_S2C_FairyLevelInfo>(Wire.Body(3, (ushort)120, (byte)1, (byte)2, 9000u, 4000u));
+            Assert.Equal(4000u, DanceGroupFairyData.m_nCurLevelScore);
+            ReceiveInLogic<GameMsg_S2C_FairyCurrentChapterNotify>(Wire.Body(3));
+            Assert.Equal(4000u, DanceGroupFairyData.m_nCurLevelScore);
+            ReceiveInLogic<GameMsg_S2C_FairyCurrentChapterNotify>(Wire.Body(4));
+            Assert.Equal(0u, DanceGroupFairyData.m_nCurLevelScore);
+            Assert.Equal(120, DanceGroupFairyData.m_CurSongId);
+
+            ReceiveInLogic<GameMsg_S2C_FairyRankConfig>(Wire.Body("Top ten win."));
+            DanceGroupFairyData.ClearFairyData();
+            Assert.Equal("Top ten win.", DanceGroupFairyData.m_StrRankRule);
+            Assert.Equal(FairyState.NotStart, DanceGroupFairyData.m_FairyState);
+            DanceGroupFairyData.ClearAllData();
+            Assert.Equal(string.Empty, DanceGroupFairyData.m_StrRankRule);
+        }
+
+        [Fact]
+        public void FairyMapStaysWithinItsLevelsAndSaysWhenTheViewLeftTheCurrentOne()
+        {
+            FairyOperation map = m_Scene.GetComponent<FairyOperation>();
+            List<bool> shown = new List<bool>();
+            List<int> clicked = new List<int>();
+            map.Init(3, 5, clicked.Add, shown.Add);
+            map.DragLevels(-7);
+            int low = map.ViewLevel;
+            map.DragLevels(9);
+            int high = map.ViewLevel;
+            map.DragLevels(-2);
+            map.ClickLevel(2);
+
+            Assert.Equal(new[] { 1, 5 }, new[] { low, high });
+            Assert.Equal(new[] { true, true, false }, shown);
+            Assert.Equal(new[] { 2 }, clicked);
         }
     }
 }

@@ -7,5 +7,6 @@ namespace PrideLor.Client.Common
     {
         DanceGroupCeremony,
         NewDivorce,
+        Recharge,
     }
 }

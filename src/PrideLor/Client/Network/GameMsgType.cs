@@ -400,5 +400,16 @@ namespace PrideLor.Client.Network
         MSG_C2S_RequestBigMamaStageInfo,
         MSG_C2S_RequestGetBigMamaReward,
         MSG_C2S_RequestFightBigMama,
+        MSG_C2S_EnterFairyLand,
+        MSG_C2S_GetFairyLandRoomList,
+        MSG_C2S_FairyLandChapterInfo,
+        MSG_C2S_FairyLandRank,
+        MSG_C2S_FairyLandRankConfig,
+        MSG_C2S_FairyLandStorageBoxInfo,
+        MSG_C2S_FairyLandBuyChallengeTimes,
+        MSG_C2S_FairyLandReward,
+        MSG_C2S_CreateFairyLandRoom,
+        MSG_C2S_EnterFairyLandRoom,
+        MSG_S2C_EnterFairyLandRes,
     }
 }

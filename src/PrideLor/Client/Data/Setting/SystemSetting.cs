@@ -15,6 +15,11 @@ namespace PrideLor.Client.Data.Setting
             get { return GetSetting("WWWDownLoadOpen") == "1"; }
         }
 
+        public static bool IsOpenCharge()
+        {
+            return GetSetting("OpenCharge") == "1";
+        }
+
         private static string GetSetting(string strKey)
         {
             if (s_Settings == null)

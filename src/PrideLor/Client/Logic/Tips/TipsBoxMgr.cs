@@ -10,7 +10,7 @@ namespace PrideLor.Client.Logic.Tips
     {
         public class TipsBoxInfo
         {
-            public string m_strTitle;
+            public string m_strYesText;
             public string m_strContent;
             public CallBKNoData m_YesCallback;
             public CallBKNoData m_NoCallback;
@@ -31,17 +31,20 @@ namespace PrideLor.Client.Logic.Tips
 
         public static void ShowYesNoTipsBox(string content, CallBKNoData yesCallback)
         {
-            ShowYesNoTipsBox(string.Empty, content, yesCallback, null);
+            ShowYesNoTipsBox(content, string.Empty, yesCallback, null);
         }
 
         public static void ShowYesNoTipsBox(string content, CallBKNoData yesCallback, CallBKNoData noCallback)
         {
-            ShowYesNoTipsBox(string.Empty, content, yesCallback, noCallback);
+            ShowYesNoTipsBox(content, string.Empty, yesCallback, noCallback);
         }
 
-        public static void ShowYesNoTipsBox(string title, string content, CallBKNoData yesCallback, CallBKNoData noCallback)
+        /// <summary>
+        /// yesText names the yes button; empty keeps its usual name.
+        /// </summary>
+        public static void ShowYesNoTipsBox(string content, string yesText, CallBKNoData yesCallback, CallBKNoData noCallback)
         {
-            Show(new TipsBoxInfo { m_strTitle = title, m_strContent = content, m_YesCallback = yesCallback, m_NoCallback = noCallback, m_bYesNo = true });
+            Show(new TipsBoxInfo { m_strYesText = yesText, m_strContent = content, m_YesCallback = yesCallback, m_NoCallback = noCallback, m_bYesNo = true });
         }
 
         /// <summary>

@@ -1,0 +1,9 @@
+using PrideLor.Client.Common;
+
+/// <summary>
+/// What the chat window opens on: its channel.
+/// </summary>
+public class ChatWndParam
+{
+    public ChatChannel m_Channel = ChatChannel.Lobby;
+}

@@ -1,0 +1,42 @@
+using PrideLor.Client.Common;
+using UnityEngine;
+
+/// <summary>
+/// A one-line input box: its OK hands the typed text to the caller, which closes it when the text
+/// is good.
+/// </summary>
+public class DanceGroupFairyInput : MonoBehaviour
+{
+    [SerializeField]
+    private UILabel m_LabelTitle;
+
+    [SerializeField]
+    private UILabel m_LabelContent;
+
+    [SerializeField]
+    private UIInput m_Input;
+
+    private Callback<string> m_OnOK;
+
+    public void ShowInput(string title, string content, string defaultText, Callback<string> onOK)
+    {
+        m_LabelTitle.text = title;
+        m_LabelContent.text = content;
+        m_Input.text = defaultText;
+        m_OnOK = onOK;
+        gameObject.SetActive(true);
+    }
+
+    private void OnClickOK()
+    {
+        if (m_OnOK != null)
+        {
+            m_OnOK(m_Input.text);
+        }
+    }
+
+    private void OnClickCancel()
+    {
+        gameObject.SetActive(false);
+    }
+}

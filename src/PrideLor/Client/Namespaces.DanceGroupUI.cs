@@ -1,0 +1,1 @@
+namespace PrideLor.Client.Logic.Character { }
