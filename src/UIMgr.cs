@@ -146,6 +146,12 @@ public static class UIMgr
         GameObject go = (GameObject)Object.Instantiate(prefab);
         go.name = uiFlag.ToString();
         wnd = go.GetComponent<UIWnd>();
+        if (wnd == null)
+        {
+            Debug.LogError("UIMgr, UI/" + uiFlag + " has no window script");
+            Object.Destroy(go);
+            return null;
+        }
         wnd.UIID = uiFlag;
         s_Windows[uiFlag] = wnd;
         return wnd;

@@ -3,6 +3,7 @@ public class UISprite : UIWidget
 {
     public UIAtlas atlas;
     public string spriteName = string.Empty;
+    public float fillAmount = 1f;
 
     /// <summary>
     /// Sizes the sprite to its pixels in the atlas; without the atlas or the sprite the size stays.

@@ -60,9 +60,16 @@ namespace Client.Tests
             NetworkMgr.InitNetwork();
             m_Server.Start();
             ServerSetting.ServerPort = ((IPEndPoint)m_Server.LocalEndpoint).Port;
-            NetworkMgr.ProcessNetwork();
-            NetworkMgr.SendMsg(new GameMsg_C2S_TShow_RequestFightData());
-            Until(GameMsgType.MSG_SYSTEM_Connect);
+            // A connect attempt an earlier test left running may answer first, and fail: ask again.
+            bool connected = false;
+            for (int attempt = 0; attempt < 3 && !connected; attempt++)
+            {
+                NetworkMgr.ProcessNetwork();
+                NetworkMgr.SendMsg(new GameMsg_C2S_TShow_RequestFightData());
+                GAMEMSG_SYSTEM_connect connect = (GAMEMSG_SYSTEM_connect)Until(GameMsgType.MSG_SYSTEM_Connect);
+                connected = connect.m_bSucceed;
+            }
+            Assert.True(connected);
             NetworkMgr.SendLoginMessage();
             m_Client = m_Server.AcceptTcpClient();
             m_Client.ReceiveTimeout = 5000;
@@ -70,19 +77,20 @@ namespace Client.Tests
             Read(GameMsgType.MSG_C2S_TShow_RequestFightData);
         }
 
-        static void Until(GameMsgType type)
+        static GameMsgBase Until(GameMsgType type)
         {
-            bool seen = false;
+            GameMsgBase seen = null;
             NetMsgObserver observer = new NetMsgObserver();
-            observer.AddNetMsgProcessor(type, m => seen = true);
+            observer.AddNetMsgProcessor(type, m => seen = m);
             NetworkMgr.AddObserver(observer);
-            for (int i = 0; i < 1000 && !seen; i++)
+            for (int i = 0; i < 1000 && seen == null; i++)
             {
                 NetworkMgr.ProcessNetwork();
                 System.Threading.Thread.Sleep(5);
             }
             NetworkMgr.RemoveObserver(observer);
-            Assert.True(seen);
+            Assert.NotNull(seen);
+            return seen;
         }
 
         public NetReadBuffer Read(GameMsgType type)

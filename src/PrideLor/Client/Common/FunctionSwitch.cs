@@ -8,5 +8,6 @@ namespace PrideLor.Client.Common
         DanceGroupCeremony,
         NewDivorce,
         Vehicle,
+        Recharge,
     }
 }
