@@ -1,2 +1,0 @@
-namespace PrideLor.DataFel { }
-namespace PrideLor.Client.Network.VIP { }

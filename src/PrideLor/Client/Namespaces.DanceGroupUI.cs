@@ -1,1 +1,0 @@
-namespace PrideLor.Client.Logic.Character { }

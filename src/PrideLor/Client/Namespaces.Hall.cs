@@ -1,2 +1,0 @@
-namespace PrideLor.Client.Logic.Global { }
-namespace PrideLor.Client.Network.Others { }

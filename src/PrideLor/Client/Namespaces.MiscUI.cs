@@ -1,2 +1,0 @@
-namespace PrideLor.Client.Network.Friend { }
-namespace PrideLor.Client.Network.VIP { }
