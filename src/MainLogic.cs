@@ -57,7 +57,6 @@ public partial class MainLogic : NetMonoBehaviour
 
     bool hasRecMallData = false;
     bool hasRecBlackData = false;
-    bool hasRecMyDanceGroupData = false;
     private float mUpdateLBSPosInterval;
 
     //设定福利活动开始引导强制进入福利的流程状态
