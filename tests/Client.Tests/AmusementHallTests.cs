@@ -39,8 +39,7 @@ namespace Client.Tests
         AmusementHall_Control Open(object exData)
         {
             UIMgr.ShowUISync(UIFlag.ui_amusementhall, exData);
-            IDictionary windows = (IDictionary)typeof(UIMgr).GetField("s_Windows", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            AmusementHall_Control hall = (AmusementHall_Control)windows[UIFlag.ui_amusementhall];
+            AmusementHall_Control hall = Wire.Window<AmusementHall_Control>(UIFlag.ui_amusementhall);
             m_Hall = hall.gameObject;
             EngineLoop.Step(0.02f);
             return hall;
@@ -49,8 +48,7 @@ namespace Client.Tests
         void Receive(AmusementHall_Control hall, GameMsgBase msg, NetWriteBuffer body)
         {
             msg.doDecode(Wire.Read(body));
-            PropertyInfo observer = typeof(NetMonoBehaviour).GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic);
-            Assert.True(((NetMsgObserver)observer.GetValue(hall)).ProcessMsg(msg));
+            Wire.Deliver(hall, msg);
             for (int i = 0; i < 10; i++)
             {
                 EngineLoop.Step(0.02f);

@@ -79,18 +79,6 @@ namespace Client.Tests
             Go(path).SendMessage("OnClick");
         }
 
-        static void Deliver(UIWnd wnd, GameMsgBase msg)
-        {
-            PropertyInfo observer = typeof(NetMonoBehaviour).GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic);
-            Assert.True(((NetMsgObserver)observer.GetValue(wnd)).ProcessMsg(msg));
-        }
-
-        static T Decode<T>(T msg, params object[] fields) where T : GameMsgBase
-        {
-            Assert.True(msg.doDecode(Wire.Read(Wire.Body(fields))));
-            return msg;
-        }
-
         static string LastTip()
         {
             return TipsBoxMgr.s_Boxes[TipsBoxMgr.s_Boxes.Count - 1].m_strContent;
@@ -139,9 +127,9 @@ namespace Client.Tests
                 Assert.Equal("abc1", change.GetPerfixString());
 
                 // The main logic stores the reply in the room data before the window refreshes.
-                GameMsg_S2C_ChangeAmusementRoomInfoSuc changed = Decode(new GameMsg_S2C_ChangeAmusementRoomInfoSuc(), "Party", "abc1", true);
+                GameMsg_S2C_ChangeAmusementRoomInfoSuc changed = Wire.Decode<GameMsg_S2C_ChangeAmusementRoomInfoSuc>("Party", "abc1", true);
                 AmusementData.ChangeAmusementRoomInfo(changed.m_NewName, changed.m_NewPwd, changed.m_HasPwd);
-                Deliver(wnd, changed);
+                Wire.Deliver(wnd, changed);
                 Assert.Equal("Party", Text("Top/Info/RoomName"));
                 Assert.True(Go("Top/Info/Lock").activeSelf);
 
@@ -194,20 +182,20 @@ namespace Client.Tests
             Assert.True(Go("RoomInfo").activeSelf);
             Assert.Equal("The password can only hold letters and digits.", LastTip());
 
-            Deliver(wnd, Decode(new GameMsg_S2C_DoAmusementActionFail(), "Amusement_RoomFull"));
+            Wire.Deliver(wnd, Wire.Decode<GameMsg_S2C_DoAmusementActionFail>("Amusement_RoomFull"));
             Assert.Equal("The room is full.", LastTip());
 
-            GameMsg_S2C_ChangeAmusementRoomHostSuc host = Decode(new GameMsg_S2C_ChangeAmusementRoomHostSuc(), 11u, 12u, "pwd");
+            GameMsg_S2C_ChangeAmusementRoomHostSuc host = Wire.Decode<GameMsg_S2C_ChangeAmusementRoomHostSuc>(11u, 12u, "pwd");
             AmusementData.DismissOldHost(host.m_OldHostID);
             AmusementData.PromoteNewHost(host.m_NewHostID, host.m_RoomPwd);
-            Deliver(wnd, host);
+            Wire.Deliver(wnd, host);
             Assert.False(AmusementData.m_IsHost);
             Assert.Equal(string.Empty, AmusementData.m_RoomPwd);
             Assert.False(Go("Top/Info/Password").activeSelf);
             Assert.False(Go("OffDevice/Invite").GetComponent<UIImageButton>().isEnabled);
 
             AmusementData.m_GuestList.RemoveAt(1);
-            Deliver(wnd, Decode(new GameMsg_S2C_QuitAmusementPlayer(), 12u, 11u, "pwd"));
+            Wire.Deliver(wnd, Wire.Decode<GameMsg_S2C_QuitAmusementPlayer>(12u, 11u, "pwd"));
             Assert.True(Go("Top/Info/Password").activeSelf);
             Assert.Equal("You are now the host of the room.", LastTip());
             Assert.Equal("1/8", Text("Top/Info/GuestCount"));
@@ -252,11 +240,11 @@ namespace Client.Tests
         [Fact]
         public void ActionRepliesDecodeTheParameterOfTheirType()
         {
-            GameMsg_S2C_DoAmusementActionSuc use = Decode(new GameMsg_S2C_DoAmusementActionSuc(), (byte)AmusementActionType.UseDevice, 12u, 4, (byte)1, 0, true);
+            GameMsg_S2C_DoAmusementActionSuc use = Wire.Decode<GameMsg_S2C_DoAmusementActionSuc>((byte)AmusementActionType.UseDevice, 12u, 4, (byte)1, 0, true);
             AmusementActionParam_UseItem param = (AmusementActionParam_UseItem)use.m_Param;
             Assert.Equal(4, param.m_ItemIndex);
             Assert.True(param.m_bIsInviter);
-            Assert.Null(Decode(new GameMsg_S2C_DoAmusementActionSuc(), (byte)AmusementActionType.CreateTimeEgg).m_Param);
+            Assert.Null(Wire.Decode<GameMsg_S2C_DoAmusementActionSuc>((byte)AmusementActionType.CreateTimeEgg).m_Param);
         }
     }
 }

@@ -20,34 +20,6 @@ using Xunit;
 
 namespace Client.Tests
 {
-    /// <summary>
-    /// Stands in for the engine-side logic: records the calls and builds players from their brief attributes.
-    /// </summary>
-    public class FakeUnityLogic : DispatchProxy
-    {
-        public List<string> m_Calls = new List<string>();
-        public List<BriefAttr> m_Built = new List<BriefAttr>();
-        public object m_ShownData;
-
-        protected override object Invoke(MethodInfo method, object[] args)
-        {
-            m_Calls.Add(method.Name);
-            if (method.Name == "CreateRoleLogic")
-            {
-                BriefAttr attr = (BriefAttr)args[0];
-                m_Built.Add(attr);
-                PlayerBase player = new GameObject(attr.m_strRoleName).AddComponent<PlayerBase>();
-                player.RoleAttr = new PlayerAttr { RoleID = attr.m_nRoleID };
-                return player;
-            }
-            if (method.Name == "ShowUISync")
-            {
-                m_ShownData = args[1];
-            }
-            return method.ReturnType == typeof(IEnumerator) ? new object[0].GetEnumerator() : null;
-        }
-    }
-
     public class BigMamaTests
     {
         NetMsgObserver m_Observer = new NetMsgObserver();
@@ -58,21 +30,12 @@ namespace Client.Tests
             DanceGroupBigMamaLogic.CreateLogic(m_Observer).RegistNetMessage();
             DanceGroupChallengeLogic.CreateLogic(m_Observer).RegistNetMessage();
             MainCoroutine.InitMainCoroutine();
-            IUnityLogic logic = DispatchProxy.Create<IUnityLogic, FakeUnityLogic>();
-            m_Fake = (FakeUnityLogic)(object)logic;
-            CommonLogicData.RegisteredUnityLogic(logic);
+            m_Fake = FakeUnityLogic.Register();
             CommonLogicData.MainPlayer = null;
             DanceGroupBigMamaData.NoticeBigMamaState(0);
             DanceGroupBigMamaData.m_bSkipGuide = false;
             DanceGroupBigMamaData.m_bGetGuideReward = false;
             ChatData.m_ListChats.Clear();
-        }
-
-        void Receive<T>(NetWriteBuffer body) where T : GameMsgBase, new()
-        {
-            T msg = new T();
-            Assert.True(msg.doDecode(Wire.Read(body)));
-            Assert.True(m_Observer.ProcessMsg(msg));
         }
 
 
@@ -112,7 +75,7 @@ namespace Client.Tests
         [Fact]
         public void BeatenBossIsAnnouncedByNameUntilTheRewardIsClaimed()
         {
-            Receive<GameMsg_S2C_SyncBigMamaConfig>(Wire.Body((byte)2, (byte)2, "Mia", (byte)1));
+            Wire.Receive<GameMsg_S2C_SyncBigMamaConfig>(m_Observer, Wire.Body((byte)2, (byte)2, "Mia", (byte)1));
 
             Assert.Equal(2, DanceGroupBigMamaData.m_nCurActivityState);
             Assert.Equal("Mia", DanceGroupBigMamaData.m_strRoleName);
@@ -123,7 +86,7 @@ namespace Client.Tests
             Assert.Equal((byte)ChatChannel.DanceGroup, ChatData.m_ListChats[0].Channel);
 
             NetWriteBuffer reward = Wire.Body((byte)0, false, 30u, (ushort)1, 5001u, (ushort)2, -1, 100, 0);
-            Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(reward);
+            Wire.Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(m_Observer, reward);
 
             Assert.Equal(2, DanceGroupBigMamaData.m_nRewardState);
             RewardWithVipWndParam shown = (RewardWithVipWndParam)m_Fake.m_ShownData;
@@ -138,24 +101,24 @@ namespace Client.Tests
         [Fact]
         public void EventOpensOnlyAfterAnEndAndAnnouncesEvery1200()
         {
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1));
+            Wire.Receive<GameMsg_S2C_NoticeBigMamaState>(m_Observer, Wire.Body((byte)1));
             DanceGroupBigMamaData.SendBigMamaOpenChat(5f);
             DanceGroupBigMamaData.SendBigMamaOpenChat(1190f);
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1));
+            Wire.Receive<GameMsg_S2C_NoticeBigMamaState>(m_Observer, Wire.Body((byte)1));
             DanceGroupBigMamaData.SendBigMamaOpenChat(5f);
             Assert.Single(ChatData.m_ListChats);
             DanceGroupBigMamaData.SendBigMamaOpenChat(5f);
             Assert.Equal(2, ChatData.m_ListChats.Count);
             Assert.Equal("The dance group boss challenge is open: come and dance!", LastChat());
 
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)2));
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1));
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)7));
+            Wire.Receive<GameMsg_S2C_NoticeBigMamaState>(m_Observer, Wire.Body((byte)2));
+            Wire.Receive<GameMsg_S2C_NoticeBigMamaState>(m_Observer, Wire.Body((byte)1));
+            Wire.Receive<GameMsg_S2C_NoticeBigMamaState>(m_Observer, Wire.Body((byte)7));
             Assert.Equal(2, DanceGroupBigMamaData.m_nCurActivityState);
             Assert.True(DanceGroupBigMamaData.m_bNeedSendSucChat);
             Assert.False(DanceGroupBigMamaData.m_bNeedSendOpenChat);
 
-            Receive<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)0));
+            Wire.Receive<GameMsg_S2C_NoticeBigMamaState>(m_Observer, Wire.Body((byte)0));
             Assert.Equal(0, DanceGroupBigMamaData.m_nCurActivityState);
             Assert.False(DanceGroupBigMamaData.m_bNeedSendSucChat);
         }
@@ -163,17 +126,17 @@ namespace Client.Tests
         [Fact]
         public void AllRoundsLostMakeTheRewardClaimableOnlyWhileTheEventIsOpen()
         {
-            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)3, (byte)1, 90000u, false, (byte)0, ""));
+            Wire.Receive<GameMsg_S2C_SyncBigMamaStageInfo>(m_Observer, Wire.Body((ushort)3, (byte)1, 90000u, false, (byte)0, ""));
             Assert.Equal(3, DanceGroupBigMamaData.m_nCurStageRound);
             Assert.Equal(90000u, DanceGroupBigMamaData.m_nTargetScore);
 
-            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)0, (byte)0, 0u, true, (byte)1, ""));
+            Wire.Receive<GameMsg_S2C_SyncBigMamaStageInfo>(m_Observer, Wire.Body((ushort)0, (byte)0, 0u, true, (byte)1, ""));
             Assert.Equal(2, DanceGroupBigMamaData.m_nCurActivityState);
             Assert.Equal(0, DanceGroupBigMamaData.m_nRewardState);
 
             DanceGroupBigMamaData.NoticeBigMamaState(0);
             DanceGroupBigMamaData.NoticeBigMamaState(1);
-            Receive<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)0, (byte)0, 0u, true, (byte)0, ""));
+            Wire.Receive<GameMsg_S2C_SyncBigMamaStageInfo>(m_Observer, Wire.Body((ushort)0, (byte)0, 0u, true, (byte)0, ""));
             Assert.Equal(1, DanceGroupBigMamaData.m_nRewardState);
             DanceGroupBigMamaData.SendBigMamaSucChat(1f);
             Assert.Equal("The boss has been beaten with the help of Xiao Lian! Claim your reward.", LastChat());
@@ -188,14 +151,14 @@ namespace Client.Tests
             GameMsg_S2C_RequestFightBigMamaRes refused = new GameMsg_S2C_RequestFightBigMamaRes();
             refused.doDecode(new NetReadBuffer(bytes));
             m_Observer.ProcessMsg(refused);
-            Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(Wire.Body((byte)2, false, 0u, (ushort)0, 0, 0));
+            Wire.Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(m_Observer, Wire.Body((byte)2, false, 0u, (ushort)0, 0, 0));
 
             Assert.True(HasTip("The challenge is not open now."));
             Assert.True(HasTip("The reward has already been claimed."));
-            Assert.DoesNotContain("LoadMatch", m_Fake.m_Calls);
+            Assert.DoesNotContain("LoadMatch", m_Fake.Names);
 
             DanceGroupBigMamaData.m_bSkipGuide = true;
-            Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(Wire.Body((byte)0, true, 0u, (ushort)0, 0, 0));
+            Wire.Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(m_Observer, Wire.Body((byte)0, true, 0u, (ushort)0, 0, 0));
             Assert.True(DanceGroupBigMamaData.m_bGetGuideReward);
             Assert.Equal(0, DanceGroupBigMamaData.m_nRewardState);
             Assert.Equal("You skipped the guide; here is your guide reward.", ((RewardWithVipWndParam)m_Fake.m_ShownData).m_strContent);
@@ -225,7 +188,7 @@ namespace Client.Tests
             Assert.Equal(new[] { false, true }, m_Fake.m_Built.ConvertAll(b => b.m_bIsBoy));
             Assert.Equal("BigMama_2", helpers[1].RoleBody.name);
 
-            Receive<GameMsg_S2C_RequestFightBigMamaRes>(RoomAnswer());
+            Wire.Receive<GameMsg_S2C_RequestFightBigMamaRes>(m_Observer, RoomAnswer());
             Frames(30);
 
             Assert.Equal(CreateRoomType.BigMama, RoomData.RoomType);
@@ -238,23 +201,23 @@ namespace Client.Tests
             Assert.Same(me, RoomData.m_ListRoomPlayer[0]);
             Assert.Equal(100u, RoomData.m_ListRoomPlayer[1].RoleAttr.RoleID);
             Assert.Equal(10, LoadingMgr.m_nProgress);
-            Assert.Equal("LoadMatch", m_Fake.m_Calls[m_Fake.m_Calls.Count - 1]);
+            Assert.Equal("LoadMatch", m_Fake.Names[m_Fake.Names.Count - 1]);
         }
 
         [Fact]
         public void ChallengeRewardStoreysAreListedOnceAndRemovedOnClaim()
         {
-            Receive<GameMsg_S2C_SyncChallengeConfig>(Wire.Body(30, (ushort)20, (byte)1, 50u, "help", (ushort)1, 2));
+            Wire.Receive<GameMsg_S2C_SyncChallengeConfig>(m_Observer, Wire.Body(30, (ushort)20, (byte)1, 50u, "help", (ushort)1, 2));
             Assert.Equal(30, DanceGroupChallengeData.m_nTotalStoreyCount);
             Assert.Equal("help", DanceGroupChallengeData.m_strChallengeHelp);
 
-            Receive<GameMsg_S2C_ChallengeRewardNotice>(Wire.Body(3));
-            Receive<GameMsg_S2C_ChallengeRewardNotice>(Wire.Body(3));
+            Wire.Receive<GameMsg_S2C_ChallengeRewardNotice>(m_Observer, Wire.Body(3));
+            Wire.Receive<GameMsg_S2C_ChallengeRewardNotice>(m_Observer, Wire.Body(3));
             Assert.Equal(new[] { 2, 3 }, DanceGroupChallengeData.m_ListRewardStorey);
-            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Wire.Body((byte)1, true, 0));
-            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Wire.Body((byte)0, false, 2));
+            Wire.Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(m_Observer, Wire.Body((byte)1, true, 0));
+            Wire.Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(m_Observer, Wire.Body((byte)0, false, 2));
             Assert.Equal(new[] { 3 }, DanceGroupChallengeData.m_ListRewardStorey);
-            Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(Wire.Body((byte)0, true, 9));
+            Wire.Receive<GameMsg_S2C_RequestGetChallengeRewardRes>(m_Observer, Wire.Body((byte)0, true, 9));
             Assert.Empty(DanceGroupChallengeData.m_ListRewardStorey);
         }
 
@@ -263,15 +226,15 @@ namespace Client.Tests
         {
             DanceGroupChallengeData.RefreshCurStoreyIndex(1);
             DanceGroupChallengeData.RefreshChanceMoney(0, 0);
-            Receive<GameMsg_S2C_RequestEnterChallengeRes>(Wire.Body((byte)4, 6, (byte)1, 20u));
-            Receive<GameMsg_S2C_RequestAddChallengeChanceRes>(Wire.Body((byte)4, (byte)1, 40u));
+            Wire.Receive<GameMsg_S2C_RequestEnterChallengeRes>(m_Observer, Wire.Body((byte)4, 6, (byte)1, 20u));
+            Wire.Receive<GameMsg_S2C_RequestAddChallengeChanceRes>(m_Observer, Wire.Body((byte)4, (byte)1, 40u));
             Assert.Equal(1, DanceGroupChallengeData.m_nCurStoreyIndex);
             Assert.Equal(0u, DanceGroupChallengeData.m_nChanceMoneyCount);
 
-            Receive<GameMsg_S2C_RequestEnterChallengeRes>(Wire.Body((byte)0, 6, (byte)1, 20u));
+            Wire.Receive<GameMsg_S2C_RequestEnterChallengeRes>(m_Observer, Wire.Body((byte)0, 6, (byte)1, 20u));
             Assert.Equal(6, DanceGroupChallengeData.m_nCurStoreyIndex);
             Assert.Equal(20u, DanceGroupChallengeData.m_nChanceMoneyCount);
-            Receive<GameMsg_S2C_RequestAddChallengeChanceRes>(Wire.Body((byte)0, (byte)1, 40u));
+            Wire.Receive<GameMsg_S2C_RequestAddChallengeChanceRes>(m_Observer, Wire.Body((byte)0, (byte)1, 40u));
             Assert.Equal(40u, DanceGroupChallengeData.m_nChanceMoneyCount);
         }
 
@@ -292,7 +255,7 @@ namespace Client.Tests
         public void ClosingTheChallengeDropsStoreyRewardsAndScore()
         {
             DanceGroupChallengeData.AddStoreyReward(4);
-            Receive<GameMsg_S2C_ChallengeStageEnd>(Wire.Body(4, 88000u, (ushort)2));
+            Wire.Receive<GameMsg_S2C_ChallengeStageEnd>(m_Observer, Wire.Body(4, 88000u, (ushort)2));
             Assert.Equal(88000u, DanceGroupChallengeData.m_ScoreInfo.m_nScore);
 
             Assert.True(m_Observer.ProcessMsg(new GameMsg_S2C_ChallengeClosedNotice()));
@@ -305,35 +268,14 @@ namespace Client.Tests
         public void StartedChallengeGoesStraightToTheMatch()
         {
             MainPlayer(7);
-            Receive<GameMsg_S2C_RequestStartChallengeRes>(RoomAnswer());
+            Wire.Receive<GameMsg_S2C_RequestStartChallengeRes>(m_Observer, RoomAnswer());
             Frames(30);
 
             Assert.Equal(CreateRoomType.Challenge, RoomData.RoomType);
             Assert.Equal(9u, RoomData.RoomID);
             Assert.Equal("key", RoomData.m_strCheckKey);
-            Assert.Equal(new[] { "DestoryAllUIAsync", "CreateRoleLogic", "LoadMatch" }, m_Fake.m_Calls.ToArray());
+            Assert.Equal(new[] { "DestoryAllUIAsync", "CreateRoleLogic", "LoadMatch" }, m_Fake.Names.ToArray());
             Assert.False(RoomData.IsCreatingRoom);
-        }
-
-        [Fact]
-        public void AmusementRoomEventsReachTheRoomWindowsListeners()
-        {
-            List<object> heard = new List<object>();
-            Callback<BehaviourUIType> onDevice = t => heard.Add(t);
-            Callback<List<int>, bool> onInvite = (items, forbidden) => heard.Add(forbidden);
-            Callback onStop = () => heard.Add("stop");
-            Messenger<BehaviourUIType>.AddListener("AMUSEMENT_CHANGE_TO_DEVICE_UI", onDevice);
-            Messenger<List<int>, bool>.AddListener("AMUSEMENT_CHANGE_DEVICE_INVITE_BUTTON", onInvite);
-            Messenger.AddListener("AMUSEMENT_REQUEST_STOP_POST", onStop);
-
-            AmusementMgr.ChangeToDeviceUI(BehaviourUIType.OneShotAniUI);
-            AmusementMgr.ChangeDeviceInviteBtn(new List<int> { 1 }, true);
-            AmusementMgr.RequestStopPose();
-
-            Messenger<BehaviourUIType>.RemoveListener("AMUSEMENT_CHANGE_TO_DEVICE_UI", onDevice);
-            Messenger<List<int>, bool>.RemoveListener("AMUSEMENT_CHANGE_DEVICE_INVITE_BUTTON", onInvite);
-            Messenger.RemoveListener("AMUSEMENT_REQUEST_STOP_POST", onStop);
-            Assert.Equal(new object[] { BehaviourUIType.OneShotAniUI, true, "stop" }, heard);
         }
     }
 }

@@ -22,18 +22,6 @@ using Xunit;
 
 namespace Client.Tests
 {
-    // Builds catwalk dancers on the object the scene gives, as the engine-side logic does.
-    public class CatWalkUnityLogic : DispatchProxy
-    {
-        protected override object Invoke(MethodInfo method, object[] args)
-        {
-            BriefAttr attr = (BriefAttr)args[1];
-            PlayerBase player = ((GameObject)args[0]).AddComponent<PlayerBase>();
-            player.RoleAttr = new PlayerAttr { RoleID = attr.m_nRoleID, IsBoy = attr.m_bIsBoy };
-            return player;
-        }
-    }
-
     // Records the messages a scene sends to a player or to the behaviour handler.
     public class SceneRecorder : MonoBehaviour
     {
@@ -46,81 +34,6 @@ namespace Client.Tests
         void RequestSyncMoveInfo() { m_Calls.Add("Sync"); }
         void PrepareUseAmusementItem(BehaviourUIType type) { m_Calls.Add("Prepare:" + type); }
         void FinishUseAmusementItem() { m_Calls.Add("Finish"); }
-    }
-
-    // A loopback game server NetworkMgr is connected to for one test, and disconnected from after.
-    sealed class Loopback : IDisposable
-    {
-        TcpListener m_Server = new TcpListener(IPAddress.Loopback, 0);
-        TcpClient m_Client;
-        BinaryReader m_Reader;
-
-        public Loopback()
-        {
-            NetworkMgr.InitNetwork();
-            m_Server.Start();
-            ServerSetting.ServerPort = ((IPEndPoint)m_Server.LocalEndpoint).Port;
-            // A connect attempt an earlier test left running may answer first, and fail: ask again.
-            bool connected = false;
-            for (int attempt = 0; attempt < 3 && !connected; attempt++)
-            {
-                NetworkMgr.ProcessNetwork();
-                NetworkMgr.SendMsg(new GameMsg_C2S_TShow_RequestFightData());
-                GAMEMSG_SYSTEM_connect connect = (GAMEMSG_SYSTEM_connect)Until(GameMsgType.MSG_SYSTEM_Connect);
-                connected = connect.m_bSucceed;
-            }
-            Assert.True(connected);
-            NetworkMgr.SendLoginMessage();
-            m_Client = m_Server.AcceptTcpClient();
-            m_Client.ReceiveTimeout = 5000;
-            m_Reader = new BinaryReader(m_Client.GetStream());
-            Read(GameMsgType.MSG_C2S_TShow_RequestFightData);
-        }
-
-        static GameMsgBase Until(GameMsgType type)
-        {
-            GameMsgBase seen = null;
-            NetMsgObserver observer = new NetMsgObserver();
-            observer.AddNetMsgProcessor(type, m => seen = m);
-            NetworkMgr.AddObserver(observer);
-            for (int i = 0; i < 1000 && seen == null; i++)
-            {
-                NetworkMgr.ProcessNetwork();
-                System.Threading.Thread.Sleep(5);
-            }
-            NetworkMgr.RemoveObserver(observer);
-            Assert.NotNull(seen);
-            return seen;
-        }
-
-        public NetReadBuffer Read(GameMsgType type)
-        {
-            ushort length = m_Reader.ReadUInt16();
-            Assert.Equal((ushort)type, m_Reader.ReadUInt16());
-            return new NetReadBuffer(m_Reader.ReadBytes(length - 2));
-        }
-
-        public void Send(GameMsgType type, params object[] fields)
-        {
-            NetWriteBuffer body = new NetWriteBuffer();
-            body.PutUShort((ushort)type);
-            foreach (object field in fields)
-            {
-                if (field is uint) body.PutUInt((uint)field);
-                else body.PutByte((byte)field);
-            }
-            byte[] bytes = body.ToArray();
-            m_Client.GetStream().Write(BitConverter.GetBytes((ushort)bytes.Length), 0, 2);
-            m_Client.GetStream().Write(bytes, 0, bytes.Length);
-            Until(type);
-        }
-
-        public void Dispose()
-        {
-            m_Client.Close();
-            m_Server.Stop();
-            Until(GameMsgType.MSG_SYSTEM_Disconnect);
-        }
     }
 
     public class CatWalkSceneTests
@@ -207,7 +120,7 @@ namespace Client.Tests
             CatWalkBattleData.SetPlayerLoadProgress(21, 100);
 
             MainCoroutine.InitMainCoroutine();
-            CommonLogicData.RegisteredUnityLogic(DispatchProxy.Create<IUnityLogic, CatWalkUnityLogic>());
+            FakeUnityLogic.Register();
             UIMgr.ShowUISync(UIFlag.ui_catwalkswitching);
             Transform root = Make<CSceneBehaviour>("catwalk").transform;
             m_Refs = root.gameObject.AddComponent<CatWalkSceneBehaviour>();

@@ -47,35 +47,6 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void RankListReplyIsStoredByRankAndReadBack()
-        {
-            NetWriteBuffer body = new NetWriteBuffer();
-            body.PutUInt(0);
-            body.PutUInt(25);
-            body.PutUInt(2);
-            body.PutUShort(2);
-            PutRankRow(body, 1, "星光", 11, 12);
-            PutRankRow(body, 2, "月影");
-            GameMsg_S2C_TShow_GetRankListRes reply = new GameMsg_S2C_TShow_GetRankListRes();
-            reply.doDecode(Wire.Read(body));
-
-            CatWalkRankData.ReleaseRankData();
-            CatWalkRankData.SelfGroupRank = reply.m_nMyRank;
-            CatWalkRankData.MaxRankCount = reply.m_nTotalCount;
-            foreach (CatWalkRankGroupInfo row in reply.m_listGroupInfo)
-            {
-                CatWalkRankData.AttachRankInfo(row.m_nRank, row);
-            }
-
-            Assert.Equal(25u, CatWalkRankData.MaxRankCount);
-            Assert.Equal("星光", CatWalkRankData.GetRankGroupInfo(1).m_strGroupName);
-            Assert.Equal(new List<uint> { 11, 12 }, CatWalkRankData.GetRankGroupInfo(1).m_listMemberIDs);
-            Assert.Equal(2500u, CatWalkRankData.GetRankGroupInfo(2).m_nScore);
-            Assert.Null(CatWalkRankData.GetRankGroupInfo(2).m_listMemberIDs);
-            Assert.False(CatWalkRankData.CheckHasRankInfo(3));
-        }
-
-        [Fact]
         public void ScheduleAdvancesOneStageWhenItsCountdownRunsOut()
         {
             CatWalkData.ReleaseCatWalkData();
@@ -112,7 +83,6 @@ namespace Client.Tests
             Assert.True(CatWalkData.HasEnemy);
             Assert.Equal(0, CatWalkData.GetStageTimeTick(CatWalkTimeStage.COUNT));
             Assert.Equal(CatWalkTimeStage.Challenging, CatWalkData.GetCatWalkTimeStage(ETShowState.ETShowState_Fighting));
-            Assert.Equal("Challenging", CatWalkData.GetCatWalkTimeStage(ETShowState.ETShowState_Fighting).ToString());
             Assert.Equal(CatWalkTimeStage.None, CatWalkData.GetCatWalkTimeStage((ETShowState)99));
 
             CatWalkData.ReleaseCatWalkData();

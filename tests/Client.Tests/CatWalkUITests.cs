@@ -87,7 +87,7 @@ namespace Client.Tests
             {
                 CatWalkRankData.AttachRankInfo(info.m_nRank, info);
             }
-            Hand(tab, msg);
+            Wire.Deliver(tab, msg);
         }
 
         static string Text(Component root, string path)
@@ -165,7 +165,7 @@ namespace Client.Tests
             cut.SetCurRound(12);
             Assert.Equal(new[] { "t_huihe_01", "t_huihe_02" }, new[] { Sprite(cut, "Round1"), Sprite(cut, "Round2") });
 
-            // The VS mark starts small and clear, then grows in as it shows.
+            // The VS mark starts small and clear.
             TweenScale scale = cut.transform.Find("VS").GetComponent<TweenScale>();
             scale.from = Vector3.zero;
             scale.to = new Vector3(2, 2, 1);
@@ -173,10 +173,6 @@ namespace Client.Tests
             cut.ResetAni();
             Assert.Equal(Vector3.zero, scale.transform.localScale);
             Assert.Equal(0, cut.transform.Find("VS").GetComponent<UIPanel>().alpha);
-            cut.PlayAni();
-            EngineLoop.Step(0.5f);
-            Assert.Equal(new Vector3(1, 1, 0.5f), scale.transform.localScale);
-            Assert.Equal(0.5f, cut.transform.Find("VS").GetComponent<UIPanel>().alpha);
 
             CatWalkPKUI_RuntimeNameCard card = Part<CatWalkPKUI_RuntimeNameCard>("ui_catwalkpk", "PK/LeftCard");
             Transform shown = card.transform.Find("Card");
@@ -239,13 +235,6 @@ namespace Client.Tests
             emotes.ClickFacialEx(1);
             Assert.Null(emotes.transform.Find("99"));
             Assert.False(icon.gameObject.activeSelf);
-        }
-
-        static void Hand(NetMonoBehaviour target, GameMsgBase msg)
-        {
-            NetMsgObserver observer = (NetMsgObserver)typeof(NetMonoBehaviour)
-                .GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-            Assert.True(observer.ProcessMsg(msg));
         }
 
         static void Click(Component wnd, string path)

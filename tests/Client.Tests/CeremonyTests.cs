@@ -25,42 +25,6 @@ using Xunit;
 
 namespace Client.Tests
 {
-    /// <summary>
-    /// Stands in for the engine-side logic of the ceremony switches: records each call with its
-    /// arguments, builds players, and gives the scene behaviours of the ceremony scenes.
-    /// </summary>
-    public class CeremonyUnityLogic : DispatchProxy
-    {
-        public List<KeyValuePair<string, object[]>> m_Calls = new List<KeyValuePair<string, object[]>>();
-        public GameObject m_Scene = new GameObject("scene");
-
-        protected override object Invoke(MethodInfo method, object[] args)
-        {
-            m_Calls.Add(new KeyValuePair<string, object[]>(method.Name, args));
-            if (method.Name == "CreateRoleLogic")
-            {
-                BriefAttr attr = (BriefAttr)args[0];
-                PlayerBase player = new GameObject(attr.m_strRoleName).AddComponent<PlayerBase>();
-                player.RoleAttr = new PlayerAttr { RoleID = attr.m_nRoleID, IsBoy = attr.m_bIsBoy };
-                return player;
-            }
-            if (method.Name == "AddCompent")
-            {
-                if ((ScenceType)args[0] == ScenceType.CeremonyOut_Scene)
-                {
-                    return m_Scene.GetComponent<OutScene>() ?? m_Scene.AddComponent<OutScene>();
-                }
-                return m_Scene.GetComponent<InScene>() ?? m_Scene.AddComponent<InScene>();
-            }
-            return method.ReturnType == typeof(IEnumerator) ? new object[0].GetEnumerator() : null;
-        }
-
-        public object[] Last(string name)
-        {
-            return m_Calls.Last(c => c.Key == name).Value;
-        }
-    }
-
     public class OutScene : ICeremonyOutScene
     {
         public List<string> m_Entered = new List<string>();
@@ -85,7 +49,7 @@ namespace Client.Tests
     public class CeremonyTests
     {
         NetMsgObserver m_Observer = new NetMsgObserver();
-        CeremonyUnityLogic m_Fake;
+        FakeUnityLogic m_Fake;
         GameObject m_MainLogic = new GameObject("MainLogic");
 
         public CeremonyTests()
@@ -94,9 +58,7 @@ namespace Client.Tests
             AnnouncementLogic.CreateLogic(m_Observer).RegistNetMessage();
             DancegroupCeremonyLogic.GetMainLogicObj(m_MainLogic);
             MainCoroutine.InitMainCoroutine();
-            IUnityLogic logic = DispatchProxy.Create<IUnityLogic, CeremonyUnityLogic>();
-            m_Fake = (CeremonyUnityLogic)(object)logic;
-            CommonLogicData.RegisteredUnityLogic(logic);
+            m_Fake = FakeUnityLogic.Register();
             PlayerBase main = new GameObject("me").AddComponent<PlayerBase>();
             main.RoleAttr = new PlayerAttr { RoleID = 7 };
             CommonLogicData.MainPlayer = main;
@@ -110,13 +72,6 @@ namespace Client.Tests
             AmusementData.m_RoomId = 0;
             MyWeddingRoomData.m_WeddingRoomId = 0;
             DanceGroupBigMamaData.m_bHadRoom = false;
-        }
-
-        void Receive<T>(params object[] fields) where T : GameMsgBase, new()
-        {
-            T msg = new T();
-            Assert.True(msg.doDecode(Wire.Read(Wire.Body(fields))));
-            Assert.True(m_Observer.ProcessMsg(msg));
         }
 
 
@@ -147,7 +102,7 @@ namespace Client.Tests
         [Fact]
         public void EnteringBuildsTheOutdoorRoomAndStartingMovesTheCeremonyIndoors()
         {
-            Receive<GameMsg_S2C_EnterCeremonyRes>(Room(0));
+            Wire.Receive<GameMsg_S2C_EnterCeremonyRes>(m_Observer, Room(0));
             Assert.True(DanceGroupCeremonyData.m_bIsCreatingRoom);
             Frames(5);
 
@@ -160,7 +115,7 @@ namespace Client.Tests
             Assert.Equal(UIFlag.ui_dancegroupceremonyroom, m_Fake.Last("ShowUIAsync")[0]);
             Assert.Equal("HideSwitching", m_Fake.m_Calls.Last().Key);
 
-            Receive<GameMsg_S2C_StartCeremonyRes>((byte)0, (ushort)1, 8u, 3);
+            Wire.Receive<GameMsg_S2C_StartCeremonyRes>(m_Observer, (byte)0, (ushort)1, 8u, 3);
             Assert.True(DanceGroupCeremonyData.m_bIsStartCeremony);
             Frames(5);
 
@@ -175,33 +130,33 @@ namespace Client.Tests
         [Fact]
         public void ConfigAndApplyCountSyncKeepTheirValues()
         {
-            Receive<GameMsg_S2C_SyncCeremonyConfig>(2, (byte)1, 50, 3, (byte)2, 10, 30);
+            Wire.Receive<GameMsg_S2C_SyncCeremonyConfig>(m_Observer, 2, (byte)1, 50, 3, (byte)2, 10, 30);
             Assert.Equal(30, DanceGroupCeremonyData.m_nPraiseCDTime);
             Assert.Equal(10, DanceGroupCeremonyData.m_nPraiseMoneyCount);
 
             MyDanceGroupData.m_HasDanceGroup = false;
             MyDanceGroupData.m_MyGroupInfo = null;
-            Receive<GameMsg_S2C_SyncCermonyApplyTimes>(4);
+            Wire.Receive<GameMsg_S2C_SyncCermonyApplyTimes>(m_Observer, 4);
             MyDanceGroupData.m_HasDanceGroup = true;
             MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo();
-            Receive<GameMsg_S2C_SyncCermonyApplyTimes>(4);
+            Wire.Receive<GameMsg_S2C_SyncCermonyApplyTimes>(m_Observer, 4);
             Assert.Equal(4, MyDanceGroupData.m_MyGroupInfo.m_nCeremonyCount);
         }
 
         [Fact]
         public void StateNoticeIsQueuedOnlyWhenSwitchedOnOpenAndOutsideTheRoom()
         {
-            Receive<GameMsg_S2C_SyncCeremonyState>((byte)1, 3, "Line 3");
+            Wire.Receive<GameMsg_S2C_SyncCeremonyState>(m_Observer, (byte)1, 3, "Line 3");
             Assert.Equal(3, DanceGroupCeremonyData.m_nMyGroupCeremonyLineID);
             Assert.Equal("Line 3", DanceGroupCeremonyData.m_strMyGroupCeremonyLineName);
             SystemManager.SysMgr.m_FunctionStates[FunctionSwitch.DanceGroupCeremony] = true;
-            Receive<GameMsg_S2C_SyncCeremonyState>((byte)2, 3, "Line 3");
+            Wire.Receive<GameMsg_S2C_SyncCeremonyState>(m_Observer, (byte)2, 3, "Line 3");
             DanceGroupCeremonyData.m_bHasRoom = true;
-            Receive<GameMsg_S2C_SyncCeremonyState>((byte)1, 3, "Line 3");
+            Wire.Receive<GameMsg_S2C_SyncCeremonyState>(m_Observer, (byte)1, 3, "Line 3");
             Assert.Empty(MsgBoxData.m_ListMsgBoxInfo);
 
             DanceGroupCeremonyData.m_bHasRoom = false;
-            Receive<GameMsg_S2C_SyncCeremonyState>((byte)1, 3, "Line 3");
+            Wire.Receive<GameMsg_S2C_SyncCeremonyState>(m_Observer, (byte)1, 3, "Line 3");
             MsgBoxInfo info = MsgBoxData.m_ListMsgBoxInfo.Single();
             Assert.Equal("Dance group ceremony", info.m_strTitle);
             Assert.Same(m_MainLogic, info.m_Target);
@@ -222,9 +177,9 @@ namespace Client.Tests
             Assert.Equal("Leave the amusement room before going to the ceremony.", LastTip());
             Assert.Empty(MsgWaitMgr.s_WaitingTypes);
 
-            Receive<GameMsg_S2C_EnterCeremonyRes>((byte)2);
+            Wire.Receive<GameMsg_S2C_EnterCeremonyRes>(m_Observer, (byte)2);
             Assert.Equal("The ceremony room is full.", LastTip());
-            Receive<GameMsg_S2C_RefreshCeremonyRes>((byte)1);
+            Wire.Receive<GameMsg_S2C_RefreshCeremonyRes>(m_Observer, (byte)1);
             Assert.False(DanceGroupCeremonyData.m_bHasRoom);
             Assert.Empty(m_Fake.m_Calls);
         }
@@ -232,21 +187,21 @@ namespace Client.Tests
         [Fact]
         public void PlayersComingGoingRefreshedAndMadeRookiesFollowTheRoom()
         {
-            Receive<GameMsg_S2C_EnterCeremonyRes>(Room(0));
+            Wire.Receive<GameMsg_S2C_EnterCeremonyRes>(m_Observer, Room(0));
             Frames(5);
-            Receive<GameMsg_S2C_OtherPlayerEnterCeremony>(10u, "Cy", true, false);
-            Receive<GameMsg_S2C_OtherPlayerQuitCeremony>(9u);
+            Wire.Receive<GameMsg_S2C_OtherPlayerEnterCeremony>(m_Observer, 10u, "Cy", true, false);
+            Wire.Receive<GameMsg_S2C_OtherPlayerQuitCeremony>(m_Observer, 9u);
             Frames(2);
             Assert.Equal(new uint[] { 8, 10 }, Built());
 
-            Receive<GameMsg_S2C_RefreshCeremonyRes>((byte)0, (ushort)2, 7u, "me", false, false, 11u, "Di", false, false);
+            Wire.Receive<GameMsg_S2C_RefreshCeremonyRes>(m_Observer, (byte)0, (ushort)2, 7u, "me", false, false, 11u, "Di", false, false);
             Frames(2);
             Assert.Equal(new uint[] { 11 }, Built());
             Assert.Equal("True:11", m_Fake.m_Scene.GetComponent<OutScene>().m_Entered.Last());
 
-            Receive<GameMsg_S2C_SyncCeremonyRookie>(11u, true, 11u, "Di", false, false);
-            Receive<GameMsg_S2C_SyncCeremonyRookie>(12u, false, 12u, "Ed", true, false);
-            Receive<GameMsg_S2C_SyncCeremonyRookie>(13u, true, 13u, "Fa", false, false);
+            Wire.Receive<GameMsg_S2C_SyncCeremonyRookie>(m_Observer, 11u, true, 11u, "Di", false, false);
+            Wire.Receive<GameMsg_S2C_SyncCeremonyRookie>(m_Observer, 12u, false, 12u, "Ed", true, false);
+            Wire.Receive<GameMsg_S2C_SyncCeremonyRookie>(m_Observer, 13u, true, 13u, "Fa", false, false);
             Frames(2);
             Assert.Equal(new uint[] { 11, 13 }, Built());
             Assert.True(DanceGroupCeremonyData.m_CeremonyRoomInfo.m_ListPlayers.Where(p => p.m_nRoleId != 7).All(p => p.m_bIsRookie));
@@ -257,7 +212,7 @@ namespace Client.Tests
         {
             DanceGroupCeremonyData.m_bHasRoom = true;
             DanceGroupCeremonyData.m_bIsCreatingRoom = true;
-            Receive<GameMsg_S2C_StartCeremonyFail>((byte)1);
+            Wire.Receive<GameMsg_S2C_StartCeremonyFail>(m_Observer, (byte)1);
             Assert.Equal("Only the one who applied can start the ceremony.", LastTip());
             TipsBoxMgr.Answer(true);
             Frames(2);
@@ -268,9 +223,9 @@ namespace Client.Tests
             Assert.False(DanceGroupCeremonyData.m_bHasRoom);
             Assert.Equal(string.Empty, ((BackToWorldData)m_Fake.Last("BackToWorld")[1]).m_strTips);
 
-            Receive<GameMsg_S2C_EnterCeremonyRes>(Room(0));
+            Wire.Receive<GameMsg_S2C_EnterCeremonyRes>(m_Observer, Room(0));
             Frames(5);
-            Receive<GameMsg_S2C_QuitCeremonyRes>((byte)0, (byte)1, 8u, (byte)ECeremonyRoomQuitTo.QuitTo_World);
+            Wire.Receive<GameMsg_S2C_QuitCeremonyRes>(m_Observer, (byte)0, (byte)1, 8u, (byte)ECeremonyRoomQuitTo.QuitTo_World);
             Frames(2);
             Assert.Equal("Ann has asked you to leave the ceremony.", ((BackToWorldData)m_Fake.Last("BackToWorld")[1]).m_strTips);
             Assert.Equal(UIFlag.ui_world, m_Fake.Last("BackToWorld")[0]);
@@ -319,13 +274,13 @@ namespace Client.Tests
         [Fact]
         public void AnnouncementsPutHotOnesFirstKeepTheirOrderNumberAndAreReplacedWhole()
         {
-            Receive<GameMsg_S2C_UpdateAnnouncement>(4, (ushort)3, false, true, false);
+            Wire.Receive<GameMsg_S2C_UpdateAnnouncement>(m_Observer, 4, (ushort)3, false, true, false);
             Assert.Equal(4, AnnouncementData.AnnounceVersion);
             Assert.Equal((byte)2, AnnouncementData.ListAnnounce[0].m_nIndex);
             Assert.Equal(new byte[] { 1, 3 }, AnnouncementData.ListAnnounce.Skip(1).Select(a => a.m_nIndex).OrderBy(i => i));
             Assert.Equal((byte)2, AnnouncementData.ListHotAnnounce.Single().m_nIndex);
 
-            Receive<GameMsg_S2C_UpdateAnnouncement>(5, (ushort)0);
+            Wire.Receive<GameMsg_S2C_UpdateAnnouncement>(m_Observer, 5, (ushort)0);
             Assert.Equal(5, AnnouncementData.AnnounceVersion);
             Assert.Empty(AnnouncementData.ListAnnounce);
             Assert.Empty(AnnouncementData.ListHotAnnounce);

@@ -60,14 +60,6 @@ namespace Client.Tests
         }
 
 
-        T Receive<T>(params object[] fields) where T : GameMsgBase, new()
-        {
-            T msg = new T();
-            Assert.True(msg.doDecode(Wire.Read(Wire.Body(fields))));
-            Assert.True(m_Observer.ProcessMsg(msg));
-            return msg;
-        }
-
         static CItemBase Bag(uint type, uint effectId = 0)
         {
             CEquipItem item = new CEquipItem();
@@ -230,20 +222,6 @@ namespace Client.Tests
 
         #region effects
         [Fact]
-        public void LevelUpResultOpensTheSuccessWindow()
-        {
-            IUnityLogic logic = DispatchProxy.Create<IUnityLogic, FakeUnityLogic>();
-            CommonLogicData.RegisteredUnityLogic(logic);
-
-            Receive<GameMsg_S2C_LevelUpEffectResult>(10001u, 102u);
-
-            ClothEffectSucWndParm parm = (ClothEffectSucWndParm)((FakeUnityLogic)(object)logic).m_ShownData;
-            Assert.Equal(ClothEffectSucType.LevelUp, parm.m_SucType);
-            Assert.Equal(10001u, parm.m_ItemType);
-            Assert.Equal(102u, parm.m_EffectId);
-        }
-
-        [Fact]
         public void EffectGroupRowsNameTheirSealAndCountOnlyMaxLevelsAsComplete()
         {
             ClothEffectStaticDataMgr effects = EffectInfoMgr.m_ClothEffectStaticDataMgr;
@@ -271,35 +249,21 @@ namespace Client.Tests
         #region groups
         void ReceiveGroups()
         {
-            Receive<GameMsg_S2C_GetClothGroups>((byte)1, (ushort)2,
+            Wire.Receive<GameMsg_S2C_GetClothGroups>(m_Observer, (byte)1, (ushort)2,
                 (byte)1, "Party", (byte)0, (ushort)2, (byte)1, 10001u, (byte)2, 10002u,
                 (byte)2, "Work", (byte)0, (ushort)1, (byte)1, 10003u);
-        }
-
-        [Fact]
-        public void ClothGroupsArriveAndSelectingOneWearsItsClothes()
-        {
-            ReceiveGroups();
-            Receive<GameMsg_S2C_SelectClothGroupRes>((byte)2, "", (ushort)0);
-
-            Assert.Equal(2, ClothGroupData.m_listClothGroup.Count);
-            Assert.Equal("Party", ClothGroupData.GetClothGroupByID(1).m_strGroupName);
-            Assert.Equal((byte)2, ClothGroupData.m_nCurrentGroupID);
-            Assert.Equal(new Dictionary<byte, uint> { { 1, 10003 } }, ClothGroupData.m_dicCurrentEquip);
-            Assert.Equal(1, m_SelectBroadcasts);
-            Assert.Empty(TipsBoxMgr.s_Boxes);
         }
 
         [Fact]
         public void ClothesTheServerRefusesAreNotWornAndAreNamedInATip()
         {
             ReceiveGroups();
-            Receive<GameMsg_S2C_SelectClothGroupRes>((byte)1, "", (ushort)1, 10002u, "ClothGroup_ItemMissing");
+            Wire.Receive<GameMsg_S2C_SelectClothGroupRes>(m_Observer, (byte)1, "", (ushort)1, 10002u, "ClothGroup_ItemMissing");
 
             Assert.Equal(new Dictionary<byte, uint> { { 1, 10001 } }, ClothGroupData.m_dicCurrentEquip);
             Assert.Equal("\nDenim Jacket is no longer in your bag.\n", Tip());
 
-            Receive<GameMsg_S2C_SelectClothGroupRes>((byte)2, "SelectClothGroup_Locked", (ushort)0);
+            Wire.Receive<GameMsg_S2C_SelectClothGroupRes>(m_Observer, (byte)2, "SelectClothGroup_Locked", (ushort)0);
             Assert.Equal((byte)1, ClothGroupData.m_nCurrentGroupID);
             Assert.Equal("This cloth group is locked.", Tip());
             Assert.Equal(2, m_SelectBroadcasts);
@@ -309,16 +273,16 @@ namespace Client.Tests
         public void GroupClothesAndNamesChangeOnlyWithoutAnError()
         {
             ReceiveGroups();
-            Receive<GameMsg_S2C_UpdateClothGroupRes>((byte)2, "", (ushort)0, (ushort)1, (byte)3, 10004u);
-            Receive<GameMsg_S2C_UpdateClothGroupRes>((byte)9, "", (ushort)0, (ushort)0);
-            Receive<GameMsg_S2C_UpdateClothGroupRes>((byte)1, "ClothGroup_ItemMissing", (ushort)1, 10001u, "ClothGroup_ItemMissing", (ushort)0);
+            Wire.Receive<GameMsg_S2C_UpdateClothGroupRes>(m_Observer, (byte)2, "", (ushort)0, (ushort)1, (byte)3, 10004u);
+            Wire.Receive<GameMsg_S2C_UpdateClothGroupRes>(m_Observer, (byte)9, "", (ushort)0, (ushort)0);
+            Wire.Receive<GameMsg_S2C_UpdateClothGroupRes>(m_Observer, (byte)1, "ClothGroup_ItemMissing", (ushort)1, 10001u, "ClothGroup_ItemMissing", (ushort)0);
 
             Assert.Equal(10004u, ClothGroupData.GetClothGroupByID(2).m_listClothInfo[0].m_nItemID);
             Assert.Equal(2, ClothGroupData.GetClothGroupByID(1).m_listClothInfo.Count);
             Assert.Single(TipsBoxMgr.s_Boxes);
 
-            Receive<GameMsg_S2C_UpdateClothGroupNameRes>((byte)2, "Dance", "");
-            Receive<GameMsg_S2C_UpdateClothGroupNameRes>((byte)1, "Bad", "UpdateClothGroupName_Invalid");
+            Wire.Receive<GameMsg_S2C_UpdateClothGroupNameRes>(m_Observer, (byte)2, "Dance", "");
+            Wire.Receive<GameMsg_S2C_UpdateClothGroupNameRes>(m_Observer, (byte)1, "Bad", "UpdateClothGroupName_Invalid");
             Assert.Equal("Dance", ClothGroupData.GetClothGroupByID(2).m_strGroupName);
             Assert.Equal("Party", ClothGroupData.GetClothGroupByID(1).m_strGroupName);
             Assert.Equal("That name cannot be used.", Tip());

@@ -16,21 +16,6 @@ using Xunit;
 namespace Client.Tests
 {
     /// <summary>
-    /// Opens windows through UIMgr, as the engine-side logic does.
-    /// </summary>
-    public class WindowUnityLogic : DispatchProxy
-    {
-        protected override object Invoke(MethodInfo method, object[] args)
-        {
-            if (method.Name == "ShowUISync")
-            {
-                UIMgr.ShowUISync((UIFlag)args[0], args[1]);
-            }
-            return null;
-        }
-    }
-
-    /// <summary>
     /// Cloth attribute view, effect signs, the level-up stuff list and the effect success window.
     /// </summary>
     public class ClothUITests
@@ -60,7 +45,7 @@ namespace Client.Tests
         public void LevelUpResultOpensTheSuccessWindowWearingTheUpgradedPart()
         {
             PlayerBase player = MainPlayer(Cloth(10001, 3, 101));
-            CommonLogicData.RegisteredUnityLogic(DispatchProxy.Create<IUnityLogic, WindowUnityLogic>());
+            FakeUnityLogic.Register(true);
             NetMsgObserver obs = new NetMsgObserver();
             ClothEffectLogic.CreateLogic(obs).RegistNetMessage();
             GameMsg_S2C_LevelUpEffectResult msg = new GameMsg_S2C_LevelUpEffectResult();
@@ -76,7 +61,7 @@ namespace Client.Tests
             }
 
             Assert.True(UIMgr.IsUIShowing(UIFlag.ui_clotheffectsuc));
-            UIClothEffectSucCtrl wnd = (UIClothEffectSucCtrl)((Dictionary<UIFlag, UIWnd>)typeof(UIMgr).GetField("s_Windows", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[UIFlag.ui_clotheffectsuc];
+            UIClothEffectSucCtrl wnd = Wire.Window<UIClothEffectSucCtrl>(UIFlag.ui_clotheffectsuc);
             Assert.True(wnd.ReadyShow);
             Assert.True(wnd.transform.Find("LevelUp").gameObject.activeSelf);
             Assert.False(wnd.transform.Find("Replace").gameObject.activeSelf);

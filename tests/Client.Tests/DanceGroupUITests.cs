@@ -27,9 +27,7 @@ namespace Client.Tests
             DanceGroupBigMamaLogic.CreateLogic(m_Logic).RegistNetMessage();
             DanceGroupFairyLogic.CreateLogic(m_Logic).RegistNetMessage();
             MainCoroutine.InitMainCoroutine();
-            IUnityLogic logic = DispatchProxy.Create<IUnityLogic, FakeUnityLogic>();
-            m_Fake = (FakeUnityLogic)(object)logic;
-            CommonLogicData.RegisteredUnityLogic(logic);
+            m_Fake = FakeUnityLogic.Register();
             m_Scene = new GameObject("scene");
             m_Scene.AddComponent<CSceneBehaviour>();
             m_Scene.AddComponent<FairyOperation>();
@@ -55,28 +53,14 @@ namespace Client.Tests
         static T Open<T>(UIFlag flag) where T : UIWnd
         {
             UIMgr.ShowUISync(flag);
-            FieldInfo windows = typeof(UIMgr).GetField("s_Windows", BindingFlags.NonPublic | BindingFlags.Static);
-            T wnd = (T)((Dictionary<UIFlag, UIWnd>)windows.GetValue(null))[flag];
+            T wnd = Wire.Window<T>(flag);
             EngineLoop.Step(0.02f);
             return wnd;
         }
 
-        static void Receive(UIWnd wnd, GameMsgBase msg)
-        {
-            PropertyInfo observer = typeof(NetMonoBehaviour).GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic);
-            Assert.True(((NetMsgObserver)observer.GetValue(wnd)).ProcessMsg(msg));
-        }
-
         void ReceiveInLogic<T>(NetWriteBuffer body) where T : GameMsgBase, new()
         {
-            Assert.True(m_Logic.ProcessMsg(Decode<T>(body)));
-        }
-
-        static T Decode<T>(NetWriteBuffer body) where T : GameMsgBase, new()
-        {
-            T msg = new T();
-            Assert.True(msg.doDecode(Wire.Read(body)));
-            return msg;
+            Assert.True(m_Logic.ProcessMsg(Wire.Decode<T>(body)));
         }
 
         static void Click(Component wnd, string path)
@@ -111,7 +95,7 @@ namespace Client.Tests
         public void BigMamaRoomShowsTheBeatenBossAndClaimsTheGroupReward()
         {
             m_Me.RoleAttr.m_ListFinishedGuide.Add(GuideType.BigMamaComplete);
-            m_Logic.ProcessMsg(Decode<GameMsg_S2C_SyncBigMamaConfig>(Wire.Body((byte)2, (byte)2, "Mia", (byte)1)));
+            m_Logic.ProcessMsg(Wire.Decode<GameMsg_S2C_SyncBigMamaConfig>(Wire.Body((byte)2, (byte)2, "Mia", (byte)1)));
             using (Loopback server = new Loopback())
             {
                 DanceGroup_BigMamaRoomWnd wnd = Open<DanceGroup_BigMamaRoomWnd>(UIFlag.ui_dancegroupbigmama);
@@ -124,12 +108,12 @@ namespace Client.Tests
 
                 Click(wnd, "Reward");
                 server.Read(GameMsgType.MSG_C2S_RequestGetBigMamaReward);
-                GameMsgBase reply = Decode<GameMsg_S2C_RequestGetBigMamaRewardRes>(Wire.Body((byte)0, false, 0u, (ushort)0, 0, 0));
+                GameMsgBase reply = Wire.Decode<GameMsg_S2C_RequestGetBigMamaRewardRes>(Wire.Body((byte)0, false, 0u, (ushort)0, 0, 0));
                 m_Logic.ProcessMsg(reply);
-                Receive(wnd, reply);
+                Wire.Deliver(wnd, reply);
                 Assert.False(Enabled(wnd, "Reward") || Active(wnd, "Reward/Effect"));
 
-                Receive(wnd, Decode<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)0)));
+                Wire.Deliver(wnd, Wire.Decode<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)0)));
                 server.Read(GameMsgType.MSG_C2S_RequestBigMamaStageInfo);
             }
         }
@@ -180,19 +164,19 @@ namespace Client.Tests
                 DanceGroup_BigMamaRoomWnd wnd = Open<DanceGroup_BigMamaRoomWnd>(UIFlag.ui_dancegroupbigmama);
                 Assert.False(Active(wnd, "Reward") || Enabled(wnd, "Fight"));
 
-                m_Logic.ProcessMsg(Decode<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1)));
-                GameMsgBase stage = Decode<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)3, (byte)1, 90000u, false, (byte)0, ""));
+                m_Logic.ProcessMsg(Wire.Decode<GameMsg_S2C_NoticeBigMamaState>(Wire.Body((byte)1)));
+                GameMsgBase stage = Wire.Decode<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)3, (byte)1, 90000u, false, (byte)0, ""));
                 m_Logic.ProcessMsg(stage);
-                Receive(wnd, stage);
+                Wire.Deliver(wnd, stage);
                 Assert.Equal("90000", Text(wnd, "Announce/Target"));
                 Assert.True(Enabled(wnd, "Fight") && !Enabled(wnd, "Reward"));
                 CommonValue.PhoneOS = 2;
                 Click(wnd, "Fight");
                 Assert.Equal(2, server.Read(GameMsgType.MSG_C2S_RequestFightBigMama).GetByte());
 
-                GameMsgBase lost = Decode<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)0, (byte)0, 0u, true, (byte)0, ""));
+                GameMsgBase lost = Wire.Decode<GameMsg_S2C_SyncBigMamaStageInfo>(Wire.Body((ushort)0, (byte)0, 0u, true, (byte)0, ""));
                 m_Logic.ProcessMsg(lost);
-                Receive(wnd, lost);
+                Wire.Deliver(wnd, lost);
                 Click(wnd, "Reward");
                 Assert.Equal("Talk to Xiao Lian to claim your reward.", TipsBoxMgr.s_Boxes[0].m_strContent);
                 Click(wnd, "Fight");
@@ -228,7 +212,7 @@ namespace Client.Tests
 
         void Enter(byte state, int curLevel, int left, byte guideStep)
         {
-            m_Logic.ProcessMsg(Decode<GameMsg_S2C_EnterFairyLandRes>(Wire.Body(state, curLevel, 10, left, 5, true, guideStep)));
+            m_Logic.ProcessMsg(Wire.Decode<GameMsg_S2C_EnterFairyLandRes>(Wire.Body(state, curLevel, 10, left, 5, true, guideStep)));
             Seconds(0.2f);
         }
 
@@ -248,7 +232,7 @@ namespace Client.Tests
             Assert.Equal("fairyland", SceneLoader.s_StageSceneName);
             Assert.NotNull(m_Scene.GetComponent<FairyScene>());
             Assert.Equal(PlayerStyleType.World, m_Me.CurrentStyle);
-            Assert.Equal(new[] { "ShowSwitching", "DestoryAllUIAsync", "ShowUIAsync", "HideSwitching" }, m_Fake.m_Calls.ToArray());
+            Assert.Equal(new[] { "ShowSwitching", "DestoryAllUIAsync", "ShowUIAsync", "HideSwitching" }, m_Fake.Names.ToArray());
         }
 
         [Fact]

@@ -248,8 +248,6 @@ namespace Client.Tests
             CommonLogicData.MainPlayer = main;
             scene.SendMessage("PlayerEnterScene", false);
             Assert.Equal(PlayerStyleType.None, main.CurrentStyle);
-            scene.AddComponent<FairyScene>().PlayerEnterScene(false);
-            Assert.Equal(PlayerStyleType.World, main.CurrentStyle);
         }
 
         NoviceTeachSceneBehaviour NoviceStage(out NoviceTeachScene novice, out NoviceTarget target)

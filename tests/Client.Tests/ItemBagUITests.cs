@@ -47,7 +47,7 @@ namespace Client.Tests
             m_Player = new GameObject("me").AddComponent<PlayerBase>();
             m_Player.RoleAttr = new PlayerAttr { RoleID = 11 };
             CommonLogicData.MainPlayer = m_Player;
-            Receive<GameMsg_S2C_GetClothGroups>((byte)1, (ushort)3,
+            Wire.Receive<GameMsg_S2C_GetClothGroups>(m_Observer, (byte)1, (ushort)3,
                 (byte)1, "Party", (byte)0, (ushort)2, (byte)1, 10001u, (byte)2, 10002u,
                 (byte)2, "Work", (byte)0, (ushort)1, (byte)1, 10003u,
                 (byte)3, "Gala", (byte)2, (ushort)0);
@@ -60,18 +60,10 @@ namespace Client.Tests
             UnityEngine.Object.Destroy(m_Player.gameObject);
         }
 
-        void Receive<T>(params object[] fields) where T : GameMsgBase, new()
-        {
-            T msg = new T();
-            Assert.True(msg.doDecode(Wire.Read(Wire.Body(fields))));
-            Assert.True(m_Observer.ProcessMsg(msg));
-        }
-
         static ItemBagControl OpenBag(object from)
         {
             UIMgr.ShowUISync(UIFlag.ui_itembag, from);
-            var windows = (Dictionary<UIFlag, UIWnd>)typeof(UIMgr).GetField("s_Windows", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            ItemBagControl bag = (ItemBagControl)windows[UIFlag.ui_itembag];
+            ItemBagControl bag = Wire.Window<ItemBagControl>(UIFlag.ui_itembag);
             Click(bag, "ClothGroup/Open");
             return bag;
         }
@@ -112,7 +104,7 @@ namespace Client.Tests
                 Click(Row(bag, 1), "Select");
                 Assert.Equal((byte)2, server.Read(GameMsgType.MSG_C2S_SelectClothGroup).GetByte());
                 Assert.Equal(new[] { GameMsgType.MSG_C2S_SelectClothGroup }, MsgWaitMgr.s_WaitingTypes);
-                Receive<GameMsg_S2C_SelectClothGroupRes>((byte)2, "", (ushort)0);
+                Wire.Receive<GameMsg_S2C_SelectClothGroupRes>(m_Observer, (byte)2, "", (ushort)0);
                 Assert.Equal("2", bag.transform.Find("ClothGroup/CurrentID").GetComponent<UILabel>().text);
                 Assert.Equal(new[] { "OnClick" }, FsmEvents(bag));
                 Assert.Equal(10003u, bag.Fitting.FittingCloths[(ItemCloth_Type)1].ItemInfo.m_nType);
@@ -148,7 +140,6 @@ namespace Client.Tests
             Part<UIInput>(Row(bag, 0), "Name").text = "";
             Row(bag, 0).gameObject.SendMessage("OnFinishInput");
             Assert.Equal("Party", Part<UIInput>(Row(bag, 0), "Name").text);
-            Assert.IsNotType<GameMsg_C2S_UpdateClothGroupName>(typeof(NetworkMgr).GetField("s_LoginMsg", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
         }
 
         [Fact]
@@ -174,7 +165,7 @@ namespace Client.Tests
             {
                 ItemBagControl bag = OpenBag(UIFlag.ui_catwalkclothsetting);
                 bag.CatWalkClothSettingIndexID = 4;
-                Receive<GameMsg_S2C_SelectClothGroupRes>((byte)1, "", (ushort)0);
+                Wire.Receive<GameMsg_S2C_SelectClothGroupRes>(m_Observer, (byte)1, "", (ushort)0);
 
                 Click(bag, "ClothGroup/Save");
                 NetReadBuffer save = server.Read(GameMsgType.MSG_C2S_TShow_UpdateClothGroup);

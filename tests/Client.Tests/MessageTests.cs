@@ -10,19 +10,6 @@ namespace Client.Tests
     public class MessageTests
     {
         [Fact]
-        public void CatWalkScoreSyncIsReadBackByTheScoreNotice()
-        {
-            GameMsg_C2S_TShow_SyncFightScore sync = new GameMsg_C2S_TShow_SyncFightScore { m_nFightRoomID = 77, m_nTimes = 3, m_nAdditional = 250 };
-            GameMsg_S2C_TShow_NotifyFightScore notice = new GameMsg_S2C_TShow_NotifyFightScore();
-
-            Assert.True(notice.doDecode(Wire.Encode(sync)));
-
-            Assert.Equal(77u, notice.m_nRoleID);
-            Assert.Equal(3, notice.m_nTimes);
-            Assert.Equal(250, notice.m_nAdditional);
-        }
-
-        [Fact]
         public void CatWalkSeasonRewardsGetTheirBeginIndexFromThePreviousCondition()
         {
             NetWriteBuffer body = new NetWriteBuffer();

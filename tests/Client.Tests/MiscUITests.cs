@@ -68,17 +68,6 @@ namespace Client.Tests
             return screen.GetComponentsInChildren<ChatUI_ContentItem>().Where(i => i.transform.parent == screen.transform).ToList();
         }
 
-        static T Window<T>(UIFlag flag) where T : UIWnd
-        {
-            Dictionary<UIFlag, UIWnd> windows = (Dictionary<UIFlag, UIWnd>)typeof(UIMgr).GetField("s_Windows", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            return (T)windows[flag];
-        }
-
-        static NetMsgObserver ObserverOf(NetMonoBehaviour script)
-        {
-            return (NetMsgObserver)typeof(NetMonoBehaviour).GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(script);
-        }
-
         #region chat
         [Fact]
         public void ChatWindowShowsTheLobbyChatsWithMotionIcons()
@@ -253,7 +242,7 @@ namespace Client.Tests
             SystemManager.SysMgr.m_InvitationIsOpen = true;
             RecruitData.m_AcculumateRewardDic[1] = new BindInvCodeRewardInfo { m_nReceivedFlag = 1 };
             UIMgr.ShowUISync(UIFlag.ui_welfare);
-            Welfare_Control wnd = Window<Welfare_Control>(UIFlag.ui_welfare);
+            Welfare_Control wnd = Wire.Window<Welfare_Control>(UIFlag.ui_welfare);
             EngineLoop.Step(0.1f);
             EngineLoop.Step(0.1f);
 
@@ -262,7 +251,7 @@ namespace Client.Tests
             Assert.False(item.transform.Find("Loading").gameObject.activeSelf);
 
             RecruitData.m_AcculumateRewardDic[2] = new BindInvCodeRewardInfo { m_nReceivedFlag = 0 };
-            ObserverOf(wnd).ProcessMsg(new GameMsgBase(GameMsgType.MSG_S2C_GetInvitationInviterRewardSuc));
+            Wire.ObserverOf(wnd).ProcessMsg(new GameMsgBase(GameMsgType.MSG_S2C_GetInvitationInviterRewardSuc));
             Assert.True(item.transform.Find("State").gameObject.activeSelf);
             Assert.Single(wnd.GetComponentsInChildren<WelfareItem>(), i => i.transform.parent.name == "Grid");
 
@@ -274,7 +263,7 @@ namespace Client.Tests
             Assert.Equal(new[] { GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, GameMsgType.MSG_S2C_GetInvitationInviterInfoFail }, MsgWaitMgr.s_WaitingTypes);
 
             SystemManager.SysMgr.m_InvitationIsOpen = false;
-            ObserverOf(wnd).ProcessMsg(new GameMsgBase(GameMsgType.MSG_S2C_GetMonthCardRewardsSuc));
+            Wire.ObserverOf(wnd).ProcessMsg(new GameMsgBase(GameMsgType.MSG_S2C_GetMonthCardRewardsSuc));
             Assert.False(item.gameObject.activeSelf);
         }
 
@@ -286,7 +275,7 @@ namespace Client.Tests
             seal.mContent = "Thanks";
             seal.mListRewardElem.Add(new RewardItemElem { m_nItemID = 424242, m_nCount = 3 });
             UIMgr.ShowUISync(UIFlag.ui_exchangeseal);
-            ExchangeSeal_Ctrl wnd = Window<ExchangeSeal_Ctrl>(UIFlag.ui_exchangeseal);
+            ExchangeSeal_Ctrl wnd = Wire.Window<ExchangeSeal_Ctrl>(UIFlag.ui_exchangeseal);
 
             Assert.Equal("Seal", wnd.transform.Find("Title").GetComponent<UILabel>().text);
             Assert.Equal("424242 x3", wnd.transform.Find("Rewards/Items").GetComponent<UILabel>().text);

@@ -45,8 +45,7 @@ namespace Client.Tests
             while (itor.MoveNext())
             {
             }
-            FieldInfo windows = typeof(UIMgr).GetField("s_Windows", BindingFlags.NonPublic | BindingFlags.Static);
-            COsuControl wnd = (COsuControl)((Dictionary<UIFlag, UIWnd>)windows.GetValue(null))[UIFlag.ui_osu];
+            COsuControl wnd = Wire.Window<COsuControl>(UIFlag.ui_osu);
             for (int i = 0; i < 10 && !wnd.ReadyShow; i++)
             {
                 EngineLoop.Step(0.05f);
