@@ -86,6 +86,8 @@ namespace Client.Tests
             AmusementHall_Control hall = Open(UIFlag.ui_world);
             Assert.Equal(AmusementHallType.Normal, hall.HallType);
             Assert.Equal((ushort)0, m_Server.Read(GameMsgType.MSG_C2S_GetAmuseRoomList).GetUShort());
+            Receive(hall, new GameMsg_S2C_RequestAmusementRoomListRes(), Wire.Body((ushort)0, (ushort)0, (ushort)0));
+            Assert.Equal("1/1", Find<UILabel>("Bottom/Page").text);
 
             NetWriteBuffer body = Wire.Body((ushort)0, (ushort)8, (ushort)2);
             Room(body, 7, "Fun", true, 1, 0, 1, 2, 0, 0);
@@ -116,6 +118,8 @@ namespace Client.Tests
             Assert.Equal(7u, enter.GetUInt());
             Assert.Equal("abc", enter.GetPerfixString());
             Assert.False(m_Hall.transform.Find("Pwd").gameObject.activeSelf);
+            Receive(hall, new GameMsg_S2C_EnterAmusementRoomFail(), Wire.Body("Lobby_Page"));
+            Assert.Equal("{1}/{2}", TipsBoxMgr.s_Boxes[0].m_strContent);
 
             Click("Bottom/Find");
             Find<UIInput>("Find/Input").text = "42";
@@ -134,7 +138,7 @@ namespace Client.Tests
             Assert.Equal(string.Empty, create.GetPerfixString());
 
             Receive(hall, new GameMsg_S2C_RequestCreateAmusementRoomFail(), Wire.Body("Lobby_Page"));
-            Assert.Equal("{1}/{2}", TipsBoxMgr.s_Boxes[0].m_strContent);
+            Assert.Equal("{1}/{2}", TipsBoxMgr.s_Boxes[1].m_strContent);
         }
 
         [Fact]

@@ -83,6 +83,15 @@ namespace Client.Tests
             Assert.Equal("smile", motion.spriteName);
             Assert.Equal(8 * 24 + 12, motion.transform.localPosition.x);
             Assert.Equal(new Vector3(650, 24 + 1.5f, 0), row.GetComponent<BoxCollider>().size);
+
+            for (int i = 0; i < 25; i++)
+            {
+                Chat(ChatChannel.Lobby, "line " + i);
+            }
+            UIMgr.HideUI(UIFlag.ui_chat);
+            UIMgr.ShowUISync(UIFlag.ui_chat, ChatChannel.Lobby);
+            screen = ChatUI_Ctrl.Singletion.GetComponentInChildren<ChatUI_ScreenList>();
+            Assert.Equal(20, ShownRows(screen).Count);
         }
 
         [Fact]

@@ -102,6 +102,8 @@ namespace Client.Tests
             Assert.Equal(1, osu.OsuResult.AllComboCombo.Value);
             Assert.Contains("PlayAllCombo", allCombo.m_SentEvents);
             Assert.Equal("600", Part<UILabel>(wnd, "TopInfo/RoundMark").text);
+            osu.OnOperatorEnd(new GameObject("key"), new COsuOperator(EOSU_OPERATOR_TYPE.EOSU_OPERATOR_TYPE_CLICK, 0, 2.6f, Vector3.zero) { IsKeyBall = true }, BeatResultRank.None);
+            Assert.Equal(0, osu.OsuResult.AllComboCombo.Value);
 
             PlayTo(wnd, 5f);
             Assert.Equal("Final Round", roundFsm.FsmVariables.GetFsmString("RoundInfo").Value);
@@ -123,10 +125,12 @@ namespace Client.Tests
             COsuAnimation osu = Part<COsuAnimation>(wnd, "Osu");
             List<WrappedInt> ranks = osu.OsuResult.LatestRoundRank;
             float[] offsets = { 0f, 0.15f, -0.25f, 0.35f, -0.6f };
+            COsuCombo combo = Part<COsuCombo>(wnd, "Osu/Combo");
             for (int i = 0; i < offsets.Length; i++)
             {
                 PlayTo(wnd, 2 + i + offsets[i]);
                 Press(wnd, 2 + i);
+                Assert.Equal(i < 3 ? i + 1 : 0, combo.ComboCount);
             }
             PlayTo(wnd, 7.5f);
             BeatResultRank[] expected = { BeatResultRank.Perfect, BeatResultRank.Good, BeatResultRank.Cool, BeatResultRank.Bad, BeatResultRank.Miss, BeatResultRank.Miss };
