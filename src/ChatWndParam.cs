@@ -6,4 +6,6 @@ using PrideLor.Client.Common;
 public class ChatWndParam
 {
     public ChatChannel m_Channel = ChatChannel.Lobby;
+    public uint m_RoleId;
+    public string m_Name = string.Empty;
 }

@@ -6,5 +6,6 @@ namespace PrideLor.Client.Logic.MsgBox
     public enum MsgBoxInfoType
     {
         Message,
+        Function,
     }
 }

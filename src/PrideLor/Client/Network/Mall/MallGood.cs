@@ -1,4 +1,5 @@
 using PrideLor.Client.Data.Item;
+using PrideLor.Client.Data.StaticData;
 
 namespace PrideLor.Client.Network.Mall
 {
@@ -10,5 +11,11 @@ namespace PrideLor.Client.Network.Mall
         public uint m_nType;
         public CItemInfo m_ItemInfo;
         public uint m_nTopAttrValue;
+
+        public void doDecode(NetReadBuffer DataIn)
+        {
+            m_nType = DataIn.GetUInt();
+            m_ItemInfo = ItemDataMgr.GetByID(m_nType);
+        }
     }
 }

@@ -1,0 +1,8 @@
+namespace PrideLor.Client.Logic.Chat
+{
+    public enum ChatPrivateType : byte
+    {
+        None,
+        Whisper,
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrideLor.Client.Logic.Friend
+{
+    public enum FriendRelationType : byte
+    {
+        None,
+    }
+}

@@ -1,0 +1,8 @@
+namespace PrideLor.Client.Logic.Friend
+{
+    public enum FriendTempType : byte
+    {
+        ChatMate,
+        PlayMate,
+    }
+}

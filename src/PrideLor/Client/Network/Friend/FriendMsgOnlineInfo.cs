@@ -1,0 +1,6 @@
+namespace PrideLor.Client.Network.Friend
+{
+    public class FriendMsgOnlineInfo : FriendMsgInfo
+    {
+    }
+}

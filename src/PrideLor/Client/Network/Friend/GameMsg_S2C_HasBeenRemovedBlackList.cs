@@ -1,0 +1,23 @@
+namespace PrideLor.Client.Network.Friend
+{
+    public class GameMsg_S2C_HasBeenRemovedBlackList : GameMsgBase
+    {
+        public uint m_nRoleId;
+
+        public GameMsg_S2C_HasBeenRemovedBlackList()
+            : base(GameMsgType.MSG_S2C_HasBeenRemovedBlackList)
+        {
+        }
+
+        public override bool doDecode(NetReadBuffer DataIn)
+        {
+            m_nRoleId = DataIn.GetUInt();
+            return true;
+        }
+
+        public static GameMsgBase CreateMsg()
+        {
+            return new GameMsg_S2C_HasBeenRemovedBlackList();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace PrideLor.Client.Network.Friend
+{
+    public class GameMsg_S2C_RemoveFriendFail : GameMsgBase
+    {
+        public string m_strError = string.Empty;
+
+        public GameMsg_S2C_RemoveFriendFail()
+            : base(GameMsgType.MSG_S2C_RemoveFriendFail)
+        {
+        }
+
+        public override bool doDecode(NetReadBuffer DataIn)
+        {
+            m_strError = DataIn.GetPerfixString();
+            return true;
+        }
+
+        public static GameMsgBase CreateMsg()
+        {
+            return new GameMsg_S2C_RemoveFriendFail();
+        }
+    }
+}

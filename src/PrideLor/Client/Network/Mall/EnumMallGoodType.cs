@@ -1,0 +1,8 @@
+namespace PrideLor.Client.Network.Mall
+{
+    public enum EnumMallGoodType : byte
+    {
+        MallGoodType,
+        GoodTypeEnd,
+    }
+}

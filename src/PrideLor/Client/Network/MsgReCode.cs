@@ -1,0 +1,7 @@
+namespace PrideLor.Client.Network
+{
+    public enum MsgReCode : ushort
+    {
+        Success,
+    }
+}

@@ -1,0 +1,9 @@
+namespace PrideLor.Client.Network.Quest
+{
+    public enum EnumQuestState : byte
+    {
+        QuestNone,
+        QuestAccepted,
+        QuestCompleted,
+    }
+}

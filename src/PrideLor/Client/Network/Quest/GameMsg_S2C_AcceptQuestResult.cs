@@ -1,0 +1,25 @@
+namespace PrideLor.Client.Network.Quest
+{
+    public class GameMsg_S2C_AcceptQuestResult : GameMsgBase
+    {
+        public ushort m_nResult;
+        public ushort m_nQuestID;
+
+        public GameMsg_S2C_AcceptQuestResult()
+            : base(GameMsgType.MSG_S2C_AcceptQuestResult)
+        {
+        }
+
+        public override bool doDecode(NetReadBuffer DataIn)
+        {
+            m_nResult = DataIn.GetUShort();
+            m_nQuestID = DataIn.GetUShort();
+            return true;
+        }
+
+        public static GameMsgBase CreateMsg()
+        {
+            return new GameMsg_S2C_AcceptQuestResult();
+        }
+    }
+}
