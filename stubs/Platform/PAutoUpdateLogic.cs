@@ -1,9 +1,18 @@
 // Stand-in for the phone platform SDK bridge (PAutoUpdateLogic): the resource URL and the device's memory.
 using System;
 using PrideLor.Client.Data.Setting;
+using UnityEngine;
 
 public static class PAutoUpdateLogic
 {
+    /// <summary>
+    /// There is no full package to download here, so the package-downloaded reply never comes.
+    /// </summary>
+    public static void DownloadPackage()
+    {
+        Debug.Log("PAutoUpdateLogic, no package to download");
+    }
+
     public static string GetResDownLoadURL()
     {
         return ServerSetting.WWWDownLoadUrl;

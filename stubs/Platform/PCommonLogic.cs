@@ -1,7 +1,77 @@
-// Stand-in for the phone platform SDK bridge (PCommonLogic): there is no platform view here.
+// Stand-in for the phone platform SDK bridge (PCommonLogic): the Asia store's account service. Signing in
+// answers for the account named in Resources/Setting/PlatformSetting; there is no platform view here.
+using System;
+using System.Collections.Generic;
+using PrideLor.Client.Data.Setting;
+
 public static class PCommonLogic
 {
+    private static PCallback<string> s_LogoutCallback;
+
+    public static Platform_Type PlatformID
+    {
+        get { return Platform_Type.Asia; }
+    }
+
     public static void ClearUnusedView()
+    {
+    }
+
+    /// <summary>
+    /// Replies "puid&amp;@&amp;account&amp;@&amp;token&amp;@&amp;phone" with a new session token.
+    /// </summary>
+    public static void SendLoginMessage(PCallback<string> callback)
+    {
+        Dictionary<string, string> setting = ServerSetting.LoadSettingFile("Setting/PlatformSetting");
+        string accountName;
+        string puid;
+        string phone;
+        if (!setting.TryGetValue("AccountName", out accountName) || string.IsNullOrEmpty(accountName))
+        {
+            callback(string.Empty);
+            return;
+        }
+        if (!setting.TryGetValue("Puid", out puid))
+        {
+            puid = accountName;
+        }
+        setting.TryGetValue("Phone", out phone);
+        callback(puid + "&@&" + accountName + "&@&" + Guid.NewGuid().ToString("N") + "&@&" + (phone ?? string.Empty));
+    }
+
+    public static void SendLoginOutMessage(PCallback callback)
+    {
+        callback();
+    }
+
+    public static void OnMessageLogout(PCallback<string> callback)
+    {
+        s_LogoutCallback = callback;
+    }
+
+    public static void SendSwitchAccountMessage()
+    {
+        if (s_LogoutCallback != null)
+        {
+            s_LogoutCallback(string.Empty);
+        }
+    }
+
+    public static void RemoveAllMessageCallback()
+    {
+        s_LogoutCallback = null;
+    }
+
+    // Share, feedback and package-download replies never come from this stand-in.
+    public static void RegisterMessageCallback(PCallback<string> callback)
+    {
+    }
+
+    public static void GetFeedbackData(PCallback<string> callback)
+    {
+    }
+
+    public static void OnPackageDownloaded(PCallback<string> callback)
     {
     }
 }

@@ -51,5 +51,18 @@ namespace PrideLor.Client.Common
         /// </summary>
         public static string StaDataDir = Application.persistentDataPath + "/Data/";
         public static string InStaDataDir = "Resources/Data/";
+        public static string StaDataWWWDir = "file://" + StaDataDir;
+        public static string InStaDataWWWDir = "file://" + Application.streamingAssetsPath + "/Data/";
+
+        // Relative to the resource download URL.
+        public const string NetStaDataDir = "Data/";
+
+        public static string ConfDir = Application.persistentDataPath + "/Conf/";
+        public static string LogDir = Application.persistentDataPath + "/Log/";
+
+        public static Package_Type s_PackageType;
+        public static string PackageSize = string.Empty;
+
+        public static int ChargeVersion = 1;
     }
 }

@@ -441,5 +441,10 @@ namespace PrideLor.Client.Network
         MSG_C2S_CreateFairyLandRoom,
         MSG_C2S_EnterFairyLandRoom,
         MSG_S2C_EnterFairyLandRes,
+        MSG_ACCOUNT_Login,
+        MSG_C2S_GuestSignInfo,
+        MSG_C2S_SocialShare,
+        MSG_C2S_Msg_BugReport,
+        MSG_C2S_UploadChargeInfo,
     }
 }

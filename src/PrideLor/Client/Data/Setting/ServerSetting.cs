@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace PrideLor.Client.Data.Setting
@@ -14,32 +15,41 @@ namespace PrideLor.Client.Data.Setting
 
         public static void LoadServerSetting()
         {
-            TextAsset asset = Resources.Load("Setting/ServerSetting") as TextAsset;
+            foreach (KeyValuePair<string, string> pair in LoadSettingFile("Setting/ServerSetting"))
+            {
+                switch (pair.Key)
+                {
+                    case "ServerIP":
+                        ServerIP = pair.Value;
+                        break;
+                    case "ServerPort":
+                        ServerPort = int.Parse(pair.Value);
+                        break;
+                    case "WWWDownLoadUrl":
+                        WWWDownLoadUrl = pair.Value;
+                        break;
+                }
+            }
+        }
+
+        public static Dictionary<string, string> LoadSettingFile(string strPath)
+        {
+            Dictionary<string, string> settings = new Dictionary<string, string>();
+            TextAsset asset = Resources.Load(strPath) as TextAsset;
             if (asset == null)
             {
-                Debug.LogError("ServerSetting, Setting/ServerSetting is missing");
-                return;
+                Debug.LogError("ServerSetting, " + strPath + " is missing");
+                return settings;
             }
             foreach (string line in asset.text.Split('\n'))
             {
                 string[] pair = line.Trim().Split(new char[] { '=' }, 2);
-                if (pair.Length < 2)
+                if (pair.Length == 2)
                 {
-                    continue;
-                }
-                switch (pair[0])
-                {
-                    case "ServerIP":
-                        ServerIP = pair[1];
-                        break;
-                    case "ServerPort":
-                        ServerPort = int.Parse(pair[1]);
-                        break;
-                    case "WWWDownLoadUrl":
-                        WWWDownLoadUrl = pair[1];
-                        break;
+                    settings[pair[0]] = pair[1];
                 }
             }
+            return settings;
         }
     }
 }

@@ -1,0 +1,51 @@
+using System.Collections;
+
+namespace PrideLor.Client.Logic.Ress
+{
+    /// <summary>
+    /// The resources the client needs before any window: the UI's and the common windows'. Here the loaders
+    /// read each asset from Resources on its first use, so these steps only record what is ready.
+    /// </summary>
+    public static class ClientResourcesMgr
+    {
+        private static bool s_bUIResourceLoaded;
+        private static bool s_bCommonUILoaded;
+
+        public static bool AlreadyInitRequiredRes
+        {
+            get { return s_bUIResourceLoaded && s_bCommonUILoaded; }
+        }
+
+        public static void InitGameLoader()
+        {
+            s_bUIResourceLoaded = false;
+            s_bCommonUILoaded = false;
+        }
+
+        public static IEnumerator LoadUIResource()
+        {
+            s_bUIResourceLoaded = true;
+            yield break;
+        }
+
+        public static IEnumerator LoadCommonUI()
+        {
+            s_bCommonUILoaded = true;
+            yield break;
+        }
+
+        public static IEnumerator LoadClientResource()
+        {
+            IEnumerator itor = LoadUIResource();
+            while (itor.MoveNext())
+            {
+                yield return null;
+            }
+            itor = LoadCommonUI();
+            while (itor.MoveNext())
+            {
+                yield return null;
+            }
+        }
+    }
+}

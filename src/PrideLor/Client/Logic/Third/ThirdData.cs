@@ -1,0 +1,40 @@
+namespace PrideLor.Client.Logic.Third
+{
+    /// <summary>
+    /// The signed-in platform account: ids from the login request and the role's account and server.
+    /// </summary>
+    public static class ThirdData
+    {
+        public enum TencentPlatform
+        {
+            None,
+            QQ,
+            WeChat,
+        }
+
+        public enum UserType : byte
+        {
+            Normal = 0,
+            Tourist = 1,
+        }
+
+        public static string m_Pid = string.Empty;
+        public static string m_Puid = string.Empty;
+        public static string m_AccountName = string.Empty;
+        public static string m_AccountId = string.Empty;
+        public static string m_ServerId = string.Empty;
+        public static int m_LastServerId;
+        public static byte Adult;
+
+        public static UserType CurUserType { get; private set; }
+
+        /// <summary>
+        /// The platform sends the user type as its number; anything else counts as a normal user.
+        /// </summary>
+        public static void SetUserType(string userType)
+        {
+            byte value;
+            CurUserType = byte.TryParse(userType, out value) ? (UserType)value : UserType.Normal;
+        }
+    }
+}

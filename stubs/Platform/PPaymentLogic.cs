@@ -1,0 +1,12 @@
+// Stand-in for the phone platform SDK bridge (PPaymentLogic): the store's billing. Nothing is ever paid here,
+// so no purchase is reported and every licence or purchase check stays unpaid.
+public static class PPaymentLogic
+{
+    private static string s_PaymentString = string.Empty;
+
+    public static void SetPlatformPaymentStringTencent(string paymentString)
+    {
+        s_PaymentString = paymentString;
+        UnityEngine.Debug.Log("PPaymentLogic, payment string " + s_PaymentString);
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the phone platform SDK bridge (PShareLogic): there is no share service, so nothing is shared
+// and no share reply ever comes back.
+public static class PShareLogic
+{
+    public static void Share2MicroBlog(string filePath, string shareContent, string platform, string shareuiFlag)
+    {
+        UnityEngine.Debug.Log("PShareLogic, no share service for " + filePath);
+    }
+
+    public static void Share2WeChat(string filePath)
+    {
+        UnityEngine.Debug.Log("PShareLogic, no share service for " + filePath);
+    }
+}
