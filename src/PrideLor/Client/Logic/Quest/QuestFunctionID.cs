@@ -1,0 +1,10 @@
+namespace PrideLor.Client.Logic.Quest
+{
+    /// <summary>
+    /// Functions whose use a quest can count, sent with "QuestFunction".
+    /// </summary>
+    public enum QuestFunctionID : uint
+    {
+        FirstShare = 1,
+    }
+}
