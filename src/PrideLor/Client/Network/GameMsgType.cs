@@ -442,5 +442,10 @@ namespace PrideLor.Client.Network
         MSG_C2S_EnterFairyLandRoom,
         MSG_S2C_EnterFairyLandRes,
         MSG_C2S_InviteeResponse,
+        MSG_ACCOUNT_Login,
+        MSG_C2S_GuestSignInfo,
+        MSG_C2S_SocialShare,
+        MSG_C2S_Msg_BugReport,
+        MSG_C2S_UploadChargeInfo,
     }
 }
