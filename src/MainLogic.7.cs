@@ -77,13 +77,13 @@ public partial class MainLogic: NetMonoBehaviour
     {
         GameMsg_S2C_RequestCreateAmusementRoomSuc gameMsg_S2C_RequestCreateAmusementRoomSuc = (GameMsg_S2C_RequestCreateAmusementRoomSuc)msg;
         AmusementData.SerializeAmusementRoom(gameMsg_S2C_RequestCreateAmusementRoomSuc.m_RoomInfo);
-        MainCoroutine.mainCoroutine.StartCoroutine(this.SwitchToAmusement());
+        MainCoroutine.mainCoroutine.StartCoroutine(SwitchToAmusement());
     }
     private void OnEnterAmusementRoomCatWalk(GameMsgBase msg)
     {
         GameMsg_S2C_GroupAmuse_EnterRoomSuc gameMsg_S2C_GroupAmuse_EnterRoomSuc = (GameMsg_S2C_GroupAmuse_EnterRoomSuc)msg;
         AmusementData.SerializeAmusementRoom(AmusementRoomInfo.CreateAmusementRoomInfo(gameMsg_S2C_GroupAmuse_EnterRoomSuc.m_wholeInfo));
-        this.SwitchToCatWalkAmusement();
+        SwitchToCatWalkAmusement();
     }
     private void OnQuitAmusementRoomNormal(GameMsgBase msg)
     {
@@ -508,7 +508,7 @@ public partial class MainLogic: NetMonoBehaviour
                 }
             case 4:
                 {
-                    MainCoroutine.mainCoroutine.StartCoroutine(this.SwitchToAmusement(true));
+                    MainCoroutine.mainCoroutine.StartCoroutine(SwitchToAmusement(true));
                     break;
                 }
             default:

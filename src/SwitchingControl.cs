@@ -15,6 +15,12 @@ public class SwitchingControl : MonoBehaviour
         yield return null;
     }
 
+    public static IEnumerator ShowSwitching(bool bShowTips, PrideLor.Client.Logic.Loading.LoadingType loadingType)
+    {
+        Debug.Log("Switching for " + loadingType);
+        return ShowSwitching(bShowTips, 0);
+    }
+
     public static void HideSwitching()
     {
         if (s_bShowing)

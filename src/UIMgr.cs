@@ -86,13 +86,14 @@ public static class UIMgr
         yield break;
     }
 
-    public static void PrepareUIAsync(UIFlag uiFlag)
+    public static IEnumerator PrepareUIAsync(UIFlag uiFlag)
     {
         UIWnd wnd = LoadWnd(uiFlag);
         if (wnd != null && !s_Showing.Contains(uiFlag))
         {
             wnd.gameObject.SetActive(false);
         }
+        yield break;
     }
 
     public static void HideUI(UIFlag hideID)

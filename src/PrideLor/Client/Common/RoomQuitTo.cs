@@ -6,5 +6,6 @@ namespace PrideLor.Client.Common
     public enum RoomQuitTo : byte
     {
         CatWalkBackStage,
+        RQ_WORLD,
     }
 }

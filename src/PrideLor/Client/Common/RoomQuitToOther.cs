@@ -6,5 +6,6 @@ namespace PrideLor.Client.Common
     public enum RoomQuitToOther : byte
     {
         Unknown,
+        RQR_LoginSelectRole,
     }
 }

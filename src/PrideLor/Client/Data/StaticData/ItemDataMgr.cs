@@ -44,5 +44,11 @@ namespace PrideLor.Client.Data.StaticData
             CItemInfo found;
             return s_DicItem.TryGetValue(nItemID, out found) ? found : null;
         }
+
+        public static void AddItem(CItemInfo info)
+        {
+            GetByID(info.m_nType); // loads the table first, so the extension item is not lost
+            s_DicItem[info.m_nType] = info;
+        }
     }
 }

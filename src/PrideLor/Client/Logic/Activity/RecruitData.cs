@@ -9,5 +9,28 @@ namespace PrideLor.Client.Logic.Activity
     public static class RecruitData
     {
         public static Dictionary<byte, BindInvCodeRewardInfo> m_AcculumateRewardDic = new Dictionary<byte, BindInvCodeRewardInfo>();
+        public static Dictionary<byte, BindInvCodeRewardInfo> m_CycleRewardDic = new Dictionary<byte, BindInvCodeRewardInfo>();
+        public static string m_strInvitationCode = string.Empty;
+        public static uint m_nInviteeCount = 0;
+
+        public static void SerializableRecruit(GameMsg_S2C_GetInvitationInviterInfoSuc msg)
+        {
+            m_strInvitationCode = msg.m_strInvitationCode;
+            m_nInviteeCount = msg.m_nInviteeCount;
+            m_AcculumateRewardDic = new Dictionary<byte, BindInvCodeRewardInfo>(msg.m_AcculumateRewards);
+            m_CycleRewardDic = new Dictionary<byte, BindInvCodeRewardInfo>(msg.m_CycleRewards);
+        }
+
+        public static void UpdateRewardInfo(RecruitRewardType type, byte level, RecruitRewardFlag flag)
+        {
+            Dictionary<byte, BindInvCodeRewardInfo> rewards = type == RecruitRewardType.RecruitRewardType_ALL ? m_AcculumateRewardDic : m_CycleRewardDic;
+            BindInvCodeRewardInfo info;
+            if (!rewards.TryGetValue(level, out info))
+            {
+                info = new BindInvCodeRewardInfo();
+                rewards[level] = info;
+            }
+            info.m_nReceivedFlag = (byte)flag;
+        }
     }
 }

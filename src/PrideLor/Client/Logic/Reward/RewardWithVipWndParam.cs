@@ -19,5 +19,11 @@ namespace PrideLor.Client.Logic.Reward
             m_strContent = content;
             m_nShowSource = showSource;
         }
+
+        public void SetReward(List<RewardItem> rewards)
+        {
+            m_ListRewards.Clear();
+            m_ListRewards.AddRange(rewards);
+        }
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using PrideLor.Client.Network;
+
 namespace PrideLor.Client.Logic.VIP
 {
     /// <summary>
@@ -14,5 +17,8 @@ namespace PrideLor.Client.Logic.VIP
         /// Horn messages of this level carry a text effect.
         /// </summary>
         public bool m_bSpeakerFontEffe;
+
+        public int m_nMoney;
+        public List<RewardItemElem> m_listItem = new List<RewardItemElem>();
     }
 }

@@ -5,7 +5,7 @@ namespace PrideLor.Client.Logic.VIP
 {
     /// <summary>
     /// The VIP privilege table, read once from Resources/Data/VIPPrivilege ("level=catwalk cloth
-    /// groups[,horn text effect 0 or 1]" lines).
+    /// groups[,horn text effect 0 or 1[,level-up money[,item:count...]]]" lines).
     /// </summary>
     public class VIPData
     {
@@ -95,6 +95,12 @@ namespace PrideLor.Client.Logic.VIP
                             CVIPPrivilegeInfo info = new CVIPPrivilegeInfo();
                             info.m_nMaxCatWalkClothCount = byte.Parse(values[0]);
                             info.m_bSpeakerFontEffe = values.Length > 1 && values[1] == "1";
+                            info.m_nMoney = values.Length > 2 ? int.Parse(values[2]) : 0;
+                            for (int i = 3; i < values.Length; ++i)
+                            {
+                                string[] item = values[i].Split(':');
+                                info.m_listItem.Add(new PrideLor.Client.Network.RewardItemElem { m_nItemID = uint.Parse(item[0]), m_nCount = ushort.Parse(item[1]), m_nMatune = -1 });
+                            }
                             m_dicPrivilege[int.Parse(pair[0])] = info;
                         }
                     }

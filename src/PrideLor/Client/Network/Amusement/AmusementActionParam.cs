@@ -31,12 +31,16 @@ namespace PrideLor.Client.Network.Amusement
                     return new AmusementActionParam_StopUseItem();
                 case AmusementActionType.InviteDevice:
                     return new AmusementActionParam_Invite();
+                case AmusementActionType.RequestDevice:
+                    return new AmusementActionParam_GetRequest();
                 case AmusementActionType.ResponseDevice:
                     return new AmusementActionParam_Response();
                 case AmusementActionType.Pose:
                     return new AmusementActionParam_Pose();
                 case AmusementActionType.StopPose:
                     return new AmusementActionParam_StopPose();
+                case AmusementActionType.GetTimeEggGiftList:
+                    return new AmusementActionParam_GetTimeEggGiftList();
                 case AmusementActionType.OpenTimeEgg:
                     return new AmusementActionParam_OpenTimeEgg();
             }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using PrideLor.Client.Common;
 
 namespace PrideLor.Client.Network.Amusement
@@ -8,6 +9,15 @@ namespace PrideLor.Client.Network.Amusement
     public class AmusementActionParam_OpenTimeEgg : AmusementActionParam
     {
         public byte m_bOpenType;
+        public uint m_nSelfID;
+        public uint m_nPartnerID;
+        public string m_strPartnerName = string.Empty;
+        public string m_strWords = string.Empty;
+        public int m_nFixedMoneyReward;
+        public int m_nExtraMoneyReward;
+        public List<RewardItemElem> m_listFixedReward = new List<RewardItemElem>();
+        public List<RewardItemElem> m_listExtraReward = new List<RewardItemElem>();
+        public List<RewardItemElem> m_listGiftReward = new List<RewardItemElem>();
 
         public override byte ActionType
         {
@@ -22,6 +32,27 @@ namespace PrideLor.Client.Network.Amusement
         public override void doDecode(NetReadBuffer DataIn)
         {
             m_bOpenType = DataIn.GetByte();
+            m_nSelfID = DataIn.GetUInt();
+            m_nPartnerID = DataIn.GetUInt();
+            m_strPartnerName = DataIn.GetPerfixString();
+            m_strWords = DataIn.GetPerfixString();
+            m_nFixedMoneyReward = DataIn.GetInt();
+            m_nExtraMoneyReward = DataIn.GetInt();
+            DecodeRewards(DataIn, m_listFixedReward);
+            DecodeRewards(DataIn, m_listExtraReward);
+            DecodeRewards(DataIn, m_listGiftReward);
+        }
+
+        private static void DecodeRewards(NetReadBuffer DataIn, List<RewardItemElem> rewards)
+        {
+            rewards.Clear();
+            ushort count = DataIn.GetUShort();
+            for (int i = 0; i < count; ++i)
+            {
+                RewardItemElem reward = new RewardItemElem();
+                reward.doDecode(DataIn);
+                rewards.Add(reward);
+            }
         }
     }
 }

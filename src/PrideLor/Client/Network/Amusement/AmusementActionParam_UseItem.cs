@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using PrideLor.Client.Common;
 
 namespace PrideLor.Client.Network.Amusement
@@ -12,6 +13,7 @@ namespace PrideLor.Client.Network.Amusement
         public byte m_PartnerType;
         public float m_Duration;
         public bool m_bIsInviter;
+        public List<RewardItemElem> mListCost = new List<RewardItemElem>();
 
         public override byte ActionType
         {
@@ -25,6 +27,14 @@ namespace PrideLor.Client.Network.Amusement
             m_PartnerType = DataIn.GetByte();
             m_Duration = DataIn.GetFloat();
             m_bIsInviter = DataIn.GetBool();
+            mListCost.Clear();
+            ushort count = DataIn.GetUShort();
+            for (int i = 0; i < count; ++i)
+            {
+                RewardItemElem cost = new RewardItemElem();
+                cost.doDecode(DataIn);
+                mListCost.Add(cost);
+            }
         }
     }
 }

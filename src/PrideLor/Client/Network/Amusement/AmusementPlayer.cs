@@ -14,5 +14,17 @@ namespace PrideLor.Client.Network.Amusement
         public float m_fPosZ;
         public float m_fOrient;
         public bool m_IsInviter;
+
+        public void doDecode(NetReadBuffer DataIn)
+        {
+            m_RoleId = DataIn.GetUInt();
+            m_RoleName = DataIn.GetPerfixString();
+            m_RoleSex = DataIn.GetByte();
+            m_fPosX = DataIn.GetFloat();
+            m_fPosY = DataIn.GetFloat();
+            m_fPosZ = DataIn.GetFloat();
+            m_fOrient = DataIn.GetFloat();
+            m_IsInviter = DataIn.GetBool();
+        }
     }
 }

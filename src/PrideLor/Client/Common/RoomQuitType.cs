@@ -1,0 +1,7 @@
+namespace PrideLor.Client.Common
+{
+    public enum RoomQuitType : byte
+    {
+        RQT_Normal,
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+
+namespace PrideLor.Client.Data.StaticData
+{
+    public class CMusicInfoManager
+    {
+        private static CMusicInfoManager s_MusicDataMgr;
+
+        public List<uint> m_BoardMusic = new List<uint>();
+
+        public static CMusicInfoManager MusicDataMgr
+        {
+            get
+            {
+                if (s_MusicDataMgr == null)
+                {
+                    s_MusicDataMgr = new CMusicInfoManager();
+                }
+                return s_MusicDataMgr;
+            }
+        }
+
+        public void DestoryBoard()
+        {
+            m_BoardMusic.Clear();
+        }
+    }
+}

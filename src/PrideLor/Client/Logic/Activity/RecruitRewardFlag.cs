@@ -1,0 +1,8 @@
+namespace PrideLor.Client.Logic.Activity
+{
+    public enum RecruitRewardFlag : byte
+    {
+        CanReward,
+        HaveReward,
+    }
+}

@@ -1,0 +1,8 @@
+namespace PrideLor.Client.Logic.Activity
+{
+    public enum RecruitRewardType : byte
+    {
+        RecruitRewardType_ALL,
+        RecruitRewardType_Cycle,
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrideLor.Client.Logic.Loading
+{
+    public enum LoadingType : byte
+    {
+        TransferRoom,
+    }
+}
