@@ -447,5 +447,8 @@ namespace PrideLor.Client.Network
         MSG_C2S_SocialShare,
         MSG_C2S_Msg_BugReport,
         MSG_C2S_UploadChargeInfo,
+        MSG_C2S_RequestMyDanceGroup,
+        MSG_C2S_RequestVipExtraReward,
+        MSG_C2S_TShow_Enter,
     }
 }
