@@ -240,7 +240,7 @@ namespace Client.Tests
         [Fact]
         public void ActionRepliesDecodeTheParameterOfTheirType()
         {
-            GameMsg_S2C_DoAmusementActionSuc use = Wire.Decode<GameMsg_S2C_DoAmusementActionSuc>((byte)AmusementActionType.UseDevice, 12u, 4, (byte)1, 0, true);
+            GameMsg_S2C_DoAmusementActionSuc use = Wire.Decode<GameMsg_S2C_DoAmusementActionSuc>((byte)AmusementActionType.UseDevice, 12u, 4, (byte)1, 0, true, (ushort)0);
             AmusementActionParam_UseItem param = (AmusementActionParam_UseItem)use.m_Param;
             Assert.Equal(4, param.m_ItemIndex);
             Assert.True(param.m_bIsInviter);
