@@ -13,5 +13,10 @@ namespace PrideLor.Client.Logic.Divorce
         {
             m_SmallRoleId = DataIn.GetBool();
         }
+
+        public static void ClearDivorceCache()
+        {
+            m_SmallRoleId = false;
+        }
     }
 }

@@ -34,5 +34,11 @@ namespace PrideLor.Client.Logic.Medal
                 return s_ListEquipMedalTypes;
             }
         }
+
+        // The table loads again on its next use.
+        public static void ClearAllMedalData()
+        {
+            s_ListEquipMedalTypes = null;
+        }
     }
 }

@@ -24,6 +24,11 @@ namespace PrideLor.Client.Logic.MsgBox
             m_ListMsgBoxInfo.Add(info);
         }
 
+        public static void AddMsg(MsgBoxInfoType type, UIFlag uiFlag)
+        {
+            AddMsg(type, uiFlag, null, string.Empty);
+        }
+
         public static void AddTipMsg(MsgBoxInfoType type, string title, TipInfo tip, GameObject target, string funcName)
         {
             MsgBoxInfo info = new MsgBoxInfo();
@@ -33,6 +38,11 @@ namespace PrideLor.Client.Logic.MsgBox
             info.m_Target = target;
             info.m_strFuncName = funcName;
             m_ListMsgBoxInfo.Add(info);
+        }
+
+        public static void ClearMsgBoxCache()
+        {
+            m_ListMsgBoxInfo.Clear();
         }
     }
 }

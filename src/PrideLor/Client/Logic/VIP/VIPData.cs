@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PrideLor.Client.Network.VIP;
 using UnityEngine;
 
 namespace PrideLor.Client.Logic.VIP
@@ -13,6 +14,8 @@ namespace PrideLor.Client.Logic.VIP
         private static Dictionary<ushort, Color> s_NameColors;
 
         private Dictionary<int, CVIPPrivilegeInfo> m_dicPrivilege;
+
+        public VIPInfo VIPInfo = new VIPInfo();
 
         public static VIPData Instance
         {
@@ -76,6 +79,12 @@ namespace PrideLor.Client.Logic.VIP
                 }
                 return (ushort)max;
             }
+        }
+
+        public void DestroyData()
+        {
+            VIPInfo = new VIPInfo();
+            m_dicPrivilege = null;
         }
 
         private void Load()

@@ -1,3 +1,6 @@
+using PrideLor.Client.Common;
+using PrideLor.Client.Logic.Amusement;
+
 namespace PrideLor.Client.Logic.Vehicle
 {
     /// <summary>
@@ -11,6 +14,16 @@ namespace PrideLor.Client.Logic.Vehicle
         public static void QuitRoom(byte roomType)
         {
             IsOnVehicle = false;
+        }
+
+        // The passengers ride with the owner, so the owner's move state is the vehicle's.
+        public static void SyncVehiclePlayerAnimation(uint ownerID, AniMoveState moveState)
+        {
+            PlayerBase owner = AmusementData.GetAmusementPlayerById(ownerID);
+            if (owner != null)
+            {
+                owner.MovementMotor.IsMoving = moveState == AniMoveState.Move;
+            }
         }
     }
 }

@@ -1,0 +1,9 @@
+namespace PrideLor.Client.Logic.Handbook
+{
+    public static class HandbookData
+    {
+        public static void DestroyData()
+        {
+        }
+    }
+}

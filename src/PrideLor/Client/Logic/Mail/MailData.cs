@@ -1,0 +1,9 @@
+namespace PrideLor.Client.Logic.Mail
+{
+    public static class MailData
+    {
+        public static void ClearMailCache()
+        {
+        }
+    }
+}

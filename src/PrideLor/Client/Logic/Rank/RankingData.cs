@@ -1,0 +1,9 @@
+namespace PrideLor.Client.Logic.Rank
+{
+    public static class RankingData
+    {
+        public static void ClearDatas()
+        {
+        }
+    }
+}
