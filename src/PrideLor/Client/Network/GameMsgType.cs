@@ -441,5 +441,6 @@ namespace PrideLor.Client.Network
         MSG_C2S_CreateFairyLandRoom,
         MSG_C2S_EnterFairyLandRoom,
         MSG_S2C_EnterFairyLandRes,
+        MSG_C2S_GetLanternBaseInfo,
     }
 }
