@@ -15,7 +15,7 @@ namespace PrideLor.Client.Logic.VIP
 
         private Dictionary<int, CVIPPrivilegeInfo> m_dicPrivilege;
 
-        public VIPInfo VIPInfo = new VIPInfo();
+        public CVIPInfo VIPInfo = new CVIPInfo();
 
         public static VIPData Instance
         {
@@ -83,7 +83,7 @@ namespace PrideLor.Client.Logic.VIP
 
         public void DestroyData()
         {
-            VIPInfo = new VIPInfo();
+            VIPInfo = new CVIPInfo();
             m_dicPrivilege = null;
         }
 
