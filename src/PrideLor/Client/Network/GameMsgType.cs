@@ -450,5 +450,6 @@ namespace PrideLor.Client.Network
         MSG_C2S_RequestMyDanceGroup,
         MSG_C2S_RequestVipExtraReward,
         MSG_C2S_TShow_Enter,
+        MSG_C2S_GetLanternBaseInfo,
     }
 }
