@@ -15,6 +15,9 @@ public class PlayerBase : MonoBehaviour
     private GameObject m_RoleBody = null;
     private GameObject m_Vehicle = null;
     private GameObject m_ChatBubble = null;
+    private GameObject m_VIPEnterRoomEffect = null;
+    private GameObject m_VIPIcon = null;
+    private GameObject m_VIPAnimation = null;
     private byte m_PlayerMoveType = 0;
     private PlayerStyleType m_CurrentStyle = PlayerStyleType.None;
     private bool m_bIsToShow = true;
@@ -190,6 +193,78 @@ public class PlayerBase : MonoBehaviour
         part = new GameObject(strResName);
         part.transform.parent = m_RoleBody.transform;
         m_BodyParts[clothPos] = part;
+    }
+
+    public void SetRoleAttrVIPInfo(bool bIsVIP, int nVIPLevel)
+    {
+        if (m_RoleAttr != null)
+        {
+            m_RoleAttr.IsVIP = bIsVIP;
+            m_RoleAttr.VIPLevel = nVIPLevel;
+        }
+    }
+
+    /// <summary>
+    /// Shows the VIP icon of the player's level over it, or takes it off when it is not VIP.
+    /// </summary>
+    public void RefreshVIPIcon()
+    {
+        m_VIPIcon = RefreshVIPObject(m_VIPIcon, "VIPIcon_");
+    }
+
+    /// <summary>
+    /// Plays the VIP animation of the player's level on it, or stops it when it is not VIP.
+    /// </summary>
+    public void RefreshVIPAnimation()
+    {
+        m_VIPAnimation = RefreshVIPObject(m_VIPAnimation, "VIPAnimation_");
+    }
+
+    private GameObject RefreshVIPObject(GameObject current, string strPrefix)
+    {
+        if (current != null)
+        {
+            Destroy(current);
+        }
+        if (m_RoleAttr == null || !m_RoleAttr.IsVIP)
+        {
+            return null;
+        }
+        GameObject vipObject = new GameObject(strPrefix + m_RoleAttr.VIPLevel);
+        vipObject.transform.parent = transform;
+        return vipObject;
+    }
+
+    /// <summary>
+    /// A VIP player's entrance effect in a room, of its VIP level; nothing for others.
+    /// </summary>
+    public IEnumerator LoadVIPEnterRoomEffectAsync()
+    {
+        UnloadVIPEnterRoomEffect();
+        if (m_RoleAttr != null && m_RoleAttr.IsVIP)
+        {
+            m_VIPEnterRoomEffect = new GameObject("VIPEnterRoomEffect_" + m_RoleAttr.VIPLevel);
+            m_VIPEnterRoomEffect.transform.parent = transform;
+        }
+        yield break;
+    }
+
+    public void UnloadVIPEnterRoomEffect()
+    {
+        if (m_VIPEnterRoomEffect != null)
+        {
+            Destroy(m_VIPEnterRoomEffect);
+            m_VIPEnterRoomEffect = null;
+        }
+    }
+
+    public void DestroyUIRoleCamera()
+    {
+        Transform roleCamera = transform.Find("UIRoleCamera");
+        if (roleCamera != null)
+        {
+            Destroy(roleCamera.gameObject);
+        }
     }
 
     public IEnumerator DestroyPlayer()

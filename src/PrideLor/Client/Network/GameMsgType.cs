@@ -441,5 +441,15 @@ namespace PrideLor.Client.Network
         MSG_C2S_CreateFairyLandRoom,
         MSG_C2S_EnterFairyLandRoom,
         MSG_S2C_EnterFairyLandRes,
+        MSG_C2S_GetCheckInfo,
+        MSG_C2S_GetAllActivitiesInfo,
+        MSG_C2S_SendFresherQuest,
+        MSG_C2S_RequestMonthCard,
+        MSG_C2S_GetCDKeyInfo,
+        MSG_C2S_GetBindActivationInfo,
+        MSG_C2S_ExperienceCardInfo,
+        MSG_C2S_GroupDanceChatHistory,
+        MSG_C2S_PlayerLogout,
+        MSG_ACCOUNT_HeartBeatResponse,
     }
 }

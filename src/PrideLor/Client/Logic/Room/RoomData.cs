@@ -1,7 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using PrideLor.Client.Common;
+using PrideLor.Client.Data.Tips;
+using PrideLor.Client.Logic.Reward;
 using PrideLor.Client.Network.Room;
+using UnityEngine;
 
 namespace PrideLor.Client.Logic.Room
 {
@@ -26,6 +29,34 @@ namespace PrideLor.Client.Logic.Room
         public static SongLevel m_SongLevel;
         public static string m_strCheckKey = string.Empty;
         public static byte[] byteStage = null;
+        public static int nCountDown = 0;
+
+        public static string m_strRoomName = string.Empty;
+        public static string m_strRoomPwd = string.Empty;
+        public static bool m_bHasPwd = false;
+        public static bool m_bIsLiveRoom = false;
+        public static RoomDanceMode m_DanceMode = RoomDanceMode.Single;
+        public static List<RoomPlayerInfo> m_ListRoomMember = new List<RoomPlayerInfo>();
+        public static Dictionary<int, RoomPosState> m_DicPosState = new Dictionary<int, RoomPosState>();
+        public static Dictionary<uint, int> m_DicDownLoadProgress = new Dictionary<uint, int>();
+        public static List<uint> m_ListMaleDefaultCloth = new List<uint>();
+        public static List<uint> m_ListFemaleDefaultCloth = new List<uint>();
+
+        public static bool m_bRoomStarted = false;
+        public static RoleRoomType m_MarkRoleType = RoleRoomType.NoType;
+        public static int[] m_szPlace = new int[0];
+        public static int[] m_szGrade = new int[0];
+        public static int[] m_szMark = new int[0];
+        public static int[] m_szExp = new int[0];
+        public static int[] m_szPerfect = new int[0];
+        public static int[] m_szCool = new int[0];
+        public static int[] m_szGood = new int[0];
+        public static int[] m_szBad = new int[0];
+        public static int[] m_szMiss = new int[0];
+        public static int[] m_szSpecial = new int[0];
+        public static int[] m_szTeamMark = new int[0];
+        public static List<HeartBeatMarkInfo> m_ListHeartBeatMark = new List<HeartBeatMarkInfo>();
+        public static RewardWndParam RoomEndReward = null;
 
         /// <summary>
         /// The local player's seat among the dancers, or null when it is not dancing.
@@ -76,6 +107,12 @@ namespace PrideLor.Client.Logic.Room
             m_ListRoomPlayerInfo = new List<StageRoomPlayerInfo>(roomInfo.m_ListPlayers);
         }
 
+        public static void PrepareRoom(bool isAutoMatch, byte sceneID, ushort songID, SongMode songMode, SongLevel songLevel, string checkKey, byte[] stage, int countDown)
+        {
+            PrepareRoom(isAutoMatch, sceneID, songID, songMode, songLevel, checkKey, stage);
+            nCountDown = countDown;
+        }
+
         public static void PrepareRoom(bool isAutoMatch, byte sceneID, ushort songID, SongMode songMode, SongLevel songLevel, string checkKey, byte[] stage)
         {
             m_bIsAutoMatch = isAutoMatch;
@@ -113,6 +150,426 @@ namespace PrideLor.Client.Logic.Room
                 yield return null;
             }
             IsCreatingRoom = false;
+        }
+
+        /// <summary>
+        /// Whether the local player hosts the room.
+        /// </summary>
+        public static bool IsHost
+        {
+            get
+            {
+                RoomPlayerInfo me = FindMember(MyRoleID());
+                return me != null && me.m_bIsHost;
+            }
+        }
+
+        private static uint MyRoleID()
+        {
+            PlayerBase mainPlayer = CommonLogicData.MainPlayer;
+            return (mainPlayer != null && mainPlayer.RoleAttr != null) ? mainPlayer.RoleAttr.RoleID : 0;
+        }
+
+        private static RoomPlayerInfo FindMember(uint roleID)
+        {
+            return m_ListRoomMember.Find(p => p.m_nRoleID == roleID);
+        }
+
+        private static RoomPlayerInfo FindMember(RoleRoomType type, byte pos)
+        {
+            return m_ListRoomMember.Find(p => p.m_nRoleType == (byte)type && p.m_nRolePos == pos);
+        }
+
+        private static int PosKey(RoleRoomType type, byte pos)
+        {
+            return ((int)type << 8) | pos;
+        }
+
+        /// <summary>
+        /// Takes the room the server sent: its name, password, song, dance mode and members.
+        /// </summary>
+        public static void Serialize(RoomInfo roomInfo)
+        {
+            RoomID = roomInfo.m_nRoomID;
+            RoomType = default(CreateRoomType);
+            m_bIsLiveRoom = false;
+            m_strRoomName = roomInfo.m_strRoomName;
+            m_strRoomPwd = roomInfo.m_strRoomPwd;
+            m_bHasPwd = roomInfo.m_bHasPwd;
+            m_nSceneID = roomInfo.m_nScene;
+            m_nSongID = roomInfo.m_nMusic;
+            m_SongMode = (SongMode)roomInfo.m_nMode;
+            m_SongLevel = (SongLevel)roomInfo.m_nLevel;
+            m_DanceMode = (RoomDanceMode)roomInfo.m_nDanceMode;
+            m_ListRoomMember = new List<RoomPlayerInfo>(roomInfo.m_ListPlayers);
+            m_DicPosState.Clear();
+            m_DicDownLoadProgress.Clear();
+            m_bRoomStarted = false;
+            HasInMatch = false;
+            RoomPlayerInfo me = FindMember(MyRoleID());
+            if (me != null && roomInfo.m_bIsHost)
+            {
+                me.m_bIsHost = true;
+            }
+            m_ListRoomPlayerInfo.Clear();
+            List<RoomPlayerInfo> dancers = m_ListRoomMember.FindAll(p => p.m_nRoleType == (byte)RoleRoomType.Dancer);
+            dancers.Sort((a, b) => a.m_nRolePos.CompareTo(b.m_nRolePos));
+            for (int i = 0; i < dancers.Count; ++i)
+            {
+                m_ListRoomPlayerInfo.Add(ToStagePlayer(dancers[i]));
+            }
+        }
+
+        private static StageRoomPlayerInfo ToStagePlayer(RoomPlayerInfo info)
+        {
+            StageRoomPlayerInfo player = new StageRoomPlayerInfo();
+            player.m_nRoleID = info.m_nRoleID;
+            player.m_strRoleName = info.m_strRoleName;
+            player.m_bIsBoy = info.m_bIsBoy;
+            return player;
+        }
+
+        public static void SerializeLiveRoom(RoomInfo roomInfo)
+        {
+            Serialize(roomInfo);
+            m_bIsLiveRoom = true;
+        }
+
+        public static void SerializeFairyRoom(ushort songID, byte songMode, byte songLevel)
+        {
+            RoomType = CreateRoomType.Fairy;
+            m_nSongID = songID;
+            m_SongMode = (SongMode)songMode;
+            m_SongLevel = (SongLevel)songLevel;
+        }
+
+        public static void UpdateDefaultCloth(List<uint> maleCloth, List<uint> femaleCloth)
+        {
+            m_ListMaleDefaultCloth = new List<uint>(maleCloth);
+            m_ListFemaleDefaultCloth = new List<uint>(femaleCloth);
+        }
+
+        public static void SetPlayerDownLoadProgress(uint roleID, int progress)
+        {
+            if (FindMember(roleID) != null)
+            {
+                m_DicDownLoadProgress[roleID] = progress;
+            }
+        }
+
+        /// <summary>
+        /// Whether every dancer has the song downloaded to the end.
+        /// </summary>
+        public static bool CheckIsAllDownLoadFinish()
+        {
+            foreach (RoomPlayerInfo member in m_ListRoomMember)
+            {
+                int progress;
+                if (member.m_nRoleType == (byte)RoleRoomType.Dancer && (!m_DicDownLoadProgress.TryGetValue(member.m_nRoleID, out progress) || progress < 100))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public static void SyncState(RoleRoomType type, RoleRoomState state)
+        {
+            foreach (RoomPlayerInfo member in m_ListRoomMember)
+            {
+                if (member.m_nRoleType == (byte)type)
+                {
+                    member.m_nRoleState = (byte)state;
+                }
+            }
+        }
+
+        public static void RoomStart()
+        {
+            m_bRoomStarted = true;
+        }
+
+        public static void SyncMark(RoleRoomType type, int[] place, int[] grade, int[] mark, int[] exp, int[] perfect, int[] cool, int[] good, int[] bad, int[] miss, int[] special)
+        {
+            m_MarkRoleType = type;
+            m_szPlace = place;
+            m_szGrade = grade;
+            m_szMark = mark;
+            m_szExp = exp;
+            m_szPerfect = perfect;
+            m_szCool = cool;
+            m_szGood = good;
+            m_szBad = bad;
+            m_szMiss = miss;
+            m_szSpecial = special;
+        }
+
+        public static void SyncTeamMark(int[] teamMark)
+        {
+            m_szTeamMark = teamMark;
+        }
+
+        public static void SyncHeartBeatMark(List<HeartBeatMarkInfo> marks)
+        {
+            m_ListHeartBeatMark = new List<HeartBeatMarkInfo>(marks);
+        }
+
+        /// <summary>
+        /// The match is over: the room waits for its next song, its members' downloads start again.
+        /// </summary>
+        public static void RoomEnd()
+        {
+            m_bRoomStarted = false;
+            HasInMatch = false;
+            m_DicDownLoadProgress.Clear();
+        }
+
+        /// <summary>
+        /// A member takes its seat; a dancer also gets its player built in the room.
+        /// </summary>
+        public static void EnterPlayer(RoomPlayerInfo info)
+        {
+            m_ListRoomMember.RemoveAll(p => p.m_nRoleID == info.m_nRoleID || (p.m_nRoleType == info.m_nRoleType && p.m_nRolePos == info.m_nRolePos));
+            m_ListRoomMember.Add(info);
+            if (info.m_nRoleType != (byte)RoleRoomType.Dancer)
+            {
+                return;
+            }
+            m_ListRoomPlayerInfo.Add(ToStagePlayer(info));
+            if (CommonLogicData.UnityLogic != null && info.m_nRoleID != MyRoleID())
+            {
+                BriefAttr attr = new BriefAttr();
+                attr.m_nRoleID = info.m_nRoleID;
+                attr.m_strRoleName = info.m_strRoleName;
+                attr.m_bIsBoy = info.m_bIsBoy;
+                m_ListRoomPlayer.Add(CommonLogicData.UnityLogic.CreateRoleLogic(attr, true, null, null));
+            }
+        }
+
+        /// <summary>
+        /// The member at the seat leaves; a dancer's player other than the local one is destroyed.
+        /// </summary>
+        public static void QuitPlayer(RoleRoomType type, byte pos)
+        {
+            RoomPlayerInfo member = FindMember(type, pos);
+            if (member == null)
+            {
+                return;
+            }
+            m_ListRoomMember.Remove(member);
+            m_DicDownLoadProgress.Remove(member.m_nRoleID);
+            m_ListRoomPlayerInfo.RemoveAll(p => p.m_nRoleID == member.m_nRoleID);
+            PlayerBase player = m_ListRoomPlayer.Find(p => p != null && p.RoleAttr != null && p.RoleAttr.RoleID == member.m_nRoleID);
+            if (player != null)
+            {
+                m_ListRoomPlayer.Remove(player);
+                if (player != CommonLogicData.MainPlayer)
+                {
+                    MainCoroutine.mainCoroutine.StartCoroutine(player.DestroyPlayer());
+                }
+            }
+        }
+
+        public static void ReassignHost(RoleRoomType type, byte pos, RoleRoomState state, string roomPwd)
+        {
+            foreach (RoomPlayerInfo member in m_ListRoomMember)
+            {
+                member.m_bIsHost = false;
+            }
+            RoomPlayerInfo host = FindMember(type, pos);
+            if (host != null)
+            {
+                host.m_bIsHost = true;
+                host.m_nRoleState = (byte)state;
+            }
+            m_strRoomPwd = roomPwd;
+        }
+
+        public static void DismissOldHost(RoleRoomType type, byte pos, RoleRoomState state)
+        {
+            RoomPlayerInfo oldHost = FindMember(type, pos);
+            if (oldHost != null)
+            {
+                oldHost.m_bIsHost = false;
+                oldHost.m_nRoleState = (byte)state;
+            }
+        }
+
+        public static void ChangeInfo(string roomName, string roomPwd, bool hasPwd)
+        {
+            m_strRoomName = roomName;
+            m_strRoomPwd = roomPwd;
+            m_bHasPwd = hasPwd;
+        }
+
+        public static void ChangeChoosedMusic(byte sceneID, ushort songID, SongMode songMode, SongLevel songLevel)
+        {
+            m_nSceneID = sceneID;
+            m_nSongID = songID;
+            m_SongMode = songMode;
+            m_SongLevel = songLevel;
+        }
+
+        public static void ChangeType(RoleRoomType srcType, byte srcPos, RoleRoomType desType, byte desPos, RoleRoomState state, RoomTeamColor teamColor)
+        {
+            RoomPlayerInfo member = FindMember(srcType, srcPos);
+            if (member == null)
+            {
+                return;
+            }
+            member.m_nRoleType = (byte)desType;
+            member.m_nRolePos = desPos;
+            member.m_nRoleState = (byte)state;
+            member.m_nTeamColor = (byte)teamColor;
+            m_ListRoomPlayerInfo.RemoveAll(p => p.m_nRoleID == member.m_nRoleID);
+            if (desType == RoleRoomType.Dancer)
+            {
+                m_ListRoomPlayerInfo.Add(ToStagePlayer(member));
+            }
+        }
+
+        public static void ChangeState(RoleRoomType type, byte pos, RoleRoomState state)
+        {
+            RoomPlayerInfo member = FindMember(type, pos);
+            if (member != null)
+            {
+                member.m_nRoleState = (byte)state;
+            }
+        }
+
+        public static void ChangeRoomPosState(RoleRoomType type, byte pos, RoomPosState posState)
+        {
+            m_DicPosState[PosKey(type, pos)] = posState;
+        }
+
+        public static RoomPosState GetRoomPosState(RoleRoomType type, byte pos)
+        {
+            RoomPosState posState;
+            return m_DicPosState.TryGetValue(PosKey(type, pos), out posState) ? posState : RoomPosState.Open;
+        }
+
+        public static void SetDanceMode(RoomDanceMode danceMode)
+        {
+            m_DanceMode = danceMode;
+        }
+
+        public static void SetRoomPlayerTeamInfo(uint roleID, RoomTeamColor teamColor)
+        {
+            RoomPlayerInfo member = FindMember(roleID);
+            if (member != null)
+            {
+                member.m_nTeamColor = (byte)teamColor;
+            }
+        }
+
+        public static void UpdateWholeRoomTeamInfo(List<RoleRoomTeamInfo> teamInfos)
+        {
+            for (int i = 0; i < teamInfos.Count; ++i)
+            {
+                SetRoomPlayerTeamInfo(teamInfos[i].m_nRoleID, (RoomTeamColor)teamInfos[i].m_eRoomTeamColor);
+            }
+        }
+
+        public static void RefreshVIPInfo(uint roleID, bool isVIP, int vipLevel)
+        {
+            RoomPlayerInfo member = FindMember(roleID);
+            if (member != null)
+            {
+                member.m_bIsVIP = isVIP;
+                member.m_nVIPLevel = vipLevel;
+            }
+        }
+
+        public static string RoomSceneName()
+        {
+            return IsFairyDance() ? "fairyland" : CommonDef.ROOMSCENENAME;
+        }
+
+        /// <summary>
+        /// Draws the room scene's curtain, if it has one, before the room shows.
+        /// </summary>
+        public static IEnumerator PrepareCurtain()
+        {
+            if (CSceneBehaviour.Current != null)
+            {
+                Transform curtain = CSceneBehaviour.Current.transform.Find("Curtain");
+                if (curtain != null)
+                {
+                    curtain.gameObject.SetActive(true);
+                }
+            }
+            yield break;
+        }
+
+        public static IEnumerator QuitRoom(RoomQuitType quitType, RoomQuitTo quitTo, uint kickerID)
+        {
+            return QuitRoom(quitType, quitTo, kickerID, true);
+        }
+
+        /// <summary>
+        /// Waits for a room still being built, removes the room and its players, and unless told
+        /// otherwise goes back to the world. A quit the player did not choose leaves the tip
+        /// "Room_QuitType_&lt;type&gt;" for the world, given the kicker's name.
+        /// </summary>
+        public static IEnumerator QuitRoom(RoomQuitType quitType, RoomQuitTo quitTo, uint kickerID, bool bBackToWorld)
+        {
+            while (IsCreatingRoom)
+            {
+                yield return null;
+            }
+
+            BackToWorldData backData = new BackToWorldData();
+            if (quitType != RoomQuitType.RQT_Normal)
+            {
+                RoomPlayerInfo kicker = FindMember(kickerID);
+                string kickerName = (kicker != null) ? kicker.m_strRoleName : string.Empty;
+                backData.m_strTips = SystemTips.GetTipsContent("Room_QuitType_" + ((int)quitType).ToString(), new string[] { string.Empty, kickerName });
+            }
+
+            DestroyRoom();
+
+            if (bBackToWorld && CommonLogicData.UnityLogic != null)
+            {
+                IEnumerator itor = CommonLogicData.UnityLogic.BackToWorld(UIFlag.ui_world, backData);
+                while (itor.MoveNext())
+                {
+                    yield return null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Forgets the room and destroys its players, keeping the local one.
+        /// </summary>
+        public static void DestroyRoom()
+        {
+            PlayerBase mainPlayer = CommonLogicData.MainPlayer;
+            foreach (PlayerBase player in m_ListRoomPlayer)
+            {
+                if (player != null && player != mainPlayer)
+                {
+                    MainCoroutine.mainCoroutine.StartCoroutine(player.DestroyPlayer());
+                }
+            }
+            m_ListRoomPlayer.Clear();
+            m_ListRoomPlayerInfo.Clear();
+            m_ListRoomMember.Clear();
+            m_DicPosState.Clear();
+            m_DicDownLoadProgress.Clear();
+            RoomID = 0;
+            RoomType = default(CreateRoomType);
+            m_bIsLiveRoom = false;
+            m_strRoomName = string.Empty;
+            m_strRoomPwd = string.Empty;
+            m_bHasPwd = false;
+            m_DanceMode = RoomDanceMode.Single;
+            m_bRoomStarted = false;
+            HasInMatch = false;
+            HasInEquip = false;
+            IsCreatingRoom = false;
+            nCountDown = 0;
+            byteStage = null;
+            RoomEndReward = null;
         }
     }
 }

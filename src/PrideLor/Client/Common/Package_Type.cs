@@ -1,0 +1,12 @@
+namespace PrideLor.Client.Common
+{
+    /// <summary>
+    /// The client package kind: not known yet, the small new-player package, the full one.
+    /// </summary>
+    public enum Package_Type : byte
+    {
+        Invalid,
+        New,
+        Normal,
+    }
+}

@@ -1,0 +1,12 @@
+namespace PrideLor.Client.Common
+{
+    /// <summary>
+    /// The team a dancer dances for in a team room; sent as one byte.
+    /// </summary>
+    public enum RoomTeamColor : byte
+    {
+        None,
+        Red,
+        Blue,
+    }
+}
