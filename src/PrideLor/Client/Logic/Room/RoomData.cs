@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using PrideLor.Client.Common;
 using PrideLor.Client.Data.Tips;
 using PrideLor.Client.Logic.Reward;
+using PrideLor.Client.Network.Lantern;
 using PrideLor.Client.Network.Room;
 using UnityEngine;
 
@@ -57,6 +58,21 @@ namespace PrideLor.Client.Logic.Room
         public static int[] m_szTeamMark = new int[0];
         public static List<HeartBeatMarkInfo> m_ListHeartBeatMark = new List<HeartBeatMarkInfo>();
         public static RewardWndParam RoomEndReward = null;
+
+        public static LiveRoomStatus RoomStatus = LiveRoomStatus.Normal;
+        public static bool UseDefaultCloth = false;
+        public static bool InAuditionMode = false;
+        public static bool IsOperator = false;
+        public static RoleRoomType m_SelfRoomType = RoleRoomType.NoType;
+        public static int m_nMyAuditionScore = 0;
+        public static uint m_nAuditionScoreRefreshTime = 0;
+        public static int m_nAuditionTotalScore = 0;
+        public static int m_nAuditionPerScore = 0;
+        public static bool m_bOpenVote = false;
+        public static byte m_nRoomColor = 0;
+        public static Dictionary<uint, uint> m_DicDancerHot = new Dictionary<uint, uint>();
+        public static Dictionary<uint, uint> m_DicHeartBeatPartner = new Dictionary<uint, uint>();
+        public static Dictionary<uint, uint> m_DicHeartBeatMark = new Dictionary<uint, uint>();
 
         /// <summary>
         /// The local player's seat among the dancers, or null when it is not dancing.
@@ -312,6 +328,10 @@ namespace PrideLor.Client.Logic.Room
         public static void SyncHeartBeatMark(List<HeartBeatMarkInfo> marks)
         {
             m_ListHeartBeatMark = new List<HeartBeatMarkInfo>(marks);
+            for (int i = 0; i < marks.Count; ++i)
+            {
+                SetHeartBeatMark(marks[i]);
+            }
         }
 
         /// <summary>
@@ -570,6 +590,122 @@ namespace PrideLor.Client.Logic.Room
             nCountDown = 0;
             byteStage = null;
             RoomEndReward = null;
+            RoomStatus = LiveRoomStatus.Normal;
+            UseDefaultCloth = false;
+            InAuditionMode = false;
+            IsOperator = false;
+            m_SelfRoomType = RoleRoomType.NoType;
+            m_nMyAuditionScore = 0;
+            m_nAuditionScoreRefreshTime = 0;
+            m_nAuditionTotalScore = 0;
+            m_nAuditionPerScore = 0;
+            m_bOpenVote = false;
+            m_nRoomColor = 0;
+            m_DicDancerHot.Clear();
+            m_DicHeartBeatPartner.Clear();
+            m_DicHeartBeatMark.Clear();
+            m_ListHeartBeatMark.Clear();
+        }
+
+        /// <summary>
+        /// A lantern stage room: the scene and song it gives, danced by the local player alone.
+        /// </summary>
+        public static void SerializeLanternRoom(LanternRoomInfo roomInfo)
+        {
+            DestroyRoom();
+            m_nSceneID = roomInfo.m_SceneID;
+            m_nSongID = roomInfo.m_SongID;
+            m_SongMode = (SongMode)roomInfo.m_Mode;
+            m_SongLevel = (SongLevel)roomInfo.m_Level;
+            PlayerBase mainPlayer = CommonLogicData.MainPlayer;
+            if (mainPlayer != null && mainPlayer.RoleAttr != null)
+            {
+                StageRoomPlayerInfo me = new StageRoomPlayerInfo();
+                me.m_nRoleID = mainPlayer.RoleAttr.RoleID;
+                me.m_strRoleName = mainPlayer.RoleAttr.RoleName;
+                me.m_bIsBoy = mainPlayer.RoleAttr.IsBoy;
+                m_ListRoomPlayerInfo.Add(me);
+            }
+        }
+
+        public static void LiveRoomEnterPlayer(RoomPlayerInfo info)
+        {
+            EnterPlayer(info);
+        }
+
+        public static void LiveRoomQuitPlayer(RoleRoomType type, byte pos, uint roleID)
+        {
+            RoomPlayerInfo member = FindMember(roleID);
+            if (member != null)
+            {
+                QuitPlayer((RoleRoomType)member.m_nRoleType, member.m_nRolePos);
+            }
+            else
+            {
+                QuitPlayer(type, pos);
+            }
+        }
+
+        /// <summary>
+        /// The live room's dancers and audience as they now stand, the local player's part and
+        /// whether it runs the room.
+        /// </summary>
+        public static void UpdateLiveRoomPlayer(List<RoomPlayerInfo> dancers, RoleRoomType selfType, bool isOperator, List<RoomPlayerInfo> audience)
+        {
+            m_ListRoomMember = new List<RoomPlayerInfo>(dancers);
+            m_ListRoomMember.AddRange(audience);
+            m_SelfRoomType = selfType;
+            IsOperator = isOperator;
+            m_ListRoomPlayerInfo.Clear();
+            for (int i = 0; i < dancers.Count; ++i)
+            {
+                m_ListRoomPlayerInfo.Add(ToStagePlayer(dancers[i]));
+            }
+        }
+
+        public static void UpdateMyAuditionScore(int score, uint refreshTime)
+        {
+            m_nMyAuditionScore = score;
+            m_nAuditionScoreRefreshTime = refreshTime;
+        }
+
+        public static void SyncAuditionScore(int totalScore, int perScore)
+        {
+            m_nAuditionTotalScore = totalScore;
+            m_nAuditionPerScore = perScore;
+        }
+
+        public static void UpdateVoteState(bool openVote)
+        {
+            m_bOpenVote = openVote;
+        }
+
+        public static void SyncDancerHotInfo(List<PlayerHotInfo> hotInfos)
+        {
+            m_DicDancerHot.Clear();
+            for (int i = 0; i < hotInfos.Count; ++i)
+            {
+                m_DicDancerHot[hotInfos[i].m_nRoleID] = hotInfos[i].m_nHotValue;
+            }
+        }
+
+        public static void SetHeartBeatTeamInfo(List<HeartBeatTeamInfo> teamInfos)
+        {
+            m_DicHeartBeatPartner.Clear();
+            for (int i = 0; i < teamInfos.Count; ++i)
+            {
+                m_DicHeartBeatPartner[teamInfos[i].m_nRoleID] = teamInfos[i].m_nPartnerRoleID;
+            }
+        }
+
+        public static void SetHeartBeatMark(HeartBeatMarkInfo markInfo)
+        {
+            m_DicHeartBeatMark[markInfo.m_nRoleID] = markInfo.m_nMark;
+        }
+
+        public static void RefreshRoomColor(byte roomColor)
+        {
+            m_nRoomColor = roomColor;
         }
     }
 }
