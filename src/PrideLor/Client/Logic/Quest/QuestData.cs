@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using PrideLor.Client.Data;
+using PrideLor.Client.Network.Quest;
+
+namespace PrideLor.Client.Logic.Quest
+{
+    /// <summary>
+    /// The player's quests: each quest's state, targets and progress, the count of quests with an
+    /// unclaimed reward, and the quest table the server sends in packets.
+    /// </summary>
+    public static class QuestData
+    {
+        public static Dictionary<ushort, byte> m_DicQuestState = new Dictionary<ushort, byte>();
+        public static Dictionary<ushort, List<uint>> m_DicQuestTarget = new Dictionary<ushort, List<uint>>();
+        public static Dictionary<ushort, string> m_DicQuestProgress = new Dictionary<ushort, string>();
+        public static ushort m_nRoleLevel = 0;
+        public static ushort m_nNewQuestCount = 0;
+        public static bool m_bQuestStaticDataLoaded = false;
+        private static List<byte> s_QuestStaticBin = new List<byte>();
+
+        public static void AddQuest(GameMsg_S2C_GetQuestList msg, ushort roleLevel)
+        {
+            m_nRoleLevel = roleLevel;
+            foreach (KeyValuePair<ushort, EnumQuestState> quest in msg.m_QuestList)
+            {
+                SetQuestState(quest.Key, (byte)quest.Value);
+            }
+        }
+
+        // Result 0 is an accepted quest; any other result leaves the quests as they were.
+        public static void AddQuest(GameMsg_S2C_AcceptQuestResult msg, ushort roleLevel)
+        {
+            m_nRoleLevel = roleLevel;
+            if (msg.m_nResult == 0)
+            {
+                SetQuestState(msg.m_nQuestID, (byte)EnumQuestState.QuestAccepted);
+            }
+        }
+
+        public static void SetQuestState(ushort questID, byte state)
+        {
+            m_DicQuestState[questID] = state;
+        }
+
+        public static void SetQuestState(ushort questID, byte state, List<uint> targets, string jsonProgress)
+        {
+            SetQuestState(questID, state);
+            m_DicQuestTarget[questID] = new List<uint>(targets);
+            m_DicQuestProgress[questID] = jsonProgress;
+        }
+
+        /// <summary>
+        /// The quest's state, or QuestNone for a quest the player does not have.
+        /// </summary>
+        public static byte GetQuestState(ushort questID)
+        {
+            byte state;
+            return m_DicQuestState.TryGetValue(questID, out state) ? state : (byte)EnumQuestState.QuestNone;
+        }
+
+        public static void UpdateNewQuestCount(ushort questCount)
+        {
+            m_nNewQuestCount = questCount;
+        }
+
+        /// <summary>
+        /// Gathers the quest table's packets; the last one loads the whole table.
+        /// </summary>
+        public static void RecvQuestData(byte[] binData, bool bLastPack)
+        {
+            s_QuestStaticBin.AddRange(binData);
+            if (bLastPack)
+            {
+                new CQuestDataLoader().LoadDataFromBuffer(s_QuestStaticBin.ToArray());
+                s_QuestStaticBin.Clear();
+                m_bQuestStaticDataLoaded = true;
+            }
+        }
+
+        public static void ClearQuestStaticBinData()
+        {
+            s_QuestStaticBin.Clear();
+            m_bQuestStaticDataLoaded = false;
+        }
+
+        public static void ClearQuestCache()
+        {
+            m_DicQuestState.Clear();
+            m_DicQuestTarget.Clear();
+            m_DicQuestProgress.Clear();
+            m_nRoleLevel = 0;
+            m_nNewQuestCount = 0;
+        }
+    }
+}
