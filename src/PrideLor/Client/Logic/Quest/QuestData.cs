@@ -49,15 +49,6 @@ namespace PrideLor.Client.Logic.Quest
             m_DicQuestProgress[questID] = jsonProgress;
         }
 
-        /// <summary>
-        /// The quest's state, or QuestNone for a quest the player does not have.
-        /// </summary>
-        public static byte GetQuestState(ushort questID)
-        {
-            byte state;
-            return m_DicQuestState.TryGetValue(questID, out state) ? state : (byte)EnumQuestState.QuestNone;
-        }
-
         public static void UpdateNewQuestCount(ushort questCount)
         {
             m_nNewQuestCount = questCount;

@@ -274,19 +274,25 @@ namespace PrideLor.Client.Logic.Room
         }
 
         /// <summary>
-        /// Whether every dancer has the song downloaded to the end.
+        /// Whether the room has dancers and every one has the song downloaded to the end.
         /// </summary>
         public static bool CheckIsAllDownLoadFinish()
         {
+            int nDancer = 0;
             foreach (RoomPlayerInfo member in m_ListRoomMember)
             {
+                if (member.m_nRoleType != (byte)RoleRoomType.Dancer)
+                {
+                    continue;
+                }
                 int progress;
-                if (member.m_nRoleType == (byte)RoleRoomType.Dancer && (!m_DicDownLoadProgress.TryGetValue(member.m_nRoleID, out progress) || progress < 100))
+                if (!m_DicDownLoadProgress.TryGetValue(member.m_nRoleID, out progress) || progress < 100)
                 {
                     return false;
                 }
+                ++nDancer;
             }
-            return true;
+            return nDancer > 0;
         }
 
         public static void SyncState(RoleRoomType type, RoleRoomState state)
@@ -460,12 +466,6 @@ namespace PrideLor.Client.Logic.Room
         public static void ChangeRoomPosState(RoleRoomType type, byte pos, RoomPosState posState)
         {
             m_DicPosState[PosKey(type, pos)] = posState;
-        }
-
-        public static RoomPosState GetRoomPosState(RoleRoomType type, byte pos)
-        {
-            RoomPosState posState;
-            return m_DicPosState.TryGetValue(PosKey(type, pos), out posState) ? posState : RoomPosState.Open;
         }
 
         public static void SetDanceMode(RoomDanceMode danceMode)
