@@ -451,5 +451,15 @@ namespace PrideLor.Client.Network
         MSG_C2S_RequestVipExtraReward,
         MSG_C2S_TShow_Enter,
         MSG_C2S_GetLanternBaseInfo,
+        MSG_C2S_GetCheckInfo,
+        MSG_C2S_GetAllActivitiesInfo,
+        MSG_C2S_SendFresherQuest,
+        MSG_C2S_RequestMonthCard,
+        MSG_C2S_GetCDKeyInfo,
+        MSG_C2S_GetBindActivationInfo,
+        MSG_C2S_ExperienceCardInfo,
+        MSG_C2S_GroupDanceChatHistory,
+        MSG_C2S_PlayerLogout,
+        MSG_ACCOUNT_HeartBeatResponse,
     }
 }
