@@ -1256,7 +1256,7 @@ public class AmusementUI_Control : UIWnd {
 
     private void OnCatWalkTeamData(GameMsgBase msg) {
         GameMsg_S2C_TShow_RequestTeamClothGroupRes msgInfo = (GameMsg_S2C_TShow_RequestTeamClothGroupRes)msg;
-        if(msgInfo.m_eResult == TShowGetTeamClothGroupRes.Success) {
+        if(msgInfo.m_eResult == ETShowRequestTeamClothGroupRes.ETShowRequestTeamClothGroupRes_Succeed) {
             List<TShowPlayerClothGroupProfile> pf = CatWalkTeamData.GetTeamClothGroupProfile(m_nTeamID);
             // playerIds and playerSexs are parallel lists. Index i in both describes the same
             // profile.

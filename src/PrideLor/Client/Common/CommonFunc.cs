@@ -40,6 +40,11 @@ namespace PrideLor.Client.Common
             return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(nSeconds);
         }
 
+        public static DateTime GetDateTimeByInt32From1970(int nSeconds)
+        {
+            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(nSeconds);
+        }
+
         public static void SetLayer(GameObject go, GameLayer layer, bool bRecursive)
         {
             go.layer = (int)layer;

@@ -441,5 +441,8 @@ namespace PrideLor.Client.Network
         MSG_C2S_CreateFairyLandRoom,
         MSG_C2S_EnterFairyLandRoom,
         MSG_S2C_EnterFairyLandRes,
+        MSG_C2S_AcceptDanceGroupMemberInvitation,
+        MSG_C2S_RefuseCoupleApply,
+        MSG_C2S_TShow_RequestTeamList,
     }
 }

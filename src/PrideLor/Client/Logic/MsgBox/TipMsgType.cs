@@ -6,5 +6,8 @@ namespace PrideLor.Client.Logic.MsgBox
     public enum TipMsgType
     {
         CeremonyNotice,
+        DanceGroupInvitationAlert,
+        SelfWeddingAlert,
+        AuctionBidNotice,
     }
 }

@@ -7,5 +7,11 @@ namespace PrideLor.Client.Network.CatWalk
     {
         public uint m_nRoleID;
         public bool m_isBoy;
+
+        public void doDecode(NetReadBuffer DataIn)
+        {
+            m_nRoleID = DataIn.GetUInt();
+            m_isBoy = DataIn.GetBool();
+        }
     }
 }

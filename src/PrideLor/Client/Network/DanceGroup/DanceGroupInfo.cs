@@ -3,7 +3,7 @@ namespace PrideLor.Client.Network.DanceGroup
     /// <summary>
     /// A dance group's details as the server sends them.
     /// </summary>
-    public class DanceGroupInfo
+    public partial class DanceGroupInfo
     {
         public int m_nCeremonyCount;
         public uint m_nResA;

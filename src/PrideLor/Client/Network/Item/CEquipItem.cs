@@ -1,3 +1,5 @@
+using PrideLor.Client.Data.Item;
+
 namespace PrideLor.Client.Network.Item
 {
     /// <summary>
@@ -6,5 +8,24 @@ namespace PrideLor.Client.Network.Item
     public class CEquipItem : CItemBase
     {
         public uint m_EffectId;
+
+        /// <summary>
+        /// Null for an item that is not a cloth.
+        /// </summary>
+        public static CEquipItem CreateEquip(CItemInfo itemInfo)
+        {
+            if (itemInfo == null || !itemInfo.IsCloth())
+            {
+                return null;
+            }
+            CEquipItem equipItem = new CEquipItem();
+            equipItem.m_ItemInfo = itemInfo;
+            return equipItem;
+        }
+
+        public byte GetClothPos()
+        {
+            return m_ItemInfo.GetClothPos();
+        }
     }
 }
