@@ -1,3 +1,4 @@
+using PrideLor.Client.Common;
 using PrideLor.Client.Logic.Tips;
 
 /// <summary>
@@ -18,5 +19,15 @@ public static class TipsBoxControl
     public static void ShowYesNoTipsBox(string content, CallBKNoData yesCallback)
     {
         TipsBoxMgr.ShowYesNoTipsBox(content, yesCallback, null);
+    }
+
+    /// <summary>
+    /// Each callback is given its own data when its button is pressed.
+    /// </summary>
+    public static void ShowYesNoTipsBox(string content, Callback<object> yesCallback, object yesData, Callback<object> noCallback, object noData)
+    {
+        TipsBoxMgr.ShowYesNoTipsBox(content,
+            yesCallback == null ? (CallBKNoData)null : () => yesCallback(yesData),
+            noCallback == null ? (CallBKNoData)null : () => noCallback(noData));
     }
 }
