@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PrideLor.Client.Network;
 using PrideLor.Client.Network.DanceGroup;
 
 namespace PrideLor.Client.Logic.DanceGroup
@@ -12,6 +13,9 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static DanceGroupInfo m_MyGroupInfo = new DanceGroupInfo();
         public static uint m_MyGroupId = 0;
         public static byte m_MyPosition = 0;
+        public static DanceGroupActivityInfo m_activityInfo = new DanceGroupActivityInfo();
+        public static List<DanceGroupRecordsInfo> m_Records = new List<DanceGroupRecordsInfo>();
+        public static List<ushort> m_UnlockedBadges = new List<ushort>();
 
         private static Dictionary<uint, DanceGroupMember> m_MemberList = new Dictionary<uint, DanceGroupMember>();
         private static Dictionary<uint, ApplyMemberInfo> m_ApplyList = new Dictionary<uint, ApplyMemberInfo>();
@@ -110,6 +114,75 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static void ClearDanceGroupCache()
         {
             RemoveGroupInfo();
+            m_activityInfo = new DanceGroupActivityInfo();
+            m_Records.Clear();
+            m_UnlockedBadges.Clear();
+        }
+
+        public static void SerializeMyDanceGroup(GameMsg_S2C_DanceGroupInfo msg)
+        {
+            UpdateGroupAllInfo(msg.m_GroupInfo);
+            for (int i = 0; i < msg.m_DanceGroupMemberList.Count; i++)
+            {
+                UpdateMemberInfo(msg.m_DanceGroupMemberList[i]);
+            }
+            for (int i = 0; i < msg.m_ApplyMemberList.Count; i++)
+            {
+                UpdateApplyInfo(msg.m_ApplyMemberList[i]);
+            }
+        }
+
+        /// <summary>
+        /// The badge and effect the group chose, on success.
+        /// </summary>
+        public static void SerializeDanceGroupTuanhuiLockState(GameMsgBase msg)
+        {
+            GameMsg_S2C_SelectDanceGroupTuanhuiResult result = (GameMsg_S2C_SelectDanceGroupTuanhuiResult)msg;
+            if (result.m_nResult == 0)
+            {
+                m_MyGroupInfo.m_nBadge = result.m_nBadge;
+                m_MyGroupInfo.m_nEffect = result.m_nEffect;
+            }
+        }
+
+        public static void SerializeDanceGroupTuanhuiUnlock(GameMsgBase msg)
+        {
+            GameMsg_S2C_UnlockDanceGroupTuanhuiResult result = (GameMsg_S2C_UnlockDanceGroupTuanhuiResult)msg;
+            if (result.m_nResult == 0 && !m_UnlockedBadges.Contains(result.m_nBadge))
+            {
+                m_UnlockedBadges.Add(result.m_nBadge);
+            }
+        }
+
+        public static void SerializeDanceGroupActivityInfo(GameMsgBase msg)
+        {
+            GameMsg_S2C_DanceGroupActivityStarGetInfoResult result = (GameMsg_S2C_DanceGroupActivityStarGetInfoResult)msg;
+            m_activityInfo.m_nStarLevel = result.m_nStarLevel;
+            m_activityInfo.m_nCurrentPowerValue = result.m_nCurrentPowerValue;
+            m_activityInfo.m_openPacketList = new List<ushort>(result.m_openPacketList);
+        }
+
+        public static void SerializeDanceGroupActivityAddPower(GameMsgBase msg)
+        {
+            GameMsg_S2C_DanceGroupActivityStarAddPowerResult result = (GameMsg_S2C_DanceGroupActivityStarAddPowerResult)msg;
+            if (result.m_nResult == 0)
+            {
+                m_activityInfo.m_nStarLevel = result.m_nStarLevel;
+                m_activityInfo.m_nCurrentPowerValue = result.m_nCurrentPowerValue;
+            }
+        }
+
+        /// <summary>
+        /// The records the server sent replace those kept.
+        /// </summary>
+        public static void SerializeDanceGroupRecords(List<DanceGroupRecordsInfo> records)
+        {
+            m_Records = new List<DanceGroupRecordsInfo>(records);
+        }
+
+        public static void AddRecord(GameMsgBase msg)
+        {
+            m_Records.Add(((GameMsg_S2C_DanceGroupAddRecordsNotify)msg).m_Record);
         }
     }
 }

@@ -18,8 +18,8 @@ namespace PrideLor.Client.Network.DanceGroup
             m_nGroupID = DataIn.GetUInt();
             m_strGroupName = DataIn.GetPerfixString();
             m_nLevel = DataIn.GetUShort();
-            m_nBadge = DataIn.GetByte();
-            m_nEffect = DataIn.GetByte();
+            m_nBadge = DataIn.GetUShort();
+            m_nEffect = DataIn.GetUShort();
             m_nResA = DataIn.GetUInt();
             m_nResB = DataIn.GetUInt();
             m_nResC = DataIn.GetUInt();
