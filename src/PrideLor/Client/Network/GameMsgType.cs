@@ -461,5 +461,8 @@ namespace PrideLor.Client.Network
         MSG_C2S_GroupDanceChatHistory,
         MSG_C2S_PlayerLogout,
         MSG_ACCOUNT_HeartBeatResponse,
+        MSG_C2S_AcceptDanceGroupMemberInvitation,
+        MSG_C2S_RefuseCoupleApply,
+        MSG_C2S_TShow_RequestTeamList,
     }
 }
