@@ -74,6 +74,7 @@ namespace UnityEngine
                 }
             }
             s_Coroutines.RemoveAll(c => c.m_bDone);
+            Input.ClearKeys();
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ namespace UnityEngine
         internal List<Component> m_Components = new List<Component>();
         private bool m_bActiveSelf = true;
         internal bool m_bAsset;
+        private static List<GameObject> s_Objects = new List<GameObject>();
 
         public GameObject()
             : this("New Game Object")
@@ -21,6 +22,32 @@ namespace UnityEngine
             Transform transform = new Transform();
             transform.m_GameObject = this;
             m_Components.Add(transform);
+            s_Objects.Add(this);
+        }
+
+        /// <summary>
+        /// An active object by name, or by path from a root object ("Root/Child").
+        /// </summary>
+        public static GameObject Find(string name)
+        {
+            string[] parts = name.TrimStart('/').Split(new char[] { '/' }, 2);
+            foreach (GameObject obj in s_Objects)
+            {
+                if (obj.name != parts[0] || !obj.activeInHierarchy || (name.Contains("/") && obj.transform.parent != null))
+                {
+                    continue;
+                }
+                if (parts.Length == 1)
+                {
+                    return obj;
+                }
+                Transform child = obj.transform.Find(parts[1]);
+                if (child != null && child.gameObject.activeInHierarchy)
+                {
+                    return child.gameObject;
+                }
+            }
+            return null;
         }
 
         public Transform transform
@@ -219,6 +246,7 @@ namespace UnityEngine
                 m_Components[i].DestroyNow();
             }
             transform.parent = null;
+            s_Objects.Remove(this);
             base.DestroyNow();
         }
     }

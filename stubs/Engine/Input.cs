@@ -4,6 +4,25 @@ namespace UnityEngine
     public static class Input
     {
         public static Gyroscope gyro = new Gyroscope();
+        private static System.Collections.Generic.HashSet<KeyCode> s_KeysDown = new System.Collections.Generic.HashSet<KeyCode>();
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return s_KeysDown.Contains(key);
+        }
+
+        /// <summary>
+        /// A key press that the next frame's scripts see; the frame loop clears it after that frame.
+        /// </summary>
+        public static void PressKey(KeyCode key)
+        {
+            s_KeysDown.Add(key);
+        }
+
+        internal static void ClearKeys()
+        {
+            s_KeysDown.Clear();
+        }
     }
 
     public class Gyroscope
