@@ -339,8 +339,8 @@ public partial class MainLogic : NetMonoBehaviour
             tNotify.m_nRoleID = CommonLogicData.MainPlayerID;
             NetworkMgr.SendMsg(tNotify);
             // On success the full cloth-group list is requested again so local data matches the
-            // server, and the wait indicator keys on the UpdateClothGroup message type.
-            MsgWaitMgr.StartWaiting(GameMsgType.GameMsg_C2S_TShow_UpdateClothGroup);
+            // server, and the wait indicator keys on the reply to that request.
+            MsgWaitMgr.StartWaiting(GameMsgType.MSG_S2C_TShow_RequestRoleClothGroupsRes);
         }
         else
         {
@@ -364,7 +364,7 @@ public partial class MainLogic : NetMonoBehaviour
             NetworkMgr.SendMsg(tNotify);
             // Same refresh as the insert result: the whole group list is re-requested instead of
             // patching one entry.
-            MsgWaitMgr.StartWaiting(GameMsgType.GameMsg_C2S_TShow_UpdateClothGroup);
+            MsgWaitMgr.StartWaiting(GameMsgType.MSG_S2C_TShow_RequestRoleClothGroupsRes);
         }
         else
         {

@@ -22,11 +22,14 @@ public static class UIMgr
         ShowUISync(showID, exData, UIFlag.none);
     }
 
-    public static void ShowUISync(UIFlag showID, object exData, UIFlag hideID)
+    /// <summary>
+    /// A null or none hideID hides nothing.
+    /// </summary>
+    public static void ShowUISync(UIFlag showID, object exData, UIFlag? hideID)
     {
-        if (hideID != UIFlag.none)
+        if (hideID.HasValue && hideID.Value != UIFlag.none)
         {
-            HideUI(hideID);
+            HideUI(hideID.Value);
         }
         UIWnd wnd = LoadWnd(showID);
         if (wnd == null)

@@ -1,3 +1,4 @@
+using System.Collections;
 using PrideLor.Client.Common;
 using UnityEngine;
 
@@ -6,6 +7,14 @@ using UnityEngine;
 /// </summary>
 public class WorldScene : MonoBehaviour
 {
+    /// <summary>
+    /// Opens the window of the building the player is in (ui_world: none, the world window).
+    /// </summary>
+    public IEnumerator InBuilding(UIFlag buildingUI)
+    {
+        return UIMgr.ShowUIAsync(buildingUI);
+    }
+
     /// <summary>
     /// Closes the building's window and goes back to the world window.
     /// </summary>

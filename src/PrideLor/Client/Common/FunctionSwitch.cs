@@ -9,5 +9,6 @@ namespace PrideLor.Client.Common
         NewDivorce,
         Vehicle,
         Recharge,
+        LBS,
     }
 }

@@ -42,9 +42,64 @@ namespace PrideLor.Client.Loader
 
         public static IEnumerator LoadCeremonyOutSceneAnimation()
         {
-            if (!s_LoadedSceneAnimations.Contains("CeremonyOut"))
+            return LoadSceneAnimation("CeremonyOut");
+        }
+
+        public static void ClearDanceAnimation()
+        {
+            s_LoadedSceneAnimations.Remove("Dance");
+        }
+
+        public static void ClearWorldSceneAnimation()
+        {
+            s_LoadedSceneAnimations.Remove("World");
+        }
+
+        public static void ClearStudioGroupAnimation()
+        {
+            s_LoadedSceneAnimations.Remove("StudioGroup");
+        }
+
+        public static void ClearStudioSingleAnimation()
+        {
+            s_LoadedSceneAnimations.Remove("StudioSingle");
+        }
+
+        public static void ClearRoleCreateAnimation()
+        {
+            s_LoadedSceneAnimations.Remove("RoleCreate");
+        }
+
+        public static void ClearHandbookPoseAnimation()
+        {
+            s_LoadedSceneAnimations.Remove("HandbookPose");
+        }
+
+        public static void ClearBigMamaSceneAnimation()
+        {
+            s_LoadedSceneAnimations.Remove("BigMama");
+        }
+
+        public static IEnumerator LoadBigMamaSceneAnimation()
+        {
+            return LoadSceneAnimation("BigMama");
+        }
+
+        public static IEnumerator LoadRoomSceneAnimation()
+        {
+            return LoadSceneAnimation("Room");
+        }
+
+        public static IEnumerator LoadWeddingOutSceneAnimation()
+        {
+            return LoadSceneAnimation("WeddingOut");
+        }
+
+        private static IEnumerator LoadSceneAnimation(string strScene)
+        {
+            if (!s_LoadedSceneAnimations.Contains(strScene))
             {
-                s_LoadedSceneAnimations.Add("CeremonyOut");
+                s_LoadedSceneAnimations.Add(strScene);
             }
             yield break;
         }

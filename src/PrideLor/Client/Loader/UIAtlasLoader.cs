@@ -37,5 +37,10 @@ namespace PrideLor.Client.Loader
         {
             s_Atlases.Remove(strName);
         }
+
+        public static void ReleaseAllAtlas()
+        {
+            s_Atlases.Clear();
+        }
     }
 }

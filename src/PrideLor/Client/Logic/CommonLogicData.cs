@@ -12,6 +12,11 @@ namespace PrideLor.Client.Logic
         public static PlayerBase NpcPlayer { get; set; }
 
         /// <summary>
+        /// Set while the application is paused, so the disconnect that follows is silent.
+        /// </summary>
+        public static bool ApplicationPause { get; set; }
+
+        /// <summary>
         /// The local player's role ID; 0 while there is no player.
         /// </summary>
         public static uint MainPlayerID
@@ -27,6 +32,20 @@ namespace PrideLor.Client.Logic
         public static bool IsMainPlayer(uint roleID)
         {
             return MainPlayer != null && MainPlayer.RoleAttr != null && MainPlayer.RoleAttr.RoleID == roleID;
+        }
+
+        /// <summary>
+        /// Forgets the players at the end of a session; the engine-side logic stays.
+        /// </summary>
+        public static void DestroyCommonData()
+        {
+            if (MainPlayer != null)
+            {
+                UnityEngine.Object.Destroy(MainPlayer.gameObject);
+            }
+            MainPlayer = null;
+            NpcPlayer = null;
+            ApplicationPause = false;
         }
 
         public static void RegisteredUnityLogic(IUnityLogic unityLogic)

@@ -20,6 +20,16 @@ namespace PrideLor.Client.Data.Setting
             return GetSetting("OpenCharge") == "1";
         }
 
+        public static bool IsLogFile()
+        {
+            return GetSetting("LogFile") == "1";
+        }
+
+        public static bool IsShowFrame()
+        {
+            return GetSetting("ShowFrame") == "1";
+        }
+
         private static string GetSetting(string strKey)
         {
             if (s_Settings == null)

@@ -10,6 +10,9 @@ namespace PrideLor.Client.Logic.Prefab
         private static DynamicPrefabMgr s_Instance = null;
 
         private FunctionGuideCtrl m_FunctionGuide = null;
+        private GuideArrowCtrl m_GuideArrow = null;
+        private LoginUICtrl m_LoginUI = null;
+        private LevelUpCtrl m_LevelUp = null;
 
         public static DynamicPrefabMgr Instance
         {
@@ -40,6 +43,35 @@ namespace PrideLor.Client.Logic.Prefab
                 }
                 return m_FunctionGuide;
             }
+        }
+
+        public GuideArrowCtrl GuideArrow
+        {
+            get { return m_GuideArrow != null ? m_GuideArrow : (m_GuideArrow = Make<GuideArrowCtrl>("GuideArrow")); }
+        }
+
+        public LoginUICtrl LoginUI
+        {
+            get { return m_LoginUI != null ? m_LoginUI : (m_LoginUI = Make<LoginUICtrl>("LoginUI")); }
+        }
+
+        public LevelUpCtrl LevelUp
+        {
+            get { return m_LevelUp != null ? m_LevelUp : (m_LevelUp = Make<LevelUpCtrl>("LevelUp")); }
+        }
+
+        /// <summary>
+        /// From Resources/Prefab/name, or a bare object with the script when there is no prefab; hidden until used.
+        /// </summary>
+        private static T Make<T>(string strName) where T : MonoBehaviour
+        {
+            GameObject prefab = Resources.Load("Prefab/" + strName) as GameObject;
+            GameObject go = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject();
+            go.name = strName;
+            Object.DontDestroyOnLoad(go);
+            T script = go.GetComponent<T>() ?? go.AddComponent<T>();
+            go.SetActive(false);
+            return script;
         }
     }
 }

@@ -30,6 +30,29 @@ namespace PrideLor.Client.Logic.Role
 
         public string CurLineName { get; set; }
 
+        public int CurLineID { get; set; }
+
+        public ushort Level { get; set; }
+
+        public uint Money { get; set; }
+
+        public uint Pt { get; set; }
+
+        public uint PtTotal { get; set; }
+
+        public uint PtBind { get; set; }
+
+        public uint Change { get; set; }
+
+        public bool HasFirstReCharge { get; set; }
+
+        public bool CompleteTeachGuide { get; set; }
+
+        public bool CompleteDanceAni { get; set; }
+
+        // The function being unlocked now (0: none).
+        public uint FunUnLockID { get; set; }
+
         public bool HasFinishGuide(GuideType guideType)
         {
             return m_ListFinishedGuide.Contains(guideType);

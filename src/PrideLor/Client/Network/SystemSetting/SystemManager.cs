@@ -14,6 +14,15 @@ namespace PrideLor.Client.Network.SystemSetting
 
         public bool m_InvitationIsOpen = false;
 
+        public bool m_RechargeOpen = false;
+
+        public bool m_FirstRechargeOpen = false;
+
+        // Seconds between two reports of the player's position while LBS is on.
+        public int m_nUpdateLBSPosInterval = 0;
+
+        public string m_LoadingAD = string.Empty;
+
         /// <summary>
         /// The switches the server has sent; a feature it has not named is off.
         /// </summary>
@@ -23,6 +32,18 @@ namespace PrideLor.Client.Network.SystemSetting
         {
             bool isOpen;
             return m_FunctionStates.TryGetValue(function, out isOpen) && isOpen;
+        }
+
+        /// <summary>
+        /// Forgets what the server sent, as at the end of a session.
+        /// </summary>
+        public void DestroySysData()
+        {
+            m_FunctionStates.Clear();
+            m_InvitationIsOpen = false;
+            m_RechargeOpen = false;
+            m_FirstRechargeOpen = false;
+            m_nUpdateLBSPosInterval = 0;
         }
     }
 }
