@@ -1,4 +1,5 @@
 using PrideLor.Client.Common;
+using PrideLor.Client.Logic;
 
 /// <summary>
 /// Measures for chat text: runs of spaces that keep room in a line for an icon drawn over it.
@@ -40,5 +41,14 @@ public static class ChatUI_Util
         int count = (int)System.Math.Ceiling(needWidth / 24f / spaceWidth);
         fillString = new string(' ', count);
         fillWidth = count * spaceWidth;
+    }
+
+    /// <summary>
+    /// Whether the main player holds an item of the type.
+    /// </summary>
+    public static bool ItemExistChecking(uint nItemType)
+    {
+        PlayerBase mainPlayer = CommonLogicData.MainPlayer;
+        return mainPlayer != null && mainPlayer.RoleItem != null && mainPlayer.RoleItem.GetItemByType(nItemType) != null;
     }
 }

@@ -170,6 +170,7 @@ namespace PrideLor.Client.Network
         MSG_S2C_GetQuestRewardResult,
         MSG_S2C_GetQuestStateRes,
         MSG_S2C_GetRechargeRewardsRulesSuc,
+        S2C_GetRechargeRewardsRulesSuc = MSG_S2C_GetRechargeRewardsRulesSuc,
         MSG_S2C_GetRecompenstateFail,
         MSG_S2C_GetRecompenstateSuc,
         MSG_S2C_GetRoleInfo,
@@ -441,5 +442,8 @@ namespace PrideLor.Client.Network
         MSG_C2S_CreateFairyLandRoom,
         MSG_C2S_EnterFairyLandRoom,
         MSG_S2C_EnterFairyLandRes,
+        MSG_C2S_TShow_RequestRoleClothGroups,
+        MSG_C2S_CompleteProcGuide,
+        MSG_C2S_AutoChat,
     }
 }

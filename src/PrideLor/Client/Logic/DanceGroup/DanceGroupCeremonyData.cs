@@ -19,6 +19,8 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static byte m_nPraiseMoneyType = 0;
         public static int m_nPraiseMoneyCount = 0;
         public static int m_nPraiseCDTime = 0;
+        // Seconds until the next praise; a praise starts it at m_nPraiseCDTime.
+        public static float m_fPraiseCDRemain = 0f;
 
         public static byte m_nMyGroupCeremonyState = 0;
         public static int m_nMyGroupCeremonyLineID = 0;
@@ -211,6 +213,14 @@ namespace PrideLor.Client.Logic.DanceGroup
         /// <summary>
         /// Forgets the room, its players and the group's ceremony state, as on leaving the role.
         /// </summary>
+        public static void UpdateCDTime(float fDeltaTime)
+        {
+            if (m_fPraiseCDRemain > 0f)
+            {
+                m_fPraiseCDRemain = System.Math.Max(0f, m_fPraiseCDRemain - fDeltaTime);
+            }
+        }
+
         public static void DestroyWholeRoom()
         {
             m_nMyGroupCeremonyState = 0;

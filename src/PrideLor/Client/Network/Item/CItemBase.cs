@@ -1,4 +1,5 @@
 using PrideLor.Client.Data.Item;
+using PrideLor.Client.Data.StaticData;
 
 namespace PrideLor.Client.Network.Item
 {
@@ -16,6 +17,16 @@ namespace PrideLor.Client.Network.Item
         public CItemInfo ItemInfo
         {
             get { return m_ItemInfo; }
+        }
+
+        /// <summary>
+        /// One item of the type, not held by anyone; its info is null if the type is not in the item data.
+        /// </summary>
+        public static CItemBase CreateItem(uint nItemType)
+        {
+            CItemBase item = new CItemBase();
+            item.m_ItemInfo = ItemDataMgr.GetByID(nItemType);
+            return item;
         }
     }
 }
