@@ -329,6 +329,7 @@ public enum GameExitBoxType : byte
     Default,  //提示是否真的退出游戏
     NetUpdate,//提示升级（应用宝）
     NetDownLoad, //提示下载
+    DownLoadAssets_Yes,
 }
 
 //个人名片操作类型

@@ -24,6 +24,18 @@ namespace PrideLor.Client.Network.Amusement
                 param.m_MusicName = DataIn.GetPerfixString();
                 m_Param = param;
             }
+            else if (m_EventID == (uint)AmusementEvent.PushSwing)
+            {
+                AmusementEventParam_PushSwing param = new AmusementEventParam_PushSwing();
+                param.m_Duration = DataIn.GetFloat();
+                m_Param = param;
+            }
+            else if (m_EventID == (uint)AmusementEvent.UnderseaBoat)
+            {
+                AmusementEventParam_UnderseaBoat param = new AmusementEventParam_UnderseaBoat();
+                param.m_Duration = DataIn.GetFloat();
+                m_Param = param;
+            }
             return true;
         }
 
