@@ -210,9 +210,6 @@ namespace PrideLor.Client.Logic.DanceGroup
             }
         }
 
-        /// <summary>
-        /// Forgets the room, its players and the group's ceremony state, as on leaving the role.
-        /// </summary>
         public static void UpdateCDTime(float fDeltaTime)
         {
             if (m_fPraiseCDRemain > 0f)
@@ -221,6 +218,9 @@ namespace PrideLor.Client.Logic.DanceGroup
             }
         }
 
+        /// <summary>
+        /// Forgets the room, its players and the group's ceremony state, as on leaving the role.
+        /// </summary>
         public static void DestroyWholeRoom()
         {
             m_nMyGroupCeremonyState = 0;
