@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using PrideLor.Client.Common;
-using PrideLor.Client.Logic.Loading;
 using UnityEngine;
 
 /// <summary>
@@ -16,16 +15,6 @@ public class SwitchingControl : MonoBehaviour
     {
         s_bShowing = true;
         Debug.Log("Switching shown at " + nProgress);
-        yield return null;
-    }
-
-    /// <summary>
-    /// The cover for a kind of loading, which shows that kind's tips instead of a progress.
-    /// </summary>
-    public static IEnumerator ShowSwitching(bool bShowTips, LoadingType loadingType)
-    {
-        s_bShowing = true;
-        Debug.Log("Switching shown for " + loadingType);
         yield return null;
     }
 
