@@ -1,14 +1,52 @@
+using System.Collections.Generic;
 using PrideLor.Client.Network.Activity;
 
 namespace PrideLor.Client.Logic.Activity
 {
     /// <summary>
-    /// The activities the server has told about: the gift-code event (null until told) and the pending exchange-seal rewards.
+    /// The activities the server has told about: the gift-code event (null until told), the pending exchange-seal rewards,
+    /// the online-time, share and first-charge activities, and the medal activities' progress and rewards taken.
     /// </summary>
     public static class AllActivityData
     {
         public static CDKeyInfo m_CDKeyInfo = null;
 
         public static ExchangeSealInfo m_ExchangeSealInfo = new ExchangeSealInfo();
+
+        public static OnLineTimeInfo m_OnLineTimeInfo = new OnLineTimeInfo();
+
+        public static ShareActivityInfo m_MallShareActivitiInfo = new ShareActivityInfo();
+
+        public static ShareActivityInfo m_StudioShareActivitiInfo = new ShareActivityInfo();
+
+        public static FresherRewardDataInfo m_FresherRewardDataInfo = new FresherRewardDataInfo();
+
+        // Items bought so far for each buy-item medal reward, by index.
+        public static Dictionary<byte, int> m_DicBuyItemGotMedalCount = new Dictionary<byte, int>();
+
+        public static List<byte> m_ListBuyItemGotMedalTaken = new List<byte>();
+
+        public static List<byte> m_ListSpendForMedalTaken = new List<byte>();
+
+        public static void UpdateBuyItemGotMedal(byte nIndex, int nCurrentCount)
+        {
+            m_DicBuyItemGotMedalCount[nIndex] = nCurrentCount;
+        }
+
+        public static void SetBuyItemGotMedalSuc(byte nIndex)
+        {
+            if (!m_ListBuyItemGotMedalTaken.Contains(nIndex))
+            {
+                m_ListBuyItemGotMedalTaken.Add(nIndex);
+            }
+        }
+
+        public static void SetSpendForMedalRewardSuc(byte nLevel)
+        {
+            if (!m_ListSpendForMedalTaken.Contains(nLevel))
+            {
+                m_ListSpendForMedalTaken.Add(nLevel);
+            }
+        }
     }
 }
