@@ -37,6 +37,11 @@ namespace PrideLor.Client.Logic.Chat
             m_ListChats.Add(info);
         }
 
+        public static void AddChatHint(byte channel, string content)
+        {
+            AddChatHint((ChatChannel)channel, content);
+        }
+
         public static void AddChat(GameMsg_S2C_Chat msg)
         {
             ChatInfo info = new ChatInfo();
