@@ -464,5 +464,8 @@ namespace PrideLor.Client.Network
         MSG_C2S_AcceptDanceGroupMemberInvitation,
         MSG_C2S_RefuseCoupleApply,
         MSG_C2S_TShow_RequestTeamList,
+        MSG_C2S_TShow_RequestRoleClothGroups,
+        MSG_C2S_CompleteProcGuide,
+        MSG_C2S_AutoChat,
     }
 }

@@ -19,6 +19,8 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static byte m_nPraiseMoneyType = 0;
         public static int m_nPraiseMoneyCount = 0;
         public static int m_nPraiseCDTime = 0;
+        // Seconds until the next praise; a praise starts it at m_nPraiseCDTime.
+        public static float m_fPraiseCDRemain = 0f;
 
         public static byte m_nMyGroupCeremonyState = 0;
         public static int m_nMyGroupCeremonyLineID = 0;
@@ -205,6 +207,14 @@ namespace PrideLor.Client.Logic.DanceGroup
                 {
                     yield return null;
                 }
+            }
+        }
+
+        public static void UpdateCDTime(float fDeltaTime)
+        {
+            if (m_fPraiseCDRemain > 0f)
+            {
+                m_fPraiseCDRemain = System.Math.Max(0f, m_fPraiseCDRemain - fDeltaTime);
             }
         }
 
