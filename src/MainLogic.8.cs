@@ -480,7 +480,7 @@ public partial class MainLogic : NetMonoBehaviour
             {
                 GameMsg_C2S_GetRechargeRewardsRules sendMsg = new GameMsg_C2S_GetRechargeRewardsRules();
                 NetworkMgr.SendMsg(sendMsg);
-                MsgWaitMgr.StartWaiting(GameMsgType.S2C_GetRechargeRewardsRulesSuc);
+                MsgWaitMgr.StartWaiting(GameMsgType.MSG_S2C_GetRechargeRewardsRulesSuc);
             }
             else
             {
