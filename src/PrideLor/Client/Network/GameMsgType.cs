@@ -441,5 +441,7 @@ namespace PrideLor.Client.Network
         MSG_C2S_CreateFairyLandRoom,
         MSG_C2S_EnterFairyLandRoom,
         MSG_S2C_EnterFairyLandRes,
+        MSG_C2S_SynAdult,
+        MSG_C2S_UpdateLBSPositon,
     }
 }

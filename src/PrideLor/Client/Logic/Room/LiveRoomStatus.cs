@@ -1,0 +1,8 @@
+namespace PrideLor.Client.Logic.Room
+{
+    public enum LiveRoomStatus : byte
+    {
+        Normal,
+        Ending,
+    }
+}

@@ -1,0 +1,8 @@
+namespace PrideLor.Client.Logic.VIP
+{
+    public enum UCVIPRewardStatus : byte
+    {
+        NotReturned,
+        Returned,
+    }
+}

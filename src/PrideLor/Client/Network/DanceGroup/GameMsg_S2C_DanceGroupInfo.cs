@@ -1,0 +1,23 @@
+namespace PrideLor.Client.Network.DanceGroup
+{
+    public class GameMsg_S2C_DanceGroupInfo : GameMsgBase
+    {
+        public byte m_ClickPlace;
+
+        public GameMsg_S2C_DanceGroupInfo()
+            : base(GameMsgType.MSG_S2C_DanceGroupInfo)
+        {
+        }
+
+        public override bool doDecode(NetReadBuffer DataIn)
+        {
+            m_ClickPlace = DataIn.GetByte();
+            return true;
+        }
+
+        public static GameMsgBase CreateMsg()
+        {
+            return new GameMsg_S2C_DanceGroupInfo();
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+namespace PrideLor.Client.Network.Lantern
+{
+    public class GameMsg_S2C_GetStarRewardSuc : GameMsgBase
+    {
+        public byte m_RewardIndex;
+        public int m_Money;
+        public List<RewardItemElem> m_RewardList = new List<RewardItemElem>();
+
+        public GameMsg_S2C_GetStarRewardSuc()
+            : base(GameMsgType.MSG_S2C_GetStarRewardSuc)
+        {
+        }
+
+        public override bool doDecode(NetReadBuffer DataIn)
+        {
+            m_RewardIndex = DataIn.GetByte();
+            m_Money = DataIn.GetInt();
+            m_RewardList.Clear();
+            ushort count = DataIn.GetUShort();
+            for (int i = 0; i < count; ++i)
+            {
+                RewardItemElem item = new RewardItemElem();
+                item.doDecode(DataIn);
+                m_RewardList.Add(item);
+            }
+            return true;
+        }
+
+        public static GameMsgBase CreateMsg()
+        {
+            return new GameMsg_S2C_GetStarRewardSuc();
+        }
+    }
+}
