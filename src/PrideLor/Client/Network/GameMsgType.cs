@@ -467,5 +467,7 @@ namespace PrideLor.Client.Network
         MSG_C2S_TShow_RequestRoleClothGroups,
         MSG_C2S_CompleteProcGuide,
         MSG_C2S_AutoChat,
+        MSG_C2S_SynAdult,
+        MSG_C2S_UpdateLBSPositon,
     }
 }
