@@ -1,6 +1,6 @@
 namespace PrideLor.Client.Network.DanceGroup
 {
-    public class GameMsg_S2C_DanceGroupInfo : GameMsgBase
+    public class GameMsg_S2C_DanceGroupInfo : GameMsg_S2C_SendDanceGroupInfo
     {
         public byte m_ClickPlace;
 
@@ -12,10 +12,10 @@ namespace PrideLor.Client.Network.DanceGroup
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_ClickPlace = DataIn.GetByte();
-            return true;
+            return base.doDecode(DataIn);
         }
 
-        public static GameMsgBase CreateMsg()
+        public static new GameMsgBase CreateMsg()
         {
             return new GameMsg_S2C_DanceGroupInfo();
         }

@@ -16,6 +16,11 @@ namespace PrideLor.Client.Network.DanceGroup
         {
         }
 
+        protected GameMsg_S2C_SendDanceGroupInfo(GameMsgType msgType)
+            : base(msgType)
+        {
+        }
+
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_GroupInfo.doDecode(DataIn);
