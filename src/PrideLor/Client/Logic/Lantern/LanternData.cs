@@ -49,10 +49,22 @@ namespace PrideLor.Client.Logic.Lantern
 
         public static void SerializeLanternData(GameMsg_S2C_GetLanternBaseInfoResult msg)
         {
+            m_CurCrystalCount = msg.m_CurCrystalCount;
+            m_CrystalTradeVipCurCount = msg.m_CrystalTradeVipCurCount;
+            m_CrystalCountdown = msg.m_CrystalCountdown;
+            m_StarDustCount = msg.m_StarDustCount;
+            m_StarCount = msg.m_StarCount;
+            m_InstanceZoneList = msg.m_InstanceZoneList;
         }
 
         public static void SerializeStageEndData(GameMsg_S2C_LanternStageEnd msg)
         {
+            m_ChoosedZone = msg.m_ZoneIndex;
+            m_ChoosedStage = msg.m_StageInfo.m_StageIndex;
+            m_CurStageInfo = msg.m_StageInfo;
+            m_NewActivedStage = msg.m_NewActivedStage;
+            m_StarCount = msg.m_StarCount;
+            m_CurCrystalCount = msg.m_CurCrystalCount;
         }
 
         public static void GetLanternStarRewardByIndex(byte rewardIndex)
