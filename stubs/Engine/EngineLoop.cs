@@ -44,6 +44,7 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
+            Input.NextFrame();
             foreach (MonoBehaviour script in s_Scripts.ToArray())
             {
                 if (Runs(script) && !script.m_bStarted)
@@ -74,7 +75,6 @@ namespace UnityEngine
                 }
             }
             s_Coroutines.RemoveAll(c => c.m_bDone);
-            Input.ClearKeys();
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ namespace UnityEngine
     {
         public static Gyroscope gyro = new Gyroscope();
         private static System.Collections.Generic.HashSet<KeyCode> s_KeysDown = new System.Collections.Generic.HashSet<KeyCode>();
+        private static System.Collections.Generic.HashSet<KeyCode> s_KeysPressed = new System.Collections.Generic.HashSet<KeyCode>();
 
         public static bool GetKeyDown(KeyCode key)
         {
@@ -12,16 +13,17 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A key press that the next frame's scripts see; the frame loop clears it after that frame.
+        /// A key press that the next frame's scripts see, for that frame only.
         /// </summary>
         public static void PressKey(KeyCode key)
         {
-            s_KeysDown.Add(key);
+            s_KeysPressed.Add(key);
         }
 
-        internal static void ClearKeys()
+        internal static void NextFrame()
         {
-            s_KeysDown.Clear();
+            s_KeysDown = s_KeysPressed;
+            s_KeysPressed = new System.Collections.Generic.HashSet<KeyCode>();
         }
     }
 
