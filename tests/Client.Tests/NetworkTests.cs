@@ -3,9 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using PrideLor.Client.Common;
 using PrideLor.Client.Data.Setting;
+using PrideLor.Client.Data.Tips;
 using PrideLor.Client.Network;
 using PrideLor.Client.Network.CatWalk;
+using PrideLor.Client.Network.Login;
+using Server;
 using UnityEngine;
 using Xunit;
 
@@ -82,6 +86,37 @@ namespace Client.Tests
             Assert.Equal(5u, loading.m_nRoleID);
             Assert.Equal(80, loading.m_nLoadingPercent);
             Assert.Equal(GameMsgType.MSG_SYSTEM_Disconnect, receiver.m_Received[2].m_MsgType);
+            UnityEngine.Object.Destroy(receiver.gameObject);
+        }
+
+        [Fact]
+        public void TheServerStandInRefusesAnUnnamedAccountAndSendsTheRoleOfANamedOne()
+        {
+            NetworkMgr.InitNetwork();
+            GameServer server = new GameServer();
+            server.Start(0);
+            ServerSetting.ServerPort = server.Port;
+            Receiver receiver = new GameObject("net").AddComponent<Receiver>();
+            receiver.Listen(GameMsgType.MSG_SYSTEM_Connect, GameMsgType.MSG_ACCOUNT_LoginResult, GameMsgType.MSG_S2C_CreateRoleSuc, GameMsgType.MSG_SYSTEM_Disconnect);
+
+            NetworkMgr.SendMsg(new GameMsg_C2S_Login());
+            Pump(receiver, 1);
+            NetworkMgr.SendLoginMessage();
+            Pump(receiver, 2);
+            GameMsg_LoginResult refused = (GameMsg_LoginResult)receiver.m_Received[1];
+            Assert.NotEqual(0, refused.nResult);
+            Assert.NotEqual(refused.m_strError, SystemTips.GetTipsContent(refused.m_strError));
+
+            NetworkMgr.SendMsg(new GameMsg_C2S_Login { m_nPUID = "77", m_strAccountName = "alice" });
+            Pump(receiver, 4);
+            server.Stop();
+            Pump(receiver, 5);
+
+            Assert.Equal(0, ((GameMsg_LoginResult)receiver.m_Received[2]).nResult);
+            GameMsg_S2C_CreateRoleSuc role = (GameMsg_S2C_CreateRoleSuc)receiver.m_Received[3];
+            Assert.Equal("alice", role.m_strRoleName);
+            Assert.Equal("77_1", role.m_strPayment);
+            Assert.True(role.m_FunctionStates[FunctionSwitch.Recharge]);
             UnityEngine.Object.Destroy(receiver.gameObject);
         }
 

@@ -1,0 +1,260 @@
+// Stand-in for the game server: one thread per client, each request answered from what it carries and the client's session.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using PrideLor.Client.Common;
+using PrideLor.Client.Network;
+
+namespace Server
+{
+    public class GameServer
+    {
+        public const string LoginRefusedTip = "Login_AccountRefused";
+        private const int ServerID = 1;
+        private static readonly string[] s_LineNames = { "Line 1", "Line 2" };
+        // lower, upper, mcoin ratio, mcoin quota, money ratio, money quota
+        private static readonly int[][] s_RechargeRules = { new int[] { 1, 1000, 10, 100, 10, 100 } };
+        // level, recharge needed
+        private static readonly uint[][] s_LongRechargeLevels = { new uint[] { 1, 100 }, new uint[] { 2, 500 } };
+
+        private TcpListener m_Listener;
+        private List<TcpClient> m_Clients = new List<TcpClient>();
+
+        public int Port { get; private set; }
+
+        private class Session
+        {
+            public string m_Puid = string.Empty;
+            public string m_Account = string.Empty;
+            public uint m_RoleID;
+            public int m_LineID = 1;
+        }
+
+        public void Start(int port)
+        {
+            m_Listener = new TcpListener(IPAddress.Loopback, port);
+            m_Listener.Start();
+            Port = ((IPEndPoint)m_Listener.LocalEndpoint).Port;
+            Thread thread = new Thread(AcceptLoop);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public void Stop()
+        {
+            m_Listener.Stop();
+            lock (m_Clients)
+            {
+                foreach (TcpClient client in m_Clients)
+                {
+                    client.Close();
+                }
+                m_Clients.Clear();
+            }
+        }
+
+        private void AcceptLoop()
+        {
+            while (true)
+            {
+                TcpClient client;
+                try
+                {
+                    client = m_Listener.AcceptTcpClient();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                lock (m_Clients)
+                {
+                    m_Clients.Add(client);
+                }
+                Thread thread = new Thread(() => Serve(client));
+                thread.IsBackground = true;
+                thread.Start();
+            }
+        }
+
+        private void Serve(TcpClient client)
+        {
+            Console.WriteLine("client connected");
+            Session session = new Session();
+            NetworkStream stream = client.GetStream();
+            BinaryReader reader = new BinaryReader(stream);
+            try
+            {
+                while (true)
+                {
+                    ushort length = reader.ReadUInt16();
+                    byte[] data = reader.ReadBytes(length);
+                    if (length < 2 || data.Length < length)
+                    {
+                        break;
+                    }
+                    GameMsgType type = (GameMsgType)BitConverter.ToUInt16(data, 0);
+                    byte[] body = new byte[length - 2];
+                    Array.Copy(data, 2, body, 0, body.Length);
+                    Console.WriteLine("recv " + type + " (" + body.Length + " bytes)");
+                    if (!Answer(session, type, new NetReadBuffer(body), stream))
+                    {
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                if (!(ex is IOException || ex is ObjectDisposedException || ex is EndOfStreamException))
+                {
+                    Console.WriteLine("client failed: " + ex.Message);
+                }
+            }
+            client.Close();
+            lock (m_Clients)
+            {
+                m_Clients.Remove(client);
+            }
+            Console.WriteLine("client disconnected");
+        }
+
+        /// <summary>
+        /// Answers one request; false closes the connection.
+        /// </summary>
+        private bool Answer(Session session, GameMsgType type, NetReadBuffer request, Stream stream)
+        {
+            NetWriteBuffer reply = new NetWriteBuffer();
+            switch (type)
+            {
+                case GameMsgType.MSG_ACCOUNT_Login:
+                    request.GetByte();
+                    request.GetByte();
+                    request.GetByte();
+                    session.m_Puid = request.GetPerfixString();
+                    request.GetPerfixString();
+                    session.m_Account = request.GetPerfixString();
+                    if (session.m_Account.Length == 0)
+                    {
+                        reply.PutByte(1);
+                        reply.PutString(LoginRefusedTip);
+                        Send(stream, GameMsgType.MSG_ACCOUNT_LoginResult, reply);
+                        return true;
+                    }
+                    session.m_RoleID = RoleIDOf(session.m_Account);
+                    reply.PutByte(0);
+                    reply.PutString(string.Empty);
+                    Send(stream, GameMsgType.MSG_ACCOUNT_LoginResult, reply);
+                    SendRole(session, stream);
+                    return true;
+                case GameMsgType.MSG_C2S_PlayerLogout:
+                    return false;
+                case GameMsgType.MSG_C2S_SwitchLine:
+                    int lineID = request.GetInt();
+                    bool exists = lineID >= 1 && lineID <= s_LineNames.Length;
+                    reply.PutInt(exists ? 0 : 1);
+                    Send(stream, GameMsgType.MSG_S2C_SwitchLineRes, reply);
+                    if (exists && session.m_RoleID != 0)
+                    {
+                        session.m_LineID = lineID;
+                        SendRole(session, stream);
+                    }
+                    return true;
+                case GameMsgType.MSG_C2S_RechargeRewardEnable:
+                    reply.PutBool(s_RechargeRules.Length > 0);
+                    Send(stream, GameMsgType.MSG_S2C_RechargeRewardsEnableSuc, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_GetRechargeRewardsRules:
+                    reply.PutUShort((ushort)s_RechargeRules.Length);
+                    foreach (int[] rule in s_RechargeRules)
+                    {
+                        foreach (int value in rule)
+                        {
+                            reply.PutInt(value);
+                        }
+                    }
+                    Send(stream, GameMsgType.MSG_S2C_GetRechargeRewardsRulesSuc, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_GetLongActingRechargeInfo:
+                    reply.PutUShort((ushort)s_LongRechargeLevels.Length);
+                    foreach (uint[] level in s_LongRechargeLevels)
+                    {
+                        reply.PutUInt(level[0]);
+                        reply.PutUInt(level[1]);
+                    }
+                    reply.PutUInt(0);
+                    Send(stream, GameMsgType.MSG_S2C_GetLongActingRechargeInfo, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_GetInvitationInviterInfo:
+                    reply.PutString(session.m_RoleID.ToString("X8"));
+                    reply.PutUInt(0);
+                    reply.PutUShort(0);
+                    reply.PutUShort(0);
+                    Send(stream, GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, reply);
+                    return true;
+            }
+            Console.WriteLine("no answer for " + type);
+            return true;
+        }
+
+        private void SendRole(Session session, Stream stream)
+        {
+            NetWriteBuffer role = new NetWriteBuffer();
+            role.PutUInt(session.m_RoleID);
+            role.PutString(session.m_Account);
+            role.PutBool(false);
+            role.PutUShort(1);
+            role.PutUInt(0);
+            role.PutUInt(0);
+            role.PutUInt(0);
+            role.PutUInt(0);
+            role.PutUInt(0);
+            role.PutBool(false);
+            role.PutInt(0);
+            role.PutInt(session.m_LineID);
+            role.PutString(s_LineNames[session.m_LineID - 1]);
+            role.PutBool(false);
+            role.PutBool(true);
+            role.PutBool(true);
+            role.PutString((session.m_Puid.Length > 0 ? session.m_Puid : session.m_RoleID.ToString()) + "_" + ServerID);
+            Array functions = Enum.GetValues(typeof(FunctionSwitch));
+            role.PutUShort((ushort)functions.Length);
+            foreach (FunctionSwitch function in functions)
+            {
+                role.PutByte((byte)function);
+                role.PutBool(true);
+            }
+            role.PutBool(true);
+            role.PutBool(true);
+            role.PutBool(true);
+            role.PutInt(60);
+            Send(stream, GameMsgType.MSG_S2C_CreateRoleSuc, role);
+        }
+
+        private static uint RoleIDOf(string account)
+        {
+            uint hash = 2166136261;
+            foreach (byte b in Encoding.UTF8.GetBytes(account))
+            {
+                hash = (hash ^ b) * 16777619;
+            }
+            return hash == 0 ? 1 : hash;
+        }
+
+        private static void Send(Stream stream, GameMsgType type, NetWriteBuffer body)
+        {
+            byte[] bytes = body.ToArray();
+            byte[] frame = new byte[4 + bytes.Length];
+            BitConverter.GetBytes((ushort)(2 + bytes.Length)).CopyTo(frame, 0);
+            BitConverter.GetBytes((ushort)type).CopyTo(frame, 2);
+            bytes.CopyTo(frame, 4);
+            lock (stream)
+            {
+                stream.Write(frame, 0, frame.Length);
+            }
+            Console.WriteLine("send " + type + " (" + bytes.Length + " bytes)");
+        }
+    }
+}
