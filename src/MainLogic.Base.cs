@@ -6,6 +6,7 @@ using PrideLor.Client.Logic.Amusement;
 using PrideLor.Client.Logic.DanceGroup;
 using PrideLor.Client.Logic.Loading;
 using PrideLor.Client.Logic.MediaPlayer;
+using PrideLor.Client.Logic.Ress;
 using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Logic.Room;
 using PrideLor.Client.Logic.Wedding;
@@ -68,7 +69,12 @@ public partial class MainLogic : NetMonoBehaviour
         CommonLogicData.MainPlayer = mainPlayer;
         Debug.Log("CreateRoleSuc step 2: enter the world as " + role.m_strRoleName + ".");
 
-        IEnumerator itor = BackToWorld(UIFlag.ui_world, new BackToWorldData());
+        IEnumerator itor = ClientResourcesMgr.LoadClientResource();
+        while (itor.MoveNext())
+        {
+            yield return null;
+        }
+        itor = BackToWorld(UIFlag.ui_world, new BackToWorldData());
         while (itor.MoveNext())
         {
             yield return null;

@@ -230,7 +230,7 @@ namespace Client.Tests
             Assert.Equal(3, DanceGroupFairyData.m_nCurLevelId);
             Assert.Equal(FairyGuideStep.OpenLevel, DanceGroupFairyData.m_CurGuideStep);
             Assert.Equal("fairyland", SceneLoader.s_StageSceneName);
-            Assert.NotNull(m_Scene.GetComponent<FairyScene>());
+            Assert.NotNull(CSceneBehaviour.Current.GetComponent<FairyScene>());
             Assert.Equal(PlayerStyleType.World, m_Me.CurrentStyle);
             Assert.Equal(new[] { "ShowSwitching", "DestoryAllUIAsync", "ShowUIAsync", "HideSwitching" }, m_Fake.Names.ToArray());
         }

@@ -1,9 +1,10 @@
 using System.Collections;
+using UnityEngine;
 
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// Loads the stage scenes; the engine stand-in has no scene files, so the name is what is kept.
+    /// Loads a stage scene: the previous scene's root goes and the new scene's root, with its scene behaviour, comes.
     /// </summary>
     public static class SceneLoader
     {
@@ -11,8 +12,13 @@ namespace PrideLor.Client.Loader
 
         public static IEnumerator LoadStageScene(string sceneName)
         {
+            if (CSceneBehaviour.Current != null)
+            {
+                Object.Destroy(CSceneBehaviour.Current.gameObject);
+            }
             s_StageSceneName = sceneName;
-            yield break;
+            new GameObject(sceneName).AddComponent<CSceneBehaviour>();
+            yield return null;
         }
     }
 }
