@@ -162,10 +162,20 @@ namespace Client.Tests
         BinaryReader m_Reader;
 
         public Loopback()
+            : this(true)
+        {
+        }
+
+        // Not connecting: only listens, the client connects by itself and Accept takes its connection.
+        public Loopback(bool connecting)
         {
             NetworkMgr.InitNetwork();
             m_Server.Start();
             ServerSetting.ServerPort = ((IPEndPoint)m_Server.LocalEndpoint).Port;
+            if (!connecting)
+            {
+                return;
+            }
             // A connect attempt an earlier test left running may answer first, and fail: ask again.
             bool connected = false;
             for (int attempt = 0; attempt < 3 && !connected; attempt++)
@@ -177,10 +187,20 @@ namespace Client.Tests
             }
             Assert.True(connected);
             NetworkMgr.SendLoginMessage();
+            Accept();
+            Read(GameMsgType.MSG_C2S_TShow_RequestFightData);
+        }
+
+        public void Accept()
+        {
             m_Client = m_Server.AcceptTcpClient();
             m_Client.ReceiveTimeout = 5000;
             m_Reader = new BinaryReader(m_Client.GetStream());
-            Read(GameMsgType.MSG_C2S_TShow_RequestFightData);
+        }
+
+        public int Available
+        {
+            get { return m_Client.Available; }
         }
 
         static GameMsgBase Until(GameMsgType type)
@@ -209,16 +229,21 @@ namespace Client.Tests
         public void Send(GameMsgType type, params object[] fields)
         {
             NetWriteBuffer body = new NetWriteBuffer();
-            body.PutUShort((ushort)type);
             foreach (object field in fields)
             {
                 if (field is uint) body.PutUInt((uint)field);
                 else body.PutByte((byte)field);
             }
-            byte[] bytes = body.ToArray();
-            m_Client.GetStream().Write(BitConverter.GetBytes((ushort)bytes.Length), 0, 2);
-            m_Client.GetStream().Write(bytes, 0, bytes.Length);
+            Write(type, body);
             Until(type);
+        }
+
+        public void Write(GameMsgType type, NetWriteBuffer body)
+        {
+            byte[] bytes = body.ToArray();
+            m_Client.GetStream().Write(BitConverter.GetBytes((ushort)(2 + bytes.Length)), 0, 2);
+            m_Client.GetStream().Write(BitConverter.GetBytes((ushort)type), 0, 2);
+            m_Client.GetStream().Write(bytes, 0, bytes.Length);
         }
 
         public void Dispose()
