@@ -1,10 +1,51 @@
+using PrideLor.Client.Common;
+using PrideLor.Client.Logic.Guide;
 using UnityEngine;
 
 /// <summary>
 /// The arrow that points a guided player at a widget; it hangs on that widget while shown.
+/// A blocking guide also gives the screen rectangle outside which touches are blocked.
 /// </summary>
 public class GuideArrowCtrl : MonoBehaviour
 {
+    public GuideArrowDir m_Dir = GuideArrowDir.None;
+    public GameLayer m_Layer = GameLayer.UI;
+    public bool m_Blocking = false;
+    public Vector3 m_ScreenPosTL = Vector3.zero;
+    public Vector3 m_ScreenPosBR = Vector3.zero;
+
+    public void AttachGuideArrow(Transform target, GuideArrowDir dir)
+    {
+        AttachGuideArrow(target, dir, GameLayer.UI);
+    }
+
+    public void AttachGuideArrow(Transform target, GuideArrowDir dir, GameLayer layer)
+    {
+        m_Blocking = false;
+        Attach(target, dir, layer);
+    }
+
+    public void AttachGuideArrow(Transform target, GuideArrowDir dir, Vector3 screenPosTL, Vector3 screenPosBR)
+    {
+        AttachGuideArrow(target, dir, screenPosTL, screenPosBR, GameLayer.UI);
+    }
+
+    public void AttachGuideArrow(Transform target, GuideArrowDir dir, Vector3 screenPosTL, Vector3 screenPosBR, GameLayer layer)
+    {
+        m_Blocking = true;
+        m_ScreenPosTL = screenPosTL;
+        m_ScreenPosBR = screenPosBR;
+        Attach(target, dir, layer);
+    }
+
+    private void Attach(Transform target, GuideArrowDir dir, GameLayer layer)
+    {
+        m_Dir = dir;
+        m_Layer = layer;
+        transform.parent = target;
+        gameObject.SetActive(dir != GuideArrowDir.None);
+    }
+
     public void DettachGuideArrow()
     {
         transform.parent = null;

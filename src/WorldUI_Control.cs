@@ -6,6 +6,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Prefab;
+using PrideLor.Client.Logic.MediaPlayer;
 using Logic = PrideLor.Client.Logic;
 using Network = PrideLor.Client.Network;
 using Common = PrideLor.Client.Common;

@@ -44,6 +44,7 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
+            ++Time.frameCount;
             foreach (MonoBehaviour script in s_Scripts.ToArray())
             {
                 if (Runs(script) && !script.m_bStarted)

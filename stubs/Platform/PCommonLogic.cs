@@ -74,4 +74,25 @@ public static class PCommonLogic
     public static void OnPackageDownloaded(PCallback<string> callback)
     {
     }
+
+    // The platform's user centre, anti-addiction view, web pages and enter/exit-world reports have no stand-in.
+    public static void SendUserCenterMessage()
+    {
+    }
+
+    public static void SendAntiAddictionMessage()
+    {
+    }
+
+    public static void SendEnterWorldMessage()
+    {
+    }
+
+    public static void SendExitWorldMessage()
+    {
+    }
+
+    public static void CallPlatformMethod(string methodName, string param)
+    {
+    }
 }

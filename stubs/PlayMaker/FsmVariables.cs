@@ -16,6 +16,15 @@ namespace HutongGames.PlayMaker
             return Get(m_Bools, name);
         }
 
+        /// <summary>
+        /// Null when no bool of that name was set.
+        /// </summary>
+        public FsmBool FindFsmBool(string name)
+        {
+            FsmBool variable;
+            return m_Bools.TryGetValue(name, out variable) ? variable : null;
+        }
+
         public FsmString GetFsmString(string name)
         {
             return Get(m_Strings, name);

@@ -10,5 +10,9 @@ namespace PrideLor.Client.Common
         Vehicle,
         Recharge,
         LBS,
+        Handbook,
+        LuckyDraw,
+        HideForIos,
+        Goddess,
     }
 }

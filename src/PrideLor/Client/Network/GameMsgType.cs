@@ -469,5 +469,8 @@ namespace PrideLor.Client.Network
         MSG_C2S_AutoChat,
         MSG_C2S_SynAdult,
         MSG_C2S_UpdateLBSPositon,
+        MSG_C2S_EnterZone,
+        MSG_C2S_GetRecompenstate,
+        MSG_C2S_GetUCVIPStatue,
     }
 }

@@ -9,7 +9,7 @@ namespace PrideLor.Client.Data.Setting
     /// </summary>
     public static class PlayerSetting
     {
-        // The server's per-player switches, by PlayerSettingType.
+        // The server's per-player switches, by SomePropType.
         public static Dictionary<byte, int> m_SomePlayerSetting = new Dictionary<byte, int>();
 
         // 0: ask before downloading on a network other than wifi.

@@ -5,7 +5,8 @@ namespace PrideLor.Client.Logic.Activity
 {
     /// <summary>
     /// The activities the server has told about: the gift-code event (null until told), the pending exchange-seal rewards,
-    /// the online-time, share and first-charge activities, and the medal activities' progress and rewards taken.
+    /// the online-time, share and first-charge activities, the recharge, spend and item reward activities,
+    /// and the medal activities' progress and rewards taken.
     /// </summary>
     public static class AllActivityData
     {
@@ -21,6 +22,16 @@ namespace PrideLor.Client.Logic.Activity
 
         public static FresherRewardDataInfo m_FresherRewardDataInfo = new FresherRewardDataInfo();
 
+        public static ChargeRewardActivityInfo m_ChargeRewardInfo = new ChargeRewardActivityInfo();
+
+        public static SpendRewardActivityInfo m_SpendRewardInfo = new SpendRewardActivityInfo();
+
+        public static ItemRewardActivityInfo m_ItemRewardInfo = new ItemRewardActivityInfo();
+
+        public static MedalBuyItemActivityInfo m_MedalBuyItemActivitiInfo = new MedalBuyItemActivityInfo();
+
+        public static MedalSpendActivityInfo m_MedalSpendActivitiInfo = new MedalSpendActivityInfo();
+
         // Items bought so far for each buy-item medal reward, by index.
         public static Dictionary<byte, int> m_DicBuyItemGotMedalCount = new Dictionary<byte, int>();
 
@@ -31,6 +42,10 @@ namespace PrideLor.Client.Logic.Activity
         public static void UpdateBuyItemGotMedal(byte nIndex, int nCurrentCount)
         {
             m_DicBuyItemGotMedalCount[nIndex] = nCurrentCount;
+            if (nIndex < m_MedalBuyItemActivitiInfo.m_listReward.Count)
+            {
+                m_MedalBuyItemActivitiInfo.m_listReward[nIndex].m_nCurrentCount = nCurrentCount;
+            }
         }
 
         public static void SetBuyItemGotMedalSuc(byte nIndex)
@@ -39,6 +54,10 @@ namespace PrideLor.Client.Logic.Activity
             {
                 m_ListBuyItemGotMedalTaken.Add(nIndex);
             }
+            if (nIndex < m_MedalBuyItemActivitiInfo.m_listReward.Count)
+            {
+                m_MedalBuyItemActivitiInfo.m_listReward[nIndex].m_bHasReceived = true;
+            }
         }
 
         public static void SetSpendForMedalRewardSuc(byte nLevel)
@@ -46,6 +65,10 @@ namespace PrideLor.Client.Logic.Activity
             if (!m_ListSpendForMedalTaken.Contains(nLevel))
             {
                 m_ListSpendForMedalTaken.Add(nLevel);
+            }
+            if (nLevel < m_MedalSpendActivitiInfo.m_listReward.Count)
+            {
+                m_MedalSpendActivitiInfo.m_listReward[nLevel].m_bHasReceived = true;
             }
         }
     }

@@ -1,11 +1,17 @@
+using System.Collections.Generic;
+using PrideLor.Client.Common;
+
 namespace PrideLor.Client.Logic.Activity
 {
     /// <summary>
-    /// The first-charge activity's sign-in rewards, once the server has sent them.
+    /// The first-charge activity's sign-in rewards, once the server has sent them, the day the
+    /// player is on and each day's reward state.
     /// </summary>
     public class FresherRewardDataInfo
     {
         public FresherSignReward m_AllSignReward = null;
+        public int m_CurrentDay = 0;
+        public Dictionary<int, FresherRewardState> m_DicDayState = new Dictionary<int, FresherRewardState>();
 
         /// <summary>
         /// Null until the rewards are known.
@@ -13,6 +19,15 @@ namespace PrideLor.Client.Logic.Activity
         public FresherSignReward GetAllSignReward()
         {
             return m_AllSignReward;
+        }
+
+        /// <summary>
+        /// A day the server has not told about is not reached yet.
+        /// </summary>
+        public FresherRewardState GetStateById(int nDay)
+        {
+            FresherRewardState state;
+            return m_DicDayState.TryGetValue(nDay, out state) ? state : FresherRewardState.NotReached;
         }
     }
 }

@@ -1,10 +1,18 @@
 namespace PrideLor.Client.Logic.Activity
 {
     /// <summary>
-    /// The online-time reward: seconds left until the next one, counted down by MainLogic.
+    /// The online-time reward: open or not, the reward being timed (0: not started) and the
+    /// seconds left until it, counted down by MainLogic.
     /// </summary>
     public class OnLineTimeInfo
     {
+        public bool m_ActivityOpen = false;
+        public int m_CurIndex = 0;
         public float m_CurTimeRemain = 0f;
+
+        public bool CanGetReward()
+        {
+            return m_CurIndex > 0 && m_CurTimeRemain <= 0f;
+        }
     }
 }

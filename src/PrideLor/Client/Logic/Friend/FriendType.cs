@@ -6,5 +6,6 @@ namespace PrideLor.Client.Logic.Friend
     public enum FriendType
     {
         ChatContent,
+        NearPlayerList,
     }
 }

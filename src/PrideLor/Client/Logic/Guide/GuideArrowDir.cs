@@ -6,5 +6,7 @@ namespace PrideLor.Client.Logic.Guide
     public enum GuideArrowDir
     {
         None,
+        Desc,
+        Left,
     }
 }

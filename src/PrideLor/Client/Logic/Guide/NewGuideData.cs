@@ -1,3 +1,5 @@
+using PrideLor.Client.Common;
+
 namespace PrideLor.Client.Logic.Guide
 {
     public static class NewGuideData
@@ -5,12 +7,26 @@ namespace PrideLor.Client.Logic.Guide
         public static int m_GuideQuestState = 0;
         public static bool m_GuideBlocking = false;
         public static bool m_HasShowDialog = false;
+        public static bool m_InShowDialog = false;
+        public static NewGuideStep m_CurrentGuideStep = NewGuideStep.None;
 
         public static void ClearNewGuideStep()
         {
             m_GuideQuestState = 0;
             m_GuideBlocking = false;
             m_HasShowDialog = false;
+            m_InShowDialog = false;
+            m_CurrentGuideStep = NewGuideStep.None;
+        }
+
+        /// <summary>
+        /// Shows the guide quest's opening in the quest window, once per guide step.
+        /// </summary>
+        public static void ShowQuestStartDialog()
+        {
+            m_HasShowDialog = true;
+            m_InShowDialog = true;
+            UIMgr.ShowUISync(UIFlag.ui_quest);
         }
     }
 }

@@ -13,6 +13,7 @@ namespace PrideLor.Client.Logic.Prefab
         private GuideArrowCtrl m_GuideArrow = null;
         private LoginUICtrl m_LoginUI = null;
         private LevelUpCtrl m_LevelUp = null;
+        private DivorceNoticeCtrl m_DivorceNotice = null;
 
         public static DynamicPrefabMgr Instance
         {
@@ -58,6 +59,11 @@ namespace PrideLor.Client.Logic.Prefab
         public LevelUpCtrl LevelUp
         {
             get { return m_LevelUp != null ? m_LevelUp : (m_LevelUp = Make<LevelUpCtrl>("LevelUp")); }
+        }
+
+        public DivorceNoticeCtrl DivorceNotice
+        {
+            get { return m_DivorceNotice != null ? m_DivorceNotice : (m_DivorceNotice = Make<DivorceNoticeCtrl>("DivorceNotice")); }
         }
 
         /// <summary>

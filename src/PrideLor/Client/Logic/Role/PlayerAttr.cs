@@ -32,6 +32,8 @@ namespace PrideLor.Client.Logic.Role
 
         public int CurLineID { get; set; }
 
+        public bool EnableAudition { get; set; }
+
         public ushort Level { get; set; }
 
         public uint Money { get; set; }

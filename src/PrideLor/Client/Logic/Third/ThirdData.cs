@@ -24,7 +24,23 @@ namespace PrideLor.Client.Logic.Third
         public static string m_AccountId = string.Empty;
         public static string m_ServerId = string.Empty;
         public static int m_LastServerId;
-        public static byte Adult;
+        private static byte s_Adult;
+
+        // Called each time the platform tells whether the player is an adult.
+        public static PCallback m_AdultCallBk;
+
+        public static byte Adult
+        {
+            get { return s_Adult; }
+            set
+            {
+                s_Adult = value;
+                if (m_AdultCallBk != null)
+                {
+                    m_AdultCallBk();
+                }
+            }
+        }
 
         public static UserType CurUserType { get; private set; }
 

@@ -27,6 +27,11 @@ namespace PrideLor.Client.Logic.TimeEgg
             return s_TimeEggs.Find(egg => egg.m_SceneID == sceneID);
         }
 
+        public static List<TimeEggInfo> GetTimeEggList()
+        {
+            return s_TimeEggs;
+        }
+
         public static List<RewardItemElem> GetCostList()
         {
             return s_CostList;

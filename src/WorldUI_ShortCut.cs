@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// The world window's shortcut area.
+/// </summary>
+public class WorldUI_ShortCut : MonoBehaviour
+{
+    public void InitShortCut()
+    {
+    }
+}
