@@ -331,6 +331,26 @@ namespace Client.Tests
         }
         #endregion
 
+        #region world hub
+        [Fact]
+        public void WorldHubButtonsOpenWelfareAndAskForCompensation()
+        {
+            UICoroutine.InitUICoroutine();
+            using (Loopback server = new Loopback())
+            {
+                UIMgr.ShowUISync(UIFlag.ui_world);
+                server.Read(GameMsgType.MSG_C2S_EnterZone);
+                Transform wnd = Wire.Window<WorldUI_Control>(UIFlag.ui_world).transform;
+
+                wnd.Find("Welfare").gameObject.SendMessage("OnClick");
+                Assert.True(UIMgr.IsUIShowing(UIFlag.ui_welfare));
+
+                wnd.Find("Recompenstate").gameObject.SendMessage("OnClick");
+                server.Read(GameMsgType.MSG_C2S_GetRecompenstate);
+            }
+        }
+        #endregion
+
         #region guide, room spin
         [Fact]
         public void FunctionGuideDockShowsTheGuideItsWay()
