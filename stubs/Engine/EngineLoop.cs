@@ -45,6 +45,7 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             Input.NextFrame();
+            ++Time.frameCount;
             foreach (MonoBehaviour script in s_Scripts.ToArray())
             {
                 if (Runs(script) && !script.m_bStarted)
