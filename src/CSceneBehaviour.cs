@@ -12,9 +12,9 @@ public class CSceneBehaviour : MonoBehaviour
     [SerializeField]
     private CSceneCamera m_CameraControl;
     [SerializeField]
-    private IStandPlayerPosition[] m_StandPlayerPosition;
+    private IStandPlayerPosition[] m_StandPlayerPosition = new IStandPlayerPosition[0];
     [SerializeField]
-    private PlayMakerFSM[] m_DanceEffect;
+    private PlayMakerFSM[] m_DanceEffect = new PlayMakerFSM[0];
 
     private Transform m_FocusTarget;
 

@@ -16,11 +16,26 @@ public class WorldScene : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the window of the building the player is in (ui_world: none, the world window).
+    /// Opens the window of the building the player is in (ui_world: none, the world window); a building whose
+    /// window can not be opened leaves the player in the world.
     /// </summary>
     public IEnumerator InBuilding(UIFlag buildingUI)
     {
-        return UIMgr.ShowUIAsync(buildingUI);
+        IEnumerator itor = UIMgr.ShowUIAsync(buildingUI);
+        while (itor.MoveNext())
+        {
+            yield return null;
+        }
+        if (buildingUI != UIFlag.ui_world && !UIMgr.IsUIShowing(buildingUI))
+        {
+            StartCoroutine(BackToWorldWindow());
+        }
+    }
+
+    private IEnumerator BackToWorldWindow()
+    {
+        yield return null;
+        UIMgr.ShowUISync(UIFlag.ui_world);
     }
 
     /// <summary>
@@ -29,7 +44,7 @@ public class WorldScene : MonoBehaviour
     public IEnumerator InBuilding(UIFlag buildingUI, UIFlag fromUI)
     {
         UIMgr.HideUI(fromUI);
-        return UIMgr.ShowUIAsync(buildingUI);
+        return InBuilding(buildingUI);
     }
 
     /// <summary>

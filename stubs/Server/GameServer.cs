@@ -224,7 +224,7 @@ namespace Server
             foreach (FunctionSwitch function in functions)
             {
                 role.PutByte((byte)function);
-                role.PutBool(true);
+                role.PutBool(function != FunctionSwitch.HideForIos);
             }
             role.PutBool(true);
             role.PutBool(true);
