@@ -13,4 +13,9 @@ public class CatWalkAmuseUI_TimeCountDown : MonoBehaviour
     {
         m_Time.text = ((int)CatWalkData.nCountDown).ToString();
     }
+
+    void Update()
+    {
+        InitTimeCountDown();
+    }
 }

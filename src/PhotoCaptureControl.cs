@@ -1,4 +1,5 @@
 using PrideLor.Client.Common;
+using PrideLor.Client.Logic.Capture;
 using UnityEngine;
 
 /// <summary>
@@ -15,6 +16,7 @@ public class PhotoCaptureControl : MonoBehaviour
     public static StartPhotoCallback s_StartCallback = null;
     public static FinishPhotoCallback s_FinishCallback = null;
     public static ShareUIFlag s_ShareFlag = ShareUIFlag.None;
+    private static GameObject s_Button = null;
 
     public static void AttachPhotoCapture(Transform dock, bool bShowInMatch, StartPhotoCallback startCallback, FinishPhotoCallback finishCallback, ShareUIFlag shareFlag)
     {
@@ -23,12 +25,31 @@ public class PhotoCaptureControl : MonoBehaviour
         s_StartCallback = startCallback;
         s_FinishCallback = finishCallback;
         s_ShareFlag = shareFlag;
+        if (s_Button != null)
+        {
+            Destroy(s_Button);
+        }
+        s_Button = new GameObject("PhotoCapture");
+        s_Button.AddComponent<PhotoCaptureControl>();
+        s_Button.transform.parent = dock;
     }
 
     public static void DettachPhotoCapture()
     {
+        if (s_Button != null)
+        {
+            Destroy(s_Button);
+            s_Button = null;
+        }
         s_Dock = null;
         s_StartCallback = null;
         s_FinishCallback = null;
+    }
+
+    void OnClick()
+    {
+        StartPhotoCallback start = s_StartCallback;
+        FinishPhotoCallback finish = s_FinishCallback;
+        CaptureData.CaptureImage(data => { if (start != null) start(); }, data => { if (finish != null) finish(); }, UIFlag.none);
     }
 }

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Room;
 using UnityEngine;
 
 /// <summary>
@@ -56,11 +57,19 @@ public static class UIMgr
     }
 
     /// <summary>
-    /// Opens the match window for a stage; osu is the only song mode, so it is the osu window.
+    /// Opens the match window of the room's song mode for a stage.
     /// </summary>
     public static IEnumerator LoadMatch(byte[] stageInfo)
     {
-        return ShowUIAsync(UIFlag.ui_osu, stageInfo);
+        if (RoomData.m_SongMode == SongMode.Osu)
+        {
+            ShowUISync(UIFlag.ui_osu, stageInfo);
+        }
+        else
+        {
+            Debug.LogError("UIMgr LoadMatch, no match window for song mode " + RoomData.m_SongMode);
+        }
+        yield break;
     }
 
     /// <summary>

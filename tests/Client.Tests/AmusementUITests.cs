@@ -3,6 +3,7 @@ using System.Reflection;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.Amusement;
+using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Logic.Invitee;
 using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Logic.Tips;
@@ -96,6 +97,14 @@ namespace Client.Tests
                 Assert.Equal("2/8", Text("Top/Info/GuestCount"));
                 Assert.Equal("Line 1", Text("Top/Line"));
                 Assert.False(Go("RoomInfo").activeSelf);
+                Go("OnCatWalk").SetActive(true);
+                CatWalkData.RefreshCurrentTime(CatWalkTimeStage.None, 940, 1000);
+                wnd.GetComponentInChildren<CatWalkAmuseUI_TimeCountDown>().InitTimeCountDown();
+                CatWalkData.RefreshCurrentTime(CatWalkTimeStage.None, 940, 970);
+                EngineLoop.Step(0.1f);
+                Assert.Equal("30", Text("OnCatWalk/CountDown/Time"));
+                CatWalkData.ReleaseCatWalkData();
+                Go("OnCatWalk").SetActive(false);
 
                 AmusementMgr.ChangeToDeviceUI(BehaviourUIType.OnDeviceUI);
                 Assert.True(Go("OnDevice").activeSelf);

@@ -262,6 +262,18 @@ namespace Client.Tests
             Assert.Equal(CommonValue.CaptureAbsoluteDir, captured.m_AbsoluteParentPath);
             ((CaptureData)captured).ReleaseImageAll();
             Assert.Null(captured.m_Texture);
+
+            Transform dock = new GameObject("Dock").transform;
+            PhotoCaptureControl.AttachPhotoCapture(dock, false, () => calls.Add("photo"), () => calls.Add("photo end"), ShareUIFlag.None);
+            dock.Find("PhotoCapture").gameObject.SendMessage("OnClick");
+            for (int i = 0; i < 3; ++i)
+            {
+                EngineLoop.Step(0.02f);
+            }
+            PhotoCaptureControl.DettachPhotoCapture();
+            Object.Destroy(dock.gameObject);
+            Assert.Equal(new List<string> { "start", "photo", "photo end" }, calls);
+            ((CaptureData)captured).ReleaseImageAll();
         }
 
         [Fact]

@@ -106,6 +106,9 @@ namespace Client.Tests
             sign.Show(Cloth(10001, 8, 102));
             Assert.False(root.activeSelf);
 
+            sign.Show(ItemDataMgr.GetByID(10001));
+            Assert.True(root.activeSelf && all.activeSelf && level.spriteName == "fys_1");
+
             sign.Show(ItemDataMgr.GetByID(20001));
             Assert.True(root.activeSelf && seal.activeSelf && !all.activeSelf);
             Assert.Equal("fys_1", level.spriteName);

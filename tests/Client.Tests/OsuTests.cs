@@ -114,6 +114,12 @@ namespace Client.Tests
             Assert.Equal(2, roundFsm.m_SentEvents.Count(e => e == "finalround"));
 
             UIMgr.HideUI(UIFlag.ui_osu);
+            RoomData.m_SongMode = (SongMode)1;
+            IEnumerator other = UIMgr.LoadMatch(RoomData.byteStage);
+            while (other.MoveNext())
+            {
+            }
+            RoomData.m_SongMode = SongMode.Osu;
             Assert.False(UIMgr.IsUIShowing(UIFlag.ui_osu));
         }
 

@@ -6,8 +6,8 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// The item table, read once from Data/ItemInfo: "type,class,oldEffectCloth,atlas,cloth slot,name"
-    /// lines (class by name, old effect cloth 0 or 1).
+    /// The item table, read once from Data/ItemInfo: "type,class,oldEffectCloth,atlas,cloth slot,icon,colour,
+    /// cloth effect,name" lines (class by name, old effect cloth 0 or 1).
     /// </summary>
     public class ItemDataMgr
     {
@@ -26,8 +26,8 @@ namespace PrideLor.Client.Data.StaticData
                 {
                     foreach (string line in asset.text.Split('\n'))
                     {
-                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 6);
-                        if (fields.Length == 6)
+                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 9);
+                        if (fields.Length == 9)
                         {
                             CItemInfo info = new CItemInfo();
                             info.m_nType = uint.Parse(fields[0]);
@@ -35,7 +35,10 @@ namespace PrideLor.Client.Data.StaticData
                             info.m_bIsOldEffectCloth = fields[2] == "1";
                             info.m_strAtlas = fields[3];
                             info.m_nClothPos = byte.Parse(fields[4]);
-                            info.m_strName = fields[5];
+                            info.m_strIcon = fields[5];
+                            info.m_ClothColor = byte.Parse(fields[6]);
+                            info.m_nClothEffect = uint.Parse(fields[7]);
+                            info.m_strName = fields[8];
                             s_DicItem[info.m_nType] = info;
                         }
                     }
