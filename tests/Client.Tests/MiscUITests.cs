@@ -123,19 +123,26 @@ namespace Client.Tests
             Chat(ChatChannel.SmallHorn, "Ann: sale");
             ChatInfo voice = Chat(ChatChannel.BigHorn, "Ann: @12345@http://v/1&voiceSecond=7");
             voice.m_nIsVoice = true;
+            ChatInfo swan = Chat(ChatChannel.BigHorn, "Ann&12347&: $12346$");
+            swan.m_bIsVIP = true;
+            swan.m_ClothEffectTransformID = 1;
             Chat(ChatChannel.Lobby, "lobby");
             UIMgr.ShowUISync(UIFlag.ui_chat, ChatChannel.Lobby);
             ChatUI_ScreenList screen = ChatUI_Ctrl.Singletion.GetComponentInChildren<ChatUI_ScreenList>();
 
             screen.RefreshHornWindowList();
             List<ChatUI_ContentItem> rows = ShownRows(screen);
-            Assert.Equal(2, rows.Count);
+            Assert.Equal(3, rows.Count);
             ChatUI_ContentItem voiceRow = rows.Single(r => r.CurChatInfo == voice);
+            ChatUI_ContentItem swanRow = rows.Single(r => r.CurChatInfo == swan);
+            Assert.Equal("vip_2", swanRow.VIPSprite.spriteName);
+            Assert.True(swanRow.VIPSprite.gameObject.activeSelf && swanRow.TransfromTitle.activeSelf);
+            Assert.Equal("horn_frame_pink", swanRow.HornContentSprite.spriteName);
             Assert.Equal("Ann: " + new string(' ', 3) + " 7''", voiceRow.ContentLabel.text);
             Assert.True(voiceRow.VoiceGroup.activeSelf);
             Assert.Equal("http://v/1", voiceRow.VoiceUrl);
             Assert.Equal((45 + 14) * 0.75f, voiceRow.VoiceBg.transform.localScale.x);
-            Assert.Equal("xiaolaba", rows.Single(r => r != voiceRow).HornSprite.spriteName);
+            Assert.Equal("xiaolaba", rows.Single(r => r.CurChatInfo.Channel == (byte)ChatChannel.SmallHorn).HornSprite.spriteName);
 
             ChatUI_Ctrl.Singletion.PlayVoice(voiceRow);
             Assert.True(voiceRow.VocieAnimation.activeSelf);
