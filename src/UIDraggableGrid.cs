@@ -1,7 +1,10 @@
-// Stand-in for the NGUI-based draggable grid: one cell (a copy of m_CellPrefab) per data entry, driven by OnCellCreate/OnCellAdd/OnCellShow/OnCellHide.
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// A scrolling list: one cell (a copy of m_CellPrefab) per data entry, told by OnCellCreate,
+/// OnCellAdd, OnCellShow and OnCellHide.
+/// </summary>
 public class UIDraggableGrid : MonoBehaviour
 {
     public GameObject m_CellPrefab;
