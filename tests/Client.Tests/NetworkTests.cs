@@ -90,37 +90,6 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void TheServerStandInRefusesAnUnnamedAccountAndSendsTheRoleOfANamedOne()
-        {
-            NetworkMgr.InitNetwork();
-            GameServer server = new GameServer();
-            server.Start(0);
-            ServerSetting.ServerPort = server.Port;
-            Receiver receiver = new GameObject("net").AddComponent<Receiver>();
-            receiver.Listen(GameMsgType.MSG_SYSTEM_Connect, GameMsgType.MSG_ACCOUNT_LoginResult, GameMsgType.MSG_S2C_CreateRoleSuc, GameMsgType.MSG_SYSTEM_Disconnect);
-
-            NetworkMgr.SendMsg(new GameMsg_C2S_Login());
-            Pump(receiver, 1);
-            NetworkMgr.SendLoginMessage();
-            Pump(receiver, 2);
-            GameMsg_LoginResult refused = (GameMsg_LoginResult)receiver.m_Received[1];
-            Assert.NotEqual(0, refused.nResult);
-            Assert.NotEqual(refused.m_strError, SystemTips.GetTipsContent(refused.m_strError));
-
-            NetworkMgr.SendMsg(new GameMsg_C2S_Login { m_nPUID = "77", m_strAccountName = "alice" });
-            Pump(receiver, 4);
-            server.Stop();
-            Pump(receiver, 5);
-
-            Assert.Equal(0, ((GameMsg_LoginResult)receiver.m_Received[2]).nResult);
-            GameMsg_S2C_CreateRoleSuc role = (GameMsg_S2C_CreateRoleSuc)receiver.m_Received[3];
-            Assert.Equal("alice", role.m_strRoleName);
-            Assert.Equal("77_1", role.m_strPayment);
-            Assert.True(role.m_FunctionStates[FunctionSwitch.Recharge]);
-            UnityEngine.Object.Destroy(receiver.gameObject);
-        }
-
-        [Fact]
         public void AFailedConnectArrivesAsAnUnsucceededConnectMessage()
         {
             NetworkMgr.InitNetwork();

@@ -41,6 +41,7 @@ namespace Client.Tests
         static COsuControl Open(string stage)
         {
             RoomData.byteStage = Encoding.UTF8.GetBytes(stage);
+            RoomData.m_SongMode = SongMode.Osu;
             IEnumerator itor = UIMgr.LoadMatch(RoomData.byteStage);
             while (itor.MoveNext())
             {

@@ -203,7 +203,7 @@ namespace Client.Tests
             get { return m_Client.Available; }
         }
 
-        static GameMsgBase Until(GameMsgType type)
+        public static GameMsgBase Until(GameMsgType type)
         {
             GameMsgBase seen = null;
             NetMsgObserver observer = new NetMsgObserver();

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using PrideLor.Client.Common;
+using PrideLor.Client.Data.Setting;
+using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Charge;
+using PrideLor.Client.Network;
+using Server;
+using UnityEngine;
+using Xunit;
+
+namespace Client.Tests
+{
+    // The program as the start boots it, against the server stand-in on a free port.
+    public sealed class StartTests : IDisposable
+    {
+        GameServer m_Server = new GameServer();
+        List<GameObject> m_Before = Objects();
+
+        public StartTests()
+        {
+            m_Server.Start(0);
+            Program.Boot();
+            ServerSetting.ServerPort = m_Server.Port;
+            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
+        }
+
+        public void Dispose()
+        {
+            EngineLoop.Run(0.02f, 1);
+            EngineLoop.Quit = false;
+            foreach (GameObject made in Objects().Except(m_Before))
+            {
+                UnityEngine.Object.Destroy(made);
+            }
+            if (m_Server.Port != 0)
+            {
+                m_Server.Stop();
+                Loopback.Until(GameMsgType.MSG_SYSTEM_Disconnect);
+            }
+        }
+
+        static List<GameObject> Objects()
+        {
+            return new List<GameObject>((List<GameObject>)typeof(GameObject).GetField("s_Objects", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+        }
+
+        static void Frames(Func<bool> until)
+        {
+            for (int i = 0; i < 500 && !until(); i++)
+            {
+                EngineLoop.Step(0.02f);
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(until());
+        }
+
+        static void Tap(string path)
+        {
+            GameObject.Find(path).SendMessage("OnClick");
+        }
+
+        static string Box()
+        {
+            GameObject tips = GameObject.Find("GameExitControl(Clone)/Box/Tips");
+            return tips != null ? tips.GetComponent<UILabel>().text : null;
+        }
+
+        [Fact]
+        public void TheStartLogsInEntersTheHubOpensWelfareAndQuitsFromTheExitBox()
+        {
+            Assert.Equal("tester", CommonLogicData.MainPlayer.RoleAttr.RoleName);
+            Assert.Equal("Line 1", GameObject.Find("ui_world/Line").GetComponent<UILabel>().text);
+
+            Tap("ui_world/Welfare");
+            Assert.True(UIMgr.IsUIShowing(UIFlag.ui_welfare));
+
+            Tap("ui_world/Recharge");
+            Assert.False(UIMgr.IsUIShowing(UIFlag.ui_firstrecharge));
+            CommonLogicData.MainPlayer.RoleAttr.HasFirstReCharge = true;
+            Tap("ui_world/Recharge");
+            Frames(() => ChargeData.InitRewardRuleFlag);
+
+            Input.PressKey(KeyCode.Escape);
+            Frames(() => Box() == "Leave the game?");
+            Tap("GameExitControl(Clone)/Box/YesNoBtns/Yes");
+            Assert.True(EngineLoop.Quit);
+        }
+
+        [Fact]
+        public void ARefusedLoginShowsItsErrorAndALostServerTheDisconnectBox()
+        {
+            GameObject.Find("ThirdLoginControl").SendMessage("OnMessageAsia", "10002&@&&@&token");
+            Frames(() => Box() == "The server refused this account: sign in with another.");
+            Tap("GameExitControl(Clone)/Box/YesBtns/Sure");
+            Assert.False(GameObject.Find("GameExitControl(Clone)/Box") != null);
+
+            m_Server.Stop();
+            Frames(() => Box() == "The connection to the server was lost.");
+            m_Server = new GameServer();
+        }
+    }
+}
