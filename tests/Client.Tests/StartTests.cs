@@ -17,12 +17,15 @@ namespace Client.Tests
     public sealed class StartTests : IDisposable
     {
         GameServer m_Server = new GameServer();
-        List<GameObject> m_Before = Objects();
+        List<GameObject> m_Boot;
 
         public StartTests()
         {
             m_Server.Start(0);
+            List<GameObject> before = Objects();
             Program.Boot();
+            string[] boot = { "MainLogic", "ThirdLoginControl", "DownLoadControl", "GameExitControl(Clone)", "DownLoadTipsBoxControl(Clone)" };
+            m_Boot = Objects().Except(before).Where(o => o.transform.parent == null && boot.Contains(o.name)).ToList();
             ServerSetting.ServerPort = m_Server.Port;
             Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
         }
@@ -31,7 +34,9 @@ namespace Client.Tests
         {
             EngineLoop.Run(0.02f, 1);
             EngineLoop.Quit = false;
-            foreach (GameObject made in Objects().Except(m_Before))
+            m_Boot.Add(GameObject.Find("MainPlayer"));
+            m_Boot.Add(CSceneBehaviour.Current.gameObject);
+            foreach (GameObject made in m_Boot)
             {
                 UnityEngine.Object.Destroy(made);
             }
