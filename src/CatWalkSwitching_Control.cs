@@ -20,17 +20,19 @@ public class CatWalkSwitching_Control : UIWnd
         get { return s_Instance != null && s_Instance.m_SwitchAni != null && s_Instance.m_SwitchAni.isPlaying; }
     }
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         s_Instance = this;
     }
 
-    void OnDestroy()
+    protected override void OnDestroy()
     {
         if (s_Instance == this)
         {
             s_Instance = null;
         }
+        base.OnDestroy();
     }
 
     public static void ShowSwitching()

@@ -14,8 +14,9 @@ public class ChatUI_Ctrl : UIWnd
 
     private ChatUI_ContentItem m_PlayingItem = null;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         Singletion = this;
     }
 

@@ -8,8 +8,9 @@ public class LiveLobbyUI_Ctrl : UIWnd
 {
     public static LiveLobbyUI_Ctrl liveLobbycontrol = null;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         liveLobbycontrol = this;
     }
 

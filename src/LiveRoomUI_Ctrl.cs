@@ -4,8 +4,9 @@ public class LiveRoomUI_Ctrl : UIWnd
 {
     public static LiveRoomUI_Ctrl roomcontrol = null;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         roomcontrol = this;
     }
 

@@ -11,8 +11,9 @@ public class LobbyUI_Ctrl : UIWnd
 {
     public static LobbyUI_Ctrl lobbycontrol = null;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         lobbycontrol = this;
     }
 

@@ -69,8 +69,9 @@ public partial class MainLogic : NetMonoBehaviour
 
     static PrideLor.Client.Logic.Tips.CallBKNoData zb;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         if (SystemSetting.IsLogFile())
         {
             RedirectionLog();

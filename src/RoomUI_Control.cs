@@ -7,8 +7,9 @@ public class RoomUI_Control : UIWnd
 
     private List<GameObject> m_PlayerDownLoadProgressBars = new List<GameObject>();
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         roomcontrol = this;
     }
 

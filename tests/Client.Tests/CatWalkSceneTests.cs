@@ -263,6 +263,12 @@ namespace Client.Tests
                 Assert.Same(m_Refs.ResultAniClipLoseGirl[0], right.animation["FinishPose"].clip);
                 Assert.Equal("CATWALK_PK_RESULT", m_Events[m_Events.Count - 1]);
                 CleanUp(scene);
+
+                CatWalkSwitching_Control switching = Wire.Window<CatWalkSwitching_Control>(UIFlag.ui_catwalkswitching);
+                Assert.Contains(Wire.ObserverOf(switching), Wire.Observers);
+                Assert.DoesNotContain(Wire.ObserverOf(((GameObject)Resources.Load("UI/ui_catwalkswitching")).GetComponent<UIWnd>()), Wire.Observers);
+                UnityEngine.Object.Destroy(switching.gameObject);
+                Assert.DoesNotContain(Wire.ObserverOf(switching), Wire.Observers);
             }
         }
 

@@ -55,6 +55,10 @@ namespace Client.Tests
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
             ServerSetting.ServerPort = ((IPEndPoint)server.LocalEndpoint).Port;
+            GameObject asleep = new GameObject("asleep");
+            asleep.SetActive(false);
+            Assert.DoesNotContain(Wire.ObserverOf(asleep.AddComponent<Receiver>()), Wire.Observers);
+            UnityEngine.Object.Destroy(asleep);
             Receiver receiver = new GameObject("net").AddComponent<Receiver>();
             receiver.Listen(GameMsgType.MSG_SYSTEM_Connect, GameMsgType.MSG_SYSTEM_Disconnect, GameMsgType.MSG_S2C_TShow_NotifyLoading);
 
@@ -83,6 +87,7 @@ namespace Client.Tests
             Assert.Equal(80, loading.m_nLoadingPercent);
             Assert.Equal(GameMsgType.MSG_SYSTEM_Disconnect, receiver.m_Received[2].m_MsgType);
             UnityEngine.Object.Destroy(receiver.gameObject);
+            Assert.DoesNotContain(Wire.ObserverOf(receiver), Wire.Observers);
         }
 
         [Fact]

@@ -78,6 +78,11 @@ namespace Client.Tests
             return (NetMsgObserver)typeof(NetMonoBehaviour).GetProperty("NetObserver", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(script);
         }
 
+        public static List<NetMsgObserver> Observers
+        {
+            get { return (List<NetMsgObserver>)typeof(NetworkMgr).GetField("s_Observers", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+        }
+
         public static void Deliver(NetMonoBehaviour script, GameMsgBase msg)
         {
             Assert.True(ObserverOf(script).ProcessMsg(msg));

@@ -9,7 +9,7 @@ namespace PrideLor.Client.Network
     {
         private NetMsgObserver m_NetObserver = new NetMsgObserver();
 
-        public NetMonoBehaviour()
+        protected virtual void Awake()
         {
             NetworkMgr.AddObserver(m_NetObserver);
         }
