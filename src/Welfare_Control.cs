@@ -48,7 +48,7 @@ public class Welfare_Control : UIWnd
     void Start()
     {
         NetObserver.AddNetMsgProcessor(GameMsgType.MSG_S2C_GetLongActingRechargeSucess, ReFreshInitWnd);
-        NetObserver.AddNetMsgProcessor(GameMsgType.MSG_C2S_GetUCVIPRewardStatue, ReFreshInitWnd);
+        NetObserver.AddNetMsgProcessor(GameMsgType.MSG_S2C_GetUCVIPRewardStatueSuc, ReFreshInitWnd);
         NetObserver.AddNetMsgProcessor(GameMsgType.MSG_S2C_GetMonthCardRewardsSuc, ReFreshInitWnd); //获取月卡奖励包成功
         NetObserver.AddNetMsgProcessor(GameMsgType.MSG_S2C_GetInvitationInviterRewardSuc, ReFreshInitWnd);
     }

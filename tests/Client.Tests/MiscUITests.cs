@@ -268,11 +268,11 @@ namespace Client.Tests
             {
                 item.SendMessage("OnClickWelfareBtn");
                 server.Read(GameMsgType.MSG_C2S_GetInvitationInviterInfo);
-            }
-            Assert.Equal(new[] { GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, GameMsgType.MSG_S2C_GetInvitationInviterInfoFail }, MsgWaitMgr.s_WaitingTypes);
+                Assert.Equal(new[] { GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, GameMsgType.MSG_S2C_GetInvitationInviterInfoFail }, MsgWaitMgr.s_WaitingTypes);
 
-            SystemManager.SysMgr.m_InvitationIsOpen = false;
-            Wire.ObserverOf(wnd).ProcessMsg(new GameMsgBase(GameMsgType.MSG_S2C_GetMonthCardRewardsSuc));
+                SystemManager.SysMgr.m_InvitationIsOpen = false;
+                server.Send(GameMsgType.MSG_S2C_GetMonthCardRewardsSuc);
+            }
             Assert.False(item.gameObject.activeSelf);
         }
 
