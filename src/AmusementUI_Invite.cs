@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.Amusement;
+using PrideLor.Client.Logic.Friend;
 using PrideLor.Client.Network.Amusement;
 using UnityEngine;
 
@@ -13,11 +14,18 @@ public class AmusementUI_Invite : MonoBehaviour
     public List<AmusementPlayer> m_Candidates = new List<AmusementPlayer>();
 
     /// <summary>
-    /// Into the room: the online friends, which the client does not hold yet, so none.
+    /// Into the room: the online friends who are not in it.
     /// </summary>
     public void InitRoomInviteList()
     {
         m_Candidates.Clear();
+        foreach (FriendInfo friend in FriendData.m_FriendList)
+        {
+            if (friend.m_nRoleID != AmusementData.m_MeInfo.m_RoleId && AmusementData.GetAmusementGuestById(friend.m_nRoleID) == null)
+            {
+                m_Candidates.Add(new AmusementPlayer { m_RoleId = friend.m_nRoleID, m_RoleName = friend.m_strRoleName, m_RoleSex = friend.m_nSex });
+            }
+        }
     }
 
     public void InitDeviceInviteAllList()

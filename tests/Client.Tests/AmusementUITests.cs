@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.Amusement;
+using PrideLor.Client.Logic.Friend;
 using PrideLor.Client.Logic.Invitee;
 using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Logic.Tips;
@@ -103,6 +105,11 @@ namespace Client.Tests
                 AmusementMgr.ChangeToRoomUI();
                 Assert.False(Go("OnDevice").activeSelf);
                 Assert.True(Go("OffDevice").activeSelf);
+                FriendData.m_FriendList.Add(new FriendInfo { m_nRoleID = 12 });
+                FriendData.m_FriendList.Add(new FriendInfo { m_nRoleID = 13 });
+                Click("OffDevice/Invite");
+                Assert.Equal(new[] { 13u }, Go("Invite").GetComponent<AmusementUI_Invite>().m_Candidates.Select(c => c.m_RoleId));
+                FriendData.ClearFriendCache();
 
                 Click("OffDevice/Action");
                 Click("OffDevice/Action");
