@@ -141,7 +141,10 @@ namespace Client.Tests
                 Assert.True(Go("Top/Info/Lock").activeSelf);
 
                 Click("Top/Back");
-                TipsBoxMgr.Answer(true);
+                Assert.Equal(LastTip(), GameObject.Find("TipsBox/Box/Content").GetComponent<UILabel>().text);
+                Assert.NotNull(GameObject.Find("TipsBox/Box/No"));
+                GameObject.Find("TipsBox/Box/Yes").SendMessage("OnClick");
+                Assert.Null(GameObject.Find("TipsBox/Box"));
                 Assert.Equal((byte)RoomQuitToOther.Unknown, server.Read(GameMsgType.MSG_C2S_QuitAmusementRoom).GetByte());
                 Leave();
             }

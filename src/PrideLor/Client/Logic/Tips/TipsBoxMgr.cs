@@ -4,7 +4,7 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.Tips
 {
     /// <summary>
-    /// The tips boxes waiting to be answered, oldest first.
+    /// The tips boxes waiting to be answered, oldest first; TipsBoxWnd shows the oldest.
     /// </summary>
     public static class TipsBoxMgr
     {
@@ -54,6 +54,7 @@ namespace PrideLor.Client.Logic.Tips
         {
             TipsBoxInfo box = s_Boxes[0];
             s_Boxes.RemoveAt(0);
+            TipsBoxWnd.Refresh();
             CallBKNoData callback = yes ? box.m_YesCallback : box.m_NoCallback;
             if (callback != null)
             {
@@ -65,6 +66,7 @@ namespace PrideLor.Client.Logic.Tips
         {
             Debug.Log("TipsBox: " + box.m_strContent);
             s_Boxes.Add(box);
+            TipsBoxWnd.Refresh();
         }
     }
 }
