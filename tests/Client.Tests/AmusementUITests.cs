@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.Amusement;
 using PrideLor.Client.Logic.CatWalk;
+using PrideLor.Client.Logic.Friend;
 using PrideLor.Client.Logic.Invitee;
 using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Logic.Tips;
@@ -112,6 +114,11 @@ namespace Client.Tests
                 AmusementMgr.ChangeToRoomUI();
                 Assert.False(Go("OnDevice").activeSelf);
                 Assert.True(Go("OffDevice").activeSelf);
+                FriendData.m_FriendList.Add(new FriendInfo { m_nRoleID = 12 });
+                FriendData.m_FriendList.Add(new FriendInfo { m_nRoleID = 13 });
+                Click("OffDevice/Invite");
+                Assert.Equal(new[] { 13u }, Go("Invite").GetComponent<AmusementUI_Invite>().m_Candidates.Select(c => c.m_RoleId));
+                FriendData.ClearFriendCache();
 
                 Click("OffDevice/Action");
                 Click("OffDevice/Action");
@@ -143,7 +150,10 @@ namespace Client.Tests
                 Assert.True(Go("Top/Info/Lock").activeSelf);
 
                 Click("Top/Back");
-                TipsBoxMgr.Answer(true);
+                Assert.Equal(LastTip(), GameObject.Find("TipsBox/Box/Content").GetComponent<UILabel>().text);
+                Assert.NotNull(GameObject.Find("TipsBox/Box/No"));
+                GameObject.Find("TipsBox/Box/Yes").SendMessage("OnClick");
+                Assert.Null(GameObject.Find("TipsBox/Box"));
                 Assert.Equal((byte)RoomQuitToOther.Unknown, server.Read(GameMsgType.MSG_C2S_QuitAmusementRoom).GetByte());
                 Leave();
             }
