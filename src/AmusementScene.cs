@@ -2,8 +2,7 @@ using PrideLor.Client.Network.Amusement;
 using UnityEngine;
 
 /// <summary>
-/// The amusement room scene: where the undersea boat docks; runs the room's events that the
-/// server notifies.
+/// The amusement room scene: runs the room's events that the server notifies.
 /// </summary>
 public class AmusementScene : IScenceType
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The boss event's room scene: the main player enters it in the world style, and the guide can
-/// hold the scene camera on its fixed guide view until it frees it.
+/// The boss event's room scene; the guide can hold its camera on the fixed guide view.
 /// </summary>
 public class BigMamaScene : IScenceType
 {

@@ -5,8 +5,7 @@ using PrideLor.Client.Logic.Room;
 using UnityEngine;
 
 /// <summary>
-/// A match run on a time line: when the match time reaches an element, the element is sent by
-/// its function name to the receiver the match began with.
+/// A match run on a time line: each element reached is sent by its function name to the receiver.
 /// </summary>
 public abstract class CMatchBase : MonoBehaviour
 {

@@ -4,8 +4,7 @@ using PrideLor.Client.Logic.Room;
 using UnityEngine;
 
 /// <summary>
-/// The osu match of a room: reads the stage the room prepared and lays its count-down, rounds and
-/// notes on the time line for the osu animation; keeps the dancer's running mark.
+/// The osu match of a room: lays the room's stage on the time line for the osu animation.
 /// </summary>
 public class COsuMatch : CMatchBase
 {

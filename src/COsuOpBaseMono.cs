@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A note on screen: it counts the time since it showed, rates a hit by its distance from the
-/// beat, and ends itself as a Miss once the beat is too far past.
+/// A note on screen: rates a hit by its distance from the beat, and ends as a Miss once the beat is past.
 /// </summary>
 public class COsuOpBaseMono : MonoBehaviour
 {

@@ -4,8 +4,7 @@ using System.Text;
 using UnityEngine;
 
 /// <summary>
-/// An osu stage read from its text: one entry a line, "time type x y" in time order. A round tag
-/// entry opens a round and the last one closes the stage, so RoundCount is the rounds plus one.
+/// An osu stage, one "time type x y" entry a line; the last round tag closes the stage, so RoundCount is the rounds plus one.
 /// </summary>
 public class COsuStageInfo
 {

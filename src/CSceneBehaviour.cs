@@ -2,8 +2,7 @@ using PrideLor.Client.Common;
 using UnityEngine;
 
 /// <summary>
-/// The behaviour on a loaded scene's root, reached as Current: its stand positions, its dance
-/// effects, its event items (children) and its camera, whose pivot follows the focused player.
+/// The behaviour on a loaded scene's root, reached as Current.
 /// </summary>
 public class CSceneBehaviour : MonoBehaviour
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The screen that covers the catwalk show while a round loads: shown, given the load progress,
-/// and hidden by the scene through the open window.
+/// The screen that covers the catwalk show while a round loads.
 /// </summary>
 public class CatWalkSwitching_Control : UIWnd
 {

@@ -2,8 +2,7 @@ using PrideLor.Client.Common;
 using UnityEngine;
 
 /// <summary>
-/// The chat window: its screen list shows the chats of the channel it is opened with (the lobby by
-/// default), and one voice message plays at a time.
+/// The chat window: the chats of the channel it is opened with (the lobby by default).
 /// </summary>
 public class ChatUI_Ctrl : UIWnd
 {

@@ -32,8 +32,7 @@ public static class ChatUI_Util
     }
 
     /// <summary>
-    /// The fewest spaces whose printed width covers the given width (in pixels at font size 24), and
-    /// that printed width in font units.
+    /// The fewest spaces whose printed width covers the given width (pixels at font size 24), and that width in font units.
     /// </summary>
     public static void CalcNeedFillString(float needWidth, ref string fillString, ref float fillWidth)
     {

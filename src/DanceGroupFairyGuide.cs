@@ -2,8 +2,7 @@ using PrideLor.Client.Logic.DanceGroup;
 using UnityEngine;
 
 /// <summary>
-/// The fairy land guide: one hint object per step (in FairyGuideStep order after NONE), the hint of
-/// the current step shown.
+/// The fairy land guide: one hint object per step, in FairyGuideStep order after NONE.
 /// </summary>
 public class DanceGroupFairyGuide : MonoBehaviour
 {

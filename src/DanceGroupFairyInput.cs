@@ -2,8 +2,7 @@ using PrideLor.Client.Common;
 using UnityEngine;
 
 /// <summary>
-/// A one-line input box: its OK hands the typed text to the caller, which closes it when the text
-/// is good.
+/// A one-line input box; the caller closes it when the typed text is good.
 /// </summary>
 public class DanceGroupFairyInput : MonoBehaviour
 {

@@ -4,8 +4,7 @@ using PrideLor.Client.Network.DanceGroup;
 using UnityEngine;
 
 /// <summary>
-/// A page of fairy land rooms. Pages are asked of the window, which sends the request and hands the
-/// answer back through InitRoomList.
+/// A page of fairy land rooms; the window requests pages and hands the answer to InitRoomList.
 /// </summary>
 public class DanceGroupFairyLobbyUnit : MonoBehaviour
 {

@@ -3,8 +3,7 @@ using PrideLor.Client.Logic.Tips;
 using UnityEngine;
 
 /// <summary>
-/// Plays a boss event story line by line; each click shows the next line, and after the last the
-/// finish callback is called.
+/// Plays a boss event story a line a click, then calls the finish callback.
 /// </summary>
 public class DanceGroup_BigMamaStoryCtrl : MonoBehaviour
 {

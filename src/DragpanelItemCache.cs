@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The items of a drag panel's grid, made from one prefab and reused: a reset frees them all, an
-/// occupy takes the next free one or adds a new one to the grid.
+/// A drag panel grid's items, made from one prefab and reused: a reset frees them all.
 /// </summary>
 public class DragpanelItemCache<T> where T : DragpanelItem
 {

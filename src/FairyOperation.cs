@@ -2,8 +2,7 @@ using PrideLor.Client.Common;
 using UnityEngine;
 
 /// <summary>
-/// The fairy land level map in the scene: it is viewed around a level, its level icons are tapped,
-/// and it tells the window whether the view has left the current level.
+/// The fairy land level map; it tells the window whether the view has left the current level.
 /// </summary>
 public class FairyOperation : MonoBehaviour
 {

@@ -3,8 +3,7 @@ using PrideLor.Client.Logic.Guide;
 using UnityEngine;
 
 /// <summary>
-/// The function guide: a tips dialog for one feature, with a stop button when the guide may be
-/// skipped, and an arrow at a target or a finger over a screen area.
+/// The function guide: a feature's tips, a stop button when skippable, and an arrow or a finger.
 /// </summary>
 public class FunctionGuideCtrl : MonoBehaviour
 {

@@ -7,18 +7,11 @@ using UnityEngine;
 /// </summary>
 public static class GlobalFunc
 {
-    /// <summary>
-    /// Counts a player action for the analytics service; there is none here, so it is only logged.
-    /// </summary>
     public static void SendUmengEventName(string eventName)
     {
         Debug.Log("Umeng event: " + eventName);
     }
 
-    /// <summary>
-    /// The reply to viewing a player's info card: the card window is not part of the client yet,
-    /// so the reply is logged.
-    /// </summary>
     public static void GetOtherPlayerInfo(GameMsgBase msg)
     {
         Debug.Log("Role info: " + msg.m_MsgType);
@@ -36,8 +29,7 @@ public static class GlobalFunc
     }
 
     /// <summary>
-    /// The scale that shows the atlas's sprite at its size in pixels; one when the atlas or sprite
-    /// is not there.
+    /// The scale that shows the atlas's sprite at its size in pixels; one when either is missing.
     /// </summary>
     public static Vector3 SpriteScale(UIAtlas atlas, string spriteName)
     {

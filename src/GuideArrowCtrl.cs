@@ -3,8 +3,7 @@ using PrideLor.Client.Logic.Guide;
 using UnityEngine;
 
 /// <summary>
-/// The arrow that points a guided player at a widget; it hangs on that widget while shown.
-/// A blocking guide also gives the screen rectangle outside which touches are blocked.
+/// The arrow that points a guided player at a widget; a blocking guide blocks touches outside a rectangle.
 /// </summary>
 public class GuideArrowCtrl : MonoBehaviour
 {

@@ -2,8 +2,7 @@ using PrideLor.Client.Common;
 using UnityEngine;
 
 /// <summary>
-/// A part of the lantern UI that fades out when the lantern scene turns a page; it registers with
-/// the lantern scene while it lives.
+/// A lantern UI part that fades out when the lantern scene turns a page.
 /// </summary>
 public class LanternTweenAlphaControl : MonoBehaviour
 {

@@ -26,10 +26,6 @@ public class LobbyUI_Ctrl : UIWnd
         base.OnDestroy();
     }
 
-    /// <summary>
-    /// The loading screen goes up, the lobby is torn down, the matched room's players are built,
-    /// then the match loads.
-    /// </summary>
     public IEnumerator LobbyToMatch(byte[] stageInfo)
     {
         IEnumerator itor = null;

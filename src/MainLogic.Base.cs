@@ -210,8 +210,7 @@ public partial class MainLogic : NetMonoBehaviour
     }
 
     /// <summary>
-    /// Counts RoomData.nCountDown down a second at a time while the room waits for its dancers'
-    /// downloads, until the match starts or the count is out.
+    /// Counts RoomData.nCountDown down each second while the dancers download, until the match starts or the count is out.
     /// </summary>
     private IEnumerator PrepareRoomToMatch(int nCountDown)
     {
@@ -225,8 +224,7 @@ public partial class MainLogic : NetMonoBehaviour
     }
 
     /// <summary>
-    /// Waits out the seconds left of the prepare countdown, so every dancer starts together, then
-    /// loads the match over the room's players.
+    /// Waits out the prepare countdown so that every dancer starts together.
     /// </summary>
     private IEnumerator RoomToMatch(byte[] stageInfo, int nCountDown)
     {

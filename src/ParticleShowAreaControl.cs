@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows the particles under this object only while they lie inside the panel's clip height, so
-/// effects of rows scrolled out of a chat panel are not drawn over the rest of the window.
+/// Shows the particles only inside the panel's clip height, so rows scrolled out of a chat panel draw no effects.
 /// </summary>
 public class ParticleShowAreaControl : MonoBehaviour
 {

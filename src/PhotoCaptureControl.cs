@@ -3,8 +3,7 @@ using PrideLor.Client.Logic.Capture;
 using UnityEngine;
 
 /// <summary>
-/// The photo button; it hangs under the dock of the window that shows it, which is told when a
-/// photo starts and ends.
+/// The photo button, under the dock of the window that shows it.
 /// </summary>
 public class PhotoCaptureControl : MonoBehaviour
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The points of a player that effects hang on; the fixed one stays at the player's root and does
-/// not follow the body's animation, the other faces the camera.
+/// The points of a player that effects hang on: the fixed one stays at the root, the other faces the camera.
 /// </summary>
 public class RolePivot
 {

@@ -2,8 +2,7 @@ using PrideLor.Client.Common;
 using UnityEngine;
 
 /// <summary>
-/// How players use a scene item: the behaviour and its controls, the seat they move to, the
-/// solo and couple clips, and the love effects.
+/// How players use a scene item: its controls, seat, clips and love effects.
 /// </summary>
 public class SceneItemBehaviour : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 /// <summary>
-/// The static data managers under the short names the scripts call them by:
-/// StaticData.ItemDataMgr is PrideLor.Client.Data.StaticData.ItemDataMgr.
+/// The static data managers under the short names the scripts call them by.
 /// </summary>
 public static class StaticData
 {

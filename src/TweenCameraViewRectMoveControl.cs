@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves a camera's view rect from one rect to another over the duration when played, as in the
-/// split-screen cut of the catwalk show.
+/// Moves a camera's view rect between two rects over the duration, as in the catwalk's split-screen cut.
 /// </summary>
 public class TweenCameraViewRectMoveControl : MonoBehaviour
 {

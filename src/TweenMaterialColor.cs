@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Tweens one channel of a material's colour from one value to another over the duration;
-/// InitTween puts the channel at its start value.
+/// Tweens one channel of a material's colour; InitTween puts the channel at its start value.
 /// </summary>
 public class TweenMaterialColor : MonoBehaviour
 {

@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// A scrolling list: one cell (a copy of m_CellPrefab) per data entry, told by OnCellCreate,
-/// OnCellAdd, OnCellShow and OnCellHide.
+/// A scrolling list: one cell, a copy of m_CellPrefab, per data entry.
 /// </summary>
 public class UIDraggableGrid : MonoBehaviour
 {

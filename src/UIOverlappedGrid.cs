@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A paged grid whose few cells (its children) take turns showing the pages: page p is shown by
-/// cell p modulo the cell count.
+/// A paged grid whose few cells take turns: page p is shown by cell p modulo the cell count.
 /// </summary>
 public class UIOverlappedGrid : MonoBehaviour
 {

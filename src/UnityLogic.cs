@@ -7,8 +7,7 @@ using PrideLor.Client.Network;
 using UnityEngine;
 
 /// <summary>
-/// The engine-side logic that the client's logic layers reach through CommonLogicData.UnityLogic:
-/// players, windows, the switching cover and scene behaviours.
+/// The engine-side logic that the client's layers reach through CommonLogicData.UnityLogic.
 /// </summary>
 public class UnityLogic : IUnityLogic
 {
@@ -121,7 +120,7 @@ public class UnityLogic : IUnityLogic
     }
 
     /// <summary>
-    /// There is no photo album here: the photo is copied into the Photos folder of the game's data.
+    /// The photo is copied into the Photos folder of the game's data.
     /// </summary>
     public void IOSSavePhotos(string path, string filename)
     {
@@ -145,12 +144,11 @@ public class UnityLogic : IUnityLogic
 
     public void AddAnimationEvent(string clipName, Animation ani, GameObject bindGo, GameObject target, string funcName)
     {
-        // The engine stand-in plays no clips, so a clip event never fires.
     }
 
     public void AddUICamera(GameObject go)
     {
-        // The NGUI stand-in has no camera: input reaches widgets by path, not through a camera.
+        // Input reaches widgets by path, not through a camera.
     }
 
     public IEnumerator ShowSwitching(bool isShowProgress, int nPercentCount)

@@ -16,7 +16,7 @@ public class WelfareItemList : MonoBehaviour
 
     /// <summary>
     /// Rebuilds the row from the cache, adding one item per open welfare type in enum order from
-    /// Checkin up to WelfareTypeNum.
+    /// Checkin up to Max.
     /// </summary>
     public void InitWelfareList(bool needJump, EWelfareType curWelType)
     {

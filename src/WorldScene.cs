@@ -16,8 +16,7 @@ public class WorldScene : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the window of the building the player is in (ui_world: none, the world window); a building whose
-    /// window can not be opened leaves the player in the world.
+    /// Opens the window of the building the player is in; one that can not be opened leaves the player in the world.
     /// </summary>
     public IEnumerator InBuilding(UIFlag buildingUI)
     {

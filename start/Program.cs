@@ -5,8 +5,7 @@ using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// Boots the client as its boot scene does, with the message boxes, MainLogic and ThirdLoginControl on their objects, and runs the
-/// frame loop until the program quits. Each line of standard input is a touch or a key: tap, type, key, show, quit.
+/// Boots the client as its boot scene does and runs the frame loop; each input line is a touch or a key.
 /// </summary>
 public static class Program
 {

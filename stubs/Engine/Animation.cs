@@ -1,5 +1,4 @@
-// Stand-in for the engine's UnityEngine.Animation: plays its clips' states in time, frame by
-// frame; nothing is drawn.
+// Stand-in for the engine's UnityEngine.Animation: plays its clips' states in time; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,5 +1,4 @@
-// Stand-in for the engine's UnityEngine.Camera. Nothing is drawn: Render only runs the clear pass,
-// filling its viewport of the target (or of the screen) with the background colour.
+// Stand-in for the engine's UnityEngine.Camera: Render only clears its viewport with the background colour.
 namespace UnityEngine
 {
     public class Camera : Behaviour

@@ -1,5 +1,4 @@
-// Stand-in for the engine's UnityEngine.MonoBehaviour: a script whose Awake, OnEnable, Start,
-// Update and OnDestroy the frame loop calls by name, as the engine does.
+// Stand-in for the engine's UnityEngine.MonoBehaviour: the frame loop calls its messages by name.
 using System;
 using System.Reflection;
 

@@ -1,5 +1,4 @@
-// Stand-in for the engine's UnityEngine.RenderTexture: pixels a camera clears into and ReadPixels
-// reads from.
+// Stand-in for the engine's UnityEngine.RenderTexture: pixels a camera clears into and ReadPixels reads.
 namespace UnityEngine
 {
     public class RenderTexture : Texture

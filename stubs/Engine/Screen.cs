@@ -1,5 +1,4 @@
-// Stand-in for the engine's UnityEngine.Screen: a fixed stand-in display, and the pixels of the
-// frame that ReadPixels reads when no render texture is active.
+// Stand-in for the engine's UnityEngine.Screen: a fixed display and the pixels of its frame.
 namespace UnityEngine
 {
     public static class Screen

@@ -1,5 +1,4 @@
-// Stand-in for the engine's UnityEngine.Texture: a size and the pixels, row by row from the
-// bottom left, as the engine keeps them.
+// Stand-in for the engine's UnityEngine.Texture: a size and the pixels, row by row from the bottom left.
 namespace UnityEngine
 {
     public class Texture : Object

@@ -1,5 +1,4 @@
-// Stand-in for the engine's UnityEngine.Texture2D: a pixel array the code reads and writes; Apply
-// has no graphics card to upload to.
+// Stand-in for the engine's UnityEngine.Texture2D: a pixel array the code reads and writes.
 namespace UnityEngine
 {
     public class Texture2D : Texture

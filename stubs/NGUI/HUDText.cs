@@ -1,5 +1,4 @@
-// Stand-in for HUD Text, NGUI's add-on for text that pops up over an object: each added text is a
-// label under it, removed when its stay and the fade (3 s, the default curves' end) are over.
+// Stand-in for HUD Text, NGUI's add-on for pop-up text: each text is a label, removed after its stay and fade.
 using System.Collections.Generic;
 using UnityEngine;
 

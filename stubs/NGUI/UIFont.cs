@@ -1,5 +1,4 @@
-// Stand-in for NGUI's UIFont: a font asset without glyph art; each character prints one unit wide
-// and each line one unit high, in units of the font's size as NGUI measures.
+// Stand-in for NGUI's UIFont: each character prints one unit wide and each line one unit high.
 using System.Text.RegularExpressions;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
-// Stand-in for NGUI's UIImageButton: a button with a sprite per state for its target; a disabled
-// one takes no clicks.
+// Stand-in for NGUI's UIImageButton: a sprite per state for its target; a disabled one takes no clicks.
 using UnityEngine;
 
 public class UIImageButton : MonoBehaviour

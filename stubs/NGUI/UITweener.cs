@@ -1,5 +1,4 @@
-// Stand-in for NGUI's UITweener: moves from 0 to 1 (or back, played in reverse) over its duration,
-// one frame at a time, then calls its finish target and turns itself off.
+// Stand-in for NGUI's UITweener: moves from 0 to 1 over its duration, then calls its finish target.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour

@@ -1,5 +1,4 @@
-// Stand-in for the phone platform SDK bridge (PCommonLogic): the Asia store's account service. Signing in
-// answers for the account named in Resources/Setting/PlatformSetting; there is no platform view here.
+// Stand-in for the phone platform SDK bridge (PCommonLogic): signs in the account of Resources/Setting/PlatformSetting.
 using System;
 using System.Collections.Generic;
 using PrideLor.Client.Data.Setting;

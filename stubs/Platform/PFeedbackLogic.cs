@@ -1,5 +1,4 @@
-// Stand-in for the phone platform SDK bridge (PFeedbackLogic): the feedback service; sending does
-// nothing here and no reply comes.
+// Stand-in for the phone platform SDK bridge (PFeedbackLogic): the feedback service.
 public static class PFeedbackLogic
 {
     public static void SendFeedBackInfo()

@@ -1,5 +1,4 @@
-// Stand-in for the phone platform SDK bridge (PPaymentLogic): the store's billing. Nothing is ever paid here,
-// so no purchase is reported and every licence or purchase check stays unpaid.
+// Stand-in for the phone platform SDK bridge (PPaymentLogic): the store's billing, which reports no purchase.
 public static class PPaymentLogic
 {
     private static string s_PaymentString = string.Empty;

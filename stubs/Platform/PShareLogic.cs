@@ -1,5 +1,4 @@
-// Stand-in for the phone platform SDK bridge (PShareLogic): there is no share service, so nothing is shared
-// and no share reply ever comes back.
+// Stand-in for the phone platform SDK bridge (PShareLogic): the share service.
 public static class PShareLogic
 {
     public static void Share2MicroBlog(string filePath, string shareContent, string platform, string shareuiFlag)

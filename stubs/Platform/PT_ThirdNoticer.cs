@@ -1,5 +1,4 @@
-// Stand-in for the phone platform SDK bridge (PT_ThirdNoticer): the object the platform's notices reach. This
-// stand-in sends none; the notice object is still created once and kept across scenes.
+// Stand-in for the phone platform SDK bridge (PT_ThirdNoticer): the object the platform's notices reach.
 using UnityEngine;
 
 public class PT_ThirdNoticer : MonoBehaviour

@@ -1,5 +1,4 @@
-// Stand-in for PlayMaker's HutongGames.PlayMaker.Fsm: the state machine of a PlayMakerFSM; an
-// event sent to it is kept by its owner.
+// Stand-in for PlayMaker's HutongGames.PlayMaker.Fsm: the state machine of a PlayMakerFSM.
 namespace HutongGames.PlayMaker
 {
     public class Fsm

@@ -1,5 +1,4 @@
-// Stand-in for PlayMaker's HutongGames.PlayMaker.FsmVariables: a state machine's named variables,
-// made when first asked for since the graph that declares them is art data not held here.
+// Stand-in for PlayMaker's HutongGames.PlayMaker.FsmVariables: named variables, made when first asked for.
 using System.Collections.Generic;
 
 namespace HutongGames.PlayMaker

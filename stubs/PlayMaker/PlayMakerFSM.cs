@@ -1,5 +1,4 @@
-// Stand-in for PlayMaker's PlayMakerFSM: a state machine whose graph is art data not held here;
-// it keeps the events sent to it and its variables.
+// Stand-in for PlayMaker's PlayMakerFSM: keeps the events sent to it and its variables.
 using System.Collections.Generic;
 using HutongGames.PlayMaker;
 using UnityEngine;

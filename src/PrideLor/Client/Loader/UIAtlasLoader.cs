@@ -5,8 +5,7 @@ using UnityEngine;
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// UI atlases by name, from the prefabs in Resources/Atlas, loaded on first use and kept until
-    /// released.
+    /// UI atlases by name from Resources/Atlas, loaded on first use and kept until released.
     /// </summary>
     public static class UIAtlasLoader
     {

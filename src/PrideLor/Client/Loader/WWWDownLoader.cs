@@ -6,9 +6,7 @@ using PrideLor.Client.Common;
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// Fetches url + path through the engine's WWW: queued downloads one at a time, immediate ones at
-    /// once. Requests for one name share a download; a fetched one is kept for later requests of that
-    /// name until every requester has removed it.
+    /// Fetches url + path through WWW; requests for one name share a download, kept until every requester removes it.
     /// </summary>
     public class WWWDownLoader : MonoBehaviour
     {
@@ -37,8 +35,7 @@ namespace PrideLor.Client.Loader
         private static List<DownLoadTask> s_Waiting = new List<DownLoadTask>();
 
         /// <summary>
-        /// nMemorySize is the device's memory in MB: queued downloads wait while the kept ones take
-        /// that much.
+        /// nMemorySize is in MB: queued downloads wait while the kept ones take that much.
         /// </summary>
         public static void InitWWWDownLoader(string strUrl, int nMemorySize)
         {

@@ -71,8 +71,7 @@ namespace PrideLor.Client.Loader
         }
 
         /// <summary>
-        /// Keeps a fetched config in the server version folder and records the client as having the
-        /// server's version of what was fetched.
+        /// Keeps a fetched config in the server version folder and records the server's version as the client's.
         /// </summary>
         internal static void UpdateClientRes(DownLoadPack pack)
         {

@@ -44,7 +44,7 @@ namespace PrideLor.Client.Logic
         /// </summary>
         public class CatWalkBattleData
         {
-            public const byte CatWalkMemberCount = 3;
+			public const byte CatWalkMemberCount = 3;
            
 			static uint m_nRoomID  = 0 ;
 			static public uint RoomID

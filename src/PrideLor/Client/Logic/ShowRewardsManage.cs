@@ -5,8 +5,7 @@ using PrideLor.Client.Logic.MsgBox;
 namespace PrideLor.Client.Logic
 {
     /// <summary>
-    /// Rewards that arrive at any time wait here and come out one a second while the world window is shown:
-    /// into the message box, or as their own window. The function a reward belongs to does not change when it comes out.
+    /// Rewards wait here and come out one a second while the world window is shown.
     /// </summary>
     public static class ShowRewardsManage
     {

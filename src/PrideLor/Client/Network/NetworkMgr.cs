@@ -10,9 +10,7 @@ using UnityEngine;
 namespace PrideLor.Client.Network
 {
     /// <summary>
-    /// The connection to the game server. A frame is a ushort length of what follows, the ushort
-    /// message type, then the body. Received messages wait until ProcessNetwork hands them to the
-    /// observers on the main thread.
+    /// The connection to the game server; received messages wait until ProcessNetwork hands them out on the main thread.
     /// </summary>
     public static class NetworkMgr
     {
@@ -59,8 +57,7 @@ namespace PrideLor.Client.Network
         }
 
         /// <summary>
-        /// A message sent while there is no connection is held as the login request, and the
-        /// connection is opened; SendLoginMessage sends it once MSG_SYSTEM_Connect reports success.
+        /// With no connection, the message is held as the login request and sent once the connection succeeds.
         /// </summary>
         public static void SendMsg(GameMsgBase msg)
         {

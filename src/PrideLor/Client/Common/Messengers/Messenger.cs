@@ -4,8 +4,7 @@ using System.Collections.Generic;
 namespace PrideLor.Client.Common.Messengers
 {
     /// <summary>
-    /// Named events: listeners are added and removed by name, and a broadcast calls every
-    /// listener of that name whose argument types match.
+    /// Named events: a broadcast calls every listener of its name whose argument types match.
     /// </summary>
     public static class Messenger
     {

@@ -4,8 +4,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// The cloth effects by effect id, read once from Data/ClothEffect: "effectId,level,relatedItemId,clothType,name" lines;
-    /// the effect seals from Data/ClothEffectSeal: "sealItemType,level" lines.
+    /// The cloth effects by effect id from Data/ClothEffect, and the effect seals from Data/ClothEffectSeal.
     /// </summary>
     public class ClothEffectStaticDataMgr
     {

@@ -5,8 +5,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// Dance group static data, read once: the boss event's helpers ("id,name,sex" lines in Data/BigMamaNpc)
-    /// and stories ("npc id,speaker id,line" lines in Data/BigMamaStory).
+    /// Dance group static data: the boss event's helpers (Data/BigMamaNpc) and stories (Data/BigMamaStory).
     /// </summary>
     public static class DanceGroupMgr
     {

@@ -5,9 +5,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// Effect tables, each read once: the cloth effects, dance group badge effects from
-    /// Data/TuanhuiEffect ("id,effect" lines), badges from Data/TuanhuiBadge ("id,picture" lines)
-    /// and wedding ring effects from Data/WeddingRingEffect ("item id,effect" lines).
+    /// Effect tables: cloth effects, badge effects (Data/TuanhuiEffect), badges (Data/TuanhuiBadge), ring effects (Data/WeddingRingEffect).
     /// </summary>
     public class EffectInfoMgr
     {

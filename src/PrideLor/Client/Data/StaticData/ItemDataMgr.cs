@@ -6,9 +6,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// The item table, read once from Data/ItemInfo:
-    /// "type,class,oldEffectCloth,atlas,cloth slot,icon,colour,cloth effect,name" lines (class by
-    /// name, old effect cloth 0 or 1).
+    /// The item table, from Data/ItemInfo: "type,class,oldEffectCloth,atlas,cloth slot,icon,colour,cloth effect,name" lines.
     /// </summary>
     public class ItemDataMgr
     {

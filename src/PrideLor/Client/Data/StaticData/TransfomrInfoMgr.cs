@@ -6,8 +6,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// Cloth effect transforms, read once from Data/ClothEffectTransform ("id,title effect,title
-    /// width[,chat title effect,horn type]" lines), and amusement room styles from Data/AmusementStyle.
+    /// Cloth effect transforms from Data/ClothEffectTransform, and amusement room styles from Data/AmusementStyle.
     /// </summary>
     public class TransfomrInfoMgr
     {
@@ -15,9 +14,7 @@ namespace PrideLor.Client.Data.StaticData
         private static Dictionary<byte, AmusementStyleInfo> s_DicStyle = null;
 
         /// <summary>
-        /// The amusement room style of a room colour, read once from Data/AmusementStyle ("colour,
-        /// title background atlas,title background sprite,item background atlas,item background
-        /// sprite" lines); null for a colour the table does not hold.
+        /// The amusement room style of a room colour; null for a colour the table does not hold.
         /// </summary>
         public static AmusementStyleInfo GetStyleInfo(byte roomColor)
         {

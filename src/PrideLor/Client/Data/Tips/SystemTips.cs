@@ -4,8 +4,7 @@ using UnityEngine;
 namespace PrideLor.Client.Data.Tips
 {
     /// <summary>
-    /// The tips texts by key, read once from Resources/Data/SystemTips ("key=text" lines). A text
-    /// takes its arguments as {1}, {2} ...; the first argument is left empty by every caller.
+    /// The tips texts by key ("key=text" lines of Data/SystemTips); a text takes its arguments as {1}, {2} ...
     /// </summary>
     public static class SystemTips
     {

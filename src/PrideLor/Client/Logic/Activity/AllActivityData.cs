@@ -4,9 +4,7 @@ using PrideLor.Client.Network.Activity;
 namespace PrideLor.Client.Logic.Activity
 {
     /// <summary>
-    /// The activities the server has told about: the gift-code event (null until told), the pending exchange-seal rewards,
-    /// the online-time, share and first-charge activities, the recharge, spend and item reward activities,
-    /// and the medal activities' progress and rewards taken.
+    /// The activities the server has told about; the gift-code event is null until told.
     /// </summary>
     public static class AllActivityData
     {

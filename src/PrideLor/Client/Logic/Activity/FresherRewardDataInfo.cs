@@ -4,8 +4,7 @@ using PrideLor.Client.Common;
 namespace PrideLor.Client.Logic.Activity
 {
     /// <summary>
-    /// The first-charge activity's sign-in rewards, once the server has sent them, the day the
-    /// player is on and each day's reward state.
+    /// The first-charge activity's sign-in rewards, the player's day and each day's reward state.
     /// </summary>
     public class FresherRewardDataInfo
     {

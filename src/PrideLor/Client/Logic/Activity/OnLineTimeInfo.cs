@@ -1,8 +1,7 @@
 namespace PrideLor.Client.Logic.Activity
 {
     /// <summary>
-    /// The online-time reward: open or not, the reward being timed (0: not started) and the
-    /// seconds left until it, counted down by MainLogic.
+    /// The online-time reward: the reward being timed (0: not started) and the seconds left, counted down by MainLogic.
     /// </summary>
     public class OnLineTimeInfo
     {

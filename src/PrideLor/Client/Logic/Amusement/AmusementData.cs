@@ -10,10 +10,7 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.Amusement
 {
     /// <summary>
-    /// The amusement room the main player is in (room id 0: none): the local player, the guests
-    /// and their avatars, and which device each player is using (the local player's item index,
-    /// 0: none). While the room's scene is built, the actions, poses and events that arrive wait
-    /// in lists and are played once the players exist.
+    /// The amusement room the main player is in (room id 0: none); what arrives while its scene is built waits in lists.
     /// </summary>
     public class AmusementData
     {
@@ -135,8 +132,7 @@ namespace PrideLor.Client.Logic.Amusement
         }
 
         /// <summary>
-        /// Waits for a scene still being built, forgets the room, and goes back to the world if asked. A quit the
-        /// player did not choose (type not 0) leaves the tip "Amusement_QuitType_&lt;type&gt;" for the world, given the kicker's name.
+        /// A quit the player did not choose (type not 0) leaves the tip "Amusement_QuitType_&lt;type&gt;" for the world.
         /// </summary>
         public static IEnumerator QuitNormalAmusementRoom(byte quitType, uint kickerId, RoomQuitToOther quitTo, bool bBackToWorld = true)
         {

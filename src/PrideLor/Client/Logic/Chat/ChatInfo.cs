@@ -34,8 +34,7 @@ namespace PrideLor.Client.Logic.Chat
         public uint m_ClothEffectTransformID = 0;
 
         /// <summary>
-        /// A VIP badge shows only for a VIP sender and only right after the sender's name, so a badge
-        /// code typed inside the text is not shown.
+        /// A VIP badge shows only right after a VIP sender's name, so a badge code typed in the text is not shown.
         /// </summary>
         public bool NeedShowVIP(string showTxt)
         {

@@ -19,8 +19,8 @@ namespace PrideLor.Client.Logic.Cloth
 	}
 
 	/// <summary>
-	/// Passed to the effect success window. m_SucType says whether the effect was unlocked or
-	/// levelled up.
+	/// Passed to the effect success window. m_SucType says whether the effect was unlocked,
+	/// levelled up or replaced.
 	/// </summary>
 	public class ClothEffectSucWndParm
 	{

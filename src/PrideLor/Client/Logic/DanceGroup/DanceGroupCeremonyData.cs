@@ -7,8 +7,7 @@ using PrideLor.Client.Network.DanceGroup;
 namespace PrideLor.Client.Logic.DanceGroup
 {
     /// <summary>
-    /// Static state of the dance group ceremony: its prices, the group's ceremony state and line,
-    /// and the ceremony room with the players built for it.
+    /// Static state of the dance group ceremony, and its room with the players built for it.
     /// </summary>
     public class DanceGroupCeremonyData
     {
@@ -58,8 +57,7 @@ namespace PrideLor.Client.Logic.DanceGroup
         }
 
         /// <summary>
-        /// Brings the built players in line with the room: those that left are destroyed, the
-        /// missing ones are built, and their bodies load together, one step a frame.
+        /// Brings the built players in line with the room; their bodies load together, a step a frame.
         /// </summary>
         public static IEnumerator CreateAllCeremonyPlayer()
         {
@@ -129,8 +127,7 @@ namespace PrideLor.Client.Logic.DanceGroup
         }
 
         /// <summary>
-        /// The player's entry is replaced by the one sent, with the rookie mark given; a rookie not
-        /// yet in the room is added and built.
+        /// A rookie not yet in the room is added and built.
         /// </summary>
         public static IEnumerator SyncRookie(uint roleId, bool isRookie, CeremonyRoomPlayer playerInfo)
         {
@@ -179,9 +176,7 @@ namespace PrideLor.Client.Logic.DanceGroup
         }
 
         /// <summary>
-        /// Waits for a room still being built, removes the room and its players, and goes back to
-        /// the world. A quit the player did not choose (type not 0) leaves the tip
-        /// "Ceremony_QuitType_&lt;type&gt;" for the world, given the kicker's name.
+        /// A quit the player did not choose (type not 0) leaves the tip "Ceremony_QuitType_&lt;type&gt;" for the world.
         /// </summary>
         public static IEnumerator QuitCeremonyRoom(byte quitType, uint kickerId, ECeremonyRoomQuitTo quitTo)
         {

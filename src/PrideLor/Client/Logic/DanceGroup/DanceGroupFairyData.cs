@@ -7,8 +7,7 @@ using PrideLor.Client.Network.DanceGroup;
 namespace PrideLor.Client.Logic.DanceGroup
 {
     /// <summary>
-    /// Static state of the dance group fairy land: levels, challenge times, ranks, storage box and
-    /// guide step, and the requests the fairy land window sends.
+    /// Static state of the dance group fairy land, and the requests its window sends.
     /// </summary>
     public class DanceGroupFairyData
     {

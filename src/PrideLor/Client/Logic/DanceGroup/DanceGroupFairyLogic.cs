@@ -7,8 +7,7 @@ using PrideLor.Client.Network.DanceGroup;
 namespace PrideLor.Client.Logic.DanceGroup
 {
     /// <summary>
-    /// Maps fairy land server messages onto DanceGroupFairyData, and takes the player into the fairy
-    /// land scene and window when the server lets the player in.
+    /// Maps fairy land server messages onto DanceGroupFairyData, and takes the player into the fairy land.
     /// </summary>
     public class DanceGroupFairyLogic : BaseLogic
     {
@@ -53,8 +52,7 @@ namespace PrideLor.Client.Logic.DanceGroup
         }
 
         /// <summary>
-        /// The window is opened after the scene has its FairyScene, since the window builds its level
-        /// map from the scene.
+        /// The window opens after the scene has its FairyScene, since it builds its level map from the scene.
         /// </summary>
         private IEnumerator GoToFairyLand()
         {

@@ -5,8 +5,7 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.Friend
 {
     /// <summary>
-    /// The player's friends, black list, recent chat and play mates, find-player settings and
-    /// nearby players, as the server sent them.
+    /// The player's friends, black list, recent chats, play mates and nearby players, as the server sent them.
     /// </summary>
     public static class FriendData
     {
@@ -111,8 +110,7 @@ namespace PrideLor.Client.Logic.Friend
         }
 
         /// <summary>
-        /// The name a friend is shown by: the name in the friend list if the role is a friend, else
-        /// the name given.
+        /// The name in the friend list if the role is a friend, else the name given.
         /// </summary>
         public static string GetFriendDisplayName(uint roleID, string strName)
         {

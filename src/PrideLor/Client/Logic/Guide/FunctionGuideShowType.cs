@@ -1,8 +1,7 @@
 namespace PrideLor.Client.Logic.Guide
 {
     /// <summary>
-    /// How a function guide is shown: the tips alone, with an arrow at a target, or with a finger
-    /// tapping or long-pressing an area of the screen.
+    /// How a function guide is shown: the tips alone, an arrow at a target, or a finger tapping or pressing an area.
     /// </summary>
     public enum FunctionGuideShowType
     {

@@ -8,8 +8,7 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.Guide
 {
     /// <summary>
-    /// The novice teaching's players: the teacher, the stands that show the players, and the
-    /// clothes the main player tries on.
+    /// The novice teaching's players: the teacher, the stands and the clothes the main player tries on.
     /// </summary>
     public static class NoviceTeachData
     {

@@ -4,8 +4,7 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.Medal
 {
     /// <summary>
-    /// Medal data: the medal types a player can wear, in the order they show, read once from
-    /// Data/MedalEquipTypes (one type a line).
+    /// The medal types a player can wear, in showing order, from Data/MedalEquipTypes.
     /// </summary>
     public static class MedalData
     {

@@ -4,8 +4,7 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.MsgBox
 {
     /// <summary>
-    /// One message box entry: on opening it, m_strFuncName is sent to m_Target with m_Data, or the
-        /// m_UIFlag window is opened with it.
+    /// On opening, m_strFuncName is sent to m_Target with m_Data, or the m_UIFlag window is opened with it.
     /// </summary>
     public class MsgBoxInfo
     {

@@ -3,8 +3,7 @@ using System.Collections;
 namespace PrideLor.Client.Logic.Ress
 {
     /// <summary>
-    /// The resources the client needs before any window: the UI's and the common windows'. Here the loaders
-    /// read each asset from Resources on its first use, so these steps only record what is ready.
+    /// The loaders read each asset from Resources on its first use, so these steps only record what is ready.
     /// </summary>
     public static class ClientResourcesMgr
     {

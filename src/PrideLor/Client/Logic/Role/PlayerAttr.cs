@@ -5,8 +5,7 @@ using PrideLor.Client.Network.Player;
 namespace PrideLor.Client.Logic.Role
 {
     /// <summary>
-    /// A player's attributes: its id, its VIP state, its cloth effect transform and suits (by
-    /// transform id) and the guides it has finished.
+    /// A player's attributes: id, VIP state, cloth effect transform and suits, and finished guides.
     /// </summary>
     public class PlayerAttr
     {

@@ -527,9 +527,7 @@ namespace PrideLor.Client.Logic.Room
         }
 
         /// <summary>
-        /// Waits for a room still being built, removes the room and its players, and unless told
-        /// otherwise goes back to the world. A quit the player did not choose leaves the tip
-        /// "Room_QuitType_&lt;type&gt;" for the world, given the kicker's name.
+        /// A quit the player did not choose leaves the tip "Room_QuitType_&lt;type&gt;" for the world.
         /// </summary>
         public static IEnumerator QuitRoom(RoomQuitType quitType, RoomQuitTo quitTo, uint kickerID, bool bBackToWorld)
         {
@@ -647,8 +645,7 @@ namespace PrideLor.Client.Logic.Room
         }
 
         /// <summary>
-        /// The live room's dancers and audience as they now stand, the local player's part and
-        /// whether it runs the room.
+        /// The live room's dancers and audience now, the local player's part and whether it runs the room.
         /// </summary>
         public static void UpdateLiveRoomPlayer(List<RoomPlayerInfo> dancers, RoleRoomType selfType, bool isOperator, List<RoomPlayerInfo> audience)
         {

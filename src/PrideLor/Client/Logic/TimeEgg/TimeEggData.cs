@@ -6,8 +6,7 @@ using PrideLor.Client.Network.TimeEgg;
 namespace PrideLor.Client.Logic.TimeEgg
 {
     /// <summary>
-    /// The player's time capsules, by scene, and the items burying one costs; the gifts and the
-    /// reward of the capsule being opened.
+    /// The player's time capsules by scene, the cost of burying one, and the gifts and reward of the one being opened.
     /// </summary>
     public static class TimeEggData
     {

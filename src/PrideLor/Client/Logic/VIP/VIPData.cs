@@ -5,8 +5,7 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.VIP
 {
     /// <summary>
-    /// The VIP privilege table, read once from Resources/Data/VIPPrivilege ("level=catwalk cloth
-    /// groups[,horn text effect 0 or 1[,level-up money[,item:count...]]]" lines).
+    /// The VIP privilege table, from Data/VIPPrivilege: "level=catwalk cloth groups[,horn effect 0 or 1[,level-up money[,item:count...]]]" lines.
     /// </summary>
     public class VIPData
     {
@@ -38,8 +37,7 @@ namespace PrideLor.Client.Logic.VIP
         }
 
         /// <summary>
-        /// The name colour of a VIP level, from Resources/Data/VIPNameColor ("level=r,g,b" lines);
-        /// white for level 0 or a level the table does not hold.
+        /// The name colour of a VIP level from Data/VIPNameColor; white for level 0 or a level the table does not hold.
         /// </summary>
         public static Color GetVIPNameColor(ushort nLevel)
         {

@@ -3,8 +3,7 @@ using PrideLor.Client.Common;
 namespace PrideLor.Client.Network.Amusement
 {
     /// <summary>
-    /// The parameter of an amusement action: a request writes what the client asks, a reply reads
-    /// what the server did.
+    /// A request writes what the client asks, a reply reads what the server did.
     /// </summary>
     public abstract class AmusementActionParam
     {

@@ -1,8 +1,7 @@
 namespace PrideLor.Client.Network.Amusement
 {
     /// <summary>
-    /// A guest of the amusement room: its role, where it stood before using a device, and whether
-    /// it invited its partner.
+    /// A guest of the amusement room: its role, where it stood before using a device, whether it invited its partner.
     /// </summary>
     public class AmusementPlayer
     {
