@@ -21,9 +21,6 @@ public class UnityLogic : IUnityLogic
         return CreateRoleLogic(new GameObject(briefAttr.m_strRoleName), briefAttr, bVisible, itemBuf, geneBuf, dontDestroyOnLoad);
     }
 
-    /// <summary>
-    /// The player's attributes come from the brief; the item and gene buffers, which every caller leaves null, add nothing.
-    /// </summary>
     public PlayerBase CreateRoleLogic(GameObject targetObject, BriefAttr briefAttr, bool bVisible, NetReadBuffer itemBuf, NetReadBuffer geneBuf, bool dontDestroyOnLoad)
     {
         PlayerAttr attr = new PlayerAttr();

@@ -33,9 +33,6 @@ public class UIFont : MonoBehaviour
         return new Vector2(width, lines.Length);
     }
 
-    /// <summary>
-    /// Frees the dynamic fonts' glyph textures at once; the stand-in draws no glyphs, so none are held.
-    /// </summary>
     public static void ClearDynamicFontImmediate()
     {
     }

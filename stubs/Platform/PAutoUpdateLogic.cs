@@ -5,9 +5,6 @@ using UnityEngine;
 
 public static class PAutoUpdateLogic
 {
-    /// <summary>
-    /// There is no full package to download here, so the package-downloaded reply never comes.
-    /// </summary>
     public static void DownloadPackage()
     {
         Debug.Log("PAutoUpdateLogic, no package to download");

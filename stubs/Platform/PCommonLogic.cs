@@ -61,7 +61,6 @@ public static class PCommonLogic
         s_LogoutCallback = null;
     }
 
-    // Share, feedback and package-download replies never come from this stand-in.
     public static void RegisterMessageCallback(PCallback<string> callback)
     {
     }
@@ -74,7 +73,6 @@ public static class PCommonLogic
     {
     }
 
-    // The platform's user centre, anti-addiction view, web pages and enter/exit-world reports have no stand-in.
     public static void SendUserCenterMessage()
     {
     }

@@ -14,7 +14,6 @@ namespace PrideLor.Client.Data.Setting
             get { return s_GameSetting; }
         }
 
-        // There is no frame rate display without rendering, so bShowFrame adds nothing to the owner.
         public void InitGameSetting(GameObject owner, bool bShowFrame, int nVSyncCount)
         {
             VSyncCount = nVSyncCount;
