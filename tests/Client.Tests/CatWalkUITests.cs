@@ -76,18 +76,11 @@ namespace Client.Tests
             return row.ToArray();
         }
 
-        // The server's rank page handed on as NetworkMgr does: MainLogic stores the rows first, then the tab draws them.
-        static void Reply(CatWalkMainUI_Rank tab, uint page, uint total, uint myRank, params object[][] rows)
+        // The server's rank page, which NetworkMgr hands to MainLogic (it stores the rows) and then to the tab (it draws them).
+        static void Reply(Loopback server, uint page, uint total, uint myRank, params object[][] rows)
         {
-            GameMsg_S2C_TShow_GetRankListRes msg = (GameMsg_S2C_TShow_GetRankListRes)GameMsg_S2C_TShow_GetRankListRes.CreateMsg();
-            Assert.True(msg.doDecode(Wire.Read(Wire.Body(new object[] { page, total, myRank, (ushort)rows.Length }.Concat(rows.SelectMany(r => r)).ToArray()))));
-            CatWalkRankData.SelfGroupRank = msg.m_nMyRank;
-            CatWalkRankData.MaxRankCount = msg.m_nTotalCount;
-            foreach (CatWalkRankGroupInfo info in msg.m_listGroupInfo)
-            {
-                CatWalkRankData.AttachRankInfo(info.m_nRank, info);
-            }
-            Wire.Deliver(tab, msg);
+            server.Write(GameMsgType.MSG_S2C_TShow_GetRankListRes, Wire.Body(new object[] { page, total, myRank, (ushort)rows.Length }.Concat(rows.SelectMany(r => r)).ToArray()));
+            Loopback.Until(GameMsgType.MSG_S2C_TShow_GetRankListRes);
         }
 
         static string Text(Component root, string path)
@@ -105,19 +98,51 @@ namespace Client.Tests
             return root.transform.Find(path).gameObject.activeSelf;
         }
 
+        static void Frames(Func<bool> until)
+        {
+            for (int i = 0; i < 300 && !until(); i++)
+            {
+                EngineLoop.Step(0.02f);
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(until());
+        }
+
         [Fact]
-        public void RankTabAsksForEachPageOnceAndDrawsIt()
+        public void TheContestEntryOpensTheLobbyWhichSignsUpAndAsksForEachRankPageOnce()
         {
             MyDanceGroupData.m_MyGroupId = 902;
-            CatWalkMainUI_Rank tab = Part<CatWalkMainUI_Rank>("ui_catwalkmain", "Rank");
+            MyDanceGroupData.m_MyPosition = (byte)TuanHuiPositionType.Tuanhuizhang;
+            MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo { m_nResA = 11, m_nResB = 21, m_nResC = 31 };
+            MainLogic main = new GameObject("MainLogic").AddComponent<MainLogic>();
+            m_Objects.Add(main.gameObject);
             using (Loopback server = new Loopback())
             {
-                tab.InitRank();
+                // The dance group reply for the contest's entry (click place 3) asks to enter it; the answer opens the lobby.
+                server.Write(GameMsgType.MSG_S2C_DanceGroupInfo, Wire.Body((byte)3, 902u, "Stars", (ushort)2, (ushort)0, (ushort)0, 100u, 100u, 100u, 0u, 0u, 0u, 0,
+                    "", "", 0u, 0u, (ushort)0, (ushort)0));
+                Loopback.Until(GameMsgType.MSG_S2C_DanceGroupInfo);
+                server.Read(GameMsgType.MSG_C2S_TShow_Enter);
+                server.Write(GameMsgType.MSG_S2C_TShow_EnterRes, Wire.Body((byte)4, 0u, 0u, 0u, 1000u, 1100u, 1200u, 1300u, 1400u, 1500u, 1050u, (ushort)3, (byte)2,
+                    (byte)ETShowState.ETShowState_SigningUp, false, (ushort)0, (ushort)0, "Spring show", "", (ushort)2, (byte)7, (byte)8, 10u, 20u, 30u, (ushort)0));
+                Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkmain));
+                CatWalkMainUI_Control lobby = Wire.Window<CatWalkMainUI_Control>(UIFlag.ui_catwalkmain);
+                Assert.Equal(new[] { "Spring show", "2", "No rival yet", "Sign up" }, new[] { "Title", "Period", "Enemy", "Main/Label" }.Select(p => Text(lobby, p)));
+                Assert.Equal(new[] { "titai_7", "titai_8" }, new[] { Sprite(lobby, "Styles/Style0"), Sprite(lobby, "Styles/Style1") });
+                Assert.False(Shown(lobby, "Styles/Style2"));
+
+                // The leader signs up once the group holds more than each cost.
+                Click(lobby, "Main");
+                GameObject.Find("TipsBox/Box/Yes").SendMessage("OnClick");
+                server.Read(GameMsgType.MSG_C2S_TShow_SignUp);
+
+                Click(lobby, "Tabs/Rank");
+                EngineLoop.Step(0.02f);
+                CatWalkMainUI_Rank tab = lobby.transform.Find("Rank").GetComponent<CatWalkMainUI_Rank>();
                 NetReadBuffer request = server.Read(GameMsgType.MSG_C2S_TShow_GetRankList);
                 Assert.Equal(new uint[] { 0, 4, 6 }, new[] { request.GetUInt(), request.GetUInt(), request.GetUInt() });
-                Assert.True(Shown(tab, "List/Loading"));
 
-                Reply(tab, 0, 6, 2, Row(1, 31, 32), Row(2, 41), Row(3, 51), Row(4, 61));
+                Reply(server, 0, 6, 2, Row(1, 31, 32), Row(2, 41), Row(3, 51), Row(4, 61));
                 Assert.Equal(2, tab.MaxPage);
                 Assert.Equal("No.2", Text(tab, "MyRank/Label"));
                 Assert.False(Shown(tab, "List/Loading"));
@@ -130,7 +155,7 @@ namespace Client.Tests
                 // The last page holds ranks 5 and 6: past four they show their number, the other rows stay hidden.
                 tab.transform.Find("List/Grid").GetComponent<UIOverlappedGrid>().DragNext();
                 Assert.Equal(1u, server.Read(GameMsgType.MSG_C2S_TShow_GetRankList).GetUInt());
-                Reply(tab, 1, 6, 2, Row(5, 71), Row(6, 81));
+                Reply(server, 1, 6, 2, Row(5, 71), Row(6, 81));
                 page = tab.transform.Find("List/Grid/Page1");
                 Assert.Equal("NO.05", Text(page, "Item0/RankText"));
                 Assert.False(Shown(page, "Item0/Rank"));
