@@ -18,7 +18,7 @@ public class CatWalkPKUI_Result : MonoBehaviour
 	[SerializeField]
 	private GameObject m_ObjLose;
 	
-	private void Start()
+	private void Awake()
 	{
 		m_ObjWin.SetActive(false);
 		m_ObjLose.SetActive(false);

@@ -22,9 +22,21 @@ namespace Client.Tests
     public class CatWalkUITests : IDisposable
     {
         List<GameObject> m_Objects = new List<GameObject>();
+        IUnityLogic m_Logic = CommonLogicData.UnityLogic;
 
         public void Dispose()
         {
+            CommonLogicData.RegisteredUnityLogic(m_Logic);
+            // The stage scene the show or lobby loaded, with the show's listener.
+            if (CSceneBehaviour.Current != null)
+            {
+                CatWalkScene scene = CSceneBehaviour.Current.GetComponent<CatWalkScene>();
+                if (scene != null)
+                {
+                    Messenger.RemoveListener("CATWALK_ROUNDSWITCH_END", (Callback)Delegate.CreateDelegate(typeof(Callback), scene, "OnMessengerCutSceneFinishPlay"));
+                }
+                UnityEngine.Object.Destroy(CSceneBehaviour.Current.gameObject);
+            }
             foreach (GameObject go in m_Objects)
             {
                 UnityEngine.Object.Destroy(go);
@@ -37,9 +49,10 @@ namespace Client.Tests
             CatWalkData.ReleaseCatWalkData();
             CatWalkRewardData.ReleaseRewardInfo();
             MyDanceGroupData.m_MyPosition = 0;
-            MyDanceGroupData.m_MyGroupInfo = null;
+            MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo();
             TipsBoxMgr.s_Boxes.Clear();
             CatWalkBattleData.InitCatWalkRuntimePK(0, 0, new List<uint>(), 0, new List<uint>(), null);
+            CatWalkBattleData.SetWinGroupID(0);
             EngineLoop.Step(0.01f);
         }
 
@@ -114,6 +127,7 @@ namespace Client.Tests
             MyDanceGroupData.m_MyGroupId = 902;
             MyDanceGroupData.m_MyPosition = (byte)TuanHuiPositionType.Tuanhuizhang;
             MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo { m_nResA = 11, m_nResB = 21, m_nResC = 31 };
+            TipsBoxMgr.s_Boxes.Clear();
             MainLogic main = new GameObject("MainLogic").AddComponent<MainLogic>();
             m_Objects.Add(main.gameObject);
             using (Loopback server = new Loopback())
@@ -179,40 +193,116 @@ namespace Client.Tests
             CatWalkBattleData.SetMyDanceGroupID(901);
         }
 
-        [Fact]
-        public void ShowCutSceneAndNameCardFollowTheBattle()
+        // Room 7: group 901 with roles 11 (a boy) and 12 against 902 with role 21, as the fight start names them.
+        static void StartFighting(Loopback server)
         {
-            Battle();
-            CatWalkPKUI_CutScene cut = Part<CatWalkPKUI_CutScene>("ui_catwalkpk", "PK/CutScene");
-            cut.InitCutScene(CatWalkBattleData.GetCatWalkTeamIDs(true), CatWalkBattleData.GetCatWalkTeamIDs(false));
-            Assert.Equal(new[] { true, true, false, true, false, false },
-                new[] { "Left/Icon0", "Left/Icon1", "Left/Icon2", "Right/Icon0", "Right/Icon1", "Right/Icon2" }.Select(n => Shown(cut, n)));
-            cut.SetCurRound(12);
-            Assert.Equal(new[] { "t_huihe_01", "t_huihe_02" }, new[] { Sprite(cut, "Round1"), Sprite(cut, "Round2") });
+            server.Write(GameMsgType.MSG_S2C_TShow_StartFighting, Wire.Body(7u, 901u, 902u, (ushort)2, 11u, (byte)1, 12u, (byte)0, (ushort)1, 21u, (byte)0,
+                (ushort)3, 11u, "Ann", 12u, "Bo", 21u, "Cy"));
+            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkpk));
+        }
 
-            // The VS mark starts small and clear.
-            TweenScale scale = cut.transform.Find("VS").GetComponent<TweenScale>();
-            scale.from = Vector3.zero;
-            scale.to = new Vector3(2, 2, 1);
-            cut.transform.Find("VS").GetComponent<TweenAlpha>().from = 0;
-            cut.ResetAni();
-            Assert.Equal(Vector3.zero, scale.transform.localScale);
-            Assert.Equal(0, cut.transform.Find("VS").GetComponent<UIPanel>().alpha);
+        MainLogic Boot()
+        {
+            MyDanceGroupData.m_MyGroupId = 901;
+            MainLogic main = new GameObject("MainLogic").AddComponent<MainLogic>();
+            m_Objects.Add(main.gameObject);
+            return main;
+        }
 
-            CatWalkPKUI_RuntimeNameCard card = Part<CatWalkPKUI_RuntimeNameCard>("ui_catwalkpk", "PK/LeftCard");
-            Transform shown = card.transform.Find("Card");
-            card.PerpareNameCard(11, true, "Ann");
-            Assert.Equal(new Vector3(3, 0, 0), card.transform.Find("Card/Star").GetComponent<TweenPosition>().to);
-            Assert.Equal(new Vector3(3600, 3600, 0), shown.localPosition);
-            card.Play();
-            Assert.Equal(Vector3.zero, shown.localPosition);
-            Assert.True(card.transform.Find("Card/Star").GetComponent<ParticleSystem>().isPlaying);
-            for (int i = 0; i < 18; i++)
+        [Fact]
+        public void TheFightStartOpensTheShowWhoseCutSceneScoresNameCardsAndResultFollowTheBattle()
+        {
+            Boot();
+            using (Loopback server = new Loopback())
             {
-                EngineLoop.Step(0.2f);
+                StartFighting(server);
+                Assert.Equal(7u, server.Read(GameMsgType.MSG_C2S_TShow_RequestFightData).GetUInt());
+                CatWalkPKUI_Control show = Wire.Window<CatWalkPKUI_Control>(UIFlag.ui_catwalkpk);
+                Assert.False(Shown(show, "Result") || Shown(show, "FacialBtn") || Shown(show, "Facial"));
+                CatWalkPKUI_CutScene cut = show.transform.Find("PK/CutScene").GetComponent<CatWalkPKUI_CutScene>();
+                Assert.Equal(new[] { true, true, false, true, false, false },
+                    new[] { "Left/Icon0", "Left/Icon1", "Left/Icon2", "Right/Icon0", "Right/Icon1", "Right/Icon2" }.Select(n => Shown(cut, n)));
+                cut.SetCurRound(12);
+                Assert.Equal(new[] { "t_huihe_01", "t_huihe_02" }, new[] { Sprite(cut, "Round1"), Sprite(cut, "Round2") });
+
+                // The VS mark starts small and clear.
+                TweenScale scale = cut.transform.Find("VS").GetComponent<TweenScale>();
+                scale.from = Vector3.zero;
+                scale.to = new Vector3(2, 2, 1);
+                cut.transform.Find("VS").GetComponent<TweenAlpha>().from = 0;
+                cut.ResetAni();
+                Assert.Equal(Vector3.zero, scale.transform.localScale);
+                Assert.Equal(0, cut.transform.Find("VS").GetComponent<UIPanel>().alpha);
+
+                // The scene's round switch hides the scores while the cut scene plays, two seconds.
+                Messenger.Broadcast("CATWALK_ROUNDSWITCH_BEGIN");
+                EngineLoop.Step(0.02f);
+                Assert.False(Shown(show, "PK/Score"));
+                EngineLoop.Step(2.1f);
+                EngineLoop.Step(0.02f);
+                Assert.True(Shown(show, "PK/Score"));
+
+                // The round's data (both groups at 0, role 11's clothes worth 40) brings the first pair: names, scores and team totals.
+                NetWriteBuffer data = Wire.Body((ushort)2, 901u);
+                data.PutFloat(0);
+                data.PutUInt(902);
+                data.PutFloat(0);
+                data.PutUShort(1);
+                data.PutUInt(11);
+                data.PutByte(0);
+                data.PutInt(40);
+                data.PutUShort(0);
+                data.PutUShort(1);
+                data.PutUInt(11);
+                server.Write(GameMsgType.MSG_S2C_TShow_RequestFightDataRes, data);
+                Loopback.Until(GameMsgType.MSG_S2C_TShow_RequestFightDataRes);
+                Assert.Equal(new[] { "Ann", "40", "40", "Cy", "0", "0" },
+                    new[] { "Left/Name", "Left/Score", "Left/Team", "Right/Name", "Right/Score", "Right/Team" }.Select(p => Text(show, "PK/Score/" + p)));
+
+                Transform card = show.transform.Find("PK/LeftCard/Card");
+                Assert.Equal(new Vector3(3, 0, 0), card.Find("Star").GetComponent<TweenPosition>().to);
+                Assert.Equal(new Vector3(3600, 3600, 0), card.localPosition);
+                Messenger.Broadcast("CATWALK_PK_BEGINPOSE_TIME");
+                Assert.Equal(Vector3.zero, card.localPosition);
+                Assert.True(card.Find("Star").GetComponent<ParticleSystem>().isPlaying);
+                for (int i = 0; i < 18; i++)
+                {
+                    EngineLoop.Step(0.2f);
+                }
+                Assert.Equal(new Vector3(3600, 3600, 0), card.localPosition);
+                Assert.False(card.Find("Star").GetComponent<ParticleSystem>().isPlaying);
+                NetReadBuffer loading = server.Read(GameMsgType.MSG_C2S_TShow_SyncLoading);
+                Assert.Equal(new[] { 7u, 50u }, new uint[] { loading.GetUInt(), loading.GetByte() });
+
+                server.Write(GameMsgType.MSG_S2C_TShow_EndFighting, Wire.Body(false, 901u, (ushort)0));
+                Loopback.Until(GameMsgType.MSG_S2C_TShow_EndFighting);
+                Messenger.Broadcast("CATWALK_PK_RESULT");
+                EngineLoop.Step(0.02f);
+                Assert.True(Shown(show, "Result/Win") && Shown(show, "FacialBtn"));
+                Click(show, "FacialBtn");
+                Assert.True(Shown(show, "Facial"));
             }
-            Assert.Equal(new Vector3(3600, 3600, 0), shown.localPosition);
-            Assert.False(card.transform.Find("Card/Star").GetComponent<ParticleSystem>().isPlaying);
+        }
+
+        // The server names the winner, drawing lots on a tie: only our group named shows the win.
+        [Fact]
+        public void TheShowResultIsAWinOnlyWhenTheServerNamesOurGroup()
+        {
+            MainLogic main = Boot();
+            var cases = new[] { new { random = false, winner = 901u }, new { random = false, winner = 902u }, new { random = true, winner = 902u } };
+            foreach (var c in cases)
+            {
+                Battle();
+                UIMgr.ShowUISync(UIFlag.ui_catwalkpk);
+                CatWalkPKUI_Control show = Wire.Window<CatWalkPKUI_Control>(UIFlag.ui_catwalkpk);
+                EngineLoop.Step(0.02f);
+                Wire.Deliver(main, Wire.Decode<GameMsg_S2C_TShow_EndFighting>(c.random, c.winner, (ushort)0));
+                Messenger.Broadcast("CATWALK_PK_RESULT");
+                EngineLoop.Step(0.02f);
+                Assert.Equal(c.winner == 901, Shown(show, "Result/Win"));
+                Assert.Equal(c.winner != 901, Shown(show, "Result/Lose"));
+                UIMgr.DestoryAllUI();
+            }
         }
 
         [Fact]
