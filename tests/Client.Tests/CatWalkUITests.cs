@@ -124,12 +124,10 @@ namespace Client.Tests
         [Fact]
         public void TheContestEntryOpensTheLobbyWhichSignsUpAndAsksForEachRankPageOnce()
         {
+            MainLogic main = Boot();
             MyDanceGroupData.m_MyGroupId = 902;
             MyDanceGroupData.m_MyPosition = (byte)TuanHuiPositionType.Tuanhuizhang;
             MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo { m_nResA = 11, m_nResB = 21, m_nResC = 31 };
-            TipsBoxMgr.s_Boxes.Clear();
-            MainLogic main = new GameObject("MainLogic").AddComponent<MainLogic>();
-            m_Objects.Add(main.gameObject);
             using (Loopback server = new Loopback())
             {
                 // The dance group reply for the contest's entry (click place 3) asks to enter it; the answer opens the lobby.
@@ -179,6 +177,7 @@ namespace Client.Tests
                 tab.transform.Find("List/Grid").GetComponent<UIOverlappedGrid>().DragPrevious();
                 Assert.False(Shown(tab, "List/Loading"));
                 Assert.Equal("G4", Text(tab, "List/Grid/Page0/Item3/DanceGroupName"));
+                Quit(main);
             }
         }
 
@@ -203,16 +202,24 @@ namespace Client.Tests
 
         MainLogic Boot()
         {
+            TipsBoxMgr.s_Boxes.Clear();
             MyDanceGroupData.m_MyGroupId = 901;
             MainLogic main = new GameObject("MainLogic").AddComponent<MainLogic>();
             m_Objects.Add(main.gameObject);
             return main;
         }
 
+        // The client goes before the server, so no disconnect box is left for later.
+        static void Quit(MainLogic main)
+        {
+            UnityEngine.Object.Destroy(main.gameObject);
+            EngineLoop.Step(0.01f);
+        }
+
         [Fact]
         public void TheFightStartOpensTheShowWhoseCutSceneScoresNameCardsAndResultFollowTheBattle()
         {
-            Boot();
+            MainLogic main = Boot();
             using (Loopback server = new Loopback())
             {
                 StartFighting(server);
@@ -281,6 +288,7 @@ namespace Client.Tests
                 Assert.True(Shown(show, "Result/Win") && Shown(show, "FacialBtn"));
                 Click(show, "FacialBtn");
                 Assert.True(Shown(show, "Facial"));
+                Quit(main);
             }
         }
 
