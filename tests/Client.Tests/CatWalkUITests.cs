@@ -22,9 +22,21 @@ namespace Client.Tests
     public class CatWalkUITests : IDisposable
     {
         List<GameObject> m_Objects = new List<GameObject>();
+        IUnityLogic m_Logic = CommonLogicData.UnityLogic;
 
         public void Dispose()
         {
+            CommonLogicData.RegisteredUnityLogic(m_Logic);
+            // The stage scene the show or lobby loaded, with the show's listener.
+            if (CSceneBehaviour.Current != null)
+            {
+                CatWalkScene scene = CSceneBehaviour.Current.GetComponent<CatWalkScene>();
+                if (scene != null)
+                {
+                    Messenger.RemoveListener("CATWALK_ROUNDSWITCH_END", (Callback)Delegate.CreateDelegate(typeof(Callback), scene, "OnMessengerCutSceneFinishPlay"));
+                }
+                UnityEngine.Object.Destroy(CSceneBehaviour.Current.gameObject);
+            }
             foreach (GameObject go in m_Objects)
             {
                 UnityEngine.Object.Destroy(go);
@@ -37,9 +49,10 @@ namespace Client.Tests
             CatWalkData.ReleaseCatWalkData();
             CatWalkRewardData.ReleaseRewardInfo();
             MyDanceGroupData.m_MyPosition = 0;
-            MyDanceGroupData.m_MyGroupInfo = null;
+            MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo();
             TipsBoxMgr.s_Boxes.Clear();
             CatWalkBattleData.InitCatWalkRuntimePK(0, 0, new List<uint>(), 0, new List<uint>(), null);
+            CatWalkBattleData.SetWinGroupID(0);
             EngineLoop.Step(0.01f);
         }
 
@@ -76,18 +89,11 @@ namespace Client.Tests
             return row.ToArray();
         }
 
-        // The server's rank page handed on as NetworkMgr does: MainLogic stores the rows first, then the tab draws them.
-        static void Reply(CatWalkMainUI_Rank tab, uint page, uint total, uint myRank, params object[][] rows)
+        // The server's rank page, which NetworkMgr hands to MainLogic (it stores the rows) and then to the tab (it draws them).
+        static void Reply(Loopback server, uint page, uint total, uint myRank, params object[][] rows)
         {
-            GameMsg_S2C_TShow_GetRankListRes msg = (GameMsg_S2C_TShow_GetRankListRes)GameMsg_S2C_TShow_GetRankListRes.CreateMsg();
-            Assert.True(msg.doDecode(Wire.Read(Wire.Body(new object[] { page, total, myRank, (ushort)rows.Length }.Concat(rows.SelectMany(r => r)).ToArray()))));
-            CatWalkRankData.SelfGroupRank = msg.m_nMyRank;
-            CatWalkRankData.MaxRankCount = msg.m_nTotalCount;
-            foreach (CatWalkRankGroupInfo info in msg.m_listGroupInfo)
-            {
-                CatWalkRankData.AttachRankInfo(info.m_nRank, info);
-            }
-            Wire.Deliver(tab, msg);
+            server.Write(GameMsgType.MSG_S2C_TShow_GetRankListRes, Wire.Body(new object[] { page, total, myRank, (ushort)rows.Length }.Concat(rows.SelectMany(r => r)).ToArray()));
+            Loopback.Until(GameMsgType.MSG_S2C_TShow_GetRankListRes);
         }
 
         static string Text(Component root, string path)
@@ -105,19 +111,50 @@ namespace Client.Tests
             return root.transform.Find(path).gameObject.activeSelf;
         }
 
-        [Fact]
-        public void RankTabAsksForEachPageOnceAndDrawsIt()
+        static void Frames(Func<bool> until)
         {
+            for (int i = 0; i < 300 && !until(); i++)
+            {
+                EngineLoop.Step(0.02f);
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(until());
+        }
+
+        [Fact]
+        public void TheContestEntryOpensTheLobbyWhichSignsUpAndAsksForEachRankPageOnce()
+        {
+            MainLogic main = Boot();
             MyDanceGroupData.m_MyGroupId = 902;
-            CatWalkMainUI_Rank tab = Part<CatWalkMainUI_Rank>("ui_catwalkmain", "Rank");
+            MyDanceGroupData.m_MyPosition = (byte)TuanHuiPositionType.Tuanhuizhang;
+            MyDanceGroupData.m_MyGroupInfo = new DanceGroupInfo { m_nResA = 11, m_nResB = 21, m_nResC = 31 };
             using (Loopback server = new Loopback())
             {
-                tab.InitRank();
+                // The dance group reply for the contest's entry (click place 3) asks to enter it; the answer opens the lobby.
+                server.Write(GameMsgType.MSG_S2C_DanceGroupInfo, Wire.Body((byte)3, 902u, "Stars", (ushort)2, (ushort)0, (ushort)0, 100u, 100u, 100u, 0u, 0u, 0u, 0,
+                    "", "", 0u, 0u, (ushort)0, (ushort)0));
+                Loopback.Until(GameMsgType.MSG_S2C_DanceGroupInfo);
+                server.Read(GameMsgType.MSG_C2S_TShow_Enter);
+                server.Write(GameMsgType.MSG_S2C_TShow_EnterRes, Wire.Body((byte)4, 0u, 0u, 0u, 1000u, 1100u, 1200u, 1300u, 1400u, 1500u, 1050u, (ushort)3, (byte)2,
+                    (byte)ETShowState.ETShowState_SigningUp, false, (ushort)0, (ushort)0, "Spring show", "", (ushort)2, (byte)7, (byte)8, 10u, 20u, 30u, (ushort)0));
+                Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkmain));
+                CatWalkMainUI_Control lobby = Wire.Window<CatWalkMainUI_Control>(UIFlag.ui_catwalkmain);
+                Assert.Equal(new[] { "Spring show", "2", "No rival yet", "Sign up" }, new[] { "Title", "Period", "Enemy", "Main/Label" }.Select(p => Text(lobby, p)));
+                Assert.Equal(new[] { "titai_7", "titai_8" }, new[] { Sprite(lobby, "Styles/Style0"), Sprite(lobby, "Styles/Style1") });
+                Assert.False(Shown(lobby, "Styles/Style2"));
+
+                // The leader signs up once the group holds more than each cost.
+                Click(lobby, "Main");
+                GameObject.Find("TipsBox/Box/Yes").SendMessage("OnClick");
+                server.Read(GameMsgType.MSG_C2S_TShow_SignUp);
+
+                Click(lobby, "Tabs/Rank");
+                EngineLoop.Step(0.02f);
+                CatWalkMainUI_Rank tab = lobby.transform.Find("Rank").GetComponent<CatWalkMainUI_Rank>();
                 NetReadBuffer request = server.Read(GameMsgType.MSG_C2S_TShow_GetRankList);
                 Assert.Equal(new uint[] { 0, 4, 6 }, new[] { request.GetUInt(), request.GetUInt(), request.GetUInt() });
-                Assert.True(Shown(tab, "List/Loading"));
 
-                Reply(tab, 0, 6, 2, Row(1, 31, 32), Row(2, 41), Row(3, 51), Row(4, 61));
+                Reply(server, 0, 6, 2, Row(1, 31, 32), Row(2, 41), Row(3, 51), Row(4, 61));
                 Assert.Equal(2, tab.MaxPage);
                 Assert.Equal("No.2", Text(tab, "MyRank/Label"));
                 Assert.False(Shown(tab, "List/Loading"));
@@ -130,7 +167,7 @@ namespace Client.Tests
                 // The last page holds ranks 5 and 6: past four they show their number, the other rows stay hidden.
                 tab.transform.Find("List/Grid").GetComponent<UIOverlappedGrid>().DragNext();
                 Assert.Equal(1u, server.Read(GameMsgType.MSG_C2S_TShow_GetRankList).GetUInt());
-                Reply(tab, 1, 6, 2, Row(5, 71), Row(6, 81));
+                Reply(server, 1, 6, 2, Row(5, 71), Row(6, 81));
                 page = tab.transform.Find("List/Grid/Page1");
                 Assert.Equal("NO.05", Text(page, "Item0/RankText"));
                 Assert.False(Shown(page, "Item0/Rank"));
@@ -140,6 +177,7 @@ namespace Client.Tests
                 tab.transform.Find("List/Grid").GetComponent<UIOverlappedGrid>().DragPrevious();
                 Assert.False(Shown(tab, "List/Loading"));
                 Assert.Equal("G4", Text(tab, "List/Grid/Page0/Item3/DanceGroupName"));
+                Quit(main);
             }
         }
 
@@ -154,40 +192,125 @@ namespace Client.Tests
             CatWalkBattleData.SetMyDanceGroupID(901);
         }
 
-        [Fact]
-        public void ShowCutSceneAndNameCardFollowTheBattle()
+        // Room 7: group 901 with roles 11 (a boy) and 12 against 902 with role 21, as the fight start names them.
+        static void StartFighting(Loopback server)
         {
-            Battle();
-            CatWalkPKUI_CutScene cut = Part<CatWalkPKUI_CutScene>("ui_catwalkpk", "PK/CutScene");
-            cut.InitCutScene(CatWalkBattleData.GetCatWalkTeamIDs(true), CatWalkBattleData.GetCatWalkTeamIDs(false));
-            Assert.Equal(new[] { true, true, false, true, false, false },
-                new[] { "Left/Icon0", "Left/Icon1", "Left/Icon2", "Right/Icon0", "Right/Icon1", "Right/Icon2" }.Select(n => Shown(cut, n)));
-            cut.SetCurRound(12);
-            Assert.Equal(new[] { "t_huihe_01", "t_huihe_02" }, new[] { Sprite(cut, "Round1"), Sprite(cut, "Round2") });
+            server.Write(GameMsgType.MSG_S2C_TShow_StartFighting, Wire.Body(7u, 901u, 902u, (ushort)2, 11u, (byte)1, 12u, (byte)0, (ushort)1, 21u, (byte)0,
+                (ushort)3, 11u, "Ann", 12u, "Bo", 21u, "Cy"));
+            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkpk));
+        }
 
-            // The VS mark starts small and clear.
-            TweenScale scale = cut.transform.Find("VS").GetComponent<TweenScale>();
-            scale.from = Vector3.zero;
-            scale.to = new Vector3(2, 2, 1);
-            cut.transform.Find("VS").GetComponent<TweenAlpha>().from = 0;
-            cut.ResetAni();
-            Assert.Equal(Vector3.zero, scale.transform.localScale);
-            Assert.Equal(0, cut.transform.Find("VS").GetComponent<UIPanel>().alpha);
+        MainLogic Boot()
+        {
+            TipsBoxMgr.s_Boxes.Clear();
+            MyDanceGroupData.m_MyGroupId = 901;
+            MainLogic main = new GameObject("MainLogic").AddComponent<MainLogic>();
+            m_Objects.Add(main.gameObject);
+            return main;
+        }
 
-            CatWalkPKUI_RuntimeNameCard card = Part<CatWalkPKUI_RuntimeNameCard>("ui_catwalkpk", "PK/LeftCard");
-            Transform shown = card.transform.Find("Card");
-            card.PerpareNameCard(11, true, "Ann");
-            Assert.Equal(new Vector3(3, 0, 0), card.transform.Find("Card/Star").GetComponent<TweenPosition>().to);
-            Assert.Equal(new Vector3(3600, 3600, 0), shown.localPosition);
-            card.Play();
-            Assert.Equal(Vector3.zero, shown.localPosition);
-            Assert.True(card.transform.Find("Card/Star").GetComponent<ParticleSystem>().isPlaying);
-            for (int i = 0; i < 18; i++)
+        // The client goes before the server, so no disconnect box is left for later.
+        static void Quit(MainLogic main)
+        {
+            UnityEngine.Object.Destroy(main.gameObject);
+            EngineLoop.Step(0.01f);
+        }
+
+        [Fact]
+        public void TheFightStartOpensTheShowWhoseCutSceneScoresNameCardsAndResultFollowTheBattle()
+        {
+            MainLogic main = Boot();
+            using (Loopback server = new Loopback())
             {
-                EngineLoop.Step(0.2f);
+                StartFighting(server);
+                Assert.Equal(7u, server.Read(GameMsgType.MSG_C2S_TShow_RequestFightData).GetUInt());
+                CatWalkPKUI_Control show = Wire.Window<CatWalkPKUI_Control>(UIFlag.ui_catwalkpk);
+                Assert.False(Shown(show, "Result") || Shown(show, "FacialBtn") || Shown(show, "Facial"));
+                CatWalkPKUI_CutScene cut = show.transform.Find("PK/CutScene").GetComponent<CatWalkPKUI_CutScene>();
+                Assert.Equal(new[] { true, true, false, true, false, false },
+                    new[] { "Left/Icon0", "Left/Icon1", "Left/Icon2", "Right/Icon0", "Right/Icon1", "Right/Icon2" }.Select(n => Shown(cut, n)));
+                cut.SetCurRound(12);
+                Assert.Equal(new[] { "t_huihe_01", "t_huihe_02" }, new[] { Sprite(cut, "Round1"), Sprite(cut, "Round2") });
+
+                // The VS mark starts small and clear.
+                TweenScale scale = cut.transform.Find("VS").GetComponent<TweenScale>();
+                scale.from = Vector3.zero;
+                scale.to = new Vector3(2, 2, 1);
+                cut.transform.Find("VS").GetComponent<TweenAlpha>().from = 0;
+                cut.ResetAni();
+                Assert.Equal(Vector3.zero, scale.transform.localScale);
+                Assert.Equal(0, cut.transform.Find("VS").GetComponent<UIPanel>().alpha);
+
+                // The scene's round switch hides the scores while the cut scene plays, two seconds.
+                Messenger.Broadcast("CATWALK_ROUNDSWITCH_BEGIN");
+                EngineLoop.Step(0.02f);
+                Assert.False(Shown(show, "PK/Score"));
+                EngineLoop.Step(2.1f);
+                EngineLoop.Step(0.02f);
+                Assert.True(Shown(show, "PK/Score"));
+
+                // The round's data (both groups at 0, role 11's clothes worth 40) brings the first pair: names, scores and team totals.
+                NetWriteBuffer data = Wire.Body((ushort)2, 901u);
+                data.PutFloat(0);
+                data.PutUInt(902);
+                data.PutFloat(0);
+                data.PutUShort(1);
+                data.PutUInt(11);
+                data.PutByte(0);
+                data.PutInt(40);
+                data.PutUShort(0);
+                data.PutUShort(1);
+                data.PutUInt(11);
+                server.Write(GameMsgType.MSG_S2C_TShow_RequestFightDataRes, data);
+                Loopback.Until(GameMsgType.MSG_S2C_TShow_RequestFightDataRes);
+                Assert.Equal(new[] { "Ann", "40", "40", "Cy", "0", "0" },
+                    new[] { "Left/Name", "Left/Score", "Left/Team", "Right/Name", "Right/Score", "Right/Team" }.Select(p => Text(show, "PK/Score/" + p)));
+
+                Transform card = show.transform.Find("PK/LeftCard/Card");
+                Assert.Equal(new Vector3(3, 0, 0), card.Find("Star").GetComponent<TweenPosition>().to);
+                Assert.Equal(new Vector3(3600, 3600, 0), card.localPosition);
+                Messenger.Broadcast("CATWALK_PK_BEGINPOSE_TIME");
+                Assert.Equal(Vector3.zero, card.localPosition);
+                Assert.True(card.Find("Star").GetComponent<ParticleSystem>().isPlaying);
+                for (int i = 0; i < 18; i++)
+                {
+                    EngineLoop.Step(0.2f);
+                }
+                Assert.Equal(new Vector3(3600, 3600, 0), card.localPosition);
+                Assert.False(card.Find("Star").GetComponent<ParticleSystem>().isPlaying);
+                NetReadBuffer loading = server.Read(GameMsgType.MSG_C2S_TShow_SyncLoading);
+                Assert.Equal(new[] { 7u, 50u }, new uint[] { loading.GetUInt(), loading.GetByte() });
+
+                server.Write(GameMsgType.MSG_S2C_TShow_EndFighting, Wire.Body(false, 901u, (ushort)0));
+                Loopback.Until(GameMsgType.MSG_S2C_TShow_EndFighting);
+                Messenger.Broadcast("CATWALK_PK_RESULT");
+                EngineLoop.Step(0.02f);
+                Assert.True(Shown(show, "Result/Win") && Shown(show, "FacialBtn"));
+                Click(show, "FacialBtn");
+                Assert.True(Shown(show, "Facial"));
+                Quit(main);
             }
-            Assert.Equal(new Vector3(3600, 3600, 0), shown.localPosition);
-            Assert.False(card.transform.Find("Card/Star").GetComponent<ParticleSystem>().isPlaying);
+        }
+
+        // The server names the winner, drawing lots on a tie: only our group named shows the win.
+        [Fact]
+        public void TheShowResultIsAWinOnlyWhenTheServerNamesOurGroup()
+        {
+            MainLogic main = Boot();
+            var cases = new[] { new { random = false, winner = 901u }, new { random = false, winner = 902u }, new { random = true, winner = 902u } };
+            foreach (var c in cases)
+            {
+                Battle();
+                UIMgr.ShowUISync(UIFlag.ui_catwalkpk);
+                CatWalkPKUI_Control show = Wire.Window<CatWalkPKUI_Control>(UIFlag.ui_catwalkpk);
+                EngineLoop.Step(0.02f);
+                Wire.Deliver(main, Wire.Decode<GameMsg_S2C_TShow_EndFighting>(c.random, c.winner, (ushort)0));
+                Messenger.Broadcast("CATWALK_PK_RESULT");
+                EngineLoop.Step(0.02f);
+                Assert.Equal(c.winner == 901, Shown(show, "Result/Win"));
+                Assert.Equal(c.winner != 901, Shown(show, "Result/Lose"));
+                UIMgr.DestoryAllUI();
+            }
         }
 
         [Fact]
