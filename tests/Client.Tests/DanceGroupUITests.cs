@@ -219,20 +219,36 @@ namespace Client.Tests
         [Fact]
         public void EnteringTheFairyLandKeepsItsStateAndOpensTheFairyWindowOnItsScene()
         {
+            m_Fake.m_bOpenWindows = true;
             using (Loopback server = new Loopback())
             {
                 DanceGroupFairyData.RequestGoToFairy(new BackToWorldData());
                 server.Read(GameMsgType.MSG_C2S_EnterFairyLand);
-            }
-            Enter(1, 3, 2, 1);
+                Enter(1, 3, 2, 1);
 
-            Assert.Equal(FairyState.Start, DanceGroupFairyData.m_FairyState);
-            Assert.Equal(3, DanceGroupFairyData.m_nCurLevelId);
-            Assert.Equal(FairyGuideStep.OpenLevel, DanceGroupFairyData.m_CurGuideStep);
-            Assert.Equal("fairyland", SceneLoader.s_StageSceneName);
-            Assert.NotNull(CSceneBehaviour.Current.GetComponent<FairyScene>());
-            Assert.Equal(PlayerStyleType.World, m_Me.CurrentStyle);
-            Assert.Equal(new[] { "ShowSwitching", "DestoryAllUIAsync", "ShowUIAsync", "HideSwitching" }, m_Fake.Names.ToArray());
+                Assert.Equal(FairyState.Start, DanceGroupFairyData.m_FairyState);
+                Assert.Equal(3, DanceGroupFairyData.m_nCurLevelId);
+                Assert.Equal("fairyland", SceneLoader.s_StageSceneName);
+                Assert.NotNull(CSceneBehaviour.Current.GetComponent<FairyScene>());
+                Assert.Equal(PlayerStyleType.World, m_Me.CurrentStyle);
+                Assert.Equal(new[] { "ShowSwitching", "DestoryAllUIAsync", "ShowUIAsync", "HideSwitching" }, m_Fake.Names.ToArray());
+
+                DanceGroupFairyCtrl wnd = Wire.Window<DanceGroupFairyCtrl>(UIFlag.ui_dancegroup_fairy);
+                Assert.Equal("Challenges left: 2/5", Text(wnd, "Main/ChallengeCount"));
+                Assert.True(Active(wnd, "Main/LastRank/Tip") && Active(wnd, "Guide/OpenLevel") && !Active(wnd, "Stage"));
+
+                FairyOperation map = CSceneBehaviour.Current.GetComponent<FairyOperation>();
+                Assert.Equal(3, map.ViewLevel);
+                map.DragLevels(1);
+                Assert.Equal(1f, wnd.transform.Find("ReturnCurLevel").GetComponent<TweenAlpha>().to);
+                map.ClickLevel(4);
+                Assert.Equal(4, server.Read(GameMsgType.MSG_C2S_FairyLandChapterInfo).GetInt());
+                Assert.True(Active(wnd, "Stage") && Active(wnd, "Guide/Challenge"));
+                Assert.Equal("Your group has not reached this level yet.", TipsBoxMgr.s_Boxes[0].m_strContent);
+
+                Click(wnd, "Main/Rank");
+                Assert.Equal(0, server.Read(GameMsgType.MSG_C2S_FairyLandRank).GetByte());
+            }
         }
 
         [Fact]

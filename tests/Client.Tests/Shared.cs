@@ -155,6 +155,10 @@ namespace Client.Tests
                     UIMgr.ShowUISync((UIFlag)args[0], args[1]);
                 }
             }
+            if (method.Name == "ShowUIAsync" && m_bOpenWindows)
+            {
+                return UIMgr.ShowUIAsync((UIFlag)args[0], args[1]);
+            }
             return method.ReturnType == typeof(IEnumerator) ? new object[0].GetEnumerator() : null;
         }
     }

@@ -72,6 +72,7 @@ namespace PrideLor.Client.Logic.DanceGroup
             if (CSceneBehaviour.Current != null)
             {
                 FairyScene scene = CSceneBehaviour.Current.gameObject.AddComponent<FairyScene>();
+                CSceneBehaviour.Current.gameObject.AddComponent<FairyOperation>();
                 scene.PlayerEnterScene(true);
             }
 
