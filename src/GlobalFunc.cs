@@ -1,4 +1,8 @@
+using System.Collections.Generic;
 using PrideLor.Client.Common;
+using PrideLor.Client.Data.Item;
+using PrideLor.Client.Data.StaticData;
+using PrideLor.Client.Data.Tips;
 using PrideLor.Client.Network;
 using UnityEngine;
 
@@ -47,5 +51,23 @@ public static class GlobalFunc
             return Vector3.one;
         }
         return new Vector3(sprite.outer.width, sprite.outer.height, 1);
+    }
+
+    /// <summary>
+    /// The question before paying items and money: each item's name and count, then the money.
+    /// </summary>
+    public static string GetExchangeTips(List<RewardItemElem> items, uint moneyNum, byte moneyType)
+    {
+        List<string> costs = new List<string>();
+        foreach (RewardItemElem elem in items)
+        {
+            CItemInfo info = ItemDataMgr.GetByID(elem.m_nItemID);
+            costs.Add((info != null ? info.m_strName : elem.m_nItemID.ToString()) + " x" + elem.m_nCount);
+        }
+        if (moneyNum > 0)
+        {
+            costs.Add(moneyNum + " " + SystemTips.GetTipsContent("Money_" + (Money_Type)moneyType));
+        }
+        return SystemTips.GetTipsContent("Exchange_Cost", string.Join(", ", costs.ToArray()));
     }
 }

@@ -56,6 +56,14 @@ public class WorldScene : MonoBehaviour
     }
 
     /// <summary>
+    /// Goes from one building's window straight into another's.
+    /// </summary>
+    public void SwitchBuilding(SwitchInfo info)
+    {
+        StartCoroutine(InBuilding(info.m_ToUI, info.m_FromUI));
+    }
+
+    /// <summary>
     /// Closes the building's window and goes back to the world window.
     /// </summary>
     public void LeaveBuilding(UIFlag buildingUI)

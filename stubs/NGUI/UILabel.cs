@@ -8,6 +8,7 @@ public class UILabel : UIWidget
         None,
         Shadow,
         Outline,
+        DupOutline,
     }
 
     public string text = string.Empty;

@@ -1,4 +1,4 @@
-// Stand-in for the iTween plug-in: a tween component that moves an object's scale to a target over a time, eased.
+// Stand-in for the iTween plug-in: a tween component that moves an object's scale or local position to a target over a time, eased, then calls its oncomplete method.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -16,6 +16,9 @@ public class iTween : MonoBehaviour
     private float m_Time;
     private float m_Elapsed;
     private EaseType m_EaseType;
+    private bool m_Move;
+    private GameObject m_CompleteTarget;
+    private string m_Complete;
 
     public static void ScaleTo(GameObject target, Hashtable args)
     {
@@ -30,6 +33,23 @@ public class iTween : MonoBehaviour
         tween.m_To = new Vector3(Arg(args, "x", from.x), Arg(args, "y", from.y), Arg(args, "z", from.z));
         tween.m_Time = Arg(args, "time", 1f);
         tween.m_EaseType = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.easeOutBack;
+    }
+
+    public static void MoveTo(GameObject target, Hashtable args)
+    {
+        iTween old = target.GetComponent<iTween>();
+        if (old != null)
+        {
+            Destroy(old);
+        }
+        iTween tween = target.AddComponent<iTween>();
+        tween.m_Move = true;
+        tween.m_From = target.transform.localPosition;
+        tween.m_To = (Vector3)args["position"];
+        tween.m_Time = Arg(args, "time", 1f);
+        tween.m_EaseType = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.easeOutBack;
+        tween.m_CompleteTarget = args.ContainsKey("oncompletetarget") ? (GameObject)args["oncompletetarget"] : target;
+        tween.m_Complete = args["oncomplete"] as string;
     }
 
     private static float Arg(Hashtable args, string key, float fallback)
@@ -49,10 +69,26 @@ public class iTween : MonoBehaviour
         }
         if (m_Elapsed >= m_Time)
         {
-            transform.localScale = m_To;
+            Set(m_To);
             Destroy(this);
+            if (!string.IsNullOrEmpty(m_Complete))
+            {
+                m_CompleteTarget.SendMessage(m_Complete);
+            }
             return;
         }
-        transform.localScale = m_From + (m_To - m_From) * t;
+        Set(m_From + (m_To - m_From) * t);
+    }
+
+    private void Set(Vector3 value)
+    {
+        if (m_Move)
+        {
+            transform.localPosition = value;
+        }
+        else
+        {
+            transform.localScale = value;
+        }
     }
 }

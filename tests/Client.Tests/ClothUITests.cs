@@ -8,6 +8,7 @@ using PrideLor.Client.Data.StaticData;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.Cloth;
 using PrideLor.Client.Logic.Role;
+using PrideLor.Client.Logic.Tips;
 using PrideLor.Client.Network;
 using PrideLor.Client.Network.Item;
 using UnityEngine;
@@ -41,13 +42,53 @@ namespace Client.Tests
             return new GameObject(name).AddComponent<T>();
         }
 
-        [Fact]
-        public void LevelUpResultOpensTheSuccessWindowWearingTheUpgradedPart()
+        static ClothEffect_LevelUpCtrl OpenLevelUp(uint itemType)
         {
-            PlayerBase player = MainPlayer(Cloth(10001, 3, 101));
+            ClothEffectUIParam param = new ClothEffectUIParam { m_Zone = ClothEffectUIParam.Zone.LevelUp, m_itemType = itemType, m_FromUIFlag = UIFlag.ui_itembag };
+            UIMgr.ShowUISync(UIFlag.ui_clotheffect, param, UIFlag.ui_itembag);
+            for (int i = 0; i < 20; ++i)
+            {
+                EngineLoop.Step(0.1f);
+            }
+            return Wire.Window<UIClothEffect_Ctrl>(UIFlag.ui_clotheffect).transform.Find("LevelUp").GetComponent<ClothEffect_LevelUpCtrl>();
+        }
+
+        static void Tap(Component wnd, string path)
+        {
+            wnd.transform.Find(path).gameObject.SendMessage("OnClick");
+        }
+
+        [Fact]
+        public void LevelUpFromTheBagShowsTheCostSendsTheClothAndOpensTheSuccessWindow()
+        {
+            CEquipItem hair = Cloth(10001, 3, 101);
+            hair.m_nColumn = 1;
+            hair.m_nIndex = 5;
+            PlayerBase player = MainPlayer(hair, Cloth(20001, 0, 0, 6), Cloth(20002, 0, 0, 1));
             FakeUnityLogic.Register(true);
+            TipsBoxMgr.s_Boxes.Clear();
             NetMsgObserver obs = new NetMsgObserver();
             ClothEffectLogic.CreateLogic(obs).RegistNetMessage();
+            using (Loopback server = new Loopback())
+            {
+                ClothEffect_LevelUpCtrl levelUp = OpenLevelUp(10001);
+
+                Assert.False(levelUp.transform.parent.Find("Main").gameObject.activeSelf);
+                Assert.Equal("4", levelUp.transform.Find("Panel/Stuff/Item0/Owned").GetComponent<UILabel>().text);
+                Assert.Equal("[ff3300]1", levelUp.transform.Find("Panel/Stuff/Item1/Owned").GetComponent<UILabel>().text);
+                Assert.Equal("500", levelUp.transform.Find("Panel/Money/Num").GetComponent<UILabel>().text);
+                Assert.Equal("shangcheng_quan", levelUp.transform.Find("Panel/Money/Type").GetComponent<UISprite>().spriteName);
+                Assert.Equal("Level 2 preview", levelUp.transform.Find("PreviewPanel/Info").GetComponent<UILabel>().text);
+                Assert.Equal("hair_10001.clh", levelUp.transform.Find("PreviewPanel/Preview/Dock").GetChild(0).GetChild(0).name);
+
+                Tap(levelUp, "Panel/LevelUp");
+                Assert.Equal("Spend Sweet Seal x4, Cool Seal x3, 500 gold coins?", TipsBoxMgr.s_Boxes[0].m_strContent);
+                TipsBoxMgr.Answer(true);
+                NetReadBuffer request = server.Read(GameMsgType.MSG_C2S_LevelUpEffect);
+                Assert.Equal((byte)1, request.GetByte());
+                Assert.Equal((ushort)5, request.GetUShort());
+            }
+
             GameMsg_S2C_LevelUpEffectResult msg = new GameMsg_S2C_LevelUpEffectResult();
             Assert.True(msg.doDecode(Wire.Read(Wire.Body(10001u, 102u))));
             int closed = 0;
@@ -75,6 +116,43 @@ namespace Client.Tests
             Assert.Equal(1, closed);
             Assert.Equal(0, dock.childCount);
             UIMgr.DestoryAllUI();
+            EngineLoop.Step(0.02f);
+            Object.Destroy(player.gameObject);
+            CommonLogicData.MainPlayer = null;
+        }
+
+        [Fact]
+        public void LevelUpPicksOnlyClothesBelowTheTopLevelAndDropsOneThatReachesIt()
+        {
+            PlayerBase player = MainPlayer(Cloth(10001, 3, 101), Cloth(10002, 3, 102));
+            player.RoleItem.m_ListItem.ForEach(item => item.m_ItemInfo.m_nClothPos = 1);
+            FakeUnityLogic.Register(true);
+            ClothEffect_LevelUpCtrl levelUp = OpenLevelUp(0);
+            Transform pick = levelUp.transform.parent.Find("Pick");
+            Assert.False(levelUp.transform.Find("Panel/LevelUp").GetComponent<UIImageButton>().isEnabled);
+
+            Tap(levelUp, "Panel/PickBtn");
+            Transform grid = pick.Find("Grid");
+            Assert.Equal(1, grid.childCount);
+            Tap(grid, "10001");
+            for (int i = 0; i < 5; ++i)
+            {
+                EngineLoop.Step(0.1f);
+            }
+            Assert.False(pick.gameObject.activeSelf);
+            Assert.True(levelUp.transform.Find("Panel/LevelUp").GetComponent<UIImageButton>().isEnabled);
+
+            ((CEquipItem)player.RoleItem.GetItemByType(10001)).m_EffectId = 102;
+            Wire.Deliver(levelUp, Wire.Decode<GameMsg_S2C_LevelUpEffectResult>(10001u, 102u));
+            EngineLoop.Step(0.1f);
+            Assert.False(levelUp.transform.Find("Panel/LevelUp").GetComponent<UIImageButton>().isEnabled);
+            Assert.True(levelUp.transform.Find("Panel/PickBtn/Guide").gameObject.activeSelf);
+            Tap(levelUp, "Panel/PickBtn");
+            Assert.Equal("No cloth of yours can level up its effect.", TipsBoxMgr.s_Boxes[TipsBoxMgr.s_Boxes.Count - 1].m_strContent);
+
+            TipsBoxMgr.s_Boxes.Clear();
+            UIMgr.DestoryAllUI();
+            EngineLoop.Step(0.02f);
             Object.Destroy(player.gameObject);
             CommonLogicData.MainPlayer = null;
         }

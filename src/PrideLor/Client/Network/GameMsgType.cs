@@ -472,5 +472,8 @@ namespace PrideLor.Client.Network
         MSG_C2S_EnterZone,
         MSG_C2S_GetRecompenstate,
         MSG_C2S_GetUCVIPStatue,
+        MSG_C2S_LevelUpEffect,
+        MSG_C2S_OutEquip,
+        MSG_C2S_NewChangeRoleRoomState,
     }
 }

@@ -1,7 +1,7 @@
 namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
-    /// Static data of one cloth effect level: the item it stands for and the cloth slot it fits.
+    /// Static data of one cloth effect level: the item it stands for, the cloth slot it fits and its suit.
     /// </summary>
     public class ClothEffectInfo
     {
@@ -9,6 +9,7 @@ namespace PrideLor.Client.Data.StaticData
         public ushort m_Level;
         public uint m_RelatedItemId;
         public ushort m_ItemClothType;
+        public uint m_SuitID;
         public string m_EffectName = string.Empty;
     }
 }

@@ -8,5 +8,8 @@ namespace PrideLor.Client.Logic.Guide
         None,
         Desc,
         Left,
+        Right,
+        Up,
+        Down,
     }
 }

@@ -9,6 +9,9 @@ namespace PrideLor.Client.Logic.Guide
         public static bool m_HasShowDialog = false;
         public static bool m_InShowDialog = false;
         public static NewGuideStep m_CurrentGuideStep = NewGuideStep.None;
+        // '|'-separated boy and girl values of the guide quest.
+        public static string m_GuideQuestParam2 = string.Empty;
+        public static bool m_NeedShowEndDialog = false;
 
         public static void ClearNewGuideStep()
         {
@@ -23,6 +26,16 @@ namespace PrideLor.Client.Logic.Guide
         /// Shows the guide quest's opening in the quest window, once per guide step.
         /// </summary>
         public static void ShowQuestStartDialog()
+        {
+            m_HasShowDialog = true;
+            m_InShowDialog = true;
+            UIMgr.ShowUISync(UIFlag.ui_quest);
+        }
+
+        /// <summary>
+        /// Shows the guide quest's ending in the quest window.
+        /// </summary>
+        public static void ShowQuestEndDialog()
         {
             m_HasShowDialog = true;
             m_InShowDialog = true;

@@ -6,6 +6,7 @@ namespace PrideLor.Client.Network.Item
     public enum ItemCloth_Type
     {
         ItemCloth_Type_Begin = 0,
+        ItemCloth_Type_Hair = 1,
         ItemCloth_Type_Body = 2,
         ItemCloth_Type_Suit = 3,
         ItemCloth_Type_Leg = 4,
