@@ -11,6 +11,7 @@ public class GlobUI_GoodsItem : MonoBehaviour
 {
     [SerializeField] UITexture      m_TextureIcon;
     [SerializeField] UILabel        m_LabelCount;
+    public UISprite                 m_IconSprite;
 
     string          m_IconName;
 

@@ -1,13 +1,32 @@
+using System.Collections.Generic;
 using PrideLor.Client.Common;
+using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Itembag;
+using PrideLor.Client.Network.Item;
 using UnityEngine;
 
 /// <summary>
-/// The item bag window: remembers which window opened it and holds the fitting shown on the player.
+/// The item bag window: remembers which window opened it, holds the fitting shown on the player, and shows
+/// the held items in cells; a long press on a cell starts arranging, in which items are moved to storage.
 /// </summary>
 public class ItemBagControl : UIWnd
 {
+    private const float LONG_PRESS_SECONDS = 1.0f;
+
+    [SerializeField]
+    private Camera m_MainCamera;
+    [SerializeField]
+    private Transform m_ItemGrid;
+    [SerializeField]
+    private ItemBag_Item m_ItemCell;
+
     private UIFlag m_FromWhere = UIFlag.none;
     private ItemBagFitting m_Fitting = new ItemBagFitting();
+    private ItemBagGuide m_BagGuide = new ItemBagGuide();
+    private List<ItemBag_Item> m_Cells = new List<ItemBag_Item>();
+    private List<CItemBase> m_MovedToStorage = new List<CItemBase>();
+    private bool m_bInArrange;
+    private float m_PressTime = -1f;
 
     public ItemBagFitting Fitting
     {
@@ -19,6 +38,29 @@ public class ItemBagControl : UIWnd
         get { return m_FromWhere; }
     }
 
+    public UIFlag InitFromFlag
+    {
+        get { return m_FromWhere; }
+    }
+
+    public ItemBagGuide BagGuide
+    {
+        get { return m_BagGuide; }
+    }
+
+    public Camera MainCamera
+    {
+        get { return m_MainCamera; }
+    }
+
+    public bool InArrange
+    {
+        get { return m_bInArrange; }
+    }
+
+    // The cloth whose cells offer the cloth effect's replace and level-up.
+    public uint ClothEffectChoosedItem { get; set; }
+
     // The show outfit being set when opened from the runway-show outfit settings; 255 is a new one.
     public byte CatWalkClothSettingIndexID { get; set; }
 
@@ -26,5 +68,100 @@ public class ItemBagControl : UIWnd
     {
         m_FromWhere = wndData.ExData is UIFlag ? (UIFlag)wndData.ExData : UIFlag.none;
         StartCoroutine(m_Fitting.RefreshCloth());
+        m_bInArrange = false;
+        m_MovedToStorage.Clear();
+        ShowItems();
+    }
+
+    private void Update()
+    {
+        if (m_PressTime >= 0f)
+        {
+            m_PressTime += Time.deltaTime;
+            if (m_PressTime >= LONG_PRESS_SECONDS)
+            {
+                m_PressTime = -1f;
+                m_bInArrange = true;
+                RefreshItems();
+            }
+        }
+    }
+
+    public bool CheckNew(CItemBase itemBase)
+    {
+        return itemBase.ItemInfo != null && ItemBagData.mItemBagNewItem.IsNew(itemBase.ItemInfo.m_nType);
+    }
+
+    public bool CanRevoke(CItemBase itemBase)
+    {
+        return m_MovedToStorage.Contains(itemBase);
+    }
+
+    public void MoveItemToStorage(CItemBase itemBase, Transform from)
+    {
+        if (!m_MovedToStorage.Contains(itemBase))
+        {
+            m_MovedToStorage.Add(itemBase);
+        }
+        RefreshItems();
+    }
+
+    public void OnCancelArrange(CItemBase itemBase)
+    {
+        m_MovedToStorage.Remove(itemBase);
+    }
+
+    public void OnClickItem(ItemBag_Item item)
+    {
+        CEquipItem equipItem = item.BagUnitItem as CEquipItem;
+        if (equipItem != null && equipItem.IsCloth())
+        {
+            m_Fitting.TryOn(equipItem);
+            RefreshItems();
+        }
+    }
+
+    public void OnPressItem(bool pressed)
+    {
+        m_PressTime = pressed && !m_bInArrange ? 0f : -1f;
+    }
+
+    public void OnDrag()
+    {
+        m_PressTime = -1f;
+    }
+
+    private void ShowItems()
+    {
+        foreach (ItemBag_Item cell in m_Cells)
+        {
+            Destroy(cell.gameObject);
+        }
+        m_Cells.Clear();
+
+        PlayerBase player = CommonLogicData.MainPlayer;
+        if (m_ItemCell == null || player == null || player.RoleItem == null)
+        {
+            return;
+        }
+        m_ItemCell.gameObject.SetActive(false);
+        List<CItemBase> items = player.RoleItem.m_ListItem;
+        for (int i = 0; i < items.Count; ++i)
+        {
+            ItemBag_Item cell = (ItemBag_Item)Instantiate(m_ItemCell);
+            cell.transform.parent = m_ItemGrid;
+            cell.gameObject.SetActive(true);
+            // Cells of the left column show their tips on the right, so the tips stay on screen.
+            cell.InitBagItem(items[i], this, i, i % 2 == 0);
+            m_Cells.Add(cell);
+        }
+    }
+
+    private void RefreshItems()
+    {
+        foreach (ItemBag_Item cell in m_Cells)
+        {
+            cell.RefreshItemDetialInfo();
+        }
     }
 }

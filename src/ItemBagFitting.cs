@@ -16,6 +16,27 @@ public class ItemBagFitting
         get { return m_FittingCloths; }
     }
 
+    public bool IsOnCloth(CEquipItem equipItem)
+    {
+        CEquipItem worn;
+        return equipItem.ItemInfo != null && m_FittingCloths.TryGetValue((ItemCloth_Type)equipItem.GetClothPos(), out worn)
+            && worn.ItemInfo.m_nType == equipItem.ItemInfo.m_nType;
+    }
+
+    // Takes a cloth off when it is on, else puts it on its slot.
+    public void TryOn(CEquipItem equipItem)
+    {
+        ItemCloth_Type slot = (ItemCloth_Type)equipItem.GetClothPos();
+        if (IsOnCloth(equipItem))
+        {
+            m_FittingCloths.Remove(slot);
+        }
+        else
+        {
+            m_FittingCloths[slot] = equipItem;
+        }
+    }
+
     /// <summary>
     /// Puts on the clothes the server left worn from the current cloth group.
     /// </summary>

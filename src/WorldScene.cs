@@ -47,6 +47,12 @@ public class WorldScene : MonoBehaviour
         return InBuilding(buildingUI);
     }
 
+    // The building's window is already opened by its caller.
+    public void EnterBuilding()
+    {
+        UIMgr.HideUI(UIFlag.ui_world);
+    }
+
     /// <summary>
     /// Goes from the world window into the building's window.
     /// </summary>

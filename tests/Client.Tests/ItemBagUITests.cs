@@ -13,6 +13,10 @@ using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Logic.Tips;
 using PrideLor.Client.Network;
 using PrideLor.Client.Network.Item;
+using PrideLor.Client.Logic.CoolDownData;
+using PrideLor.Client.Logic.Mall;
+using PrideLor.Client.Network.Mall;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -177,39 +181,42 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void ItemTipsTakeTheirSideLayoutAndGrowAndShrinkOnShowAndHide()
+        public void TheBagShowsItsItemsWithTipsAndCoolDownsTriesClothesOnAndArrangesItemsToStorage()
         {
-            ItemTips_ViewCtrl tips = new GameObject("tips").AddComponent<ItemTips_ViewCtrl>();
-            GameObject box = new GameObject("box"), a = new GameObject("a"), b = new GameObject("b");
-            box.transform.parent = a.transform.parent = b.transform.parent = tips.transform;
-            BoxCollider collider = box.AddComponent<BoxCollider>();
-            Fields.Set(tips, "m_GoTips", box);
-            Fields.Set(tips, "m_ColliderTips", collider);
-            Fields.Set(tips, "m_LabelTips", box.AddComponent<UILabel>());
-            Fields.Set(tips, "m_SpriteArrow", a.AddComponent<UISprite>());
-            Fields.Set(tips, "m_ListGameObject", new List<GameObject> { a, b });
-            Fields.Set(tips, "m_ListLeftPos", new List<Vector3> { new Vector3(-5, 0, 0) });
-            Fields.Set(tips, "m_ListRightPos", new List<Vector3> { new Vector3(5, 0, 0), new Vector3(9, 0, 0) });
+            m_Player.RoleItem = new PlayerItem();
+            CEquipItem gown = new CEquipItem { m_ItemInfo = ItemDataMgr.GetByID(10003), m_nMatune = 93660 };
+            CItemBase horn = new CItemBase { m_ItemInfo = ItemDataMgr.GetByID(30001), m_nCount = 5 };
+            m_Player.RoleItem.m_ListItem.AddRange(new[] { gown, horn });
+            CoolDownData.UpdateCoolDown(new CoolDownInfo { m_nType = 3, m_nDuration = 7 });
+            MallGoodsData.Load(new Dictionary<uint, MallGood> { { 30001u, new MallGood { m_nType = 30001 } } });
+            ItemBagControl bag = OpenBag(UIFlag.ui_world);
+            Transform gownCell = bag.transform.Find("Items").GetChild(1), hornCell = bag.transform.Find("Items").GetChild(2);
 
-            tips.SetRightTips("Soft silk.");
-            Assert.Equal("Soft silk.", box.GetComponent<UILabel>().text);
-            Assert.Equal(new Vector3(9, 0, 0), b.transform.localPosition);
-            Assert.Equal(180f, Math.Abs(a.transform.localEulerAngles.y), 3);
-            tips.SetLeftTips("Soft silk.");
-            Assert.Equal(new Vector3(-5, 0, 0), a.transform.localPosition);
-            Assert.Equal(new Vector3(9, 0, 0), b.transform.localPosition);
-            Assert.Equal(0f, a.transform.localEulerAngles.y, 3);
-            Assert.False(collider.enabled);
+            Assert.Equal(new[] { "Silk Gown", "1d2h", "5pcs" }, new[] { Part<UILabel>(gownCell, "Info/Name").text, Part<UILabel>(gownCell, "Info/Time").text, Part<UILabel>(hornCell, "Info/Time").text });
+            Assert.True(hornCell.Find("CoolDown").gameObject.activeSelf && !gownCell.Find("CoolDown").gameObject.activeSelf);
+            Assert.Equal(0.23f, Part<UISprite>(hornCell, "CoolDown/Fill").fillAmount, 3);
+            Assert.Equal("Soft silk.", Part<UILabel>(gownCell, "Tips/Box/Text").text);
+            Assert.Equal(180f, Math.Abs(gownCell.Find("Tips/Box/Arrow").localEulerAngles.y), 3);
+            Assert.Equal(0f, hornCell.Find("Tips/Box/Arrow").localEulerAngles.y, 3);
+            Click(gownCell, "Detail");
+            Assert.True(Part<BoxCollider>(gownCell, "Tips/Box").enabled);
 
-            tips.ShowTips();
-            Assert.True(collider.enabled);
-            for (int i = 0; i < 6; i++) EngineLoop.Step(0.1f);
-            Assert.Equal(new Vector3(1, 1, 1), box.transform.localScale);
-            tips.HideTips();
-            Assert.False(collider.enabled);
-            for (int i = 0; i < 3; i++) EngineLoop.Step(0.1f);
-            Assert.Equal(new Vector3(0.001f, 0.001f, 1), box.transform.localScale);
-            UnityEngine.Object.Destroy(tips.gameObject);
+            gownCell.gameObject.SendMessage("OnClick");
+            Assert.True(bag.Fitting.IsOnCloth(gown));
+            Assert.Equal("gouxuan", gownCell.GetComponent<PlayMakerFSM>().m_SentEvents.Last());
+
+            Click(hornCell, "Renewal");
+            Assert.Equal(new[] { "Speaks to the whole line.", "Renew" }, new[] { TipsBoxMgr.s_Boxes[0].m_strContent, TipsBoxMgr.s_Boxes[0].m_strYesText });
+
+            hornCell.gameObject.SendMessage("OnPress", true);
+            for (int i = 0; i < 11; i++) EngineLoop.Step(0.1f);
+            Assert.True(bag.InArrange && hornCell.Find("Mask").gameObject.activeSelf && hornCell.Find("ToStore").gameObject.activeSelf);
+            Assert.True(gownCell.Find("HasCollocation").gameObject.activeSelf && !gownCell.Find("ToStore").gameObject.activeSelf);
+            Click(hornCell, "ToStore");
+            Assert.True(hornCell.Find("Cancel").gameObject.activeSelf && !hornCell.Find("ToStore").gameObject.activeSelf);
+            Click(hornCell, "Cancel");
+            Assert.False(hornCell.Find("Cancel").gameObject.activeSelf || bag.CanRevoke(horn));
+            CoolDownData.ClearData();
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace PrideLor.Client.Common
     {
         public int Day { get; private set; }
         public int Hour { get; private set; }
-        public int Minute { get; private set; }
+        public int Minute { get; set; }
         public int Second { get; private set; }
 
         public GameTime(float seconds)

@@ -14,6 +14,9 @@ namespace PrideLor.Client.Data.Item
         public bool m_bIsOldEffectCloth;
         public byte m_ClothColor;
         public uint m_nClothEffect;
+        public string m_strIntro = string.Empty;
+        public ushort m_nCoolDownTag;
+        public int m_nCooldownTime;
 
         /// <summary>
         /// The body slot a cloth is worn on.
@@ -26,6 +29,12 @@ namespace PrideLor.Client.Data.Item
         public bool IsCloth()
         {
             return m_nClass == ItemClass.Cloth;
+        }
+
+        // Worn items: they run on time left rather than a count.
+        public bool IsEquip()
+        {
+            return IsCloth() || IsBadge() || IsWeddingRing();
         }
 
         public bool IsBadge()

@@ -7,7 +7,7 @@ namespace PrideLor.Client.Data.StaticData
 {
     /// <summary>
     /// The item table, read once from Data/ItemInfo:
-    /// "type,class,oldEffectCloth,atlas,cloth slot,icon,colour,cloth effect,name" lines (class by
+    /// "type,class,oldEffectCloth,atlas,cloth slot,icon,colour,cloth effect,cool-down tag,cool-down seconds,name,intro" lines (class by
     /// name, old effect cloth 0 or 1).
     /// </summary>
     public class ItemDataMgr
@@ -27,8 +27,8 @@ namespace PrideLor.Client.Data.StaticData
                 {
                     foreach (string line in asset.text.Split('\n'))
                     {
-                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 9);
-                        if (fields.Length == 9)
+                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 12);
+                        if (fields.Length == 12)
                         {
                             CItemInfo info = new CItemInfo();
                             info.m_nType = uint.Parse(fields[0]);
@@ -39,7 +39,10 @@ namespace PrideLor.Client.Data.StaticData
                             info.m_strIcon = fields[5];
                             info.m_ClothColor = byte.Parse(fields[6]);
                             info.m_nClothEffect = uint.Parse(fields[7]);
-                            info.m_strName = fields[8];
+                            info.m_nCoolDownTag = ushort.Parse(fields[8]);
+                            info.m_nCooldownTime = int.Parse(fields[9]);
+                            info.m_strName = fields[10];
+                            info.m_strIntro = fields[11];
                             s_DicItem[info.m_nType] = info;
                         }
                     }

@@ -11,5 +11,8 @@ namespace PrideLor.Client.Logic.Guide
         Right,
         Up,
         Down,
+        R2L,
+        T2B,
+        B2T,
     }
 }

@@ -9,6 +9,9 @@ namespace PrideLor.Client.Logic.Guide
         public static bool m_HasShowDialog = false;
         public static bool m_InShowDialog = false;
         public static NewGuideStep m_CurrentGuideStep = NewGuideStep.None;
+        // The item type the guide quest is about, e.g. the cloth to try on in the bag.
+        public static uint m_GuideQuestParam = 0;
+        public static bool m_IsTryOnCloth = false;
         // '|'-separated boy and girl values of the guide quest.
         public static string m_GuideQuestParam2 = string.Empty;
         public static bool m_NeedShowEndDialog = false;

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using PrideLor.Client.Logic.Cloth;
+using PrideLor.Client.Logic.Room;
 using PrideLor.Client.Network.Item;
 
 namespace PrideLor.Client.Logic.Itembag
@@ -6,6 +8,14 @@ namespace PrideLor.Client.Logic.Itembag
     public static class ItemBagData
     {
         public static ItemBagNewItem mItemBagNewItem = new ItemBagNewItem();
+
+        // One of the clothes every role of its sex starts with.
+        public static bool IsDefaultCloth(CEquipItem equipItem)
+        {
+            PlayerBase player = CommonLogicData.MainPlayer;
+            List<uint> defaults = player != null && player.RoleAttr != null && !player.RoleAttr.IsBoy ? RoomData.m_ListFemaleDefaultCloth : RoomData.m_ListMaleDefaultCloth;
+            return equipItem.ItemInfo != null && defaults.Contains(equipItem.ItemInfo.m_nType);
+        }
 
         // Worn: the current cloth group put it on.
         public static bool HasEquip(CEquipItem equipItem)

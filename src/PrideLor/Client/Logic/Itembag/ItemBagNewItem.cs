@@ -10,6 +10,11 @@ namespace PrideLor.Client.Logic.Itembag
     {
         private List<uint> m_ListItemID = new List<uint>();
 
+        public bool IsNew(uint itemType)
+        {
+            return m_ListItemID.Contains(itemType);
+        }
+
         // A missing file means no new items.
         public void Load(string fileName)
         {

@@ -13,10 +13,33 @@ namespace PrideLor.Client.Network.Item
         public byte m_nColumn;
         public ushort m_nIndex;
         public ushort m_nCount = 1;
+        // Seconds left; -1 never expires.
+        public int m_nMatune = -1;
+
+        public ushort Count
+        {
+            get { return m_nCount; }
+        }
 
         public CItemInfo ItemInfo
         {
             get { return m_ItemInfo; }
+        }
+
+        public bool IsEquip()
+        {
+            return m_ItemInfo != null && m_ItemInfo.IsEquip();
+        }
+
+        public bool IsCloth()
+        {
+            return m_ItemInfo != null && m_ItemInfo.IsCloth();
+        }
+
+        // Stackable: held as a count.
+        public bool IsExpandable()
+        {
+            return m_ItemInfo != null && !m_ItemInfo.IsEquip();
         }
 
         /// <summary>

@@ -1,18 +1,17 @@
 using System.Collections.Generic;
-using PrideLor.Client.Data.StaticData;
 using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Network.Item;
 
-namespace PrideLor.Client.Logic.Cloth
+namespace PrideLor.Client.Logic
 {
     /// <summary>
-    /// The clothes of the bag whose cloth effect can still level up.
+    /// The clothes of the bag whose cloth effect can be replaced: the ones on the new effect system.
     /// </summary>
-    public class ClothEffectLevelUpSeed : IClothEffectSeed
+    public class ClothEffectReplaceSeed : IClothEffectSeed
     {
         private PlayerItem m_RoleItem;
 
-        public ClothEffectLevelUpSeed(PlayerItem roleItem)
+        public ClothEffectReplaceSeed(PlayerItem roleItem)
         {
             m_RoleItem = roleItem;
         }
@@ -29,14 +28,13 @@ namespace PrideLor.Client.Logic.Cloth
 
         public List<CItemBase> GetSealList()
         {
-            return new List<CItemBase>();
+            return m_RoleItem.m_ListItem.FindAll(item => item.ItemInfo != null && item.ItemInfo.IsEffectSealExpandable());
         }
 
         public bool CheckItem(CItemBase itemBase)
         {
             CEquipItem equip = itemBase as CEquipItem;
-            return equip != null && equip.ItemInfo != null && !equip.ItemInfo.m_bIsOldEffectCloth
-                && EffectInfoMgr.m_ClothEffectStaticDataMgr.GetNextLevelEffect(equip.m_EffectId) != null;
+            return equip != null && equip.ItemInfo != null && equip.ItemInfo.IsCloth() && !equip.ItemInfo.m_bIsOldEffectCloth;
         }
     }
 }
