@@ -26,6 +26,7 @@ public class ItemBagControl : UIWnd
     private List<ItemBag_Item> m_Cells = new List<ItemBag_Item>();
     private List<CItemBase> m_MovedToStorage = new List<CItemBase>();
     private bool m_bInArrange;
+    private uint m_ClothEffectChoosedItem;
     private float m_PressTime = -1f;
 
     public ItemBagFitting Fitting
@@ -58,8 +59,11 @@ public class ItemBagControl : UIWnd
         get { return m_bInArrange; }
     }
 
-    // The cloth whose cells offer the cloth effect's replace and level-up.
-    public uint ClothEffectChoosedItem { get; set; }
+    // The last cloth clicked: its cell offers the cloth effect's replace and level-up.
+    public uint ClothEffectChoosedItem
+    {
+        get { return m_ClothEffectChoosedItem; }
+    }
 
     // The show outfit being set when opened from the runway-show outfit settings; 255 is a new one.
     public byte CatWalkClothSettingIndexID { get; set; }
@@ -70,6 +74,7 @@ public class ItemBagControl : UIWnd
         StartCoroutine(m_Fitting.RefreshCloth());
         m_bInArrange = false;
         m_MovedToStorage.Clear();
+        m_ClothEffectChoosedItem = 0;
         ShowItems();
     }
 
@@ -117,6 +122,7 @@ public class ItemBagControl : UIWnd
         if (equipItem != null && equipItem.IsCloth())
         {
             m_Fitting.TryOn(equipItem);
+            m_ClothEffectChoosedItem = equipItem.ItemInfo.m_nType;
             RefreshItems();
         }
     }

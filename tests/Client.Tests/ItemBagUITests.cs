@@ -204,6 +204,7 @@ namespace Client.Tests
             gownCell.gameObject.SendMessage("OnClick");
             Assert.True(bag.Fitting.IsOnCloth(gown));
             Assert.Equal("gouxuan", gownCell.GetComponent<PlayMakerFSM>().m_SentEvents.Last());
+            Assert.True(gownCell.Find("Replace").gameObject.activeSelf && !hornCell.Find("Replace").gameObject.activeSelf);
 
             Click(hornCell, "Renewal");
             Assert.Equal(new[] { "Speaks to the whole line.", "Renew" }, new[] { TipsBoxMgr.s_Boxes[0].m_strContent, TipsBoxMgr.s_Boxes[0].m_strYesText });
@@ -217,6 +218,14 @@ namespace Client.Tests
             Click(hornCell, "Cancel");
             Assert.False(hornCell.Find("Cancel").gameObject.activeSelf || bag.CanRevoke(horn));
             CoolDownData.ClearData();
+
+            UIMgr.ShowUISync(UIFlag.ui_itembag, UIFlag.ui_world);
+            EngineLoop.Step(0.02f);
+            Assert.Equal(3, bag.transform.Find("Items").childCount);
+            gownCell = bag.transform.Find("Items").GetChild(1);
+            gownCell.gameObject.SendMessage("OnClick");
+            Click(gownCell, "Replace");
+            Assert.True(UIMgr.IsUIShowing(UIFlag.ui_clotheffect) && !UIMgr.IsUIShowing(UIFlag.ui_itembag));
         }
 
         [Fact]
