@@ -46,12 +46,26 @@ public class WorldScene : MonoBehaviour
         return InBuilding(buildingUI);
     }
 
+    // The building's window is already opened by its caller.
+    public void EnterBuilding()
+    {
+        UIMgr.HideUI(UIFlag.ui_world);
+    }
+
     /// <summary>
     /// Goes from the world window into the building's window.
     /// </summary>
     public void EnterBuilding(UIFlag buildingUI)
     {
         StartCoroutine(InBuilding(buildingUI, UIFlag.ui_world));
+    }
+
+    /// <summary>
+    /// Goes from one building's window straight into another's.
+    /// </summary>
+    public void SwitchBuilding(SwitchInfo info)
+    {
+        StartCoroutine(InBuilding(info.m_ToUI, info.m_FromUI));
     }
 
     /// <summary>

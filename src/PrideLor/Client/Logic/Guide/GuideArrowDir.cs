@@ -8,5 +8,11 @@ namespace PrideLor.Client.Logic.Guide
         None,
         Desc,
         Left,
+        Right,
+        Up,
+        Down,
+        R2L,
+        T2B,
+        B2T,
     }
 }
