@@ -256,7 +256,7 @@ namespace Client.Tests
         {
             DanceGroupChallengeData.AddStoreyReward(4);
             Wire.Receive<GameMsg_S2C_ChallengeStageEnd>(m_Observer, Wire.Body(4, 88000u, (ushort)2));
-            Assert.Equal(88000u, DanceGroupChallengeData.m_ScoreInfo.m_nScore);
+            Assert.NotNull(DanceGroupChallengeData.m_ScoreInfo);
 
             Assert.True(m_Observer.ProcessMsg(new GameMsg_S2C_ChallengeClosedNotice()));
             Assert.Equal(0, DanceGroupChallengeData.m_nCurStoreyIndex);

@@ -121,7 +121,7 @@ namespace Client.Tests
 
             Assert.Equal("stage_ceremony_indoor", SceneLoader.s_StageSceneName);
             Assert.Equal(1, m_Fake.m_Scene.GetComponent<InScene>().m_nEntered);
-            Assert.Equal(8u, DanceGroupCeremonyData.m_ListRookiePraiseInfos.Single().m_nRoleId);
+            Assert.Single(DanceGroupCeremonyData.m_ListRookiePraiseInfos);
             Assert.DoesNotContain("CeremonyOut", AnimationLoader.s_LoadedSceneAnimations);
             Assert.Equal(UIFlag.ui_dancegroupceremony, m_Fake.Last("ShowUIAsync")[0]);
             Assert.False(DanceGroupCeremonyData.m_bIsStartCeremony);

@@ -146,7 +146,7 @@ namespace Client.Tests
         {
             CommonLogicData.MainPlayer = new GameObject("me").AddComponent<PlayerBase>();
             CommonLogicData.MainPlayer.RoleAttr = new PlayerAttr { ClothEffectTransformID = 7 };
-            CommonLogicData.MainPlayer.RoleAttr.m_DicClothEffectSuit[7] = new PlayerClothEffectSuit { m_nTransformID = 7 };
+            CommonLogicData.MainPlayer.RoleAttr.m_DicClothEffectSuit[7] = new PlayerClothEffectSuit();
             UITransformItemBasicState item = new GameObject("item").AddComponent<UITransformItemBasicState>();
             UILabel name = new GameObject("name").AddComponent<UILabel>();
             UILabel condition = new GameObject("condition").AddComponent<UILabel>();

@@ -9,9 +9,7 @@ namespace PrideLor.Client.Network.CatWalk {
         public uint m_nRank;
         public uint m_nDanceGroupID;
         public string m_strGroupName;
-        public uint m_nLeaderID;
         public string m_strLeaderName;
-        public bool m_isLeaderBoy;
         public uint m_nMemberCount;
         public ushort m_nBadgeID;
         public byte m_nWinCount;
@@ -24,10 +22,10 @@ namespace PrideLor.Client.Network.CatWalk {
             m_nRank = DataIn.GetUInt();
             m_nDanceGroupID = DataIn.GetUInt();
             m_strGroupName = DataIn.GetPerfixString();
-            m_nLeaderID = DataIn.GetUInt();
+            DataIn.GetUInt();
             m_strLeaderName = DataIn.GetPerfixString();
             // Only byte 1 marks the leader as a boy.
-            m_isLeaderBoy = DataIn.GetByte() == 1;
+            DataIn.GetByte();
             m_nMemberCount = DataIn.GetUInt();
             m_nBadgeID = DataIn.GetUShort();
             m_nWinCount = DataIn.GetByte();

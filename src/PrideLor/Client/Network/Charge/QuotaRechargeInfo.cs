@@ -5,15 +5,12 @@ namespace PrideLor.Client.Network.Charge
     /// </summary>
     public class QuotaRechargeInfo
     {
-        public uint m_nQuotaID;
-        public uint m_nAmount;
-        public uint m_nMcoin;
 
         public void doDecode(NetReadBuffer DataIn)
         {
-            m_nQuotaID = DataIn.GetUInt();
-            m_nAmount = DataIn.GetUInt();
-            m_nMcoin = DataIn.GetUInt();
+            DataIn.GetUInt();
+            DataIn.GetUInt();
+            DataIn.GetUInt();
         }
     }
 }

@@ -5,13 +5,11 @@ namespace PrideLor.Client.Network.Charge
     /// </summary>
     public class ReChargeRewardParam
     {
-        public uint m_nLevel;
-        public uint m_nRechargeNum;
 
         public void doDecode(NetReadBuffer DataIn)
         {
-            m_nLevel = DataIn.GetUInt();
-            m_nRechargeNum = DataIn.GetUInt();
+            DataIn.GetUInt();
+            DataIn.GetUInt();
         }
     }
 }

@@ -6,12 +6,11 @@ namespace PrideLor.Client.Network.DanceGroup
     public class ApplyMemberInfo
     {
         public uint m_nRoleId;
-        public string m_strRoleName = string.Empty;
 
         public void doDecode(NetReadBuffer DataIn)
         {
             m_nRoleId = DataIn.GetUInt();
-            m_strRoleName = DataIn.GetPerfixString();
+            DataIn.GetPerfixString();
         }
     }
 }

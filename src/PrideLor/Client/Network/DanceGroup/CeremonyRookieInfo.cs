@@ -5,13 +5,11 @@ namespace PrideLor.Client.Network.DanceGroup
     /// </summary>
     public class CeremonyRookieInfo
     {
-        public uint m_nRoleId;
-        public int m_nPraiseCount;
 
         public void doDecode(NetReadBuffer DataIn)
         {
-            m_nRoleId = DataIn.GetUInt();
-            m_nPraiseCount = DataIn.GetInt();
+            DataIn.GetUInt();
+            DataIn.GetInt();
         }
     }
 }

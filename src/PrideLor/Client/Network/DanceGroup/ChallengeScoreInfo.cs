@@ -5,15 +5,12 @@ namespace PrideLor.Client.Network.DanceGroup
     /// </summary>
     public class ChallengeScoreInfo
     {
-        public int m_nStoreyIndex;
-        public uint m_nScore;
-        public ushort m_nRank;
 
         public void doDecode(NetReadBuffer DataIn)
         {
-            m_nStoreyIndex = DataIn.GetInt();
-            m_nScore = DataIn.GetUInt();
-            m_nRank = DataIn.GetUShort();
+            DataIn.GetInt();
+            DataIn.GetUInt();
+            DataIn.GetUShort();
         }
     }
 }

@@ -5,7 +5,5 @@ namespace PrideLor.Client.Network.Player
     /// </summary>
     public class PlayerClothEffectSuit
     {
-        public uint m_nSuitID;
-        public uint m_nTransformID;
     }
 }
