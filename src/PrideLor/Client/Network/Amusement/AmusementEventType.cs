@@ -5,7 +5,6 @@ namespace PrideLor.Client.Network.Amusement
     /// </summary>
     public enum AmusementEventType : byte
     {
-        None = (byte)PrideLor.Client.Common.AmusementEvent.None,
         MerryGoRound = (byte)PrideLor.Client.Common.AmusementEvent.MerryGoRound,
         PushSwing = (byte)PrideLor.Client.Common.AmusementEvent.PushSwing,
         UnderseaBoat = (byte)PrideLor.Client.Common.AmusementEvent.UnderseaBoat,
