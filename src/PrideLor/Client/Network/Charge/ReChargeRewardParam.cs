@@ -5,7 +5,6 @@ namespace PrideLor.Client.Network.Charge
     /// </summary>
     public class ReChargeRewardParam
     {
-
         public void doDecode(NetReadBuffer DataIn)
         {
             DataIn.GetUInt();

@@ -5,7 +5,6 @@ namespace PrideLor.Client.Network.DanceGroup
     /// </summary>
     public class ChallengeScoreInfo
     {
-
         public void doDecode(NetReadBuffer DataIn)
         {
             DataIn.GetInt();

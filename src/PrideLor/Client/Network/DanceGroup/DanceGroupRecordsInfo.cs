@@ -2,7 +2,6 @@ namespace PrideLor.Client.Network.DanceGroup
 {
     public class DanceGroupRecordsInfo
     {
-
         public void doDecode(NetReadBuffer DataIn)
         {
             DataIn.GetUInt();

@@ -7,7 +7,6 @@ namespace PrideLor.Client.Network.Wedding
     /// </summary>
     public class GameMsg_S2C_NotifyWeddingPerpare : GameMsgBase
     {
-
         public string m_strLineName = string.Empty;
         public uint m_RoomId;
         public uint m_Time;
