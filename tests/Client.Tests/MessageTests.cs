@@ -10,7 +10,7 @@ namespace Client.Tests
     public class MessageTests
     {
         [Fact]
-        public void CatWalkSeasonRewardsReadTheirItemsAndMoney()
+        public void CatWalkSeasonRewardsGetTheirBeginIndexFromThePreviousCondition()
         {
             NetWriteBuffer body = new NetWriteBuffer();
             body.PutUShort(2);
@@ -30,6 +30,8 @@ namespace Client.Tests
 
             res.doDecode(Wire.Read(body));
 
+            Assert.Equal(1, res.m_listRewards[0].m_nSeasonRewardBeginIndex);
+            Assert.Equal(4, res.m_listRewards[1].m_nSeasonRewardBeginIndex);
             Assert.Equal(5001u, res.m_listRewards[1].m_RewardItem.m_ListRewardItems[0].m_nItemID);
             Assert.Equal(100, res.m_listRewards[1].m_RewardItem.m_nMoney);
         }
@@ -37,19 +39,32 @@ namespace Client.Tests
         [Fact]
         public void WeddingPasswordIsReadBackWithTheSameStringFraming()
         {
-            NetWriteBuffer body = new NetWriteBuffer();
-            body.PutString("婚礼1234");
+            GameMsg_C2S_ChangeWeddingRoomPwd request = new GameMsg_C2S_ChangeWeddingRoomPwd { m_NewPwd = "婚礼1234" };
             GameMsg_S2C_ChangeWeddingRoomPwdSuc reply = new GameMsg_S2C_ChangeWeddingRoomPwdSuc();
 
-            reply.doDecode(Wire.Read(body));
+            reply.doDecode(Wire.Encode(request));
 
             Assert.Equal("婚礼1234", reply.m_NewPwd);
+        }
+
+        [Fact]
+        public void WeddingPlayerTypeRequestIsReadBackByItsSuccessReply()
+        {
+            GameMsg_C2S_SetWeddingPlayerType request = new GameMsg_C2S_SetWeddingPlayerType { m_RoleId = 4242, m_PlayerType = 2 };
+            GameMsg_S2C_SetWeddingPlayerTypeSuc reply = new GameMsg_S2C_SetWeddingPlayerTypeSuc();
+
+            reply.doDecode(Wire.Encode(request));
+
+            Assert.Equal(4242u, reply.m_RoleId);
+            Assert.Equal(2, reply.m_PlayerType);
         }
 
         [Fact]
         public void FirstPaymentRewardsReadRulesThenRewards()
         {
             NetWriteBuffer body = new NetWriteBuffer();
+            Assert.True(new GameMsg_C2S_GetFirstPaymentRewards().doEncode(body));
+            Assert.Empty(body.ToArray());
             body.PutUShort(1);
             foreach (int value in new[] { 6, 98, 10, 500, 1, 1000 })
             {
@@ -63,7 +78,8 @@ namespace Client.Tests
 
             res.doDecode(Wire.Read(body));
 
-            Assert.Single(res.m_RuleList);
+            Assert.Equal(98, res.m_RuleList[0].m_nChargeRangeUpper);
+            Assert.Equal(1000, res.m_RuleList[0].m_nChargeMoneyQuota);
             Assert.Equal(3003u, res.m_listRewards[0].m_nItemID);
         }
 
@@ -85,6 +101,7 @@ namespace Client.Tests
             GameMSG_S2C_QuotaRecharge open = new GameMSG_S2C_QuotaRecharge();
             open.doDecode(Wire.Read(body));
             Assert.True(open.m_bIsSucceedReturn);
+            Assert.Equal(66u, open.m_nGiftToPtBind);
         }
 
         [Fact]

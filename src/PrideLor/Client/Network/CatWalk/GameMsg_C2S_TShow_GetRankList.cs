@@ -9,7 +9,9 @@ namespace PrideLor.Client.Network.CatWalk {
         public uint m_nRank;
         public uint m_nDanceGroupID;
         public string m_strGroupName;
+        public uint m_nLeaderID;
         public string m_strLeaderName;
+        public bool m_isLeaderBoy;
         public uint m_nMemberCount;
         public ushort m_nBadgeID;
         public byte m_nWinCount;
@@ -22,10 +24,10 @@ namespace PrideLor.Client.Network.CatWalk {
             m_nRank = DataIn.GetUInt();
             m_nDanceGroupID = DataIn.GetUInt();
             m_strGroupName = DataIn.GetPerfixString();
-            DataIn.GetUInt();
+            m_nLeaderID = DataIn.GetUInt();
             m_strLeaderName = DataIn.GetPerfixString();
             // Only byte 1 marks the leader as a boy.
-            DataIn.GetByte();
+            m_isLeaderBoy = DataIn.GetByte() == 1;
             m_nMemberCount = DataIn.GetUInt();
             m_nBadgeID = DataIn.GetUShort();
             m_nWinCount = DataIn.GetByte();

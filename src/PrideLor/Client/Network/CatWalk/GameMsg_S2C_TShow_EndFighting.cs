@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace PrideLor.Client.Network.CatWalk {
     public class GameMsg_S2C_TShow_EndFighting : GameMsgBase {
+        public bool m_bRandom;
         public UInt32 m_nWinGroupID;
         public Dictionary<uint, float> m_mapScore;
 
@@ -11,7 +12,7 @@ namespace PrideLor.Client.Network.CatWalk {
         }
 
         public override bool doDecode(NetReadBuffer DataIn) {
-            DataIn.GetBool();
+            m_bRandom = DataIn.GetBool();
             m_nWinGroupID = DataIn.GetUInt();
             // A zero count leaves m_mapScore null rather than empty.
             ushort listlen = DataIn.GetUShort();

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 namespace PrideLor.Client.Network.CatWalk {
     public class GameMsg_S2C_TShow_GetRankListRes : GameMsgBase {
+        public uint m_nCurPage;
         public uint m_nTotalCount;
         public uint m_nMyRank;
         public List<CatWalkRankGroupInfo> m_listGroupInfo;
@@ -14,7 +15,7 @@ namespace PrideLor.Client.Network.CatWalk {
         /// m_listGroupInfo null.
         /// </summary>
         public override bool doDecode(NetReadBuffer DataIn) {
-            DataIn.GetUInt();
+            m_nCurPage = DataIn.GetUInt();
             m_nTotalCount = DataIn.GetUInt();
             m_nMyRank = DataIn.GetUInt();
             ushort len = DataIn.GetUShort();

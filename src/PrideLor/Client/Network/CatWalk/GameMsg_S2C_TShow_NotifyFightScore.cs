@@ -1,6 +1,7 @@
 namespace PrideLor.Client.Network.CatWalk {
     public class GameMsg_S2C_TShow_NotifyFightScore : GameMsgBase {
         public uint m_nRoleID;
+        public byte m_nTimes;
         public byte m_nAdditional;
         public GameMsg_S2C_TShow_NotifyFightScore()
             : base(GameMsgType.MSG_S2C_TShow_NotifyFightScore) {
@@ -12,7 +13,7 @@ namespace PrideLor.Client.Network.CatWalk {
         /// </summary>
         public override bool doDecode(NetReadBuffer DataIn) {
             m_nRoleID = DataIn.GetUInt();
-            DataIn.GetByte();
+            m_nTimes = DataIn.GetByte();
             m_nAdditional = DataIn.GetByte();
             return true;
         }

@@ -9,18 +9,43 @@ namespace PrideLor.Client.Network.Charge
     public class ChargeRuleMsg
     {
         /// <summary>
+        /// 充值规则区间下限
+        /// </summary>
+        public int m_nChargeRangeLower;
+        /// <summary>
+        /// 充值规则区间上限
+        /// </summary>
+        public int m_nChargeRangeUpper;
+        /// <summary>
+        /// 充值规则内魔钻转交易券比例 10魔钻:1交易券，则为10:1
+        /// </summary>
+        public int m_nChargeMcoinRatio;
+        /// <summary>
+        /// 充值区间内交易券上限
+        /// </summary>
+        public int m_nChargeMcoinQuota;
+        /// <summary>
+        /// 充值规则区间内魔钻转G点券比例
+        /// </summary>
+        public int m_nChargeMoneyRatio;
+        /// <summary>
+        /// 充值区间内G点券上限
+        /// </summary>
+        public int m_nChargeMoneyQuota;
+
+        /// <summary>
         /// 反序列化
         /// </summary>
         public bool doDecode(NetReadBuffer dataIn)
         {
             // Six ints in fixed order: the range bounds, then ratio and quota for each currency. A
             // change in order misreads every later rule in the list.
-            dataIn.GetInt();
-            dataIn.GetInt();
-            dataIn.GetInt();
-            dataIn.GetInt();
-            dataIn.GetInt();
-            dataIn.GetInt();
+            m_nChargeRangeLower = dataIn.GetInt();
+            m_nChargeRangeUpper = dataIn.GetInt();
+            m_nChargeMcoinRatio = dataIn.GetInt();
+            m_nChargeMcoinQuota = dataIn.GetInt();
+            m_nChargeMoneyRatio = dataIn.GetInt();
+            m_nChargeMoneyQuota = dataIn.GetInt();
 
             return true;
         }
@@ -67,6 +92,23 @@ namespace PrideLor.Client.Network.Charge
         }
     }
 
+
+    /// <summary>
+    /// The body is empty; the type alone makes the request.
+    /// </summary>
+    public class GameMsg_C2S_GetFirstPaymentRewards : GameMsgBase
+    {
+        public GameMsg_C2S_GetFirstPaymentRewards()
+            : base(GameMsgType.MSG_C2S_GetFirstPaymentRewards)
+        {
+
+        }
+
+        public override bool doEncode(NetWriteBuffer DataOut)
+        {
+            return true;
+        }
+    }
 
     /// <summary>
     /// Holds the charge rules and the first-payment reward items.
@@ -249,6 +291,26 @@ namespace PrideLor.Client.Network.Charge
         }
     }
 
+    /// <summary>
+    /// 获取定额充值信息
+    /// </summary>
+    public class GameMsg_C2S_RequsetQuotaInfo : GameMsgBase
+    {
+        public GameMsg_C2S_RequsetQuotaInfo()
+            : base(GameMsgType.MSG_C2S_RequsetQuotaInfo)
+        {
+
+        }
+
+        /// <summary>
+        /// The body is empty; the type alone makes the request.
+        /// </summary>
+        public override bool doEncode(NetWriteBuffer DataOut)
+        {
+            return true;
+        }
+    }
+
 
     /// <summary>
     /// Fixed-amount recharge state. Everything after the open flag is on the wire only when that
@@ -258,6 +320,7 @@ namespace PrideLor.Client.Network.Charge
     {
         public bool m_bQuotaOpenFlag;
         public bool m_bIsSucceedReturn;
+        public UInt32 m_nGiftToPtBind;
         public List<QuotaRechargeInfo> m_InfoList = new List<QuotaRechargeInfo>();
 
         public GameMSG_S2C_QuotaRecharge()
@@ -283,10 +346,11 @@ namespace PrideLor.Client.Network.Charge
                 }
 
                 m_bIsSucceedReturn = DataIn.GetBool();
-                // The bound gift points follow only when the success flag is set.
+                // m_nGiftToPtBind is present only when the success flag is set; otherwise it keeps
+                // its earlier value.
                 if (m_bIsSucceedReturn)
                 {
-                    DataIn.GetUInt();
+                    m_nGiftToPtBind = DataIn.GetUInt();
                 }
             }
 

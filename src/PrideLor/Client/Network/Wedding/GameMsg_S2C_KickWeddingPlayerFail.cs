@@ -5,6 +5,7 @@ namespace PrideLor.Client.Network.Wedding
     /// </summary>
     public class GameMsg_S2C_KickWeddingPlayerFail : GameMsgBase
     {
+        public byte m_ErrorType;
         public string m_Error = string.Empty;
 
         public GameMsg_S2C_KickWeddingPlayerFail()
@@ -16,7 +17,7 @@ namespace PrideLor.Client.Network.Wedding
         {
             // Error code first, then the prefixed string, in the same order the server writes
             // them.
-            DataIn.GetByte();
+            m_ErrorType = DataIn.GetByte();
             m_Error = DataIn.GetPerfixString();
 
             return true;

@@ -7,6 +7,8 @@ namespace PrideLor.Client.Network.Wedding
     /// </summary>
     public class GameMsg_S2C_NotifyWeddingPerpare : GameMsgBase
     {
+
+        public int m_LineId;
         public string m_strLineName = string.Empty;
         public uint m_RoomId;
         public uint m_Time;
@@ -20,7 +22,7 @@ namespace PrideLor.Client.Network.Wedding
         {
             // Field order must match the server's write order exactly: line id, line name, room
             // id, time.
-            DataIn.GetInt();
+            m_LineId = DataIn.GetInt();
             m_strLineName = DataIn.GetPerfixString();
             m_RoomId = DataIn.GetUInt();
             m_Time = DataIn.GetUInt();

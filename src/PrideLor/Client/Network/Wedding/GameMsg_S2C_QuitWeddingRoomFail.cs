@@ -8,6 +8,7 @@ namespace PrideLor.Client.Network.Wedding
     /// </summary>
     public class GameMsg_S2C_QuitWeddingRoomFail : GameMsgBase
     {
+        public byte m_ErrorType;
         public string m_Error = string.Empty;
         
         public GameMsg_S2C_QuitWeddingRoomFail()
@@ -19,7 +20,7 @@ namespace PrideLor.Client.Network.Wedding
         {
             // The byte code is read before the length-prefixed text; swapping these reads would
             // misalign the buffer.
-            DataIn.GetByte();
+            m_ErrorType = DataIn.GetByte();
             m_Error = DataIn.GetPerfixString();
 
             return true;

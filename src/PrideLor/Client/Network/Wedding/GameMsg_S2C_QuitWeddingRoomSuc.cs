@@ -5,6 +5,7 @@ namespace PrideLor.Client.Network.Wedding
     /// </summary>
     public class GameMsg_S2C_QuitWeddingRoomSuc : GameMsgBase
     {
+        public PrideLor.Client.Common.EWeddingRoomQuitTo m_HallId;
         public GameMsg_S2C_QuitWeddingRoomSuc()
             : base(GameMsgType.MSG_S2C_QuitWeddingRoomSuc)
         {
@@ -14,7 +15,7 @@ namespace PrideLor.Client.Network.Wedding
         {
             // Any byte is cast to the enum without a range check, so an unknown value arrives as
             // an unnamed enum value.
-            DataIn.GetByte();
+            m_HallId = (PrideLor.Client.Common.EWeddingRoomQuitTo)DataIn.GetByte();
 
             return true;
         }
