@@ -39,7 +39,7 @@ namespace UnityEngine
 
         public void AddClip(AnimationClip newClip, string newName)
         {
-            m_States[newName] = new AnimationState { name = newName, clip = newClip, wrapMode = newClip.wrapMode };
+            m_States[newName] = new AnimationState { clip = newClip, wrapMode = newClip.wrapMode };
         }
 
         public void RemoveClip(string clipName)
@@ -83,7 +83,6 @@ namespace UnityEngine
 
     public class AnimationState
     {
-        public string name;
         public AnimationClip clip;
         public float time;
         public float speed = 1.0f;
@@ -103,7 +102,6 @@ namespace UnityEngine
 
     public enum WrapMode
     {
-        Default = 0,
         Once = 1,
         Loop = 2,
     }

@@ -3,9 +3,6 @@ namespace UnityEngine
 {
     public enum AudioType
     {
-        UNKNOWN = 0,
-        MPEG = 13,
         OGGVORBIS = 14,
-        WAV = 20,
     }
 }

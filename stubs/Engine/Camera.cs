@@ -9,8 +9,6 @@ namespace UnityEngine
         public Color backgroundColor;
         public int cullingMask = -1;
         public Rect rect = new Rect(0, 0, 1, 1);
-        public bool orthographic;
-        public float orthographicSize = 5.0f;
         public float fieldOfView = 60.0f;
 
         /// <summary>
@@ -40,7 +38,7 @@ namespace UnityEngine
 
         private float HalfHeightAt(float distance)
         {
-            return orthographic ? orthographicSize : distance * (float)System.Math.Tan(fieldOfView * System.Math.PI / 360.0);
+            return distance * (float)System.Math.Tan(fieldOfView * System.Math.PI / 360.0);
         }
 
         public void Render()

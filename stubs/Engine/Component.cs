@@ -61,11 +61,6 @@ namespace UnityEngine
             m_GameObject.SendMessage(methodName);
         }
 
-        public T GetComponentInChildren<T>() where T : class
-        {
-            return m_GameObject.GetComponentInChildren<T>();
-        }
-
         public T[] GetComponentsInChildren<T>() where T : class
         {
             return m_GameObject.GetComponentsInChildren<T>();

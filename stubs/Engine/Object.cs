@@ -29,11 +29,6 @@ namespace UnityEngine
             Destroy(obj);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            Destroy(obj);
-        }
-
         public static Object Instantiate(Object original)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
@@ -48,15 +43,6 @@ namespace UnityEngine
                 return copy;
             }
             return copy.GetComponent(original.GetType());
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object copy = Instantiate(original);
-            Transform transform = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
-            transform.position = position;
-            transform.rotation = rotation;
-            return copy;
         }
 
         public static Object[] FindObjectsOfType(System.Type type)

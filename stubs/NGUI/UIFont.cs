@@ -6,9 +6,7 @@ public class UIFont : MonoBehaviour
 {
     public enum SymbolStyle
     {
-        None,
         Uncolored,
-        Colored,
     }
 
     /// <summary>

@@ -6,7 +6,6 @@ public class UILabel : UIWidget
     public enum Effect
     {
         None,
-        Shadow,
         Outline,
         DupOutline,
     }

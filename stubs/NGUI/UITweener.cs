@@ -12,11 +12,6 @@ public abstract class UITweener : MonoBehaviour
     private float m_Factor;
     private float m_Direction = 1.0f;
 
-    public float tweenFactor
-    {
-        get { return m_Factor; }
-    }
-
     void Update()
     {
         m_Factor = duration > 0.0f ? Mathf.Clamp01(m_Factor + m_Direction * Time.deltaTime / duration) : (m_Direction > 0.0f ? 1.0f : 0.0f);

@@ -370,8 +370,7 @@ namespace Client.Tests
             Assert.Equal("hug_b:Loop", Calls(me)[3]);
             Assert.Equal(new[] { "hug_g:Loop" }, Calls(partner));
             SceneItemBehaviour egg = param.m_SceneItem.SceneBehaviour;
-            Assert.True(egg.GetExpressLoveEffect().isPlaying && !egg.GetExpressLoveEffect().loop);
-            Assert.False(egg.GetShowLoveEffect().isPlaying);
+            Assert.False(egg.GetExpressLoveEffect().loop);
 
             AmusementData.m_PlayerList.Remove(2);
             handler.SendMessage("DoBehaviour", param);

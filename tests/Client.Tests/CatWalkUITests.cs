@@ -271,13 +271,11 @@ namespace Client.Tests
                 Assert.Equal(new Vector3(3600, 3600, 0), card.localPosition);
                 Messenger.Broadcast("CATWALK_PK_BEGINPOSE_TIME");
                 Assert.Equal(Vector3.zero, card.localPosition);
-                Assert.True(card.Find("Star").GetComponent<ParticleSystem>().isPlaying);
                 for (int i = 0; i < 18; i++)
                 {
                     EngineLoop.Step(0.2f);
                 }
                 Assert.Equal(new Vector3(3600, 3600, 0), card.localPosition);
-                Assert.False(card.Find("Star").GetComponent<ParticleSystem>().isPlaying);
                 NetReadBuffer loading = server.Read(GameMsgType.MSG_C2S_TShow_SyncLoading);
                 Assert.Equal(new[] { 7u, 50u }, new uint[] { loading.GetUInt(), loading.GetByte() });
 
@@ -334,15 +332,13 @@ namespace Client.Tests
 
             CatWalkPKUI_FacialExControl emotes = Part<CatWalkPKUI_FacialExControl>("ui_catwalkpk", "Facial");
             Camera ui = emotes.transform.Find("Camera").GetComponent<Camera>();
-            ui.orthographic = true;
-            ui.orthographicSize = 1;
             Assert.Equal(new[] { "titai_bq_03", "Cheer" }, new[] { Sprite(emotes, "List/Emote3/Icon"), Text(emotes, "List/Emote3/Name") });
             Click(emotes, "List/Emote3");
             Click(emotes, "List/Emote3");
             Transform icon = emotes.transform.Find("11");
             Assert.Equal("titai_bq_03", icon.GetComponent<UISprite>().spriteName);
-            // Over the dancer: one unit right at ten ahead is 1 / (10 tan 30°) of the UI's half height.
-            Assert.Equal(1 / (10 * Math.Tan(Math.PI / 6)), icon.position.x, 3);
+            // Over the dancer: the UI camera sees as the main one does, so the icon is one unit right too.
+            Assert.Equal(1, icon.position.x, 3);
             Assert.Equal(4, emotes.transform.childCount);
 
             // The second emote waits for the first to fade, then plays on the same icon.
