@@ -200,12 +200,6 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponentInChildren<T>() where T : class
-        {
-            T[] found = GetComponentsInChildren<T>(false);
-            return found.Length > 0 ? found[0] : null;
-        }
-
         public T[] GetComponentsInChildren<T>() where T : class
         {
             return GetComponentsInChildren<T>(false);

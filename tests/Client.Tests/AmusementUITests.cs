@@ -101,7 +101,7 @@ namespace Client.Tests
                 Assert.False(Go("RoomInfo").activeSelf);
                 Go("OnCatWalk").SetActive(true);
                 CatWalkData.RefreshCurrentTime(CatWalkTimeStage.None, 940, 1000);
-                wnd.gameObject.GetComponentInChildren<CatWalkAmuseUI_TimeCountDown>().InitTimeCountDown();
+                wnd.GetComponentsInChildren<CatWalkAmuseUI_TimeCountDown>()[0].InitTimeCountDown();
                 CatWalkData.RefreshCurrentTime(CatWalkTimeStage.None, 940, 970);
                 EngineLoop.Step(0.1f);
                 Assert.Equal("30", Text("OnCatWalk/CountDown/Time"));

@@ -124,7 +124,7 @@ namespace Client.Tests
             scene.AddComponent<GuideScene>();
             Assert.Equal(CommonDef.GAMESETTING_PLAY_VSYNC, QualitySettings.vSyncCount);
             Steps(1);
-            Assert.False(scene.GetComponentInChildren<GyroRotate>().enabled);
+            Assert.False(scene.GetComponentsInChildren<GyroRotate>()[0].enabled);
 
             PlayerBase npc = Player("Teacher", false);
             PlayerBase main = Player("Lily", false);

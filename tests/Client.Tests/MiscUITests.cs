@@ -75,7 +75,7 @@ namespace Client.Tests
             Chat(ChatChannel.Lobby, "Ann: hi #1#!");
             Chat(ChatChannel.BigHorn, "Bob: horn");
             UIMgr.ShowUISync(UIFlag.ui_chat, ChatChannel.Lobby);
-            ChatUI_ScreenList screen = ChatUI_Ctrl.Singletion.gameObject.GetComponentInChildren<ChatUI_ScreenList>();
+            ChatUI_ScreenList screen = ChatUI_Ctrl.Singletion.GetComponentsInChildren<ChatUI_ScreenList>()[0];
 
             ChatUI_ContentItem row = ShownRows(screen).Single();
             Assert.Equal("Ann: hi  !", row.ContentLabel.text);
@@ -90,7 +90,7 @@ namespace Client.Tests
             }
             UIMgr.HideUI(UIFlag.ui_chat);
             UIMgr.ShowUISync(UIFlag.ui_chat, ChatChannel.Lobby);
-            screen = ChatUI_Ctrl.Singletion.gameObject.GetComponentInChildren<ChatUI_ScreenList>();
+            screen = ChatUI_Ctrl.Singletion.GetComponentsInChildren<ChatUI_ScreenList>()[0];
             Assert.Equal(20, ShownRows(screen).Count);
         }
 
@@ -100,7 +100,7 @@ namespace Client.Tests
             Chat(ChatChannel.Lobby, new string('a', 30));
             ChatInfo mine = Chat(ChatChannel.Lobby, "me #99# &12348&");
             UIMgr.ShowUISync(UIFlag.ui_chat, ChatChannel.Lobby);
-            ChatUI_ScreenList screen = ChatUI_Ctrl.Singletion.gameObject.GetComponentInChildren<ChatUI_ScreenList>();
+            ChatUI_ScreenList screen = ChatUI_Ctrl.Singletion.GetComponentsInChildren<ChatUI_ScreenList>()[0];
 
             List<ChatUI_ContentItem> rows = ShownRows(screen).OrderBy(r => r.transform.localPosition.y).ToList();
             Assert.Equal(mine, rows[0].CurChatInfo);
@@ -111,7 +111,7 @@ namespace Client.Tests
             Assert.Equal(2 * 12 + 12 + 3 + 12, rows[1].transform.localPosition.y);
 
             rows[1].SendMessage("OnChatShowItemClickEvent");
-            FriendUI_OptionList options = screen.transform.parent.gameObject.GetComponentInChildren<FriendUI_OptionList>();
+            FriendUI_OptionList options = screen.transform.parent.GetComponentsInChildren<FriendUI_OptionList>()[0];
             Assert.Equal(9u, options.m_CurSelFriend.m_nRoleID);
             Assert.Equal("Ann", options.m_CurSelFriend.m_strRoleName);
             Assert.Equal(new[] { true, true, true, true, false, false }, options.GetComponentsInChildren<Transform>(true).Where(t => t.parent == options.transform).Select(t => t.gameObject.activeSelf));
@@ -128,7 +128,7 @@ namespace Client.Tests
             swan.m_ClothEffectTransformID = 1;
             Chat(ChatChannel.Lobby, "lobby");
             UIMgr.ShowUISync(UIFlag.ui_chat, ChatChannel.Lobby);
-            ChatUI_ScreenList screen = ChatUI_Ctrl.Singletion.gameObject.GetComponentInChildren<ChatUI_ScreenList>();
+            ChatUI_ScreenList screen = ChatUI_Ctrl.Singletion.GetComponentsInChildren<ChatUI_ScreenList>()[0];
 
             screen.RefreshHornWindowList();
             List<ChatUI_ContentItem> rows = ShownRows(screen);
@@ -237,7 +237,7 @@ namespace Client.Tests
 
             search.SendMessage("OnClickSearchName");
             Assert.Empty(handler.m_Names);
-            search.gameObject.GetComponentInChildren<UIInput>().text = "rose";
+            search.GetComponentsInChildren<UIInput>()[0].text = "rose";
             search.SendMessage("OnClickSearchName");
             Assert.Equal(new[] { "rose" }, handler.m_Names);
 

@@ -57,7 +57,7 @@ namespace Client.Tests
 
         static void PlayTo(COsuControl wnd, float time)
         {
-            CMatchBase match = wnd.gameObject.GetComponentInChildren<CMatchBase>();
+            CMatchBase match = wnd.GetComponentsInChildren<CMatchBase>()[0];
             for (int i = 0; i < 1000 && match.CurrentTime < time - 0.001f; i++)
             {
                 EngineLoop.Step(0.02f);
@@ -84,7 +84,7 @@ namespace Client.Tests
             COsuAnimation osu = Part<COsuAnimation>(wnd, "Osu");
             Assert.Equal(20, wnd.transform.Find("Osu/Ops").GetComponentsInChildren<COsuClickMono>(true).Length);
             Assert.False(wnd.transform.Find("BigMamaTarget").gameObject.activeSelf);
-            PlayMakerFSM allCombo = m_Me.RolePivot.PivotFixed.gameObject.GetComponentInChildren<PlayMakerFSM>();
+            PlayMakerFSM allCombo = m_Me.RolePivot.PivotFixed.GetComponentsInChildren<PlayMakerFSM>()[0];
             Assert.Equal(2.09484f, allCombo.transform.localPosition.y);
 
             PlayTo(wnd, 1.1f);
@@ -199,7 +199,7 @@ namespace Client.Tests
 
             COsuControl wnd = Open("0 4 0 0\n2 0 0 0\n");
             EngineLoop.Step(0.05f);
-            Assert.Equal(0f, wnd.gameObject.GetComponentInChildren<CMatchBase>().CurrentTime);
+            Assert.Equal(0f, wnd.GetComponentsInChildren<CMatchBase>()[0].CurrentTime);
         }
     }
 }

@@ -122,7 +122,7 @@ namespace Client.Tests
         {
             m_Title.SetDanceGroup("Stars", 1, 0, 0);
             m_Title.AddExpEffect(50);
-            UILabel popup = Find("HUDText").gameObject.GetComponentInChildren<UILabel>();
+            UILabel popup = Find("HUDText").GetComponentsInChildren<UILabel>()[0];
             Assert.Equal("+50exp", popup.text);
             Assert.Equal(Color.green, popup.color);
             Assert.Equal(2.05f, Find("HUDText").localPosition.y, 3);
