@@ -32,8 +32,7 @@ namespace UnityEngine
                     }
                     return prefab;
                 }
-                byte[] bytes = File.ReadAllBytes(file);
-                return new TextAsset { name = Path.GetFileName(path), bytes = bytes, text = System.Text.Encoding.UTF8.GetString(bytes) };
+                return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };
             }
             return null;
         }
