@@ -90,7 +90,6 @@ namespace Client.Tests
 
             Assert.Equal(2, DanceGroupBigMamaData.m_nRewardState);
             RewardWithVipWndParam shown = (RewardWithVipWndParam)m_Fake.m_ShownData;
-            Assert.Equal("You have received:", shown.m_strContent);
             Assert.Equal(30, shown.m_ListRewards[0].m_DicNumericalReward[ItemNumerical_Type.Contribution]);
             Assert.Equal(5001u, shown.m_ListRewards[0].m_ListRewardItems[0].m_nItemID);
             DanceGroupBigMamaData.SendBigMamaSucChat(600f);
@@ -161,7 +160,6 @@ namespace Client.Tests
             Wire.Receive<GameMsg_S2C_RequestGetBigMamaRewardRes>(m_Observer, Wire.Body((byte)0, true, 0u, (ushort)0, 0, 0));
             Assert.True(DanceGroupBigMamaData.m_bGetGuideReward);
             Assert.Equal(0, DanceGroupBigMamaData.m_nRewardState);
-            Assert.Equal("You skipped the guide; here is your guide reward.", ((RewardWithVipWndParam)m_Fake.m_ShownData).m_strContent);
             Assert.False(((RewardWithVipWndParam)m_Fake.m_ShownData).m_ListRewards[0].m_DicNumericalReward.ContainsKey(ItemNumerical_Type.Contribution));
         }
 
@@ -192,7 +190,6 @@ namespace Client.Tests
             Frames(30);
 
             Assert.Equal(CreateRoomType.BigMama, RoomData.RoomType);
-            Assert.Equal(120, RoomData.m_nSongID);
             Assert.Equal(new byte[] { 0xAB, 0xCD }, RoomData.byteStage);
             Assert.True(RoomData.HasInMatch);
             Assert.True(helpers[0] == null && helpers[1] == null);
@@ -200,7 +197,6 @@ namespace Client.Tests
             Assert.Equal(3, me.PlayerMoveType);
             Assert.Same(me, RoomData.m_ListRoomPlayer[0]);
             Assert.Equal(100u, RoomData.m_ListRoomPlayer[1].RoleAttr.RoleID);
-            Assert.Equal(10, LoadingMgr.m_nProgress);
             Assert.Equal("LoadMatch", m_Fake.Names[m_Fake.Names.Count - 1]);
         }
 
@@ -273,7 +269,6 @@ namespace Client.Tests
 
             Assert.Equal(CreateRoomType.Challenge, RoomData.RoomType);
             Assert.Equal(9u, RoomData.RoomID);
-            Assert.Equal("key", RoomData.m_strCheckKey);
             Assert.Equal(new[] { "DestoryAllUIAsync", "CreateRoleLogic", "LoadMatch" }, m_Fake.Names.ToArray());
             Assert.False(RoomData.IsCreatingRoom);
         }

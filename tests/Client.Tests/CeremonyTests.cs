@@ -119,7 +119,7 @@ namespace Client.Tests
             Assert.True(DanceGroupCeremonyData.m_bIsStartCeremony);
             Frames(5);
 
-            Assert.Equal("stage_ceremony_indoor", SceneLoader.s_StageSceneName);
+            Assert.Equal("stage_ceremony_indoor", CSceneBehaviour.Current.gameObject.name);
             Assert.Equal(1, m_Fake.m_Scene.GetComponent<InScene>().m_nEntered);
             Assert.Equal(8u, DanceGroupCeremonyData.m_ListRookiePraiseInfos.Single().m_nRoleId);
             Assert.DoesNotContain("CeremonyOut", AnimationLoader.s_LoadedSceneAnimations);

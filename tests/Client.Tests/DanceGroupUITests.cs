@@ -228,7 +228,7 @@ namespace Client.Tests
 
                 Assert.Equal(FairyState.Start, DanceGroupFairyData.m_FairyState);
                 Assert.Equal(3, DanceGroupFairyData.m_nCurLevelId);
-                Assert.Equal("fairyland", SceneLoader.s_StageSceneName);
+                Assert.Equal("fairyland", CSceneBehaviour.Current.gameObject.name);
                 Assert.NotNull(CSceneBehaviour.Current.GetComponent<FairyScene>());
                 Assert.Equal(PlayerStyleType.World, m_Me.CurrentStyle);
                 Assert.Equal(new[] { "ShowSwitching", "DestoryAllUIAsync", "ShowUIAsync", "HideSwitching" }, m_Fake.Names.ToArray());

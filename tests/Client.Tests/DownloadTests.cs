@@ -118,7 +118,7 @@ namespace Client.Tests
                 WWWDownLoaderConfig.IsDownLoadOpen = SystemSetting.IsWWWDownLoadOpen;
                 WWWDownLoaderConfig.HasParseServerConfig = false;
                 WWWDownLoader.InitWWWDownLoader(server.m_Url, PAutoUpdateLogic.GetMemorySize());
-                DownLoadControl.downLoadControl.gameObject.SendMessage("CallBack_NetowrkType", ((int)NetworkType._Mobile).ToString());
+                DownLoadControl.downLoadControl.gameObject.SendMessage("CallBack_NetowrkType", "2");
                 EngineLoop.Step(0.02f);
                 DownLoadControl.StartDownloadConfig();
 

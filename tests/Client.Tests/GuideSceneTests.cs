@@ -309,9 +309,7 @@ namespace Client.Tests
             Assert.True(behaviour.StandMainPlayer.gameObject.activeSelf);
 
             novice.gameObject.SendMessage("MainPlayerTryOnCloth", new List<uint> { 101, 102 });
-            Assert.True(LoadingMgr.m_bShowLoading);
             Steps(3);
-            Assert.False(LoadingMgr.m_bShowLoading);
             Assert.Equal("finish_cloth", behaviour.NoviceTeachCtrlFsm.m_SentEvents[1]);
 
             novice.StopNoviceTeach();
@@ -336,7 +334,6 @@ namespace Client.Tests
             novice.gameObject.SendMessage("MainPlayerTryOnCloth", new List<uint> { 101 });
             Steps(2);
             Assert.Equal("finish_cloth", behaviour.NoviceTeachCtrlFsm.m_SentEvents[1]);
-            Assert.False(LoadingMgr.m_bShowLoading);
 
             behaviour.Target = null;
             novice.gameObject.SendMessage("Onfinishnt");

@@ -96,7 +96,6 @@ namespace Client.Tests
 
             Assert.Equal(250u, CommonLogicData.MainPlayer.RoleAttr.Money);
             Assert.Equal(12u, RoomData.RoomID);
-            Assert.Equal("123", RoomData.m_strRoomPwd);
             Assert.True(FriendData.IsInFriendList(9));
             Assert.Equal("Stars", MyDanceGroupData.m_MyGroupInfo.m_strGroupName);
             Assert.Equal("Bob", MyDanceGroupData.GetMemberNameById(9));

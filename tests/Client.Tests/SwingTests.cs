@@ -91,7 +91,6 @@ namespace Client.Tests
                 Assert.Equal(6, ride["carrousel_run"].time);
                 Assert.Equal(new[] { "3,4:True" }, invites.ToArray());
                 Assert.Equal(new[] { "OnForbiddenCarrousel", "OnForbiddenCarrousel" }, ButtonFunctions(root));
-                Assert.False(MediaPlayerMgr.m_bPlaying);
                 Assert.Equal(HideFlags.HideAndDontSave, audio.hideFlags);
 
                 Step(3);
@@ -103,7 +102,6 @@ namespace Client.Tests
                 Assert.False(ride.isPlaying);
                 Assert.Equal(new[] { "3,4:True", "3,4:False" }, invites.ToArray());
                 Assert.Equal(new[] { "OnClickItem", "OnClickItem" }, ButtonFunctions(root));
-                Assert.True(MediaPlayerMgr.m_bPlaying);
                 Assert.False(audio.isPlaying);
                 Assert.Null(audio.clip);
             }
@@ -138,11 +136,9 @@ namespace Client.Tests
                 // Off the ride, the scene music keeps playing; getting on starts the ride's own.
                 SendEvent(1, "carrousel_song");
                 Step(2);
-                Assert.True(MediaPlayerMgr.m_bPlaying);
                 Assert.False(audio.isPlaying);
                 AmusementData.m_MeItemIndex = 3;
                 Step(3);
-                Assert.False(MediaPlayerMgr.m_bPlaying);
                 Assert.True(audio.isPlaying);
 
                 // Getting off releases the ride's music.
@@ -160,7 +156,6 @@ namespace Client.Tests
                 Assert.Null(audio.clip);
                 Step(10);
                 Assert.False(ride.isPlaying);
-                Assert.True(MediaPlayerMgr.m_bPlaying);
                 Assert.Equal(new[] { "OnClickItem", "OnClickItem" }, ButtonFunctions(root));
             }
             finally

@@ -5,7 +5,6 @@ namespace PrideLor.Client.Common
     /// </summary>
     public class AmusementRelationType
     {
-        public const byte None = 0;
         public const byte Inviter = 1;
         public const byte Invitee = 2;
     }

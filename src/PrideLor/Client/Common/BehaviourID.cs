@@ -5,7 +5,6 @@ namespace PrideLor.Client.Common
     /// </summary>
     public class BehaviourID
     {
-        public const byte None = 0;
         public const byte PlayerUseDevice = 1;
         public const byte PlayerPerformanceOnce = 2;
         public const byte PlayerExpressLoveOnDevice = 3;

@@ -8,6 +8,5 @@ namespace PrideLor.Client.Common
         TL,
         TR,
         BL,
-        BR,
     }
 }

@@ -7,6 +7,5 @@ namespace PrideLor.Client.Common
     {
         NotReached,
         UnReceived,
-        Received,
     }
 }

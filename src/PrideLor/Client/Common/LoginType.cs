@@ -5,7 +5,6 @@ namespace PrideLor.Client.Common
     /// </summary>
     public enum LoginType : byte
     {
-        Normal = 0,
         UCSDK = 1,
     }
 }

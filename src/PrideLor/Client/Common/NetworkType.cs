@@ -5,8 +5,6 @@ namespace PrideLor.Client.Common
     /// </summary>
     public enum NetworkType
     {
-        _None = 0,
         _Wifi = 1,
-        _Mobile = 2,
     }
 }

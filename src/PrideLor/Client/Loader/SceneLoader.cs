@@ -8,15 +8,12 @@ namespace PrideLor.Client.Loader
     /// </summary>
     public static class SceneLoader
     {
-        public static string s_StageSceneName = string.Empty;
-
         public static IEnumerator LoadStageScene(string sceneName)
         {
             if (CSceneBehaviour.Current != null)
             {
                 Object.Destroy(CSceneBehaviour.Current.gameObject);
             }
-            s_StageSceneName = sceneName;
             new GameObject(sceneName).AddComponent<CSceneBehaviour>();
             yield return null;
         }

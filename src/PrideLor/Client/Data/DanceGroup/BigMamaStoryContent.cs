@@ -5,12 +5,10 @@ namespace PrideLor.Client.Data.DanceGroup
     /// </summary>
     public class BigMamaStoryContent
     {
-        public byte m_nNpcID;
         public string m_strContent;
 
         public BigMamaStoryContent(byte npcID, string content)
         {
-            m_nNpcID = npcID;
             m_strContent = content;
         }
     }

@@ -10,13 +10,9 @@ namespace PrideLor.Client.Logic.Activity
     {
         public static Dictionary<byte, BindInvCodeRewardInfo> m_AcculumateRewardDic = new Dictionary<byte, BindInvCodeRewardInfo>();
         public static Dictionary<byte, BindInvCodeRewardInfo> m_CycleRewardDic = new Dictionary<byte, BindInvCodeRewardInfo>();
-        public static string m_strInvitationCode = string.Empty;
-        public static uint m_nInviteeCount = 0;
 
         public static void SerializableRecruit(GameMsg_S2C_GetInvitationInviterInfoSuc msg)
         {
-            m_strInvitationCode = msg.m_strInvitationCode;
-            m_nInviteeCount = msg.m_nInviteeCount;
             m_AcculumateRewardDic = new Dictionary<byte, BindInvCodeRewardInfo>(msg.m_AcculumateRewards);
             m_CycleRewardDic = new Dictionary<byte, BindInvCodeRewardInfo>(msg.m_CycleRewards);
         }

@@ -3,6 +3,5 @@ namespace PrideLor.Client.Logic.Activity
     public enum RecruitRewardType : byte
     {
         RecruitRewardType_ALL,
-        RecruitRewardType_Cycle,
     }
 }

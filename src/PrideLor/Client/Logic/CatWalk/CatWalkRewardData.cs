@@ -13,8 +13,6 @@ namespace PrideLor.Client.Logic.CatWalk
         private static uint m_nRewardBeginTime = 0;
         private static uint m_nRewardEndTime = 0;
         private static List<CatWalkRewardInfo> m_listLastRewards = null;
-        private static List<CatWalkRewardInfo> m_listCurrRewards = null;
-        private static List<CatWalkRewardInfo> m_listSeasonRewards = null;
 
         public static uint RewardCount
         {
@@ -53,12 +51,10 @@ namespace PrideLor.Client.Logic.CatWalk
         public static void SetPeriodRewardList(List<CatWalkRewardInfo> listLast, List<CatWalkRewardInfo> listCurr)
         {
             m_listLastRewards = listLast;
-            m_listCurrRewards = listCurr;
         }
 
         public static void SetSeasonRewardList(List<CatWalkRewardInfo> listRewards)
         {
-            m_listSeasonRewards = listRewards;
         }
 
         /// <summary>
@@ -92,8 +88,6 @@ namespace PrideLor.Client.Logic.CatWalk
             m_nRewardBeginTime = 0;
             m_nRewardEndTime = 0;
             m_listLastRewards = null;
-            m_listCurrRewards = null;
-            m_listSeasonRewards = null;
         }
 
         private static CatWalkRewardInfo FindLastReward(string strLogID)

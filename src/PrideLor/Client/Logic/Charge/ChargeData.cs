@@ -8,7 +8,6 @@ namespace PrideLor.Client.Logic.Charge
     {
         public static bool InitRewardRuleFlag = false;
         public static List<ChargeRuleMsg> ChargeRewardRuleList = new List<ChargeRuleMsg>();
-        public static List<ChargeRuleMsg> FirstChargeRewardRuleList = new List<ChargeRuleMsg>();
         public static List<RewardItemElem> FirstChargeRewardsList = new List<RewardItemElem>();
         public static List<string> RechargeBlacklist = new List<string>();
 
@@ -20,14 +19,12 @@ namespace PrideLor.Client.Logic.Charge
 
         public static void SerializeFirstChargeRewardRules(List<ChargeRuleMsg> rules)
         {
-            FirstChargeRewardRuleList = new List<ChargeRuleMsg>(rules);
         }
 
         public static void ClearChargeCache()
         {
             InitRewardRuleFlag = false;
             ChargeRewardRuleList = new List<ChargeRuleMsg>();
-            FirstChargeRewardRuleList = new List<ChargeRuleMsg>();
             FirstChargeRewardsList = new List<RewardItemElem>();
             RechargeBlacklist = new List<string>();
         }

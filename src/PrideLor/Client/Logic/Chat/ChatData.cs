@@ -33,7 +33,6 @@ namespace PrideLor.Client.Logic.Chat
             ChatInfo info = new ChatInfo();
             info.Channel = (byte)channel;
             info.ShowTxt = content;
-            info.m_nShowType = showType;
             m_ListChats.Add(info);
         }
 

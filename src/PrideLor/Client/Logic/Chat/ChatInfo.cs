@@ -9,8 +9,6 @@ namespace PrideLor.Client.Logic.Chat
 
         public string ShowTxt { get; set; }
 
-        public byte m_nShowType = 0;
-
         public uint SendRoleId { get; set; }
 
         public string SendRoleName { get; set; }

@@ -5,8 +5,6 @@ namespace PrideLor.Client.Logic.DanceGroup
     /// </summary>
     public enum FairyBugChallengeRes : byte
     {
-        Success = 0,
-        HaveRemained = 1,
         NotEnoughMoney = 2,
     }
 }

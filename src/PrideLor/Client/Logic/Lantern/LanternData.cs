@@ -37,8 +37,6 @@ namespace PrideLor.Client.Logic.Lantern
         // The window parameter waiting for the zone story to be shown or refused.
         public static object m_TempParam = null;
 
-        public static int m_FriendInviteCount = 0;
-        public static List<uint> m_ListInvalidFriendID = new List<uint>();
         public static List<byte> m_ListGainedStarReward = new List<byte>();
         public static Dictionary<byte, int> m_DicPieceCount = new Dictionary<byte, int>();
 
@@ -84,8 +82,6 @@ namespace PrideLor.Client.Logic.Lantern
 
         public static void RefreshFriendInviteInfo(int inviteCount, List<uint> listInvalidFriendID)
         {
-            m_FriendInviteCount = inviteCount;
-            m_ListInvalidFriendID = listInvalidFriendID;
         }
 
         public static void ResetLanternPieceInfoByIndex(byte rewardIndex, int pieceCount)
@@ -138,8 +134,6 @@ namespace PrideLor.Client.Logic.Lantern
             m_StroyNpcList = new List<string>();
             m_StroyLineList = new List<string>();
             m_TempParam = null;
-            m_FriendInviteCount = 0;
-            m_ListInvalidFriendID = new List<uint>();
             m_ListGainedStarReward.Clear();
             m_DicPieceCount.Clear();
         }

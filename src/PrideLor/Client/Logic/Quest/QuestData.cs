@@ -12,14 +12,10 @@ namespace PrideLor.Client.Logic.Quest
         public static Dictionary<ushort, byte> m_DicQuestState = new Dictionary<ushort, byte>();
         public static Dictionary<ushort, List<uint>> m_DicQuestTarget = new Dictionary<ushort, List<uint>>();
         public static Dictionary<ushort, string> m_DicQuestProgress = new Dictionary<ushort, string>();
-        public static ushort m_nRoleLevel = 0;
-        public static ushort m_nNewQuestCount = 0;
-        public static bool m_bQuestStaticDataLoaded = false;
         private static List<byte> s_QuestStaticBin = new List<byte>();
 
         public static void AddQuest(GameMsg_S2C_GetQuestList msg, ushort roleLevel)
         {
-            m_nRoleLevel = roleLevel;
             foreach (KeyValuePair<ushort, EnumQuestState> quest in msg.m_QuestList)
             {
                 SetQuestState(quest.Key, (byte)quest.Value);
@@ -29,7 +25,6 @@ namespace PrideLor.Client.Logic.Quest
         // Result 0 is an accepted quest; any other result leaves the quests as they were.
         public static void AddQuest(GameMsg_S2C_AcceptQuestResult msg, ushort roleLevel)
         {
-            m_nRoleLevel = roleLevel;
             if (msg.m_nResult == 0)
             {
                 SetQuestState(msg.m_nQuestID, (byte)EnumQuestState.QuestAccepted);
@@ -50,7 +45,6 @@ namespace PrideLor.Client.Logic.Quest
 
         public static void UpdateNewQuestCount(ushort questCount)
         {
-            m_nNewQuestCount = questCount;
         }
 
         /// <summary>
@@ -63,14 +57,12 @@ namespace PrideLor.Client.Logic.Quest
             {
                 new CQuestDataLoader().LoadDataFromBuffer(s_QuestStaticBin.ToArray());
                 s_QuestStaticBin.Clear();
-                m_bQuestStaticDataLoaded = true;
             }
         }
 
         public static void ClearQuestStaticBinData()
         {
             s_QuestStaticBin.Clear();
-            m_bQuestStaticDataLoaded = false;
         }
 
         public static void ClearQuestCache()
@@ -78,8 +70,6 @@ namespace PrideLor.Client.Logic.Quest
             m_DicQuestState.Clear();
             m_DicQuestTarget.Clear();
             m_DicQuestProgress.Clear();
-            m_nRoleLevel = 0;
-            m_nNewQuestCount = 0;
         }
     }
 }

@@ -8,16 +8,10 @@ namespace PrideLor.Client.Logic.Reward
     /// </summary>
     public class RewardWithVipWndParam
     {
-        public string m_strTitle;
-        public string m_strContent;
-        public byte m_nShowSource;
         public List<RewardItem> m_ListRewards = new List<RewardItem>();
 
         public RewardWithVipWndParam(string title, string content, byte showSource)
         {
-            m_strTitle = title;
-            m_strContent = content;
-            m_nShowSource = showSource;
         }
 
         public void SetReward(List<RewardItem> rewards)

@@ -23,53 +23,22 @@ namespace PrideLor.Client.Logic.Room
         public static List<StageRoomPlayerInfo> m_ListRoomPlayerInfo = new List<StageRoomPlayerInfo>();
         public static List<PlayerBase> m_ListRoomPlayer = new List<PlayerBase>();
 
-        public static bool m_bIsAutoMatch = false;
-        public static byte m_nSceneID = 0;
-        public static ushort m_nSongID = 0;
         public static SongMode m_SongMode;
-        public static SongLevel m_SongLevel;
-        public static string m_strCheckKey = string.Empty;
         public static byte[] byteStage = null;
         public static int nCountDown = 0;
 
-        public static string m_strRoomName = string.Empty;
-        public static string m_strRoomPwd = string.Empty;
-        public static bool m_bHasPwd = false;
-        public static bool m_bIsLiveRoom = false;
-        public static RoomDanceMode m_DanceMode = RoomDanceMode.Single;
         public static List<RoomPlayerInfo> m_ListRoomMember = new List<RoomPlayerInfo>();
         public static Dictionary<int, RoomPosState> m_DicPosState = new Dictionary<int, RoomPosState>();
         public static Dictionary<uint, int> m_DicDownLoadProgress = new Dictionary<uint, int>();
         public static List<uint> m_ListMaleDefaultCloth = new List<uint>();
         public static List<uint> m_ListFemaleDefaultCloth = new List<uint>();
 
-        public static bool m_bRoomStarted = false;
-        public static RoleRoomType m_MarkRoleType = RoleRoomType.NoType;
-        public static int[] m_szPlace = new int[0];
-        public static int[] m_szGrade = new int[0];
-        public static int[] m_szMark = new int[0];
-        public static int[] m_szExp = new int[0];
-        public static int[] m_szPerfect = new int[0];
-        public static int[] m_szCool = new int[0];
-        public static int[] m_szGood = new int[0];
-        public static int[] m_szBad = new int[0];
-        public static int[] m_szMiss = new int[0];
-        public static int[] m_szSpecial = new int[0];
-        public static int[] m_szTeamMark = new int[0];
         public static List<HeartBeatMarkInfo> m_ListHeartBeatMark = new List<HeartBeatMarkInfo>();
         public static RewardWndParam RoomEndReward = null;
 
         public static LiveRoomStatus RoomStatus = LiveRoomStatus.Normal;
         public static bool UseDefaultCloth = false;
         public static bool InAuditionMode = false;
-        public static bool IsOperator = false;
-        public static RoleRoomType m_SelfRoomType = RoleRoomType.NoType;
-        public static int m_nMyAuditionScore = 0;
-        public static uint m_nAuditionScoreRefreshTime = 0;
-        public static int m_nAuditionTotalScore = 0;
-        public static int m_nAuditionPerScore = 0;
-        public static bool m_bOpenVote = false;
-        public static byte m_nRoomColor = 0;
         public static Dictionary<uint, uint> m_DicDancerHot = new Dictionary<uint, uint>();
         public static Dictionary<uint, uint> m_DicHeartBeatPartner = new Dictionary<uint, uint>();
         public static Dictionary<uint, uint> m_DicHeartBeatMark = new Dictionary<uint, uint>();
@@ -131,12 +100,7 @@ namespace PrideLor.Client.Logic.Room
 
         public static void PrepareRoom(bool isAutoMatch, byte sceneID, ushort songID, SongMode songMode, SongLevel songLevel, string checkKey, byte[] stage)
         {
-            m_bIsAutoMatch = isAutoMatch;
-            m_nSceneID = sceneID;
-            m_nSongID = songID;
             m_SongMode = songMode;
-            m_SongLevel = songLevel;
-            m_strCheckKey = checkKey;
             byteStage = stage;
         }
 
@@ -208,19 +172,10 @@ namespace PrideLor.Client.Logic.Room
         {
             RoomID = roomInfo.m_nRoomID;
             RoomType = default(CreateRoomType);
-            m_bIsLiveRoom = false;
-            m_strRoomName = roomInfo.m_strRoomName;
-            m_strRoomPwd = roomInfo.m_strRoomPwd;
-            m_bHasPwd = roomInfo.m_bHasPwd;
-            m_nSceneID = roomInfo.m_nScene;
-            m_nSongID = roomInfo.m_nMusic;
             m_SongMode = (SongMode)roomInfo.m_nMode;
-            m_SongLevel = (SongLevel)roomInfo.m_nLevel;
-            m_DanceMode = (RoomDanceMode)roomInfo.m_nDanceMode;
             m_ListRoomMember = new List<RoomPlayerInfo>(roomInfo.m_ListPlayers);
             m_DicPosState.Clear();
             m_DicDownLoadProgress.Clear();
-            m_bRoomStarted = false;
             HasInMatch = false;
             RoomPlayerInfo me = FindMember(MyRoleID());
             if (me != null && roomInfo.m_bIsHost)
@@ -248,15 +203,12 @@ namespace PrideLor.Client.Logic.Room
         public static void SerializeLiveRoom(RoomInfo roomInfo)
         {
             Serialize(roomInfo);
-            m_bIsLiveRoom = true;
         }
 
         public static void SerializeFairyRoom(ushort songID, byte songMode, byte songLevel)
         {
             RoomType = CreateRoomType.Fairy;
-            m_nSongID = songID;
             m_SongMode = (SongMode)songMode;
-            m_SongLevel = (SongLevel)songLevel;
         }
 
         public static void UpdateDefaultCloth(List<uint> maleCloth, List<uint> femaleCloth)
@@ -308,27 +260,14 @@ namespace PrideLor.Client.Logic.Room
 
         public static void RoomStart()
         {
-            m_bRoomStarted = true;
         }
 
         public static void SyncMark(RoleRoomType type, int[] place, int[] grade, int[] mark, int[] exp, int[] perfect, int[] cool, int[] good, int[] bad, int[] miss, int[] special)
         {
-            m_MarkRoleType = type;
-            m_szPlace = place;
-            m_szGrade = grade;
-            m_szMark = mark;
-            m_szExp = exp;
-            m_szPerfect = perfect;
-            m_szCool = cool;
-            m_szGood = good;
-            m_szBad = bad;
-            m_szMiss = miss;
-            m_szSpecial = special;
         }
 
         public static void SyncTeamMark(int[] teamMark)
         {
-            m_szTeamMark = teamMark;
         }
 
         public static void SyncHeartBeatMark(List<HeartBeatMarkInfo> marks)
@@ -345,7 +284,6 @@ namespace PrideLor.Client.Logic.Room
         /// </summary>
         public static void RoomEnd()
         {
-            m_bRoomStarted = false;
             HasInMatch = false;
             m_DicDownLoadProgress.Clear();
         }
@@ -408,7 +346,6 @@ namespace PrideLor.Client.Logic.Room
                 host.m_bIsHost = true;
                 host.m_nRoleState = (byte)state;
             }
-            m_strRoomPwd = roomPwd;
         }
 
         public static void DismissOldHost(RoleRoomType type, byte pos, RoleRoomState state)
@@ -423,17 +360,11 @@ namespace PrideLor.Client.Logic.Room
 
         public static void ChangeInfo(string roomName, string roomPwd, bool hasPwd)
         {
-            m_strRoomName = roomName;
-            m_strRoomPwd = roomPwd;
-            m_bHasPwd = hasPwd;
         }
 
         public static void ChangeChoosedMusic(byte sceneID, ushort songID, SongMode songMode, SongLevel songLevel)
         {
-            m_nSceneID = sceneID;
-            m_nSongID = songID;
             m_SongMode = songMode;
-            m_SongLevel = songLevel;
         }
 
         public static void ChangeType(RoleRoomType srcType, byte srcPos, RoleRoomType desType, byte desPos, RoleRoomState state, RoomTeamColor teamColor)
@@ -470,7 +401,6 @@ namespace PrideLor.Client.Logic.Room
 
         public static void SetDanceMode(RoomDanceMode danceMode)
         {
-            m_DanceMode = danceMode;
         }
 
         public static void SetRoomPlayerTeamInfo(uint roleID, RoomTeamColor teamColor)
@@ -576,12 +506,6 @@ namespace PrideLor.Client.Logic.Room
             m_DicDownLoadProgress.Clear();
             RoomID = 0;
             RoomType = default(CreateRoomType);
-            m_bIsLiveRoom = false;
-            m_strRoomName = string.Empty;
-            m_strRoomPwd = string.Empty;
-            m_bHasPwd = false;
-            m_DanceMode = RoomDanceMode.Single;
-            m_bRoomStarted = false;
             HasInMatch = false;
             HasInEquip = false;
             IsCreatingRoom = false;
@@ -591,14 +515,6 @@ namespace PrideLor.Client.Logic.Room
             RoomStatus = LiveRoomStatus.Normal;
             UseDefaultCloth = false;
             InAuditionMode = false;
-            IsOperator = false;
-            m_SelfRoomType = RoleRoomType.NoType;
-            m_nMyAuditionScore = 0;
-            m_nAuditionScoreRefreshTime = 0;
-            m_nAuditionTotalScore = 0;
-            m_nAuditionPerScore = 0;
-            m_bOpenVote = false;
-            m_nRoomColor = 0;
             m_DicDancerHot.Clear();
             m_DicHeartBeatPartner.Clear();
             m_DicHeartBeatMark.Clear();
@@ -611,10 +527,7 @@ namespace PrideLor.Client.Logic.Room
         public static void SerializeLanternRoom(LanternRoomInfo roomInfo)
         {
             DestroyRoom();
-            m_nSceneID = roomInfo.m_SceneID;
-            m_nSongID = roomInfo.m_SongID;
             m_SongMode = (SongMode)roomInfo.m_Mode;
-            m_SongLevel = (SongLevel)roomInfo.m_Level;
             PlayerBase mainPlayer = CommonLogicData.MainPlayer;
             if (mainPlayer != null && mainPlayer.RoleAttr != null)
             {
@@ -651,8 +564,6 @@ namespace PrideLor.Client.Logic.Room
         {
             m_ListRoomMember = new List<RoomPlayerInfo>(dancers);
             m_ListRoomMember.AddRange(audience);
-            m_SelfRoomType = selfType;
-            IsOperator = isOperator;
             m_ListRoomPlayerInfo.Clear();
             for (int i = 0; i < dancers.Count; ++i)
             {
@@ -662,19 +573,14 @@ namespace PrideLor.Client.Logic.Room
 
         public static void UpdateMyAuditionScore(int score, uint refreshTime)
         {
-            m_nMyAuditionScore = score;
-            m_nAuditionScoreRefreshTime = refreshTime;
         }
 
         public static void SyncAuditionScore(int totalScore, int perScore)
         {
-            m_nAuditionTotalScore = totalScore;
-            m_nAuditionPerScore = perScore;
         }
 
         public static void UpdateVoteState(bool openVote)
         {
-            m_bOpenVote = openVote;
         }
 
         public static void SyncDancerHotInfo(List<PlayerHotInfo> hotInfos)
@@ -702,7 +608,6 @@ namespace PrideLor.Client.Logic.Room
 
         public static void RefreshRoomColor(byte roomColor)
         {
-            m_nRoomColor = roomColor;
         }
     }
 }

@@ -5,15 +5,8 @@ namespace PrideLor.Client.Logic.SwitchLine
     /// </summary>
     public static class SwitchLineData
     {
-        public static int m_CurLineID = 0;
-        public static string m_CurLineName = string.Empty;
-        public static bool m_EnableAudition = false;
-
         public static void SetCurrentLine(int nLineID, string strLineName, bool bEnableAudition)
         {
-            m_CurLineID = nLineID;
-            m_CurLineName = strLineName;
-            m_EnableAudition = bEnableAudition;
         }
     }
 }

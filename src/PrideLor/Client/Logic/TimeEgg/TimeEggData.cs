@@ -13,7 +13,6 @@ namespace PrideLor.Client.Logic.TimeEgg
         public static List<TimeEggInfo> s_TimeEggs = new List<TimeEggInfo>();
         public static List<RewardItemElem> s_CostList = new List<RewardItemElem>();
         public static List<RewardItemElem> s_GiftList = new List<RewardItemElem>();
-        public static int s_nRewardMoney = 0;
         public static List<RewardItemElem> s_RewardList = new List<RewardItemElem>();
 
         private static float s_fSecondElapsed = 0f;
@@ -54,7 +53,6 @@ namespace PrideLor.Client.Logic.TimeEgg
 
         public static void LoadReward(GameMsg_S2C_QueryTimeEggReward msg)
         {
-            s_nRewardMoney = msg.m_nMoney;
             s_RewardList = new List<RewardItemElem>(msg.m_listReward);
         }
 
@@ -82,7 +80,6 @@ namespace PrideLor.Client.Logic.TimeEgg
             s_TimeEggs.Clear();
             s_CostList.Clear();
             s_GiftList.Clear();
-            s_nRewardMoney = 0;
             s_RewardList.Clear();
             s_fSecondElapsed = 0f;
         }

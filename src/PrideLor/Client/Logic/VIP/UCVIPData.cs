@@ -9,7 +9,6 @@ namespace PrideLor.Client.Logic.VIP
         private static UCVIPData s_Instance;
 
         public int UCVIPLevel;
-        public int m_LowLevel;
         public Dictionary<int, UCVIPRewardStatus> m_dicStatus = new Dictionary<int, UCVIPRewardStatus>();
         public Dictionary<int, List<RewardItemElem>> m_dicRewardItems = new Dictionary<int, List<RewardItemElem>>();
 
@@ -33,7 +32,6 @@ namespace PrideLor.Client.Logic.VIP
 
         public void RefreshVIPItem(int level, int lowLevel, List<RewardItemElem> items)
         {
-            m_LowLevel = lowLevel;
             m_dicRewardItems[level] = items;
         }
 

@@ -9,8 +9,6 @@ namespace PrideLor.Client.Logic.Wedding
     // The refusals of wedding room requests; MainLogic handles the successes.
     public class WeddingRoomLogic : BaseLogic
     {
-        private static GameObject gameObject = null;
-
         public WeddingRoomLogic(NetMsgObserver netObserver)
             : base(netObserver)
         {
@@ -23,7 +21,6 @@ namespace PrideLor.Client.Logic.Wedding
 
         public static void GetMainLogicObj(GameObject gameObj)
         {
-            gameObject = gameObj;
         }
 
         public override void RegistNetMessage()
