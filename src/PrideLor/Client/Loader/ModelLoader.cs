@@ -8,11 +8,8 @@ namespace PrideLor.Client.Loader
     /// </summary>
     public static class ModelLoader
     {
-        private static Dictionary<string, GameObject> s_Loaded = new Dictionary<string, GameObject>();
-
         public static void ReleaseAllModel()
         {
-            s_Loaded.Clear();
         }
     }
 }

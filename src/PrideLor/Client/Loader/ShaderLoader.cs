@@ -8,11 +8,8 @@ namespace PrideLor.Client.Loader
     /// </summary>
     public static class ShaderLoader
     {
-        private static Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
-
         public static void ReleaseAllShader()
         {
-            s_Loaded.Clear();
         }
     }
 }

@@ -8,11 +8,8 @@ namespace PrideLor.Client.Loader
     /// </summary>
     public static class SkinnLoader
     {
-        private static Dictionary<string, GameObject> s_Loaded = new Dictionary<string, GameObject>();
-
         public static void releasedefaultSkins()
         {
-            s_Loaded.Clear();
         }
     }
 }

@@ -6,8 +6,6 @@ namespace PrideLor.Client.Data.StaticData
     {
         private static CMusicInfoManager s_MusicDataMgr;
 
-        public List<uint> m_BoardMusic = new List<uint>();
-
         public static CMusicInfoManager MusicDataMgr
         {
             get
@@ -22,7 +20,6 @@ namespace PrideLor.Client.Data.StaticData
 
         public void DestoryBoard()
         {
-            m_BoardMusic.Clear();
         }
     }
 }

@@ -14,7 +14,6 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static uint m_MyGroupId = 0;
         public static byte m_MyPosition = 0;
         public static DanceGroupActivityInfo m_activityInfo = new DanceGroupActivityInfo();
-        public static List<DanceGroupRecordsInfo> m_Records = new List<DanceGroupRecordsInfo>();
         public static List<ushort> m_UnlockedBadges = new List<ushort>();
 
         private static Dictionary<uint, DanceGroupMember> m_MemberList = new Dictionary<uint, DanceGroupMember>();
@@ -115,7 +114,6 @@ namespace PrideLor.Client.Logic.DanceGroup
         {
             RemoveGroupInfo();
             m_activityInfo = new DanceGroupActivityInfo();
-            m_Records.Clear();
             m_UnlockedBadges.Clear();
         }
 
@@ -177,12 +175,10 @@ namespace PrideLor.Client.Logic.DanceGroup
         /// </summary>
         public static void SerializeDanceGroupRecords(List<DanceGroupRecordsInfo> records)
         {
-            m_Records = new List<DanceGroupRecordsInfo>(records);
         }
 
         public static void AddRecord(GameMsgBase msg)
         {
-            m_Records.Add(((GameMsg_S2C_DanceGroupAddRecordsNotify)msg).m_Record);
         }
     }
 }

@@ -13,7 +13,6 @@ namespace PrideLor.Client.Logic.Guide
     public static class NoviceTeachData
     {
         private static PlayerBase s_NoviceMainPlayer = null;
-        private static List<uint> s_ListTryCloth = new List<uint>();
 
         public static NovicePlayer CreateTeacher()
         {
@@ -74,10 +73,8 @@ namespace PrideLor.Client.Logic.Guide
             {
                 yield break;
             }
-            s_ListTryCloth.Clear();
-            foreach (uint id in ids)
+            for (int i = 0; i < ids.Count; i++)
             {
-                s_ListTryCloth.Add(id);
                 yield return null;
             }
         }
@@ -85,7 +82,6 @@ namespace PrideLor.Client.Logic.Guide
         public static void DestroyData()
         {
             s_NoviceMainPlayer = null;
-            s_ListTryCloth.Clear();
         }
     }
 }

@@ -33,7 +33,6 @@ namespace PrideLor.Client.Logic.Room
         public static List<uint> m_ListMaleDefaultCloth = new List<uint>();
         public static List<uint> m_ListFemaleDefaultCloth = new List<uint>();
 
-        public static List<HeartBeatMarkInfo> m_ListHeartBeatMark = new List<HeartBeatMarkInfo>();
         public static RewardWndParam RoomEndReward = null;
 
         public static LiveRoomStatus RoomStatus = LiveRoomStatus.Normal;
@@ -272,7 +271,6 @@ namespace PrideLor.Client.Logic.Room
 
         public static void SyncHeartBeatMark(List<HeartBeatMarkInfo> marks)
         {
-            m_ListHeartBeatMark = new List<HeartBeatMarkInfo>(marks);
             for (int i = 0; i < marks.Count; ++i)
             {
                 SetHeartBeatMark(marks[i]);
@@ -518,7 +516,6 @@ namespace PrideLor.Client.Logic.Room
             m_DicDancerHot.Clear();
             m_DicHeartBeatPartner.Clear();
             m_DicHeartBeatMark.Clear();
-            m_ListHeartBeatMark.Clear();
         }
 
         /// <summary>

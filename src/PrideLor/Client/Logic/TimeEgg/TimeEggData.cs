@@ -12,8 +12,6 @@ namespace PrideLor.Client.Logic.TimeEgg
     {
         public static List<TimeEggInfo> s_TimeEggs = new List<TimeEggInfo>();
         public static List<RewardItemElem> s_CostList = new List<RewardItemElem>();
-        public static List<RewardItemElem> s_GiftList = new List<RewardItemElem>();
-        public static List<RewardItemElem> s_RewardList = new List<RewardItemElem>();
 
         private static float s_fSecondElapsed = 0f;
 
@@ -48,12 +46,10 @@ namespace PrideLor.Client.Logic.TimeEgg
 
         public static void SerilaizeGift(AmusementActionParam_GetTimeEggGiftList param)
         {
-            s_GiftList = new List<RewardItemElem>(param.m_listGift);
         }
 
         public static void LoadReward(GameMsg_S2C_QueryTimeEggReward msg)
         {
-            s_RewardList = new List<RewardItemElem>(msg.m_listReward);
         }
 
         /// <summary>
@@ -79,8 +75,6 @@ namespace PrideLor.Client.Logic.TimeEgg
         {
             s_TimeEggs.Clear();
             s_CostList.Clear();
-            s_GiftList.Clear();
-            s_RewardList.Clear();
             s_fSecondElapsed = 0f;
         }
     }
