@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using UnityEngine;
-
 namespace PrideLor.Client.Loader
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace PrideLor.Client.Data.StaticData
 {
     public class CMusicInfoManager

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using PrideLor.Client.Network.Charge;
 
 namespace PrideLor.Client.Logic.Charge

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace PrideLor.Client.Logic.Mall
 {
     public static class CMallCommendData

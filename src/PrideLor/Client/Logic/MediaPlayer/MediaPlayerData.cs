@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace PrideLor.Client.Logic.MediaPlayer
 {
     public static class MediaPlayerData
