@@ -31,7 +31,6 @@ namespace PrideLor.Client.Logic.Activity
         public static MedalSpendActivityInfo m_MedalSpendActivitiInfo = new MedalSpendActivityInfo();
 
         // Items bought so far for each buy-item medal reward, by index.
-        public static Dictionary<byte, int> m_DicBuyItemGotMedalCount = new Dictionary<byte, int>();
 
         public static List<byte> m_ListBuyItemGotMedalTaken = new List<byte>();
 
@@ -39,7 +38,6 @@ namespace PrideLor.Client.Logic.Activity
 
         public static void UpdateBuyItemGotMedal(byte nIndex, int nCurrentCount)
         {
-            m_DicBuyItemGotMedalCount[nIndex] = nCurrentCount;
             if (nIndex < m_MedalBuyItemActivitiInfo.m_listReward.Count)
             {
                 m_MedalBuyItemActivitiInfo.m_listReward[nIndex].m_nCurrentCount = nCurrentCount;

@@ -17,7 +17,6 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static List<ushort> m_UnlockedBadges = new List<ushort>();
 
         private static Dictionary<uint, DanceGroupMember> m_MemberList = new Dictionary<uint, DanceGroupMember>();
-        private static Dictionary<uint, ApplyMemberInfo> m_ApplyList = new Dictionary<uint, ApplyMemberInfo>();
 
         public static bool HasDanceGroup
         {
@@ -30,7 +29,6 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static void UpdateGroupAllInfo(DanceGroupInfo info)
         {
             m_MemberList.Clear();
-            m_ApplyList.Clear();
             UpdateGroupDataInfo(info);
         }
 
@@ -89,12 +87,10 @@ namespace PrideLor.Client.Logic.DanceGroup
 
         public static void UpdateApplyInfo(ApplyMemberInfo apply)
         {
-            m_ApplyList[apply.m_nRoleId] = apply;
         }
 
         public static void RemoveApplyInfo(uint roleId)
         {
-            m_ApplyList.Remove(roleId);
         }
 
         /// <summary>
@@ -107,7 +103,6 @@ namespace PrideLor.Client.Logic.DanceGroup
             m_MyGroupId = 0;
             m_MyPosition = 0;
             m_MemberList.Clear();
-            m_ApplyList.Clear();
         }
 
         public static void ClearDanceGroupCache()

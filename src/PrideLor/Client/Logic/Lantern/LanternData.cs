@@ -38,7 +38,6 @@ namespace PrideLor.Client.Logic.Lantern
         public static object m_TempParam = null;
 
         public static List<byte> m_ListGainedStarReward = new List<byte>();
-        public static Dictionary<byte, int> m_DicPieceCount = new Dictionary<byte, int>();
 
         public static void RequestGoToLantern()
         {
@@ -86,7 +85,6 @@ namespace PrideLor.Client.Logic.Lantern
 
         public static void ResetLanternPieceInfoByIndex(byte rewardIndex, int pieceCount)
         {
-            m_DicPieceCount[rewardIndex] = pieceCount;
         }
 
         public static LanternZoneStageBriefInfo GetStageBriefInfoByIndex(byte stageIndex)
@@ -135,7 +133,6 @@ namespace PrideLor.Client.Logic.Lantern
             m_StroyLineList = new List<string>();
             m_TempParam = null;
             m_ListGainedStarReward.Clear();
-            m_DicPieceCount.Clear();
         }
     }
 }

@@ -9,9 +9,6 @@ namespace PrideLor.Client.Logic.Quest
     /// </summary>
     public static class QuestData
     {
-        public static Dictionary<ushort, byte> m_DicQuestState = new Dictionary<ushort, byte>();
-        public static Dictionary<ushort, List<uint>> m_DicQuestTarget = new Dictionary<ushort, List<uint>>();
-        public static Dictionary<ushort, string> m_DicQuestProgress = new Dictionary<ushort, string>();
         private static List<byte> s_QuestStaticBin = new List<byte>();
 
         public static void AddQuest(GameMsg_S2C_GetQuestList msg, ushort roleLevel)
@@ -33,14 +30,11 @@ namespace PrideLor.Client.Logic.Quest
 
         public static void SetQuestState(ushort questID, byte state)
         {
-            m_DicQuestState[questID] = state;
         }
 
         public static void SetQuestState(ushort questID, byte state, List<uint> targets, string jsonProgress)
         {
             SetQuestState(questID, state);
-            m_DicQuestTarget[questID] = new List<uint>(targets);
-            m_DicQuestProgress[questID] = jsonProgress;
         }
 
         public static void UpdateNewQuestCount(ushort questCount)
@@ -67,9 +61,6 @@ namespace PrideLor.Client.Logic.Quest
 
         public static void ClearQuestCache()
         {
-            m_DicQuestState.Clear();
-            m_DicQuestTarget.Clear();
-            m_DicQuestProgress.Clear();
         }
     }
 }

@@ -28,7 +28,6 @@ namespace PrideLor.Client.Logic.Room
         public static int nCountDown = 0;
 
         public static List<RoomPlayerInfo> m_ListRoomMember = new List<RoomPlayerInfo>();
-        public static Dictionary<int, RoomPosState> m_DicPosState = new Dictionary<int, RoomPosState>();
         public static Dictionary<uint, int> m_DicDownLoadProgress = new Dictionary<uint, int>();
         public static List<uint> m_ListMaleDefaultCloth = new List<uint>();
         public static List<uint> m_ListFemaleDefaultCloth = new List<uint>();
@@ -38,9 +37,6 @@ namespace PrideLor.Client.Logic.Room
         public static LiveRoomStatus RoomStatus = LiveRoomStatus.Normal;
         public static bool UseDefaultCloth = false;
         public static bool InAuditionMode = false;
-        public static Dictionary<uint, uint> m_DicDancerHot = new Dictionary<uint, uint>();
-        public static Dictionary<uint, uint> m_DicHeartBeatPartner = new Dictionary<uint, uint>();
-        public static Dictionary<uint, uint> m_DicHeartBeatMark = new Dictionary<uint, uint>();
 
         /// <summary>
         /// The local player's seat among the dancers, or null when it is not dancing.
@@ -159,13 +155,8 @@ namespace PrideLor.Client.Logic.Room
             return m_ListRoomMember.Find(p => p.m_nRoleType == (byte)type && p.m_nRolePos == pos);
         }
 
-        private static int PosKey(RoleRoomType type, byte pos)
-        {
-            return ((int)type << 8) | pos;
-        }
-
         /// <summary>
-        /// Takes the room the server sent: its name, password, song, dance mode and members.
+        /// Takes the room the server sent: its song mode and members.
         /// </summary>
         public static void Serialize(RoomInfo roomInfo)
         {
@@ -173,7 +164,6 @@ namespace PrideLor.Client.Logic.Room
             RoomType = default(CreateRoomType);
             m_SongMode = (SongMode)roomInfo.m_nMode;
             m_ListRoomMember = new List<RoomPlayerInfo>(roomInfo.m_ListPlayers);
-            m_DicPosState.Clear();
             m_DicDownLoadProgress.Clear();
             HasInMatch = false;
             RoomPlayerInfo me = FindMember(MyRoleID());
@@ -394,7 +384,6 @@ namespace PrideLor.Client.Logic.Room
 
         public static void ChangeRoomPosState(RoleRoomType type, byte pos, RoomPosState posState)
         {
-            m_DicPosState[PosKey(type, pos)] = posState;
         }
 
         public static void SetDanceMode(RoomDanceMode danceMode)
@@ -500,7 +489,6 @@ namespace PrideLor.Client.Logic.Room
             m_ListRoomPlayer.Clear();
             m_ListRoomPlayerInfo.Clear();
             m_ListRoomMember.Clear();
-            m_DicPosState.Clear();
             m_DicDownLoadProgress.Clear();
             RoomID = 0;
             RoomType = default(CreateRoomType);
@@ -513,9 +501,6 @@ namespace PrideLor.Client.Logic.Room
             RoomStatus = LiveRoomStatus.Normal;
             UseDefaultCloth = false;
             InAuditionMode = false;
-            m_DicDancerHot.Clear();
-            m_DicHeartBeatPartner.Clear();
-            m_DicHeartBeatMark.Clear();
         }
 
         /// <summary>
@@ -555,7 +540,7 @@ namespace PrideLor.Client.Logic.Room
         }
 
         /// <summary>
-        /// The live room's dancers and audience now, the local player's part and whether it runs the room.
+        /// The live room's dancers and audience now.
         /// </summary>
         public static void UpdateLiveRoomPlayer(List<RoomPlayerInfo> dancers, RoleRoomType selfType, bool isOperator, List<RoomPlayerInfo> audience)
         {
@@ -582,25 +567,14 @@ namespace PrideLor.Client.Logic.Room
 
         public static void SyncDancerHotInfo(List<PlayerHotInfo> hotInfos)
         {
-            m_DicDancerHot.Clear();
-            for (int i = 0; i < hotInfos.Count; ++i)
-            {
-                m_DicDancerHot[hotInfos[i].m_nRoleID] = hotInfos[i].m_nHotValue;
-            }
         }
 
         public static void SetHeartBeatTeamInfo(List<HeartBeatTeamInfo> teamInfos)
         {
-            m_DicHeartBeatPartner.Clear();
-            for (int i = 0; i < teamInfos.Count; ++i)
-            {
-                m_DicHeartBeatPartner[teamInfos[i].m_nRoleID] = teamInfos[i].m_nPartnerRoleID;
-            }
         }
 
         public static void SetHeartBeatMark(HeartBeatMarkInfo markInfo)
         {
-            m_DicHeartBeatMark[markInfo.m_nRoleID] = markInfo.m_nMark;
         }
 
         public static void RefreshRoomColor(byte roomColor)
