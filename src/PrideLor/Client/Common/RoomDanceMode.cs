@@ -1,7 +1,7 @@
 namespace PrideLor.Client.Common
 {
     /// <summary>
-    /// Whether a room dances each for itself or in teams; sent as one byte.
+    /// How a room dances: each for itself; sent as one byte.
     /// </summary>
     public enum RoomDanceMode : byte
     {

@@ -1,7 +1,7 @@
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// The bone prefabs in memory, by name.
+    /// The bone prefabs in memory.
     /// </summary>
     public static class BoneLoader
     {

@@ -1,7 +1,7 @@
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// The model prefabs in memory, by name.
+    /// The model prefabs in memory.
     /// </summary>
     public static class ModelLoader
     {

@@ -1,7 +1,7 @@
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// The shaders in memory, by name.
+    /// The shaders in memory.
     /// </summary>
     public static class ShaderLoader
     {

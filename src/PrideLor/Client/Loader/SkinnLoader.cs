@@ -1,7 +1,7 @@
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// The default skins in memory, by name.
+    /// The default skins in memory.
     /// </summary>
     public static class SkinnLoader
     {

@@ -5,7 +5,7 @@ using PrideLor.Client.Network.DanceGroup;
 namespace PrideLor.Client.Logic.DanceGroup
 {
     /// <summary>
-    /// The main player's dance group, while the player has one: its details, members and the players asking to join.
+    /// The main player's dance group, while the player has one: its details and members.
     /// </summary>
     public class MyDanceGroupData
     {
@@ -24,7 +24,7 @@ namespace PrideLor.Client.Logic.DanceGroup
         }
 
         /// <summary>
-        /// A whole group arrives: the members and requests that follow replace the old ones.
+        /// A whole group arrives: the members that follow replace the old ones.
         /// </summary>
         public static void UpdateGroupAllInfo(DanceGroupInfo info)
         {
@@ -165,9 +165,6 @@ namespace PrideLor.Client.Logic.DanceGroup
             }
         }
 
-        /// <summary>
-        /// The records the server sent replace those kept.
-        /// </summary>
         public static void SerializeDanceGroupRecords(List<DanceGroupRecordsInfo> records)
         {
         }

@@ -8,7 +8,7 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.Guide
 {
     /// <summary>
-    /// The novice teaching's players: the teacher, the stands and the clothes the main player tries on.
+    /// The novice teaching's players: the teacher and the stands.
     /// </summary>
     public static class NoviceTeachData
     {
@@ -65,7 +65,7 @@ namespace PrideLor.Client.Logic.Guide
         }
 
         /// <summary>
-        /// Puts the clothes on the main player's stand, one a frame; nothing is worn before its stand is made.
+        /// Takes a frame for each cloth tried on; none before the main player's stand is made.
         /// </summary>
         public static IEnumerator TryCloth(List<uint> ids)
         {

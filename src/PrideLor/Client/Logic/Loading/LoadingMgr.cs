@@ -1,7 +1,7 @@
 namespace PrideLor.Client.Logic.Loading
 {
     /// <summary>
-    /// The loading screen: whether it is shown, and the progress, in percent, it shows.
+    /// The loading screen.
     /// </summary>
     public static class LoadingMgr
     {

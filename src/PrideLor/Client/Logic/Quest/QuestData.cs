@@ -5,7 +5,7 @@ using PrideLor.Client.Network.Quest;
 namespace PrideLor.Client.Logic.Quest
 {
     /// <summary>
-    /// The player's quests and their progress, and the quest table the server sends in packets.
+    /// The quest table the server sends in packets.
     /// </summary>
     public static class QuestData
     {

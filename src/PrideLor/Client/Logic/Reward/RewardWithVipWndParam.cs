@@ -4,7 +4,7 @@ using PrideLor.Client.Network;
 namespace PrideLor.Client.Logic.Reward
 {
     /// <summary>
-    /// What the reward-with-VIP window shows: title, text, where the reward came from, and the rewards.
+    /// What the reward-with-VIP window shows: the rewards.
     /// </summary>
     public class RewardWithVipWndParam
     {

@@ -1,7 +1,7 @@
 namespace PrideLor.Client.Logic.SwitchLine
 {
     /// <summary>
-    /// The server line the player is on: its id, name and whether it holds auditions.
+    /// The server line the player is on.
     /// </summary>
     public static class SwitchLineData
     {

@@ -6,7 +6,7 @@ using PrideLor.Client.Network.TimeEgg;
 namespace PrideLor.Client.Logic.TimeEgg
 {
     /// <summary>
-    /// The player's time capsules by scene, the cost of burying one, and the gifts and reward of the one being opened.
+    /// The player's time capsules by scene, and the cost of burying one.
     /// </summary>
     public static class TimeEggData
     {
