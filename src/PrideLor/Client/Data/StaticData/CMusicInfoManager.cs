@@ -1,12 +1,8 @@
-using System.Collections.Generic;
-
 namespace PrideLor.Client.Data.StaticData
 {
     public class CMusicInfoManager
     {
         private static CMusicInfoManager s_MusicDataMgr;
-
-        public List<uint> m_BoardMusic = new List<uint>();
 
         public static CMusicInfoManager MusicDataMgr
         {
@@ -22,7 +18,6 @@ namespace PrideLor.Client.Data.StaticData
 
         public void DestoryBoard()
         {
-            m_BoardMusic.Clear();
         }
     }
 }

@@ -5,7 +5,7 @@ using PrideLor.Client.Network.DanceGroup;
 namespace PrideLor.Client.Logic.DanceGroup
 {
     /// <summary>
-    /// The main player's dance group, while the player has one: its details, members and the players asking to join.
+    /// The main player's dance group, while the player has one: its details and members.
     /// </summary>
     public class MyDanceGroupData
     {
@@ -14,11 +14,9 @@ namespace PrideLor.Client.Logic.DanceGroup
         public static uint m_MyGroupId = 0;
         public static byte m_MyPosition = 0;
         public static DanceGroupActivityInfo m_activityInfo = new DanceGroupActivityInfo();
-        public static List<DanceGroupRecordsInfo> m_Records = new List<DanceGroupRecordsInfo>();
         public static List<ushort> m_UnlockedBadges = new List<ushort>();
 
         private static Dictionary<uint, DanceGroupMember> m_MemberList = new Dictionary<uint, DanceGroupMember>();
-        private static Dictionary<uint, ApplyMemberInfo> m_ApplyList = new Dictionary<uint, ApplyMemberInfo>();
 
         public static bool HasDanceGroup
         {
@@ -26,12 +24,11 @@ namespace PrideLor.Client.Logic.DanceGroup
         }
 
         /// <summary>
-        /// A whole group arrives: the members and requests that follow replace the old ones.
+        /// A whole group arrives: the members that follow replace the old ones.
         /// </summary>
         public static void UpdateGroupAllInfo(DanceGroupInfo info)
         {
             m_MemberList.Clear();
-            m_ApplyList.Clear();
             UpdateGroupDataInfo(info);
         }
 
@@ -90,12 +87,10 @@ namespace PrideLor.Client.Logic.DanceGroup
 
         public static void UpdateApplyInfo(ApplyMemberInfo apply)
         {
-            m_ApplyList[apply.m_nRoleId] = apply;
         }
 
         public static void RemoveApplyInfo(uint roleId)
         {
-            m_ApplyList.Remove(roleId);
         }
 
         /// <summary>
@@ -108,14 +103,12 @@ namespace PrideLor.Client.Logic.DanceGroup
             m_MyGroupId = 0;
             m_MyPosition = 0;
             m_MemberList.Clear();
-            m_ApplyList.Clear();
         }
 
         public static void ClearDanceGroupCache()
         {
             RemoveGroupInfo();
             m_activityInfo = new DanceGroupActivityInfo();
-            m_Records.Clear();
             m_UnlockedBadges.Clear();
         }
 
@@ -172,17 +165,12 @@ namespace PrideLor.Client.Logic.DanceGroup
             }
         }
 
-        /// <summary>
-        /// The records the server sent replace those kept.
-        /// </summary>
         public static void SerializeDanceGroupRecords(List<DanceGroupRecordsInfo> records)
         {
-            m_Records = new List<DanceGroupRecordsInfo>(records);
         }
 
         public static void AddRecord(GameMsgBase msg)
         {
-            m_Records.Add(((GameMsg_S2C_DanceGroupAddRecordsNotify)msg).m_Record);
         }
     }
 }

@@ -8,12 +8,11 @@ using UnityEngine;
 namespace PrideLor.Client.Logic.Guide
 {
     /// <summary>
-    /// The novice teaching's players: the teacher, the stands and the clothes the main player tries on.
+    /// The novice teaching's players: the teacher and the stands.
     /// </summary>
     public static class NoviceTeachData
     {
         private static PlayerBase s_NoviceMainPlayer = null;
-        private static List<uint> s_ListTryCloth = new List<uint>();
 
         public static NovicePlayer CreateTeacher()
         {
@@ -66,7 +65,7 @@ namespace PrideLor.Client.Logic.Guide
         }
 
         /// <summary>
-        /// Puts the clothes on the main player's stand, one a frame; nothing is worn before its stand is made.
+        /// Takes a frame for each cloth tried on; none before the main player's stand is made.
         /// </summary>
         public static IEnumerator TryCloth(List<uint> ids)
         {
@@ -74,10 +73,8 @@ namespace PrideLor.Client.Logic.Guide
             {
                 yield break;
             }
-            s_ListTryCloth.Clear();
-            foreach (uint id in ids)
+            for (int i = 0; i < ids.Count; i++)
             {
-                s_ListTryCloth.Add(id);
                 yield return null;
             }
         }
@@ -85,7 +82,6 @@ namespace PrideLor.Client.Logic.Guide
         public static void DestroyData()
         {
             s_NoviceMainPlayer = null;
-            s_ListTryCloth.Clear();
         }
     }
 }

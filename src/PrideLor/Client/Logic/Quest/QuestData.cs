@@ -5,21 +5,14 @@ using PrideLor.Client.Network.Quest;
 namespace PrideLor.Client.Logic.Quest
 {
     /// <summary>
-    /// The player's quests and their progress, and the quest table the server sends in packets.
+    /// The quest table the server sends in packets.
     /// </summary>
     public static class QuestData
     {
-        public static Dictionary<ushort, byte> m_DicQuestState = new Dictionary<ushort, byte>();
-        public static Dictionary<ushort, List<uint>> m_DicQuestTarget = new Dictionary<ushort, List<uint>>();
-        public static Dictionary<ushort, string> m_DicQuestProgress = new Dictionary<ushort, string>();
-        public static ushort m_nRoleLevel = 0;
-        public static ushort m_nNewQuestCount = 0;
-        public static bool m_bQuestStaticDataLoaded = false;
         private static List<byte> s_QuestStaticBin = new List<byte>();
 
         public static void AddQuest(GameMsg_S2C_GetQuestList msg, ushort roleLevel)
         {
-            m_nRoleLevel = roleLevel;
             foreach (KeyValuePair<ushort, EnumQuestState> quest in msg.m_QuestList)
             {
                 SetQuestState(quest.Key, (byte)quest.Value);
@@ -29,7 +22,6 @@ namespace PrideLor.Client.Logic.Quest
         // Result 0 is an accepted quest; any other result leaves the quests as they were.
         public static void AddQuest(GameMsg_S2C_AcceptQuestResult msg, ushort roleLevel)
         {
-            m_nRoleLevel = roleLevel;
             if (msg.m_nResult == 0)
             {
                 SetQuestState(msg.m_nQuestID, (byte)EnumQuestState.QuestAccepted);
@@ -38,19 +30,15 @@ namespace PrideLor.Client.Logic.Quest
 
         public static void SetQuestState(ushort questID, byte state)
         {
-            m_DicQuestState[questID] = state;
         }
 
         public static void SetQuestState(ushort questID, byte state, List<uint> targets, string jsonProgress)
         {
             SetQuestState(questID, state);
-            m_DicQuestTarget[questID] = new List<uint>(targets);
-            m_DicQuestProgress[questID] = jsonProgress;
         }
 
         public static void UpdateNewQuestCount(ushort questCount)
         {
-            m_nNewQuestCount = questCount;
         }
 
         /// <summary>
@@ -63,23 +51,16 @@ namespace PrideLor.Client.Logic.Quest
             {
                 new CQuestDataLoader().LoadDataFromBuffer(s_QuestStaticBin.ToArray());
                 s_QuestStaticBin.Clear();
-                m_bQuestStaticDataLoaded = true;
             }
         }
 
         public static void ClearQuestStaticBinData()
         {
             s_QuestStaticBin.Clear();
-            m_bQuestStaticDataLoaded = false;
         }
 
         public static void ClearQuestCache()
         {
-            m_DicQuestState.Clear();
-            m_DicQuestTarget.Clear();
-            m_DicQuestProgress.Clear();
-            m_nRoleLevel = 0;
-            m_nNewQuestCount = 0;
         }
     }
 }

@@ -6,15 +6,12 @@ using PrideLor.Client.Network.TimeEgg;
 namespace PrideLor.Client.Logic.TimeEgg
 {
     /// <summary>
-    /// The player's time capsules by scene, the cost of burying one, and the gifts and reward of the one being opened.
+    /// The player's time capsules by scene, and the cost of burying one.
     /// </summary>
     public static class TimeEggData
     {
         public static List<TimeEggInfo> s_TimeEggs = new List<TimeEggInfo>();
         public static List<RewardItemElem> s_CostList = new List<RewardItemElem>();
-        public static List<RewardItemElem> s_GiftList = new List<RewardItemElem>();
-        public static int s_nRewardMoney = 0;
-        public static List<RewardItemElem> s_RewardList = new List<RewardItemElem>();
 
         private static float s_fSecondElapsed = 0f;
 
@@ -49,13 +46,10 @@ namespace PrideLor.Client.Logic.TimeEgg
 
         public static void SerilaizeGift(AmusementActionParam_GetTimeEggGiftList param)
         {
-            s_GiftList = new List<RewardItemElem>(param.m_listGift);
         }
 
         public static void LoadReward(GameMsg_S2C_QueryTimeEggReward msg)
         {
-            s_nRewardMoney = msg.m_nMoney;
-            s_RewardList = new List<RewardItemElem>(msg.m_listReward);
         }
 
         /// <summary>
@@ -81,9 +75,6 @@ namespace PrideLor.Client.Logic.TimeEgg
         {
             s_TimeEggs.Clear();
             s_CostList.Clear();
-            s_GiftList.Clear();
-            s_nRewardMoney = 0;
-            s_RewardList.Clear();
             s_fSecondElapsed = 0f;
         }
     }
