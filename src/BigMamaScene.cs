@@ -1,19 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// The boss event's room scene; the guide can hold its camera on the fixed guide view.
+/// The boss event's room scene.
 /// </summary>
 public class BigMamaScene : IScenceType
 {
-    public bool IsGuideCamera { get; private set; }
-
     public void SetGuideCamera()
     {
-        IsGuideCamera = true;
     }
 
     public void FreeCamera()
     {
-        IsGuideCamera = false;
     }
 }

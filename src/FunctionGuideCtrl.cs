@@ -20,8 +20,6 @@ public class FunctionGuideCtrl : MonoBehaviour
     [SerializeField]
     private GameObject m_LongPress;
 
-    private IFunctionHandler m_Handler;
-
     public void ShowGuide(string tips, bool canStop, IFunctionHandler handler, string addTxt, bool useOwnOffset, Vector3 offset)
     {
         ShowDialog(tips, canStop, handler, addTxt, useOwnOffset, offset);
@@ -55,7 +53,6 @@ public class FunctionGuideCtrl : MonoBehaviour
 
     private void ShowDialog(string tips, bool canStop, IFunctionHandler handler, string addTxt, bool useOwnOffset, Vector3 offset)
     {
-        m_Handler = handler;
         m_TipsLabel.text = string.IsNullOrEmpty(addTxt) ? tips : tips + "\n" + addTxt;
         m_StopBtn.SetActive(canStop);
         m_Dialog.localPosition = useOwnOffset ? offset : Vector3.zero;

@@ -7,12 +7,6 @@ using UnityEngine;
 /// </summary>
 public class GuideArrowCtrl : MonoBehaviour
 {
-    public GuideArrowDir m_Dir = GuideArrowDir.None;
-    public GameLayer m_Layer = GameLayer.UI;
-    public bool m_Blocking = false;
-    public Vector3 m_ScreenPosTL = Vector3.zero;
-    public Vector3 m_ScreenPosBR = Vector3.zero;
-
     public void AttachGuideArrow(Transform target, GuideArrowDir dir)
     {
         AttachGuideArrow(target, dir, GameLayer.UI);
@@ -20,7 +14,6 @@ public class GuideArrowCtrl : MonoBehaviour
 
     public void AttachGuideArrow(Transform target, GuideArrowDir dir, GameLayer layer)
     {
-        m_Blocking = false;
         Attach(target, dir, layer);
     }
 
@@ -31,16 +24,11 @@ public class GuideArrowCtrl : MonoBehaviour
 
     public void AttachGuideArrow(Transform target, GuideArrowDir dir, Vector3 screenPosTL, Vector3 screenPosBR, GameLayer layer)
     {
-        m_Blocking = true;
-        m_ScreenPosTL = screenPosTL;
-        m_ScreenPosBR = screenPosBR;
         Attach(target, dir, layer);
     }
 
     private void Attach(Transform target, GuideArrowDir dir, GameLayer layer)
     {
-        m_Dir = dir;
-        m_Layer = layer;
         transform.parent = target;
         gameObject.SetActive(dir != GuideArrowDir.None);
     }

@@ -5,15 +5,11 @@ using UnityEngine;
 /// </summary>
 public class MsgBoxUI_BoxCtrl : MonoBehaviour
 {
-    public static Transform s_Dock = null;
-
     public static void AttachMsgBox(Transform dock)
     {
-        s_Dock = dock;
     }
 
     public static void DettachMsgBox()
     {
-        s_Dock = null;
     }
 }

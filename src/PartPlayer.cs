@@ -8,11 +8,6 @@ using PrideLor.Client.Network.Item;
 /// </summary>
 public class PartPlayer : MonoBehaviour
 {
-    private byte m_ClothColor;
-    private string m_PartRes;
-    private ItemCloth_Type m_ClothPos = ItemCloth_Type.ItemCloth_Type_Begin;
-    private uint m_EffectId;
-    private bool m_IsBoy;
     private GameObject m_PartBody;
 
     public static PartPlayer CreatePartPlayer()
@@ -26,11 +21,6 @@ public class PartPlayer : MonoBehaviour
     public IEnumerator Load(byte clothColor, string partRes, ItemCloth_Type clothPos, uint effectId, bool isBoy)
     {
         Release();
-        m_ClothColor = clothColor;
-        m_PartRes = partRes;
-        m_ClothPos = clothPos;
-        m_EffectId = effectId;
-        m_IsBoy = isBoy;
         yield return null;
 
         m_PartBody = new GameObject(partRes);
@@ -44,9 +34,6 @@ public class PartPlayer : MonoBehaviour
             Object.Destroy(m_PartBody);
             m_PartBody = null;
         }
-        m_PartRes = null;
-        m_EffectId = 0;
-        m_ClothPos = ItemCloth_Type.ItemCloth_Type_Begin;
     }
 
     public void DestroyPlayer()

@@ -10,20 +10,14 @@ public class PhotoCaptureControl : MonoBehaviour
     public delegate void StartPhotoCallback();
     public delegate void FinishPhotoCallback();
 
-    public static Transform s_Dock = null;
-    public static bool s_bShowInMatch = false;
     public static StartPhotoCallback s_StartCallback = null;
     public static FinishPhotoCallback s_FinishCallback = null;
-    public static ShareUIFlag s_ShareFlag = ShareUIFlag.None;
     private static GameObject s_Button = null;
 
     public static void AttachPhotoCapture(Transform dock, bool bShowInMatch, StartPhotoCallback startCallback, FinishPhotoCallback finishCallback, ShareUIFlag shareFlag)
     {
-        s_Dock = dock;
-        s_bShowInMatch = bShowInMatch;
         s_StartCallback = startCallback;
         s_FinishCallback = finishCallback;
-        s_ShareFlag = shareFlag;
         if (s_Button != null)
         {
             Destroy(s_Button);
@@ -40,7 +34,6 @@ public class PhotoCaptureControl : MonoBehaviour
             Destroy(s_Button);
             s_Button = null;
         }
-        s_Dock = null;
         s_StartCallback = null;
         s_FinishCallback = null;
     }
