@@ -19,7 +19,7 @@ public class AmusementUI_RoomInfomation : MonoBehaviour
     /// <summary>
     /// The background atlas in use (empty: none).
     /// </summary>
-    public string m_BgAtlas = string.Empty;
+    private string m_BgAtlas = string.Empty;
 
     public void UpdateRoomInfo(uint roomID, string roomName)
     {
