@@ -1,8 +1,4 @@
 using System.Collections;
-using PrideLor.Client.Logic.Loading;
-using PrideLor.Client.Logic.MediaPlayer;
-using PrideLor.Client.Logic.Room;
-using PrideLor.Client.Loader;
 
 public class LiveLobbyUI_Ctrl : UIWnd
 {
@@ -25,41 +21,6 @@ public class LiveLobbyUI_Ctrl : UIWnd
 
     public IEnumerator LiveLobbyToMatch(byte[] stageInfo)
     {
-        MediaPlayerMgr.StopMusic();
-        IEnumerator itor = LoadingStageMgr.Instance.ShowLoadingStage();
-        while (itor.MoveNext())
-        {
-            yield return null;
-        }
-
-        RoomData.HasInMatch = true;
-        RoomData.HasInEquip = false;
-        while (RoomData.IsCreatingRoom)
-        {
-            yield return null;
-        }
-
-        itor = UIMgr.DestoryAllUIAsync();
-        while (itor.MoveNext())
-        {
-            yield return null;
-        }
-
-        itor = RoomData.CreateAllRoomPlayer();
-        while (itor.MoveNext())
-        {
-            yield return null;
-        }
-
-        WWWDownLoader.StopAll();
-        LoadingMgr.RequestProgressMsg(10);
-
-        itor = UIMgr.LoadMatch(stageInfo);
-        while (itor.MoveNext())
-        {
-            yield return null;
-        }
-
-        LoadingStageMgr.Instance.OnDestroyUI();
+        return LobbyUI_Ctrl.EnterMatch(stageInfo);
     }
 }

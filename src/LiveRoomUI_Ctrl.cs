@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class LiveRoomUI_Ctrl : UIWnd
 {
     public static LiveRoomUI_Ctrl roomcontrol = null;
@@ -17,20 +15,5 @@ public class LiveRoomUI_Ctrl : UIWnd
             roomcontrol = null;
         }
         base.OnDestroy();
-    }
-
-    public void PlayVIPSound(bool bValid, int nLevel)
-    {
-        AudioClip clip = bValid && nLevel > 0 ? Resources.Load("Sound/vip_" + nLevel) as AudioClip : null;
-        if (clip != null)
-        {
-            AudioSource source = GetComponent<AudioSource>();
-            if (source == null)
-            {
-                source = gameObject.AddComponent<AudioSource>();
-            }
-            source.clip = clip;
-            source.Play();
-        }
     }
 }

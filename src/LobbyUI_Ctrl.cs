@@ -28,6 +28,11 @@ public class LobbyUI_Ctrl : UIWnd
 
     public IEnumerator LobbyToMatch(byte[] stageInfo)
     {
+        return EnterMatch(stageInfo);
+    }
+
+    public static IEnumerator EnterMatch(byte[] stageInfo)
+    {
         IEnumerator itor = null;
         MediaPlayerMgr.StopMusic();
         itor = LoadingStageMgr.Instance.ShowLoadingStage();

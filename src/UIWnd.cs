@@ -26,4 +26,22 @@ public class UIWnd : NetMonoBehaviour
     protected virtual void OnDisable()
     {
     }
+
+    /// <summary>
+    /// The room windows greet a VIP with the sound of the VIP level.
+    /// </summary>
+    public void PlayVIPSound(bool bValid, int nLevel)
+    {
+        AudioClip clip = bValid && nLevel > 0 ? Resources.Load("Sound/vip_" + nLevel) as AudioClip : null;
+        if (clip != null)
+        {
+            AudioSource source = GetComponent<AudioSource>();
+            if (source == null)
+            {
+                source = gameObject.AddComponent<AudioSource>();
+            }
+            source.clip = clip;
+            source.Play();
+        }
+    }
 }
