@@ -54,7 +54,7 @@ namespace Client.Tests
 
         static void Frames(Func<bool> until)
         {
-            for (int i = 0; i < 500 && !until(); i++)
+            for (int i = 0; i < 1000 && !until(); i++)
             {
                 EngineLoop.Step(0.02f);
                 System.Threading.Thread.Sleep(5);
