@@ -48,13 +48,18 @@ namespace PrideLor.Client.Network
 
         public string GetPerfixString()
         {
+            return Encoding.UTF8.GetString(GetPerfixBytes());
+        }
+
+        public byte[] GetPerfixBytes()
+        {
             ushort count = m_Reader.ReadUInt16();
             byte[] bytes = m_Reader.ReadBytes(count);
             if (bytes.Length < count)
             {
                 throw new EndOfStreamException();
             }
-            return Encoding.UTF8.GetString(bytes);
+            return bytes;
         }
     }
 }

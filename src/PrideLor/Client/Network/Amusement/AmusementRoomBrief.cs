@@ -22,11 +22,7 @@ namespace PrideLor.Client.Network.Amusement
             m_HasPwd = DataIn.GetBool();
             m_Scene = DataIn.GetUShort();
             m_Color = DataIn.GetByte();
-            m_PlayerSex = new byte[DataIn.GetUShort()];
-            for (int i = 0; i < m_PlayerSex.Length; ++i)
-            {
-                m_PlayerSex[i] = DataIn.GetByte();
-            }
+            m_PlayerSex = DataIn.GetPerfixBytes();
         }
 
         /// <summary>

@@ -17,16 +17,17 @@ namespace PrideLor.Client.Network.DanceGroup
         {
         }
 
+        protected GameMsg_S2C_RequestFightBigMamaRes(GameMsgType msgType)
+            : base(msgType)
+        {
+        }
+
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_nErrorType = DataIn.GetByte();
             m_RoomInfo.doDecode(DataIn);
             m_strCheckKey = DataIn.GetPerfixString();
-            m_szStage = new byte[DataIn.GetUShort()];
-            for (int i = 0; i < m_szStage.Length; ++i)
-            {
-                m_szStage[i] = DataIn.GetByte();
-            }
+            m_szStage = DataIn.GetPerfixBytes();
             return true;
         }
 

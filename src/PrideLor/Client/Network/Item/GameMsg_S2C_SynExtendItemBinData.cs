@@ -11,11 +11,7 @@ namespace PrideLor.Client.Network.Item
 
         public override bool doDecode(NetReadBuffer DataIn)
         {
-            m_szExtendItemBinData = new byte[DataIn.GetUShort()];
-            for (int i = 0; i < m_szExtendItemBinData.Length; ++i)
-            {
-                m_szExtendItemBinData[i] = DataIn.GetByte();
-            }
+            m_szExtendItemBinData = DataIn.GetPerfixBytes();
             return true;
         }
 

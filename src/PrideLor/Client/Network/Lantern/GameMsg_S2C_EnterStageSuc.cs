@@ -22,11 +22,7 @@ namespace PrideLor.Client.Network.Lantern
             m_StarDustCount = DataIn.GetInt();
             m_RoomInfo.doDecode(DataIn);
             m_strCheckKey = DataIn.GetPerfixString();
-            m_szStage = new byte[DataIn.GetUShort()];
-            for (int i = 0; i < m_szStage.Length; ++i)
-            {
-                m_szStage[i] = DataIn.GetByte();
-            }
+            m_szStage = DataIn.GetPerfixBytes();
             return true;
         }
 

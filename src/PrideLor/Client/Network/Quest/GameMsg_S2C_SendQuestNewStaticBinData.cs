@@ -12,11 +12,7 @@ namespace PrideLor.Client.Network.Quest
 
         public override bool doDecode(NetReadBuffer DataIn)
         {
-            m_szBinData = new byte[DataIn.GetUShort()];
-            for (int i = 0; i < m_szBinData.Length; ++i)
-            {
-                m_szBinData[i] = DataIn.GetByte();
-            }
+            m_szBinData = DataIn.GetPerfixBytes();
             m_bLastPack = DataIn.GetBool();
             return true;
         }

@@ -26,11 +26,7 @@ namespace PrideLor.Client.Network.Room
             m_nPlayMode = DataIn.GetByte();
             m_nPlayLevel = DataIn.GetByte();
             m_strCheckKey = DataIn.GetPerfixString();
-            m_szStage = new byte[DataIn.GetUShort()];
-            for (int i = 0; i < m_szStage.Length; ++i)
-            {
-                m_szStage[i] = DataIn.GetByte();
-            }
+            m_szStage = DataIn.GetPerfixBytes();
             return true;
         }
 

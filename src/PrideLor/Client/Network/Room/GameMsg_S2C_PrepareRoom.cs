@@ -25,11 +25,7 @@ namespace PrideLor.Client.Network.Room
             m_nMode = DataIn.GetByte();
             m_nLevel = DataIn.GetByte();
             m_strCheckKey = DataIn.GetPerfixString();
-            m_szStage = new byte[DataIn.GetUShort()];
-            for (int i = 0; i < m_szStage.Length; ++i)
-            {
-                m_szStage[i] = DataIn.GetByte();
-            }
+            m_szStage = DataIn.GetPerfixBytes();
             m_CountDownTime = DataIn.GetInt();
             return true;
         }
