@@ -13,6 +13,11 @@ namespace PrideLor.Client.Network.DanceGroup
         {
         }
 
+        protected GameMsg_S2C_EnterCeremonyRes(GameMsgType msgType)
+            : base(msgType)
+        {
+        }
+
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_nErrorType = DataIn.GetByte();
