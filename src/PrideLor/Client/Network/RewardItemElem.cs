@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 namespace PrideLor.Client.Network
 {
     /// <summary>
@@ -14,6 +15,21 @@ namespace PrideLor.Client.Network
             m_nItemID = DataIn.GetUInt();
             m_nCount = DataIn.GetUShort();
             m_nMatune = DataIn.GetInt();
+        }
+
+        /// <summary>
+        /// A ushort count, then the items; the list is refilled.
+        /// </summary>
+        public static void DecodeList(NetReadBuffer DataIn, List<RewardItemElem> list)
+        {
+            list.Clear();
+            ushort count = DataIn.GetUShort();
+            for (int i = 0; i < count; ++i)
+            {
+                RewardItemElem item = new RewardItemElem();
+                item.doDecode(DataIn);
+                list.Add(item);
+            }
         }
     }
 }

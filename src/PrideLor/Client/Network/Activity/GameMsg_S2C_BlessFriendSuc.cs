@@ -15,14 +15,7 @@ namespace PrideLor.Client.Network.Activity
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_RewardMoney = DataIn.GetInt();
-            m_RewardList.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                m_RewardList.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, m_RewardList);
             return true;
         }
 

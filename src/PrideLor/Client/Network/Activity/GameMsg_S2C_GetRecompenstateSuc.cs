@@ -19,14 +19,7 @@ namespace PrideLor.Client.Network.Activity
             m_strTitle = DataIn.GetPerfixString();
             m_strContent = DataIn.GetPerfixString();
             m_nMoney = DataIn.GetInt();
-            mListReward.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                mListReward.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, mListReward);
             return true;
         }
 

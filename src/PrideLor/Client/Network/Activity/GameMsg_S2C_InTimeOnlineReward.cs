@@ -22,14 +22,7 @@ namespace PrideLor.Client.Network.Activity
             m_nRewardHour = DataIn.GetInt();
             m_nRewardMinute = DataIn.GetInt();
             m_nRewardMoney = DataIn.GetInt();
-            m_RewardItemList.Clear();
-            ushort rewardItemListCount = DataIn.GetUShort();
-            for (int i = 0; i < rewardItemListCount; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                m_RewardItemList.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, m_RewardItemList);
             return true;
         }
 

@@ -25,24 +25,10 @@ namespace PrideLor.Client.Network.Activity
             m_nCurLevel = DataIn.GetUShort();
             m_nCurMoney = DataIn.GetInt();
             m_nCurBindMCoin = DataIn.GetInt();
-            m_CurRewardList.Clear();
-            ushort curRewardListCount = DataIn.GetUShort();
-            for (int i = 0; i < curRewardListCount; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                m_CurRewardList.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, m_CurRewardList);
             m_nCurVIPMoney = DataIn.GetInt();
             m_nCurVIPBindMCoin = DataIn.GetInt();
-            m_CurVIPRewardList.Clear();
-            ushort curVIPRewardListCount = DataIn.GetUShort();
-            for (int i = 0; i < curVIPRewardListCount; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                m_CurVIPRewardList.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, m_CurVIPRewardList);
             return true;
         }
 

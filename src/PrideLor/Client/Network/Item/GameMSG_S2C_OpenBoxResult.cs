@@ -17,14 +17,7 @@ namespace PrideLor.Client.Network.Item
         {
             m_typeID = DataIn.GetUInt();
             m_Count = DataIn.GetUShort();
-            m_ItemList.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                m_ItemList.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, m_ItemList);
             return true;
         }
 

@@ -17,14 +17,7 @@ namespace PrideLor.Client.Network.Item
 
         public override bool doDecode(NetReadBuffer DataIn)
         {
-            m_ItemList.Clear();
-            ushort itemListCount = DataIn.GetUShort();
-            for (int i = 0; i < itemListCount; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                m_ItemList.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, m_ItemList);
             m_ItemCount.Clear();
             ushort timesCount = DataIn.GetUShort();
             for (int i = 0; i < timesCount; ++i)

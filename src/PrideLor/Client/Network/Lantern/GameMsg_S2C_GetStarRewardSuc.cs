@@ -17,14 +17,7 @@ namespace PrideLor.Client.Network.Lantern
         {
             m_RewardIndex = DataIn.GetByte();
             m_Money = DataIn.GetInt();
-            m_RewardList.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                m_RewardList.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, m_RewardList);
             return true;
         }
 

@@ -15,14 +15,7 @@ namespace PrideLor.Client.Network.TimeEgg
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_nMoney = DataIn.GetInt();
-            m_listReward.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                m_listReward.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, m_listReward);
             return true;
         }
 

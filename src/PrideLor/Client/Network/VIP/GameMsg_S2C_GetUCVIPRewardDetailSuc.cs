@@ -17,14 +17,7 @@ namespace PrideLor.Client.Network.VIP
         {
             mLevel = DataIn.GetInt();
             lowLevel = DataIn.GetInt();
-            rewardItems.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem item = new RewardItemElem();
-                item.doDecode(DataIn);
-                rewardItems.Add(item);
-            }
+            RewardItemElem.DecodeList(DataIn, rewardItems);
             return true;
         }
 
