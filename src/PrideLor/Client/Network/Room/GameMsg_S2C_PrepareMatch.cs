@@ -18,6 +18,11 @@ namespace PrideLor.Client.Network.Room
         {
         }
 
+        protected GameMsg_S2C_PrepareMatch(GameMsgType msgType)
+            : base(msgType)
+        {
+        }
+
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_RoomInfo.doDecode(DataIn);
