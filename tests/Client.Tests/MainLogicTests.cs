@@ -31,6 +31,11 @@ namespace Client.Tests
         {
             UnityEngine.Object.Destroy(m_Login.gameObject);
             UnityEngine.Object.Destroy(m_Main.gameObject);
+            // The world scene entered here goes too, with its pending return to the hub.
+            if (CSceneBehaviour.Current != null)
+            {
+                UnityEngine.Object.Destroy(CSceneBehaviour.Current.gameObject);
+            }
             m_Server.Dispose();
         }
 

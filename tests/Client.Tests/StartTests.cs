@@ -27,7 +27,6 @@ namespace Client.Tests
             string[] boot = { "MainLogic", "ThirdLoginControl", "DownLoadControl", "GameExitControl(Clone)", "DownLoadTipsBoxControl(Clone)" };
             m_Boot = Objects().Except(before).Where(o => o.transform.parent == null && boot.Contains(o.name)).ToList();
             ServerSetting.ServerPort = m_Server.Port;
-            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
         }
 
         public void Dispose()
@@ -35,7 +34,7 @@ namespace Client.Tests
             EngineLoop.Run(0.02f, 1);
             EngineLoop.Quit = false;
             m_Boot.Add(GameObject.Find("MainPlayer"));
-            m_Boot.Add(CSceneBehaviour.Current.gameObject);
+            m_Boot.Add(CSceneBehaviour.Current != null ? CSceneBehaviour.Current.gameObject : null);
             foreach (GameObject made in m_Boot)
             {
                 UnityEngine.Object.Destroy(made);
@@ -67,15 +66,22 @@ namespace Client.Tests
             GameObject.Find(path).SendMessage("OnClick");
         }
 
-        static string Box()
+        // The boot's own exit box: other tests may leave theirs behind.
+        string Box()
         {
-            GameObject tips = GameObject.Find("GameExitControl(Clone)/Box/Tips");
-            return tips != null ? tips.GetComponent<UILabel>().text : null;
+            Transform tips = m_Boot.Find(o => o.name == "GameExitControl(Clone)").transform.Find("Box/Tips");
+            return tips != null && tips.gameObject.activeInHierarchy ? tips.GetComponent<UILabel>().text : null;
+        }
+
+        void TapBox(string path)
+        {
+            m_Boot.Find(o => o.name == "GameExitControl(Clone)").transform.Find(path).gameObject.SendMessage("OnClick");
         }
 
         [Fact]
         public void TheStartLogsInEntersTheHubOpensWelfareAndQuitsFromTheExitBox()
         {
+            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
             Assert.Equal("tester", CommonLogicData.MainPlayer.RoleAttr.RoleName);
             Assert.Equal("Line 1", GameObject.Find("ui_world/Line").GetComponent<UILabel>().text);
 
@@ -90,17 +96,18 @@ namespace Client.Tests
 
             Input.PressKey(KeyCode.Escape);
             Frames(() => Box() == "Leave the game?");
-            Tap("GameExitControl(Clone)/Box/YesNoBtns/Yes");
+            TapBox("Box/YesNoBtns/Yes");
             Assert.True(EngineLoop.Quit);
         }
 
         [Fact]
         public void ARefusedLoginShowsItsErrorAndALostServerTheDisconnectBox()
         {
+            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
             GameObject.Find("ThirdLoginControl").SendMessage("OnMessageAsia", "10002&@&&@&token");
             Frames(() => Box() == "The server refused this account: sign in with another.");
-            Tap("GameExitControl(Clone)/Box/YesBtns/Sure");
-            Assert.False(GameObject.Find("GameExitControl(Clone)/Box") != null);
+            TapBox("Box/YesBtns/Sure");
+            Assert.Null(Box());
 
             m_Server.Stop();
             Frames(() => Box() == "The connection to the server was lost.");
