@@ -42,7 +42,7 @@ public static class UIMgr
         {
             s_Showing.Add(showID);
         }
-        wnd.OnShowWnd(new WndData { UIID = showID, ExData = exData });
+        wnd.OnShowWnd(new WndData { ExData = exData });
     }
 
     public static IEnumerator ShowUIAsync(UIFlag showID)

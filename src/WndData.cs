@@ -1,10 +1,7 @@
-using PrideLor.Client.Common;
-
 /// <summary>
 /// What a window is opened with: the extra data its opener gave.
 /// </summary>
 public class WndData
 {
-    public UIFlag UIID;
     public object ExData;
 }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Reflection;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic;
-using PrideLor.Client.Logic.Loading;
 using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Logic.Tips;
 using PrideLor.Client.Network;
@@ -24,7 +23,6 @@ namespace Client.Tests
         public AmusementHallTests()
         {
             TipsBoxMgr.s_Boxes.Clear();
-            MsgWaitMgr.s_WaitingTypes.Clear();
             CommonLogicData.MainPlayer = null;
         }
 
@@ -201,8 +199,6 @@ namespace Client.Tests
             NetReadBuffer enter = m_Server.Read(GameMsgType.MSG_C2S_GroupAmuse_TryEnterRoom);
             Assert.Equal((uint)GroupChatRoomType.GroupChatRoomType_TShowBback, enter.GetUInt());
             Assert.Equal(900u, enter.GetUInt());
-            Assert.Contains(GameMsgType.MSG_S2C_GroupAmuse_EnterRoomFail, MsgWaitMgr.s_WaitingTypes);
-
             Receive(hall, new GameMsg_S2C_GroupAmuse_EnterRoomFail(), Wire.Body("Lobby_Page"));
             Assert.Single(TipsBoxMgr.s_Boxes);
         }

@@ -175,7 +175,6 @@ namespace Client.Tests
             DanceGroupBigMamaData.m_bHadRoom = false;
             DancegroupCeremonyLogic.DoSwitchLine();
             Assert.Equal("Leave the amusement room before going to the ceremony.", LastTip());
-            Assert.Empty(MsgWaitMgr.s_WaitingTypes);
 
             Wire.Receive<GameMsg_S2C_EnterCeremonyRes>(m_Observer, (byte)2);
             Assert.Equal("The ceremony room is full.", LastTip());

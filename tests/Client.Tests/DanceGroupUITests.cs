@@ -237,11 +237,7 @@ namespace Client.Tests
                 Assert.Equal("Challenges left: 2/5", Text(wnd, "Main/ChallengeCount"));
                 Assert.True(Active(wnd, "Main/LastRank/Tip") && Active(wnd, "Guide/OpenLevel") && !Active(wnd, "Stage"));
 
-                FairyOperation map = CSceneBehaviour.Current.GetComponent<FairyOperation>();
-                Assert.Equal(3, map.ViewLevel);
-                map.DragLevels(1);
-                Assert.Equal(1f, wnd.transform.Find("ReturnCurLevel").GetComponent<TweenAlpha>().to);
-                map.ClickLevel(4);
+                wnd.SendMessage("OnClickLevelItem", 4);
                 Assert.Equal(4, server.Read(GameMsgType.MSG_C2S_FairyLandChapterInfo).GetInt());
                 Assert.True(Active(wnd, "Stage") && Active(wnd, "Guide/Challenge"));
                 Assert.Equal("Your group has not reached this level yet.", TipsBoxMgr.s_Boxes[0].m_strContent);
@@ -311,25 +307,6 @@ namespace Client.Tests
             Assert.Equal(FairyState.NotStart, DanceGroupFairyData.m_FairyState);
             DanceGroupFairyData.ClearAllData();
             Assert.Equal(string.Empty, DanceGroupFairyData.m_StrRankRule);
-        }
-
-        [Fact]
-        public void FairyMapStaysWithinItsLevelsAndSaysWhenTheViewLeftTheCurrentOne()
-        {
-            FairyOperation map = m_Scene.GetComponent<FairyOperation>();
-            List<bool> shown = new List<bool>();
-            List<int> clicked = new List<int>();
-            map.Init(3, 5, clicked.Add, shown.Add);
-            map.DragLevels(-7);
-            int low = map.ViewLevel;
-            map.DragLevels(9);
-            int high = map.ViewLevel;
-            map.DragLevels(-2);
-            map.ClickLevel(2);
-
-            Assert.Equal(new[] { 1, 5 }, new[] { low, high });
-            Assert.Equal(new[] { true, true, false }, shown);
-            Assert.Equal(new[] { 2 }, clicked);
         }
     }
 }

@@ -107,7 +107,6 @@ namespace Client.Tests
 
                 Click(Row(bag, 1), "Select");
                 Assert.Equal((byte)2, server.Read(GameMsgType.MSG_C2S_SelectClothGroup).GetByte());
-                Assert.Equal(new[] { GameMsgType.MSG_C2S_SelectClothGroup }, MsgWaitMgr.s_WaitingTypes);
                 Wire.Receive<GameMsg_S2C_SelectClothGroupRes>(m_Observer, (byte)2, "", (ushort)0);
                 Assert.Equal("2", bag.transform.Find("ClothGroup/CurrentID").GetComponent<UILabel>().text);
                 Assert.Equal(new[] { "OnClick" }, FsmEvents(bag));
@@ -139,7 +138,6 @@ namespace Client.Tests
 
             Click(Row(bag, 0), "Select");
             Assert.Equal(new[] { "OnClick" }, FsmEvents(bag));
-            Assert.Empty(MsgWaitMgr.s_WaitingTypes);
 
             Part<UIInput>(Row(bag, 0), "Name").text = "";
             Row(bag, 0).gameObject.SendMessage("OnFinishInput");
@@ -156,7 +154,6 @@ namespace Client.Tests
             Assert.Equal(2, TipsBoxMgr.s_Boxes.Count);
             Assert.Equal("You cannot change clothes while transformed.", TipsBoxMgr.s_Boxes[0].m_strContent);
             Assert.Empty(FsmEvents(bag));
-            Assert.Empty(MsgWaitMgr.s_WaitingTypes);
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Client.Tests
             body.PutUShort(2);
             foreach (int condition in new[] { 3, 10 })
             {
-                body.PutByte((byte)ETShowPeriodRewardType.ETShowPeriodRewardType_Rank);
+                body.PutByte(0);
                 body.PutInt(condition);
                 body.PutInt(0);
                 body.PutUShort(1);

@@ -275,7 +275,6 @@ namespace Client.Tests
             {
                 item.SendMessage("OnClickWelfareBtn");
                 server.Read(GameMsgType.MSG_C2S_GetInvitationInviterInfo);
-                Assert.Equal(new[] { GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, GameMsgType.MSG_S2C_GetInvitationInviterInfoFail }, MsgWaitMgr.s_WaitingTypes);
 
                 SystemManager.SysMgr.m_InvitationIsOpen = false;
                 server.Send(GameMsgType.MSG_S2C_GetMonthCardRewardsSuc);
@@ -326,7 +325,6 @@ namespace Client.Tests
 
             gift.SendMessage("OnClickConfirmBtn", gift.gameObject);
             Assert.Equal("Please enter a gift code.", TipsBoxMgr.s_Boxes.Single().m_strContent);
-            Assert.Empty(MsgWaitMgr.s_WaitingTypes);
 
             using (Loopback server = new Loopback())
             {
@@ -334,7 +332,6 @@ namespace Client.Tests
                 gift.SendMessage("OnClickConfirmBtn", gift.gameObject);
                 Assert.Equal("AB12", server.Read(GameMsgType.MSG_C2S_ItemAward).GetPerfixString());
             }
-            Assert.Equal(new[] { GameMsgType.MSG_S2C_ItemAwardSuc, GameMsgType.MSG_S2C_ItemAwardFail }, MsgWaitMgr.s_WaitingTypes);
         }
         #endregion
 

@@ -5,7 +5,5 @@ namespace PrideLor.Client.Common
     /// </summary>
     public enum EWeddingRoomQuitTo : byte
     {
-        EWeddingRoomQuitTo_World,
-        EWeddingRoomQuitTo_Hall,
     }
 }

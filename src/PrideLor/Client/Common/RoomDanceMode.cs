@@ -5,6 +5,5 @@ namespace PrideLor.Client.Common
     /// </summary>
     public enum RoomDanceMode : byte
     {
-        Single,
     }
 }

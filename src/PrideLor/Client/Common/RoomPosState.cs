@@ -6,6 +6,5 @@ namespace PrideLor.Client.Common
     public enum RoomPosState : byte
     {
         Open,
-        Closed,
     }
 }

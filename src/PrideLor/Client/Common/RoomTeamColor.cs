@@ -5,8 +5,5 @@ namespace PrideLor.Client.Common
     /// </summary>
     public enum RoomTeamColor : byte
     {
-        None,
-        Red,
-        Blue,
     }
 }

@@ -5,7 +5,6 @@ namespace PrideLor.Client.Common
     /// </summary>
     public enum SceneEventID
     {
-        None,
-        MerryGoRound,
+        MerryGoRound = 1,
     }
 }

@@ -13,7 +13,6 @@ namespace PrideLor.Client.Network
         MSG_C2S_GetFirstPaymentRewards,
         MSG_C2S_GetLongActingRechargeInfo,
         MSG_C2S_GetRechargeRewardsRules,
-        MSG_C2S_GetUCVIPRewardStatue,
         MSG_C2S_KickWeddingPlayer,
         MSG_C2S_QuitWeddingRoom,
         MSG_C2S_RechargeRewardEnable,

@@ -2,7 +2,6 @@ namespace PrideLor.Client.Logic.Activity
 {
     public enum RecruitRewardFlag : byte
     {
-        CanReward,
-        HaveReward,
+        HaveReward = 1,
     }
 }

@@ -2,7 +2,6 @@ namespace PrideLor.Client.Logic.Chat
 {
     public enum ChatPrivateType : byte
     {
-        None,
-        Whisper,
+        Whisper = 1,
     }
 }

@@ -5,6 +5,5 @@ namespace PrideLor.Client.Logic.Guide
     /// </summary>
     public enum ProcGuide : byte
     {
-        None,
     }
 }

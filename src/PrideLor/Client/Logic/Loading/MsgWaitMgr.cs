@@ -1,15 +1,12 @@
-using System.Collections.Generic;
 using PrideLor.Client.Network;
 
 namespace PrideLor.Client.Logic.Loading
 {
     /// <summary>
-    /// Holds the player's input after a request until one of the awaited answers arrives.
+    /// The answers awaited after a request; the first to arrive ends the wait.
     /// </summary>
     public static class MsgWaitMgr
     {
-        public static List<GameMsgType> s_WaitingTypes = new List<GameMsgType>();
-
         private static NetMsgObserver s_Observer = null;
 
         public static void StartWaiting(params GameMsgType[] msgTypes)
@@ -22,14 +19,12 @@ namespace PrideLor.Client.Logic.Loading
             StopWaiting();
             foreach (GameMsgType msgType in msgTypes)
             {
-                s_WaitingTypes.Add(msgType);
                 s_Observer.AddNetMsgProcessor(msgType, OnAnswer);
             }
         }
 
         public static void StopWaiting()
         {
-            s_WaitingTypes.Clear();
             if (s_Observer != null)
             {
                 s_Observer.ClearNetMsgProcessor();

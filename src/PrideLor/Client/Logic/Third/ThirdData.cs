@@ -7,8 +7,7 @@ namespace PrideLor.Client.Logic.Third
     {
         public enum TencentPlatform
         {
-            None,
-            QQ,
+            QQ = 1,
             WeChat,
         }
 

@@ -2,7 +2,6 @@ namespace PrideLor.Client.Logic.VIP
 {
     public enum UCVIPRewardStatus : byte
     {
-        NotReturned,
-        Returned,
+        Returned = 1,
     }
 }

@@ -4,8 +4,6 @@ namespace PrideLor.Client.Network.Activity
 {
     public class GameMsg_S2C_GetInvitationInviterInfoSuc : GameMsgBase
     {
-        public string m_strInvitationCode = string.Empty;
-        public uint m_nInviteeCount;
         public Dictionary<byte, BindInvCodeRewardInfo> m_AcculumateRewards = new Dictionary<byte, BindInvCodeRewardInfo>();
         public Dictionary<byte, BindInvCodeRewardInfo> m_CycleRewards = new Dictionary<byte, BindInvCodeRewardInfo>();
 
@@ -16,8 +14,8 @@ namespace PrideLor.Client.Network.Activity
 
         public override bool doDecode(NetReadBuffer DataIn)
         {
-            m_strInvitationCode = DataIn.GetPerfixString();
-            m_nInviteeCount = DataIn.GetUInt();
+            DataIn.GetPerfixString();
+            DataIn.GetUInt();
             DecodeRewards(DataIn, m_AcculumateRewards);
             DecodeRewards(DataIn, m_CycleRewards);
             return true;

@@ -6,7 +6,5 @@ namespace PrideLor.Client.Network.CatWalk
     public enum ETShowGetRewardRes : byte
     {
         ETShowGetRewardRes_Succeed,
-        ETShowGetRewardRes_NoReward,
-        ETShowGetRewardRes_HasReceived,
     }
 }

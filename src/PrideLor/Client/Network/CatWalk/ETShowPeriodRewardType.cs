@@ -5,7 +5,5 @@ namespace PrideLor.Client.Network.CatWalk
     /// </summary>
     public enum ETShowPeriodRewardType : byte
     {
-        ETShowPeriodRewardType_Rank,
-        ETShowPeriodRewardType_Kill,
     }
 }

@@ -5,11 +5,9 @@ namespace PrideLor.Client.Network.DanceGroup
     /// </summary>
     public class ApplyMemberInfo
     {
-        public uint m_nRoleId;
-
         public void doDecode(NetReadBuffer DataIn)
         {
-            m_nRoleId = DataIn.GetUInt();
+            DataIn.GetUInt();
             DataIn.GetPerfixString();
         }
     }

@@ -5,8 +5,7 @@ namespace PrideLor.Client.Network.DanceGroup
     /// </summary>
     public enum EAcceptDanceGroupMemberResult : ushort
     {
-        EAcceptDanceGroupMemberResult_Success = 0,
-        EAcceptDanceGroupMemberResult_GroupNotExist,
+        EAcceptDanceGroupMemberResult_GroupNotExist = 1,
         EAcceptDanceGroupMemberResult_MaxCount,
         EAcceptDanceGroupMemberResult_HasGroup,
     }

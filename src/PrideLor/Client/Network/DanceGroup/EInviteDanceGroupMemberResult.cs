@@ -5,8 +5,7 @@ namespace PrideLor.Client.Network.DanceGroup
     /// </summary>
     public enum EInviteDanceGroupMemberResult : ushort
     {
-        EInviteDanceGroupMemberResult_Success = 0,
-        EInviteDanceGroupMemberResult_InviteeHasGroup,
+        EInviteDanceGroupMemberResult_InviteeHasGroup = 1,
         EInviteDanceGroupMemberResult_MaxCount,
         EInviteDanceGroupMemberResult_InCD,
     }

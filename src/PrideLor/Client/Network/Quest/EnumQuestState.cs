@@ -2,8 +2,7 @@ namespace PrideLor.Client.Network.Quest
 {
     public enum EnumQuestState : byte
     {
-        QuestNone,
-        QuestAccepted,
+        QuestAccepted = 1,
         QuestCompleted,
     }
 }

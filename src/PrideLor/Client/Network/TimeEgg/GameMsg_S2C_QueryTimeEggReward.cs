@@ -4,7 +4,6 @@ namespace PrideLor.Client.Network.TimeEgg
 {
     public class GameMsg_S2C_QueryTimeEggReward : GameMsgBase
     {
-        public int m_nMoney;
         public List<RewardItemElem> m_listReward = new List<RewardItemElem>();
 
         public GameMsg_S2C_QueryTimeEggReward()
@@ -14,7 +13,7 @@ namespace PrideLor.Client.Network.TimeEgg
 
         public override bool doDecode(NetReadBuffer DataIn)
         {
-            m_nMoney = DataIn.GetInt();
+            DataIn.GetInt();
             RewardItemElem.DecodeList(DataIn, m_listReward);
             return true;
         }

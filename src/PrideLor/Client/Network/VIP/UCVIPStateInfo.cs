@@ -2,13 +2,10 @@ namespace PrideLor.Client.Network.VIP
 {
     public class UCVIPStateInfo
     {
-        public int mLevel;
-        public byte mStatus;
-
         public void doDecode(NetReadBuffer DataIn)
         {
-            mLevel = DataIn.GetInt();
-            mStatus = DataIn.GetByte();
+            DataIn.GetInt();
+            DataIn.GetByte();
         }
     }
 }
