@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PrideLor.Client.Data.Chat;
-using UnityEngine;
 
 namespace PrideLor.Client.Data.StaticData
 {
@@ -18,22 +17,14 @@ namespace PrideLor.Client.Data.StaticData
             {
                 s_DicMotion = new Dictionary<short, CChatMotionInfo>();
                 s_MotionIDs = new List<short>();
-                TextAsset asset = Resources.Load("Data/ChatMotion") as TextAsset;
-                if (asset != null)
+                foreach (string[] fields in DataRowReader.Rows("Data/ChatMotion", ',', 3))
                 {
-                    foreach (string line in asset.text.Split('\n'))
-                    {
-                        string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 3)
-                        {
-                            CChatMotionInfo info = new CChatMotionInfo();
-                            info.AtlasName = fields[1];
-                            info.SpriteName = fields[2];
-                            short id = short.Parse(fields[0]);
-                            s_DicMotion[id] = info;
-                            s_MotionIDs.Add(id);
-                        }
-                    }
+                    CChatMotionInfo info = new CChatMotionInfo();
+                    info.AtlasName = fields[1];
+                    info.SpriteName = fields[2];
+                    short id = short.Parse(fields[0]);
+                    s_DicMotion[id] = info;
+                    s_MotionIDs.Add(id);
                 }
             }
         }

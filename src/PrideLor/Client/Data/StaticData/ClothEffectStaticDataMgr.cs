@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PrideLor.Client.Data.Cloth;
-using UnityEngine;
 
 namespace PrideLor.Client.Data.StaticData
 {
@@ -21,23 +20,19 @@ namespace PrideLor.Client.Data.StaticData
             if (m_dicClothEffect == null)
             {
                 m_dicClothEffect = new Dictionary<uint, ClothEffectInfo>();
-                TextAsset asset = Resources.Load("Data/ClothEffect") as TextAsset;
-                if (asset != null)
+                foreach (string line in DataRowReader.Lines("Data/ClothEffect"))
                 {
-                    foreach (string line in asset.text.Split('\n'))
+                    string[] fields = line.Split(new char[] { ',' }, 6);
+                    if (fields.Length == 6)
                     {
-                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 6);
-                        if (fields.Length == 6)
-                        {
-                            ClothEffectInfo info = new ClothEffectInfo();
-                            info.m_EffectID = uint.Parse(fields[0]);
-                            info.m_Level = ushort.Parse(fields[1]);
-                            info.m_RelatedItemId = uint.Parse(fields[2]);
-                            info.m_ItemClothType = ushort.Parse(fields[3]);
-                            info.m_SuitID = uint.Parse(fields[4]);
-                            info.m_EffectName = fields[5];
-                            m_dicClothEffect[info.m_EffectID] = info;
-                        }
+                        ClothEffectInfo info = new ClothEffectInfo();
+                        info.m_EffectID = uint.Parse(fields[0]);
+                        info.m_Level = ushort.Parse(fields[1]);
+                        info.m_RelatedItemId = uint.Parse(fields[2]);
+                        info.m_ItemClothType = ushort.Parse(fields[3]);
+                        info.m_SuitID = uint.Parse(fields[4]);
+                        info.m_EffectName = fields[5];
+                        m_dicClothEffect[info.m_EffectID] = info;
                     }
                 }
             }
@@ -53,20 +48,12 @@ namespace PrideLor.Client.Data.StaticData
             if (m_dicSeal == null)
             {
                 m_dicSeal = new Dictionary<uint, ClothEffectSealInfo>();
-                TextAsset asset = Resources.Load("Data/ClothEffectSeal") as TextAsset;
-                if (asset != null)
+                foreach (string[] fields in DataRowReader.Rows("Data/ClothEffectSeal", ',', 2))
                 {
-                    foreach (string line in asset.text.Split('\n'))
-                    {
-                        string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 2)
-                        {
-                            ClothEffectSealInfo info = new ClothEffectSealInfo();
-                            info.m_SealItemType = uint.Parse(fields[0]);
-                            info.Level = ushort.Parse(fields[1]);
-                            m_dicSeal[info.m_SealItemType] = info;
-                        }
-                    }
+                    ClothEffectSealInfo info = new ClothEffectSealInfo();
+                    info.m_SealItemType = uint.Parse(fields[0]);
+                    info.Level = ushort.Parse(fields[1]);
+                    m_dicSeal[info.m_SealItemType] = info;
                 }
             }
             ClothEffectSealInfo found;
@@ -81,21 +68,13 @@ namespace PrideLor.Client.Data.StaticData
             if (m_dicLevelUp == null)
             {
                 m_dicLevelUp = new Dictionary<uint, ClothEffectLevelUpInfo>();
-                TextAsset asset = Resources.Load("Data/ClothEffectLevelUp") as TextAsset;
-                if (asset != null)
+                foreach (string[] fields in DataRowReader.Rows("Data/ClothEffectLevelUp", ',', 6))
                 {
-                    foreach (string line in asset.text.Split('\n'))
-                    {
-                        string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 6)
-                        {
-                            ClothEffectLevelUpInfo info = new ClothEffectLevelUpInfo();
-                            info.m_NextLevelEffectId = uint.Parse(fields[1]);
-                            info.m_LevelUpCostInfo = Cost(fields[2], fields[3], fields[5]);
-                            info.m_DiscountsLevelUpCostInfo = Cost(fields[2], fields[4], fields[5]);
-                            m_dicLevelUp[uint.Parse(fields[0])] = info;
-                        }
-                    }
+                    ClothEffectLevelUpInfo info = new ClothEffectLevelUpInfo();
+                    info.m_NextLevelEffectId = uint.Parse(fields[1]);
+                    info.m_LevelUpCostInfo = Cost(fields[2], fields[3], fields[5]);
+                    info.m_DiscountsLevelUpCostInfo = Cost(fields[2], fields[4], fields[5]);
+                    m_dicLevelUp[uint.Parse(fields[0])] = info;
                 }
             }
             ClothEffectLevelUpInfo found;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PrideLor.Client.Data.DanceGroup;
-using UnityEngine;
 
 namespace PrideLor.Client.Data.StaticData
 {
@@ -17,21 +16,13 @@ namespace PrideLor.Client.Data.StaticData
             if (s_ListBigMamaNpc == null)
             {
                 s_ListBigMamaNpc = new List<BigMamaNpcData>();
-                TextAsset asset = Resources.Load("Data/BigMamaNpc") as TextAsset;
-                if (asset != null)
+                foreach (string[] fields in DataRowReader.Rows("Data/BigMamaNpc", ',', 3))
                 {
-                    foreach (string line in asset.text.Split('\n'))
-                    {
-                        string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 3)
-                        {
-                            BigMamaNpcData npc = new BigMamaNpcData();
-                            npc.m_nNpcID = uint.Parse(fields[0]);
-                            npc.m_strNpcName = fields[1];
-                            npc.m_nNpcSex = byte.Parse(fields[2]);
-                            s_ListBigMamaNpc.Add(npc);
-                        }
-                    }
+                    BigMamaNpcData npc = new BigMamaNpcData();
+                    npc.m_nNpcID = uint.Parse(fields[0]);
+                    npc.m_strNpcName = fields[1];
+                    npc.m_nNpcSex = byte.Parse(fields[2]);
+                    s_ListBigMamaNpc.Add(npc);
                 }
             }
             return s_ListBigMamaNpc;
@@ -43,25 +34,21 @@ namespace PrideLor.Client.Data.StaticData
             if (s_DicBigMamaStory == null)
             {
                 s_DicBigMamaStory = new Dictionary<byte, BigMamaStoryData>();
-                TextAsset asset = Resources.Load("Data/BigMamaStory") as TextAsset;
-                if (asset != null)
+                foreach (string line in DataRowReader.Lines("Data/BigMamaStory"))
                 {
-                    foreach (string line in asset.text.Split('\n'))
+                    string[] fields = line.Split(new char[] { ',' }, 3);
+                    if (fields.Length == 3)
                     {
-                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 3);
-                        if (fields.Length == 3)
+                        byte storyNpc = byte.Parse(fields[0]);
+                        byte speaker = byte.Parse(fields[1]);
+                        BigMamaStoryData story;
+                        if (!s_DicBigMamaStory.TryGetValue(storyNpc, out story))
                         {
-                            byte storyNpc = byte.Parse(fields[0]);
-                            byte speaker = byte.Parse(fields[1]);
-                            BigMamaStoryData story;
-                            if (!s_DicBigMamaStory.TryGetValue(storyNpc, out story))
-                            {
-                                story = new BigMamaStoryData();
-                                s_DicBigMamaStory.Add(storyNpc, story);
-                            }
-                            story.m_ListNpcID.Add(speaker);
-                            story.m_ListContent.Add(new BigMamaStoryContent(speaker, fields[2]));
+                            story = new BigMamaStoryData();
+                            s_DicBigMamaStory.Add(storyNpc, story);
                         }
+                        story.m_ListNpcID.Add(speaker);
+                        story.m_ListContent.Add(new BigMamaStoryContent(speaker, fields[2]));
                     }
                 }
             }

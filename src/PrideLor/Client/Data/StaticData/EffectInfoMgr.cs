@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PrideLor.Client.Data.Chat;
-using UnityEngine;
 
 namespace PrideLor.Client.Data.StaticData
 {
@@ -23,7 +22,7 @@ namespace PrideLor.Client.Data.StaticData
             if (s_DicTuanhuiEffect == null)
             {
                 s_DicTuanhuiEffect = new Dictionary<ushort, CTuanhuiEffectInfo>();
-                foreach (string[] fields in ReadPairs("Data/TuanhuiEffect"))
+                foreach (string[] fields in DataRowReader.Rows("Data/TuanhuiEffect", ',', 2))
                 {
                     CTuanhuiEffectInfo info = new CTuanhuiEffectInfo();
                     info.m_name = fields[1];
@@ -42,7 +41,7 @@ namespace PrideLor.Client.Data.StaticData
             if (s_DicTuanhuiBadge == null)
             {
                 s_DicTuanhuiBadge = new Dictionary<ushort, PrideLor.Client.Data.CTuanhuiBadgeInfo>();
-                foreach (string[] fields in ReadPairs("Data/TuanhuiBadge"))
+                foreach (string[] fields in DataRowReader.Rows("Data/TuanhuiBadge", ',', 2))
                 {
                     PrideLor.Client.Data.CTuanhuiBadgeInfo info = new PrideLor.Client.Data.CTuanhuiBadgeInfo();
                     info.m_spriteName = fields[1];
@@ -61,7 +60,7 @@ namespace PrideLor.Client.Data.StaticData
             if (s_DicWeddingRingEffect == null)
             {
                 s_DicWeddingRingEffect = new Dictionary<uint, CWeddingRingEffectInfo>();
-                foreach (string[] fields in ReadPairs("Data/WeddingRingEffect"))
+                foreach (string[] fields in DataRowReader.Rows("Data/WeddingRingEffect", ',', 2))
                 {
                     CWeddingRingEffectInfo info = new CWeddingRingEffectInfo();
                     info.m_RingEffectName = fields[1];
@@ -80,7 +79,7 @@ namespace PrideLor.Client.Data.StaticData
             if (s_DicChatHorn == null)
             {
                 s_DicChatHorn = new Dictionary<byte, ChatHornInfo>();
-                foreach (string[] fields in ReadPairs("Data/ChatHorn"))
+                foreach (string[] fields in DataRowReader.Rows("Data/ChatHorn", ',', 2))
                 {
                     ChatHornInfo info = new ChatHornInfo();
                     info.m_HornContentEffect = fields[1];
@@ -89,24 +88,6 @@ namespace PrideLor.Client.Data.StaticData
             }
             ChatHornInfo found;
             return s_DicChatHorn.TryGetValue(nHornType, out found) ? found : null;
-        }
-
-        private static List<string[]> ReadPairs(string path)
-        {
-            List<string[]> pairs = new List<string[]>();
-            TextAsset asset = Resources.Load(path) as TextAsset;
-            if (asset != null)
-            {
-                foreach (string line in asset.text.Split('\n'))
-                {
-                    string[] fields = line.TrimEnd('\r').Split(',');
-                    if (fields.Length == 2)
-                    {
-                        pairs.Add(fields);
-                    }
-                }
-            }
-            return pairs;
         }
     }
 }

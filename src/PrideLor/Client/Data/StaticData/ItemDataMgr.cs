@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PrideLor.Client.Data.Item;
-using UnityEngine;
 
 namespace PrideLor.Client.Data.StaticData
 {
@@ -20,29 +19,25 @@ namespace PrideLor.Client.Data.StaticData
             if (s_DicItem == null)
             {
                 s_DicItem = new Dictionary<uint, CItemInfo>();
-                TextAsset asset = Resources.Load("Data/ItemInfo") as TextAsset;
-                if (asset != null)
+                foreach (string line in DataRowReader.Lines("Data/ItemInfo"))
                 {
-                    foreach (string line in asset.text.Split('\n'))
+                    string[] fields = line.Split(new char[] { ',' }, 12);
+                    if (fields.Length == 12)
                     {
-                        string[] fields = line.TrimEnd('\r').Split(new char[] { ',' }, 12);
-                        if (fields.Length == 12)
-                        {
-                            CItemInfo info = new CItemInfo();
-                            info.m_nType = uint.Parse(fields[0]);
-                            info.m_nClass = (ItemClass)Enum.Parse(typeof(ItemClass), fields[1]);
-                            info.m_bIsOldEffectCloth = fields[2] == "1";
-                            info.m_strAtlas = fields[3];
-                            info.m_nClothPos = byte.Parse(fields[4]);
-                            info.m_strIcon = fields[5];
-                            info.m_ClothColor = byte.Parse(fields[6]);
-                            info.m_nClothEffect = uint.Parse(fields[7]);
-                            info.m_nCoolDownTag = ushort.Parse(fields[8]);
-                            info.m_nCooldownTime = int.Parse(fields[9]);
-                            info.m_strName = fields[10];
-                            info.m_strIntro = fields[11];
-                            s_DicItem[info.m_nType] = info;
-                        }
+                        CItemInfo info = new CItemInfo();
+                        info.m_nType = uint.Parse(fields[0]);
+                        info.m_nClass = (ItemClass)Enum.Parse(typeof(ItemClass), fields[1]);
+                        info.m_bIsOldEffectCloth = fields[2] == "1";
+                        info.m_strAtlas = fields[3];
+                        info.m_nClothPos = byte.Parse(fields[4]);
+                        info.m_strIcon = fields[5];
+                        info.m_ClothColor = byte.Parse(fields[6]);
+                        info.m_nClothEffect = uint.Parse(fields[7]);
+                        info.m_nCoolDownTag = ushort.Parse(fields[8]);
+                        info.m_nCooldownTime = int.Parse(fields[9]);
+                        info.m_strName = fields[10];
+                        info.m_strIntro = fields[11];
+                        s_DicItem[info.m_nType] = info;
                     }
                 }
             }

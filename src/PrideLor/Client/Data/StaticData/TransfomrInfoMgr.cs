@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Globalization;
 using PrideLor.Client.Data.Transform;
-using UnityEngine;
 
 namespace PrideLor.Client.Data.StaticData
 {
@@ -21,22 +20,14 @@ namespace PrideLor.Client.Data.StaticData
             if (s_DicStyle == null)
             {
                 s_DicStyle = new Dictionary<byte, AmusementStyleInfo>();
-                TextAsset asset = Resources.Load("Data/AmusementStyle") as TextAsset;
-                if (asset != null)
+                foreach (string[] fields in DataRowReader.Rows("Data/AmusementStyle", ',', 5))
                 {
-                    foreach (string line in asset.text.Split('\n'))
-                    {
-                        string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 5)
-                        {
-                            AmusementStyleInfo info = new AmusementStyleInfo();
-                            info.TitleBgAtlas = fields[1];
-                            info.TitleBgSprite = fields[2];
-                            info.BackgroundAtlas = fields[3];
-                            info.BackgroundSprite = fields[4];
-                            s_DicStyle[byte.Parse(fields[0])] = info;
-                        }
-                    }
+                    AmusementStyleInfo info = new AmusementStyleInfo();
+                    info.TitleBgAtlas = fields[1];
+                    info.TitleBgSprite = fields[2];
+                    info.BackgroundAtlas = fields[3];
+                    info.BackgroundSprite = fields[4];
+                    s_DicStyle[byte.Parse(fields[0])] = info;
                 }
             }
             AmusementStyleInfo found;
@@ -51,24 +42,20 @@ namespace PrideLor.Client.Data.StaticData
             if (s_DicTransform == null)
             {
                 s_DicTransform = new Dictionary<uint, CClothEffectTransformInfo>();
-                TextAsset asset = Resources.Load("Data/ClothEffectTransform") as TextAsset;
-                if (asset != null)
+                foreach (string line in DataRowReader.Lines("Data/ClothEffectTransform"))
                 {
-                    foreach (string line in asset.text.Split('\n'))
+                    string[] fields = line.Split(',');
+                    if (fields.Length == 3 || fields.Length == 5)
                     {
-                        string[] fields = line.TrimEnd('\r').Split(',');
-                        if (fields.Length == 3 || fields.Length == 5)
+                        CClothEffectTransformInfo info = new CClothEffectTransformInfo();
+                        info.TitleEffectResName = fields[1];
+                        info.TitleEffectWidth = uint.Parse(fields[2], CultureInfo.InvariantCulture);
+                        if (fields.Length == 5)
                         {
-                            CClothEffectTransformInfo info = new CClothEffectTransformInfo();
-                            info.TitleEffectResName = fields[1];
-                            info.TitleEffectWidth = uint.Parse(fields[2], CultureInfo.InvariantCulture);
-                            if (fields.Length == 5)
-                            {
-                                info.TitleEffectUIResName = fields[3];
-                                info.HornType = byte.Parse(fields[4]);
-                            }
-                            s_DicTransform[uint.Parse(fields[0])] = info;
+                            info.TitleEffectUIResName = fields[3];
+                            info.HornType = byte.Parse(fields[4]);
                         }
+                        s_DicTransform[uint.Parse(fields[0])] = info;
                     }
                 }
             }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace PrideLor.Client.Data.Tips
 {
@@ -15,16 +14,12 @@ namespace PrideLor.Client.Data.Tips
             if (s_Tips == null)
             {
                 s_Tips = new Dictionary<string, string>();
-                TextAsset asset = Resources.Load("Data/SystemTips") as TextAsset;
-                if (asset != null)
+                foreach (string line in DataRowReader.Lines("Data/SystemTips"))
                 {
-                    foreach (string line in asset.text.Split('\n'))
+                    string[] pair = line.Split(new char[] { '=' }, 2);
+                    if (pair.Length == 2)
                     {
-                        string[] pair = line.TrimEnd('\r').Split(new char[] { '=' }, 2);
-                        if (pair.Length == 2)
-                        {
-                            s_Tips[pair[0]] = pair[1];
-                        }
+                        s_Tips[pair[0]] = pair[1];
                     }
                 }
             }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
+using PrideLor.Client.Data;
 using PrideLor.Client.Data.Amusement;
-using UnityEngine;
 
 namespace PrideLor.Client.Logic.Amusement
 {
@@ -18,16 +18,12 @@ namespace PrideLor.Client.Logic.Amusement
                 if (s_Poses == null)
                 {
                     s_Poses = new List<AmusementPoseData>();
-                    TextAsset asset = Resources.Load("Data/AmusementPose") as TextAsset;
-                    if (asset != null)
+                    foreach (string line in DataRowReader.Lines("Data/AmusementPose"))
                     {
-                        foreach (string line in asset.text.Split('\n'))
+                        string poseID = line.Trim();
+                        if (poseID.Length > 0)
                         {
-                            string poseID = line.Trim();
-                            if (poseID.Length > 0)
-                            {
-                                s_Poses.Add(new AmusementPoseData { m_PoseID = int.Parse(poseID) });
-                            }
+                            s_Poses.Add(new AmusementPoseData { m_PoseID = int.Parse(poseID) });
                         }
                     }
                 }

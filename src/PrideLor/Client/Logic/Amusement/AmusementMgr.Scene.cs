@@ -1,6 +1,6 @@
 using System.Collections.Generic;
+using PrideLor.Client.Data;
 using PrideLor.Client.Data.Amusement;
-using UnityEngine;
 
 namespace PrideLor.Client.Logic.Amusement
 {
@@ -18,24 +18,16 @@ namespace PrideLor.Client.Logic.Amusement
                 if (s_SceneList == null)
                 {
                     s_SceneList = new List<AmusementSceneData>();
-                    TextAsset asset = Resources.Load("Data/AmusementScene") as TextAsset;
-                    if (asset != null)
+                    foreach (string[] fields in DataRowReader.Rows("Data/AmusementScene", ',', 6))
                     {
-                        foreach (string line in asset.text.Split('\n'))
-                        {
-                            string[] fields = line.TrimEnd('\r').Split(',');
-                            if (fields.Length == 6)
-                            {
-                                AmusementSceneData data = new AmusementSceneData();
-                                data.m_SceneID = int.Parse(fields[0]);
-                                data.m_IsCrossLine = fields[1] == "1";
-                                data.m_ClothEffectTransformID = uint.Parse(fields[2]);
-                                data.m_SceneName = fields[3];
-                                data.m_UnityName = fields[4];
-                                data.m_IconName = fields[5];
-                                s_SceneList.Add(data);
-                            }
-                        }
+                        AmusementSceneData data = new AmusementSceneData();
+                        data.m_SceneID = int.Parse(fields[0]);
+                        data.m_IsCrossLine = fields[1] == "1";
+                        data.m_ClothEffectTransformID = uint.Parse(fields[2]);
+                        data.m_SceneName = fields[3];
+                        data.m_UnityName = fields[4];
+                        data.m_IconName = fields[5];
+                        s_SceneList.Add(data);
                     }
                 }
                 return s_SceneList;

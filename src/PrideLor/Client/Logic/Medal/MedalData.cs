@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UnityEngine;
+using PrideLor.Client.Data;
 
 namespace PrideLor.Client.Logic.Medal
 {
@@ -17,16 +17,12 @@ namespace PrideLor.Client.Logic.Medal
                 if (s_ListEquipMedalTypes == null)
                 {
                     s_ListEquipMedalTypes = new List<byte>();
-                    TextAsset asset = Resources.Load("Data/MedalEquipTypes") as TextAsset;
-                    if (asset != null)
+                    foreach (string line in DataRowReader.Lines("Data/MedalEquipTypes"))
                     {
-                        foreach (string line in asset.text.Split('\n'))
+                        string type = line.Trim();
+                        if (type.Length > 0)
                         {
-                            string type = line.Trim();
-                            if (type.Length > 0)
-                            {
-                                s_ListEquipMedalTypes.Add(byte.Parse(type));
-                            }
+                            s_ListEquipMedalTypes.Add(byte.Parse(type));
                         }
                     }
                 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PrideLor.Client.Data;
 using PrideLor.Client.Network.VIP;
 using UnityEngine;
 
@@ -44,17 +45,13 @@ namespace PrideLor.Client.Logic.VIP
             if (s_NameColors == null)
             {
                 s_NameColors = new Dictionary<ushort, Color>();
-                TextAsset asset = Resources.Load("Data/VIPNameColor") as TextAsset;
-                if (asset != null)
+                foreach (string line in DataRowReader.Lines("Data/VIPNameColor"))
                 {
-                    foreach (string line in asset.text.Split('\n'))
+                    string[] pair = line.Trim().Split('=');
+                    if (pair.Length == 2)
                     {
-                        string[] pair = line.Trim().Split('=');
-                        if (pair.Length == 2)
-                        {
-                            string[] rgb = pair[1].Split(',');
-                            s_NameColors[ushort.Parse(pair[0])] = new Color(byte.Parse(rgb[0]) / 255f, byte.Parse(rgb[1]) / 255f, byte.Parse(rgb[2]) / 255f);
-                        }
+                        string[] rgb = pair[1].Split(',');
+                        s_NameColors[ushort.Parse(pair[0])] = new Color(byte.Parse(rgb[0]) / 255f, byte.Parse(rgb[1]) / 255f, byte.Parse(rgb[2]) / 255f);
                     }
                 }
             }
@@ -90,26 +87,22 @@ namespace PrideLor.Client.Logic.VIP
             if (m_dicPrivilege == null)
             {
                 m_dicPrivilege = new Dictionary<int, CVIPPrivilegeInfo>();
-                TextAsset asset = Resources.Load("Data/VIPPrivilege") as TextAsset;
-                if (asset != null)
+                foreach (string line in DataRowReader.Lines("Data/VIPPrivilege"))
                 {
-                    foreach (string line in asset.text.Split('\n'))
+                    string[] pair = line.Trim().Split('=');
+                    if (pair.Length == 2)
                     {
-                        string[] pair = line.Trim().Split('=');
-                        if (pair.Length == 2)
+                        string[] values = pair[1].Split(',');
+                        CVIPPrivilegeInfo info = new CVIPPrivilegeInfo();
+                        info.m_nMaxCatWalkClothCount = byte.Parse(values[0]);
+                        info.m_bSpeakerFontEffe = values.Length > 1 && values[1] == "1";
+                        info.m_nMoney = values.Length > 2 ? int.Parse(values[2]) : 0;
+                        for (int i = 3; i < values.Length; ++i)
                         {
-                            string[] values = pair[1].Split(',');
-                            CVIPPrivilegeInfo info = new CVIPPrivilegeInfo();
-                            info.m_nMaxCatWalkClothCount = byte.Parse(values[0]);
-                            info.m_bSpeakerFontEffe = values.Length > 1 && values[1] == "1";
-                            info.m_nMoney = values.Length > 2 ? int.Parse(values[2]) : 0;
-                            for (int i = 3; i < values.Length; ++i)
-                            {
-                                string[] item = values[i].Split(':');
-                                info.m_listItem.Add(new PrideLor.Client.Network.RewardItemElem { m_nItemID = uint.Parse(item[0]), m_nCount = ushort.Parse(item[1]), m_nMatune = -1 });
-                            }
-                            m_dicPrivilege[int.Parse(pair[0])] = info;
+                            string[] item = values[i].Split(':');
+                            info.m_listItem.Add(new PrideLor.Client.Network.RewardItemElem { m_nItemID = uint.Parse(item[0]), m_nCount = ushort.Parse(item[1]), m_nMatune = -1 });
                         }
+                        m_dicPrivilege[int.Parse(pair[0])] = info;
                     }
                 }
             }
