@@ -5,18 +5,7 @@ using UnityEngine;
 /// </summary>
 public class EffectBase
 {
-    private string m_EffectName = string.Empty;
-    private GameObject m_EffectMain = null;
+    public string EffectName { get; set; } = string.Empty;
 
-    public string EffectName
-    {
-        get { return m_EffectName; }
-        set { m_EffectName = value; }
-    }
-
-    public GameObject EffectMain
-    {
-        get { return m_EffectMain; }
-        set { m_EffectMain = value; }
-    }
+    public GameObject EffectMain { get; set; }
 }

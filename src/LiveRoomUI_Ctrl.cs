@@ -1,19 +1,3 @@
-public class LiveRoomUI_Ctrl : UIWnd
+public class LiveRoomUI_Ctrl : RoomControlWnd<LiveRoomUI_Ctrl>
 {
-    public static LiveRoomUI_Ctrl roomcontrol = null;
-
-    protected override void Awake()
-    {
-        base.Awake();
-        roomcontrol = this;
-    }
-
-    protected override void OnDestroy()
-    {
-        if (roomcontrol == this)
-        {
-            roomcontrol = null;
-        }
-        base.OnDestroy();
-    }
 }

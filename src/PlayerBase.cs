@@ -11,25 +11,18 @@ using UnityEngine;
 public class PlayerBase : MonoBehaviour
 {
     private PlayerAttr m_RoleAttr = null;
-    private PlayerItem m_RoleItem = null;
     private GameObject m_RoleBody = null;
     private GameObject m_Vehicle = null;
     private GameObject m_ChatBubble = null;
     private GameObject m_VIPEnterRoomEffect = null;
     private GameObject m_VIPIcon = null;
     private GameObject m_VIPAnimation = null;
-    private byte m_PlayerMoveType = 0;
-    private PlayerStyleType m_CurrentStyle = PlayerStyleType.None;
     private bool m_bIsToShow = true;
     private Dictionary<ItemCloth_Type, GameObject> m_BodyParts = new Dictionary<ItemCloth_Type, GameObject>();
 
     private RolePivot m_RolePivot = null;
-    private PlayerMovementMotor m_MovementMotor = new PlayerMovementMotor();
 
-    public PlayerMovementMotor MovementMotor
-    {
-        get { return m_MovementMotor; }
-    }
+    public PlayerMovementMotor MovementMotor { get; } = new PlayerMovementMotor();
 
     public RolePivot RolePivot
     {
@@ -49,11 +42,7 @@ public class PlayerBase : MonoBehaviour
         set { m_RoleAttr = value; }
     }
 
-    public PlayerItem RoleItem
-    {
-        get { return m_RoleItem; }
-        set { m_RoleItem = value; }
-    }
+    public PlayerItem RoleItem { get; set; }
 
     public GameObject RoleBody
     {
@@ -61,17 +50,9 @@ public class PlayerBase : MonoBehaviour
         set { m_RoleBody = value; }
     }
 
-    public byte PlayerMoveType
-    {
-        get { return m_PlayerMoveType; }
-        set { m_PlayerMoveType = value; }
-    }
+    public byte PlayerMoveType { get; set; }
 
-    public PlayerStyleType CurrentStyle
-    {
-        get { return m_CurrentStyle; }
-        set { m_CurrentStyle = value; }
-    }
+    public PlayerStyleType CurrentStyle { get; set; }
 
     /// <summary>
     /// Whether the body is shown; a body loaded later is shown when this is set, whatever the load asks.

@@ -6,33 +6,21 @@ using PrideLor.Client.Network.Item;
 namespace PrideLor.Client.Logic
 {
     /// <summary>
-    /// The clothes of the bag whose cloth effect can still level up.
+    /// The clothes of the bag whose cloth effect can still level up: the replace seed's lists with this check, and no seals.
     /// </summary>
-    public class ClothEffectLevelUpSeed : IClothEffectSeed
+    public class ClothEffectLevelUpSeed : ClothEffectReplaceSeed
     {
-        private PlayerItem m_RoleItem;
-
         public ClothEffectLevelUpSeed(PlayerItem roleItem)
+            : base(roleItem)
         {
-            m_RoleItem = roleItem;
         }
 
-        public List<CItemBase> GetClothList()
-        {
-            return m_RoleItem.m_ListItem.FindAll(CheckItem);
-        }
-
-        public List<CItemBase> GetClothListByType(ItemCloth_Type type)
-        {
-            return m_RoleItem.m_ListItem.FindAll(item => CheckItem(item) && item.ItemInfo.GetClothPos() == (byte)type);
-        }
-
-        public List<CItemBase> GetSealList()
+        public override List<CItemBase> GetSealList()
         {
             return new List<CItemBase>();
         }
 
-        public bool CheckItem(CItemBase itemBase)
+        public override bool CheckItem(CItemBase itemBase)
         {
             CEquipItem equip = itemBase as CEquipItem;
             return equip != null && equip.ItemInfo != null && !equip.ItemInfo.m_bIsOldEffectCloth

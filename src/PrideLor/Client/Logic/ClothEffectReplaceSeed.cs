@@ -26,12 +26,12 @@ namespace PrideLor.Client.Logic
             return m_RoleItem.m_ListItem.FindAll(item => CheckItem(item) && item.ItemInfo.GetClothPos() == (byte)type);
         }
 
-        public List<CItemBase> GetSealList()
+        public virtual List<CItemBase> GetSealList()
         {
             return m_RoleItem.m_ListItem.FindAll(item => item.ItemInfo != null && item.ItemInfo.IsEffectSealExpandable());
         }
 
-        public bool CheckItem(CItemBase itemBase)
+        public virtual bool CheckItem(CItemBase itemBase)
         {
             CEquipItem equip = itemBase as CEquipItem;
             return equip != null && equip.ItemInfo != null && equip.ItemInfo.IsCloth() && !equip.ItemInfo.m_bIsOldEffectCloth;

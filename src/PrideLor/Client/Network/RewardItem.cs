@@ -15,14 +15,7 @@ namespace PrideLor.Client.Network
 
         public void doDecode(NetReadBuffer DataIn)
         {
-            m_ListRewardItems.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem elem = new RewardItemElem();
-                elem.doDecode(DataIn);
-                m_ListRewardItems.Add(elem);
-            }
+            RewardItemElem.DecodeList(DataIn, m_ListRewardItems);
             m_nMoney = DataIn.GetInt();
             m_nBindMoney = DataIn.GetInt();
         }

@@ -76,19 +76,10 @@ namespace PrideLor.Client.Logic.Amusement
             {
                 m_PlayerList[CommonLogicData.MainPlayerID] = CommonLogicData.MainPlayer;
             }
-            List<IEnumerator> createList = new List<IEnumerator>();
-            foreach (AmusementPlayer guest in m_GuestList)
-            {
-                IEnumerator itor = CreateAmusementPlayer(guest);
-                if (itor != null)
-                {
-                    createList.Add(itor);
-                }
-            }
-            while (createList.Count != 0)
+            IEnumerator itor = CommonLogicData.LoadTogether(m_GuestList.ConvertAll(CreateAmusementPlayer));
+            while (itor.MoveNext())
             {
                 yield return null;
-                createList.RemoveAll(itor => !itor.MoveNext());
             }
         }
 
@@ -401,18 +392,12 @@ namespace PrideLor.Client.Logic.Amusement
 
         private static IEnumerator CreateAmusementPlayer(AmusementPlayer info)
         {
-            if (CommonLogicData.IsMainPlayer(info.m_RoleId) || m_PlayerList.ContainsKey(info.m_RoleId) || CommonLogicData.UnityLogic == null)
+            IEnumerator load = CommonLogicData.CreateScenePlayer(m_PlayerList, info.m_RoleId, info.m_RoleName, info.m_RoleSex == (byte)Sex_Type.Male);
+            if (load != null)
             {
-                return null;
+                m_PlayerList[info.m_RoleId].transform.position = new Vector3(info.m_fPosX, info.m_fPosY, info.m_fPosZ);
             }
-            BriefAttr briefAttr = new BriefAttr();
-            briefAttr.m_nRoleID = info.m_RoleId;
-            briefAttr.m_strRoleName = info.m_RoleName;
-            briefAttr.m_bIsBoy = info.m_RoleSex == (byte)Sex_Type.Male;
-            PlayerBase player = CommonLogicData.UnityLogic.CreateRoleLogic(briefAttr, true, null, null);
-            player.transform.position = new Vector3(info.m_fPosX, info.m_fPosY, info.m_fPosZ);
-            m_PlayerList[info.m_RoleId] = player;
-            return player.CreatePhysics(true, PhysicsType.Player, 0);
+            return load;
         }
 
         private static void DestroyAmusementPlayer(uint roleId)

@@ -71,29 +71,13 @@ namespace PrideLor.Client.Logic.DanceGroup
             }
             for (int i = 0; i < leftIds.Count; ++i)
             {
-                DestroyCeremonyPlayer(leftIds[i]);
+                CommonLogicData.DestroyScenePlayer(m_DicCeremonyPlayer, leftIds[i]);
             }
 
-            List<IEnumerator> createList = new List<IEnumerator>();
-            for (int i = 0; i < m_CeremonyRoomInfo.m_ListPlayers.Count; ++i)
-            {
-                IEnumerator itor = CreateCeremonyPlayer(m_CeremonyRoomInfo.m_ListPlayers[i]);
-                if (itor != null)
-                {
-                    createList.Add(itor);
-                }
-            }
-
-            while (createList.Count != 0)
+            IEnumerator itor = CommonLogicData.LoadTogether(m_CeremonyRoomInfo.m_ListPlayers.ConvertAll(CreateCeremonyPlayer));
+            while (itor.MoveNext())
             {
                 yield return null;
-                for (int i = createList.Count - 1; i >= 0; --i)
-                {
-                    if (!createList[i].MoveNext())
-                    {
-                        createList.RemoveAt(i);
-                    }
-                }
             }
         }
 
@@ -123,7 +107,7 @@ namespace PrideLor.Client.Logic.DanceGroup
             {
                 m_CeremonyRoomInfo.m_ListPlayers.Remove(info);
             }
-            DestroyCeremonyPlayer(roleId);
+            CommonLogicData.DestroyScenePlayer(m_DicCeremonyPlayer, roleId);
         }
 
         /// <summary>
@@ -247,44 +231,9 @@ namespace PrideLor.Client.Logic.DanceGroup
             return m_CeremonyRoomInfo.m_ListPlayers.Find(p => p.m_nRoleId == roleId);
         }
 
-        /// <summary>
-        /// Builds the player unless it is the main player or already built; gives its body load, or null.
-        /// </summary>
         private static IEnumerator CreateCeremonyPlayer(CeremonyRoomPlayer info)
         {
-            PlayerBase mainPlayer = CommonLogicData.MainPlayer;
-            if (mainPlayer != null && mainPlayer.RoleAttr != null && mainPlayer.RoleAttr.RoleID == info.m_nRoleId)
-            {
-                return null;
-            }
-            if (m_DicCeremonyPlayer.ContainsKey(info.m_nRoleId) || CommonLogicData.UnityLogic == null)
-            {
-                return null;
-            }
-            BriefAttr briefAttr = new BriefAttr();
-            briefAttr.m_nRoleID = info.m_nRoleId;
-            briefAttr.m_strRoleName = info.m_strRoleName;
-            briefAttr.m_bIsBoy = info.m_bIsBoy;
-            PlayerBase player = CommonLogicData.UnityLogic.CreateRoleLogic(briefAttr, true, null, null);
-            if (player == null)
-            {
-                return null;
-            }
-            m_DicCeremonyPlayer[info.m_nRoleId] = player;
-            return player.CreatePhysics(true, PhysicsType.Player, 0);
-        }
-
-        private static void DestroyCeremonyPlayer(uint roleId)
-        {
-            PlayerBase player;
-            if (m_DicCeremonyPlayer.TryGetValue(roleId, out player))
-            {
-                m_DicCeremonyPlayer.Remove(roleId);
-                if (player != null)
-                {
-                    MainCoroutine.mainCoroutine.StartCoroutine(player.DestroyPlayer());
-                }
-            }
+            return CommonLogicData.CreateScenePlayer(m_DicCeremonyPlayer, info.m_nRoleId, info.m_strRoleName, info.m_bIsBoy);
         }
     }
 }

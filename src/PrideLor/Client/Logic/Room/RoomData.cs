@@ -115,11 +115,7 @@ namespace PrideLor.Client.Logic.Room
                 }
                 else if (CommonLogicData.UnityLogic != null)
                 {
-                    BriefAttr attr = new BriefAttr();
-                    attr.m_nRoleID = info.m_nRoleID;
-                    attr.m_strRoleName = info.m_strRoleName;
-                    attr.m_bIsBoy = info.m_bIsBoy;
-                    player = CommonLogicData.UnityLogic.CreateRoleLogic(attr, true, null, null);
+                    player = CommonLogicData.CreateRoleLogic(info.m_nRoleID, info.m_strRoleName, info.m_bIsBoy);
                 }
                 m_ListRoomPlayer.Add(player);
                 yield return null;
@@ -290,11 +286,7 @@ namespace PrideLor.Client.Logic.Room
             m_ListRoomPlayerInfo.Add(ToStagePlayer(info));
             if (CommonLogicData.UnityLogic != null && info.m_nRoleID != MyRoleID())
             {
-                BriefAttr attr = new BriefAttr();
-                attr.m_nRoleID = info.m_nRoleID;
-                attr.m_strRoleName = info.m_strRoleName;
-                attr.m_bIsBoy = info.m_bIsBoy;
-                m_ListRoomPlayer.Add(CommonLogicData.UnityLogic.CreateRoleLogic(attr, true, null, null));
+                m_ListRoomPlayer.Add(CommonLogicData.CreateRoleLogic(info.m_nRoleID, info.m_strRoleName, info.m_bIsBoy));
             }
         }
 

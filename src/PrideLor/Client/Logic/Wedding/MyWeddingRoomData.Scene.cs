@@ -31,22 +31,18 @@ namespace PrideLor.Client.Logic.Wedding
             }
             foreach (uint roleId in leftIds)
             {
-                DestroyWeddingPlayer(roleId);
+                CommonLogicData.DestroyScenePlayer(m_DicWeddingPlayer, roleId);
             }
 
-            List<IEnumerator> createList = new List<IEnumerator>();
+            List<IEnumerator> loads = new List<IEnumerator>();
             foreach (WeddingRoomPlayer info in m_DicRoomPlayer.Values)
             {
-                IEnumerator itor = CreateWeddingPlayer(info);
-                if (itor != null)
-                {
-                    createList.Add(itor);
-                }
+                loads.Add(CommonLogicData.CreateScenePlayer(m_DicWeddingPlayer, info.m_RoleId, info.m_strRoleName, info.m_nSex == (byte)Sex_Type.Male));
             }
-            while (createList.Count != 0)
+            IEnumerator itor = CommonLogicData.LoadTogether(loads);
+            while (itor.MoveNext())
             {
                 yield return null;
-                createList.RemoveAll(itor => !itor.MoveNext());
             }
         }
 
@@ -116,40 +112,12 @@ namespace PrideLor.Client.Logic.Wedding
         {
             foreach (uint roleId in new List<uint>(m_DicWeddingPlayer.Keys))
             {
-                DestroyWeddingPlayer(roleId);
+                CommonLogicData.DestroyScenePlayer(m_DicWeddingPlayer, roleId);
             }
             m_WeddingRoomId = 0;
             m_IsCreatingRoom = false;
             m_StartWedding = false;
             m_WeddingTimeRemain = 0f;
-        }
-
-        private static IEnumerator CreateWeddingPlayer(WeddingRoomPlayer info)
-        {
-            if (CommonLogicData.IsMainPlayer(info.m_RoleId) || m_DicWeddingPlayer.ContainsKey(info.m_RoleId) || CommonLogicData.UnityLogic == null)
-            {
-                return null;
-            }
-            BriefAttr briefAttr = new BriefAttr();
-            briefAttr.m_nRoleID = info.m_RoleId;
-            briefAttr.m_strRoleName = info.m_strRoleName;
-            briefAttr.m_bIsBoy = info.m_nSex == (byte)Sex_Type.Male;
-            PlayerBase player = CommonLogicData.UnityLogic.CreateRoleLogic(briefAttr, true, null, null);
-            m_DicWeddingPlayer[info.m_RoleId] = player;
-            return player.CreatePhysics(true, PhysicsType.Player, 0);
-        }
-
-        private static void DestroyWeddingPlayer(uint roleId)
-        {
-            PlayerBase player;
-            if (m_DicWeddingPlayer.TryGetValue(roleId, out player))
-            {
-                m_DicWeddingPlayer.Remove(roleId);
-                if (player != null)
-                {
-                    MainCoroutine.mainCoroutine.StartCoroutine(player.DestroyPlayer());
-                }
-            }
         }
     }
 }

@@ -14,14 +14,7 @@ namespace PrideLor.Client.Network.Amusement
 
         public override void doDecode(NetReadBuffer DataIn)
         {
-            m_listGift.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem gift = new RewardItemElem();
-                gift.doDecode(DataIn);
-                m_listGift.Add(gift);
-            }
+            RewardItemElem.DecodeList(DataIn, m_listGift);
         }
     }
 }

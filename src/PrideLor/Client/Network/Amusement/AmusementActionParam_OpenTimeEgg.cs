@@ -38,21 +38,9 @@ namespace PrideLor.Client.Network.Amusement
             m_strWords = DataIn.GetPerfixString();
             m_nFixedMoneyReward = DataIn.GetInt();
             m_nExtraMoneyReward = DataIn.GetInt();
-            DecodeRewards(DataIn, m_listFixedReward);
-            DecodeRewards(DataIn, m_listExtraReward);
-            DecodeRewards(DataIn, m_listGiftReward);
-        }
-
-        private static void DecodeRewards(NetReadBuffer DataIn, List<RewardItemElem> rewards)
-        {
-            rewards.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem reward = new RewardItemElem();
-                reward.doDecode(DataIn);
-                rewards.Add(reward);
-            }
+            RewardItemElem.DecodeList(DataIn, m_listFixedReward);
+            RewardItemElem.DecodeList(DataIn, m_listExtraReward);
+            RewardItemElem.DecodeList(DataIn, m_listGiftReward);
         }
     }
 }

@@ -27,14 +27,7 @@ namespace PrideLor.Client.Network.Amusement
             m_PartnerType = DataIn.GetByte();
             m_Duration = DataIn.GetFloat();
             m_bIsInviter = DataIn.GetBool();
-            mListCost.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                RewardItemElem cost = new RewardItemElem();
-                cost.doDecode(DataIn);
-                mListCost.Add(cost);
-            }
+            RewardItemElem.DecodeList(DataIn, mListCost);
         }
     }
 }

@@ -27,14 +27,7 @@ namespace PrideLor.Client.Network.CatWalk
         {
             m_nGroupID = DataIn.GetByte();
             m_nScore = DataIn.GetInt();
-            m_listClothes.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                ClothGroupItemInfo cloth = new ClothGroupItemInfo();
-                cloth.doDecode(DataIn);
-                m_listClothes.Add(cloth);
-            }
+            m_listClothes = ClothGroupItemInfo.DecodeList(DataIn);
         }
     }
 }

@@ -1,30 +1,16 @@
-using System.Collections.Generic;
-
 namespace PrideLor.Client.Network.DanceGroup
 {
-    public class GameMsg_S2C_DanceGroupChangeDayNotify : GameMsgBase
+    /// <summary>
+    /// The dance group's records at the change of day, in the form of the records answer.
+    /// </summary>
+    public class GameMsg_S2C_DanceGroupChangeDayNotify : GameMsg_S2C_DanceGroupGetRecrodsResult
     {
-        public List<DanceGroupRecordsInfo> m_recordList = new List<DanceGroupRecordsInfo>();
-
         public GameMsg_S2C_DanceGroupChangeDayNotify()
             : base(GameMsgType.MSG_S2C_DanceGroupChangeDayNotify)
         {
         }
 
-        public override bool doDecode(NetReadBuffer DataIn)
-        {
-            m_recordList.Clear();
-            ushort count = DataIn.GetUShort();
-            for (int i = 0; i < count; ++i)
-            {
-                DanceGroupRecordsInfo record = new DanceGroupRecordsInfo();
-                record.doDecode(DataIn);
-                m_recordList.Add(record);
-            }
-            return true;
-        }
-
-        public static GameMsgBase CreateMsg()
+        public static new GameMsgBase CreateMsg()
         {
             return new GameMsg_S2C_DanceGroupChangeDayNotify();
         }

@@ -11,6 +11,11 @@ namespace PrideLor.Client.Network.DanceGroup
         {
         }
 
+        protected GameMsg_S2C_DanceGroupGetRecrodsResult(GameMsgType msgType)
+            : base(msgType)
+        {
+        }
+
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_recordList.Clear();

@@ -12,6 +12,11 @@ namespace PrideLor.Client.Network.Friend
         {
         }
 
+        protected GameMsg_S2C_GetBlackListOnlineInfoSuc(GameMsgType msgType)
+            : base(msgType)
+        {
+        }
+
         public override bool doDecode(NetReadBuffer DataIn)
         {
             list.Clear();

@@ -1,12 +1,11 @@
-using System.Collections.Generic;
-
 namespace PrideLor.Client.Network.Friend
 {
-    public class GameMsg_S2C_GetTempListPlayerOnlineInfoSuc : GameMsgBase
+    /// <summary>
+    /// The online state of a temporary list's players: the list's type, then the black list answer's form.
+    /// </summary>
+    public class GameMsg_S2C_GetTempListPlayerOnlineInfoSuc : GameMsg_S2C_GetBlackListOnlineInfoSuc
     {
         public byte m_nListType;
-        public ushort m_Count;
-        public List<FriendMsgOnlineInfo> list = new List<FriendMsgOnlineInfo>();
 
         public GameMsg_S2C_GetTempListPlayerOnlineInfoSuc()
             : base(GameMsgType.MSG_S2C_GetTempListPlayerInfoSuc)
@@ -16,18 +15,10 @@ namespace PrideLor.Client.Network.Friend
         public override bool doDecode(NetReadBuffer DataIn)
         {
             m_nListType = DataIn.GetByte();
-            list.Clear();
-            m_Count = DataIn.GetUShort();
-            for (int i = 0; i < m_Count; ++i)
-            {
-                FriendMsgOnlineInfo info = new FriendMsgOnlineInfo();
-                info.doDecode(DataIn);
-                list.Add(info);
-            }
-            return true;
+            return base.doDecode(DataIn);
         }
 
-        public static GameMsgBase CreateMsg()
+        public static new GameMsgBase CreateMsg()
         {
             return new GameMsg_S2C_GetTempListPlayerOnlineInfoSuc();
         }
