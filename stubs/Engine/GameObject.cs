@@ -191,15 +191,6 @@ namespace UnityEngine
             SendMessage(methodName, value);
         }
 
-        public void BroadcastMessage(string methodName, object value)
-        {
-            SendMessage(methodName, value);
-            foreach (Transform child in transform.m_Children.ToArray())
-            {
-                child.gameObject.BroadcastMessage(methodName, value);
-            }
-        }
-
         public T[] GetComponentsInChildren<T>() where T : class
         {
             return GetComponentsInChildren<T>(false);
