@@ -84,7 +84,7 @@ namespace PrideLor.Client.Logic
         }
 
         /// <summary>
-        /// Takes the player out of a scene's players by role id and destroys it.
+        /// Takes the player out of a scene's players by role id and destroys it, unless it is the main player.
         /// </summary>
         public static void DestroyScenePlayer(Dictionary<uint, PlayerBase> players, uint roleId)
         {
@@ -92,7 +92,7 @@ namespace PrideLor.Client.Logic
             if (players.TryGetValue(roleId, out player))
             {
                 players.Remove(roleId);
-                if (player != null)
+                if (player != null && !IsMainPlayer(roleId))
                 {
                     MainCoroutine.mainCoroutine.StartCoroutine(player.DestroyPlayer());
                 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using PrideLor.Client.Data.Chat;
 
@@ -19,18 +20,7 @@ namespace PrideLor.Client.Data.StaticData
         /// </summary>
         public static CTuanhuiEffectInfo GetTuanhuiEffectInfoById(ushort nEffectId)
         {
-            if (s_DicTuanhuiEffect == null)
-            {
-                s_DicTuanhuiEffect = new Dictionary<ushort, CTuanhuiEffectInfo>();
-                foreach (string[] fields in DataRowReader.Rows("Data/TuanhuiEffect", ',', 2))
-                {
-                    CTuanhuiEffectInfo info = new CTuanhuiEffectInfo();
-                    info.m_name = fields[1];
-                    s_DicTuanhuiEffect[ushort.Parse(fields[0])] = info;
-                }
-            }
-            CTuanhuiEffectInfo found;
-            return s_DicTuanhuiEffect.TryGetValue(nEffectId, out found) ? found : null;
+            return Find(ref s_DicTuanhuiEffect, "Data/TuanhuiEffect", ushort.Parse, name => new CTuanhuiEffectInfo { m_name = name }, nEffectId);
         }
 
         /// <summary>
@@ -38,18 +28,7 @@ namespace PrideLor.Client.Data.StaticData
         /// </summary>
         public static PrideLor.Client.Data.CTuanhuiBadgeInfo GetTuanhuiBadgeInfoById(ushort nBadgeId)
         {
-            if (s_DicTuanhuiBadge == null)
-            {
-                s_DicTuanhuiBadge = new Dictionary<ushort, PrideLor.Client.Data.CTuanhuiBadgeInfo>();
-                foreach (string[] fields in DataRowReader.Rows("Data/TuanhuiBadge", ',', 2))
-                {
-                    PrideLor.Client.Data.CTuanhuiBadgeInfo info = new PrideLor.Client.Data.CTuanhuiBadgeInfo();
-                    info.m_spriteName = fields[1];
-                    s_DicTuanhuiBadge[ushort.Parse(fields[0])] = info;
-                }
-            }
-            PrideLor.Client.Data.CTuanhuiBadgeInfo found;
-            return s_DicTuanhuiBadge.TryGetValue(nBadgeId, out found) ? found : null;
+            return Find(ref s_DicTuanhuiBadge, "Data/TuanhuiBadge", ushort.Parse, sprite => new PrideLor.Client.Data.CTuanhuiBadgeInfo { m_spriteName = sprite }, nBadgeId);
         }
 
         /// <summary>
@@ -57,18 +36,7 @@ namespace PrideLor.Client.Data.StaticData
         /// </summary>
         public static CWeddingRingEffectInfo GetWeddingRingEffectInfoByItemId(uint nItemId)
         {
-            if (s_DicWeddingRingEffect == null)
-            {
-                s_DicWeddingRingEffect = new Dictionary<uint, CWeddingRingEffectInfo>();
-                foreach (string[] fields in DataRowReader.Rows("Data/WeddingRingEffect", ',', 2))
-                {
-                    CWeddingRingEffectInfo info = new CWeddingRingEffectInfo();
-                    info.m_RingEffectName = fields[1];
-                    s_DicWeddingRingEffect[uint.Parse(fields[0])] = info;
-                }
-            }
-            CWeddingRingEffectInfo found;
-            return s_DicWeddingRingEffect.TryGetValue(nItemId, out found) ? found : null;
+            return Find(ref s_DicWeddingRingEffect, "Data/WeddingRingEffect", uint.Parse, name => new CWeddingRingEffectInfo { m_RingEffectName = name }, nItemId);
         }
 
         /// <summary>
@@ -76,18 +44,24 @@ namespace PrideLor.Client.Data.StaticData
         /// </summary>
         public static ChatHornInfo GetChatHornInfoByType(byte nHornType)
         {
-            if (s_DicChatHorn == null)
+            return Find(ref s_DicChatHorn, "Data/ChatHorn", byte.Parse, effect => new ChatHornInfo { m_HornContentEffect = effect }, nHornType);
+        }
+
+        /// <summary>
+        /// The "id,value" table at path, read into the table once; the entry for the id, or null.
+        /// </summary>
+        private static V Find<K, V>(ref Dictionary<K, V> table, string path, Func<string, K> parseId, Func<string, V> makeEntry, K id) where V : class
+        {
+            if (table == null)
             {
-                s_DicChatHorn = new Dictionary<byte, ChatHornInfo>();
-                foreach (string[] fields in DataRowReader.Rows("Data/ChatHorn", ',', 2))
+                table = new Dictionary<K, V>();
+                foreach (string[] fields in DataRowReader.Rows(path, ',', 2))
                 {
-                    ChatHornInfo info = new ChatHornInfo();
-                    info.m_HornContentEffect = fields[1];
-                    s_DicChatHorn[byte.Parse(fields[0])] = info;
+                    table[parseId(fields[0])] = makeEntry(fields[1]);
                 }
             }
-            ChatHornInfo found;
-            return s_DicChatHorn.TryGetValue(nHornType, out found) ? found : null;
+            V found;
+            return table.TryGetValue(id, out found) ? found : null;
         }
     }
 }

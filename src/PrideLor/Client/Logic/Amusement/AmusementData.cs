@@ -119,7 +119,7 @@ namespace PrideLor.Client.Logic.Amusement
         {
             m_GuestList.RemoveAll(guest => guest.m_RoleId == roleId);
             s_BehaviourItem.Remove(roleId);
-            DestroyAmusementPlayer(roleId);
+            CommonLogicData.DestroyScenePlayer(m_PlayerList, roleId);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace PrideLor.Client.Logic.Amusement
         {
             foreach (uint roleId in new List<uint>(m_PlayerList.Keys))
             {
-                DestroyAmusementPlayer(roleId);
+                CommonLogicData.DestroyScenePlayer(m_PlayerList, roleId);
             }
             m_PlayerList.Clear();
             m_GuestList.Clear();
@@ -398,19 +398,6 @@ namespace PrideLor.Client.Logic.Amusement
                 m_PlayerList[info.m_RoleId].transform.position = new Vector3(info.m_fPosX, info.m_fPosY, info.m_fPosZ);
             }
             return load;
-        }
-
-        private static void DestroyAmusementPlayer(uint roleId)
-        {
-            PlayerBase player;
-            if (m_PlayerList.TryGetValue(roleId, out player))
-            {
-                m_PlayerList.Remove(roleId);
-                if (player != null && !CommonLogicData.IsMainPlayer(roleId))
-                {
-                    MainCoroutine.mainCoroutine.StartCoroutine(player.DestroyPlayer());
-                }
-            }
         }
 
         public static void ChangeAmusementRoomInfo(string roomName, string roomPwd, bool hasPwd)
