@@ -1,4 +1,5 @@
 using System.Collections;
+using PrideLor.Client.Common;
 using PrideLor.Client.Loader;
 using PrideLor.Client.Logic.Loading;
 using PrideLor.Client.Logic.MediaPlayer;
@@ -24,6 +25,11 @@ public class LobbyUI_Ctrl : UIWnd
             lobbycontrol = null;
         }
         base.OnDestroy();
+    }
+
+    void OnClickAmusementHall()
+    {
+        UIMgr.ShowUISync(UIFlag.ui_amusementhall, (int)UIFlag.ui_world, UIID);
     }
 
     public IEnumerator LobbyToMatch(byte[] stageInfo)
