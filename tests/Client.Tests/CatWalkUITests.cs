@@ -111,16 +111,6 @@ namespace Client.Tests
             return root.transform.Find(path).gameObject.activeSelf;
         }
 
-        static void Frames(Func<bool> until)
-        {
-            for (int i = 0; i < 1000 && !until(); i++)
-            {
-                EngineLoop.Step(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(until());
-        }
-
         [Fact]
         public void TheContestEntryOpensTheLobbyWhichSignsUpAndAsksForEachRankPageOnce()
         {
@@ -137,7 +127,7 @@ namespace Client.Tests
                 server.Read(GameMsgType.MSG_C2S_TShow_Enter);
                 server.Write(GameMsgType.MSG_S2C_TShow_EnterRes, Wire.Body((byte)4, 0u, 0u, 0u, 1000u, 1100u, 1200u, 1300u, 1400u, 1500u, 1050u, (ushort)3, (byte)2,
                     (byte)ETShowState.ETShowState_SigningUp, false, (ushort)0, (ushort)0, "Spring show", "", (ushort)2, (byte)7, (byte)8, 10u, 20u, 30u, (ushort)0));
-                Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkmain));
+                Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkmain));
                 CatWalkMainUI_Control lobby = Wire.Window<CatWalkMainUI_Control>(UIFlag.ui_catwalkmain);
                 Assert.Equal(new[] { "Spring show", "2", "No rival yet", "Sign up" }, new[] { "Title", "Period", "Enemy", "Main/Label" }.Select(p => Text(lobby, p)));
                 Assert.Equal(new[] { "titai_7", "titai_8" }, new[] { Sprite(lobby, "Styles/Style0"), Sprite(lobby, "Styles/Style1") });
@@ -197,7 +187,7 @@ namespace Client.Tests
         {
             server.Write(GameMsgType.MSG_S2C_TShow_StartFighting, Wire.Body(7u, 901u, 902u, (ushort)2, 11u, (byte)1, 12u, (byte)0, (ushort)1, 21u, (byte)0,
                 (ushort)3, 11u, "Ann", 12u, "Bo", 21u, "Cy"));
-            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkpk));
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkpk));
         }
 
         MainLogic Boot()

@@ -39,19 +39,9 @@ namespace Client.Tests
             m_Server.Dispose();
         }
 
-        static void Frames(Func<bool> until)
-        {
-            for (int i = 0; i < 1000 && !until(); i++)
-            {
-                EngineLoop.Step(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(until());
-        }
-
         NetReadBuffer LoginRequest()
         {
-            Frames(() => m_Server.Available > 0);
+            Steps.Frames(() => m_Server.Available > 0);
             NetReadBuffer login = m_Server.Read(GameMsgType.MSG_ACCOUNT_Login);
             Assert.Equal((byte)CommonValue.s_PackageType, login.GetByte());
             Assert.Equal((byte)CommonValue.ChargeVersion, login.GetByte());
@@ -87,7 +77,7 @@ namespace Client.Tests
             LoginRequest();
             m_Server.Write(GameMsgType.MSG_S2C_CreateRoleSuc, Wire.Body(7u, "Amy", false, (ushort)3, 100u, 0u, 0u, 0u, 0u, false, 0, 1, "Line 3",
                 false, true, true, "1_2", (ushort)0, false, false, false, 0));
-            Frames(() => CommonLogicData.MainPlayer != null);
+            Steps.Frames(() => CommonLogicData.MainPlayer != null);
 
             m_Server.Write(GameMsgType.MSG_S2C_RefreshMoney, Wire.Body(250u));
             m_Server.Write(GameMsgType.MSG_S2C_CreateRoomSuc, Wire.Body(12u, "Hall", true, "123", false, (byte)1, (ushort)5, (byte)1, (byte)2, (byte)0, (ushort)0));
@@ -97,7 +87,7 @@ namespace Client.Tests
             m_Server.Write(GameMsgType.MSG_S2C_NotifyWeddingPerpare, Wire.Body(1, "Line 3", 7u, 1800000000u));
             m_Server.Write(GameMsgType.MSG_S2C_LanternStageEnd, Wire.Body((byte)2, (byte)4, true, (byte)3, (byte)5, (ushort)30, 66));
             m_Server.Write(GameMsgType.MSG_S2C_FAIRYLandChanllegeTimesNotify, Wire.Body(2, 5));
-            Frames(() => DanceGroupFairyData.m_nMaxChallenge == 5 && MyDanceGroupData.m_MyGroupInfo.m_nGroupID == 40);
+            Steps.Frames(() => DanceGroupFairyData.m_nMaxChallenge == 5 && MyDanceGroupData.m_MyGroupInfo.m_nGroupID == 40);
 
             Assert.Equal(250u, CommonLogicData.MainPlayer.RoleAttr.Money);
             Assert.Equal(12u, RoomData.RoomID);

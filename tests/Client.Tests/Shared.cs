@@ -163,6 +163,20 @@ namespace Client.Tests
         }
     }
 
+    static class Steps
+    {
+        // Engine frames until the condition holds.
+        public static void Frames(Func<bool> until)
+        {
+            for (int i = 0; i < 1000 && !until(); i++)
+            {
+                EngineLoop.Step(0.02f);
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(until());
+        }
+    }
+
     // A loopback game server NetworkMgr is connected to for one test, and disconnected from after.
     sealed class Loopback : IDisposable
     {

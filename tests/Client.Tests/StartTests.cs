@@ -51,16 +51,6 @@ namespace Client.Tests
             return new List<GameObject>((List<GameObject>)typeof(GameObject).GetField("s_Objects", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
         }
 
-        static void Frames(Func<bool> until)
-        {
-            for (int i = 0; i < 1000 && !until(); i++)
-            {
-                EngineLoop.Step(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(until());
-        }
-
         static void Tap(string path)
         {
             GameObject.Find(path).SendMessage("OnClick");
@@ -81,7 +71,7 @@ namespace Client.Tests
         [Fact]
         public void TheStartLogsInEntersTheHubOpensWelfareAndQuitsFromTheExitBox()
         {
-            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
             Assert.Equal("tester", CommonLogicData.MainPlayer.RoleAttr.RoleName);
             Assert.Equal("Line 1", GameObject.Find("ui_world/Line").GetComponent<UILabel>().text);
 
@@ -92,10 +82,10 @@ namespace Client.Tests
             Assert.False(UIMgr.IsUIShowing(UIFlag.ui_firstrecharge));
             CommonLogicData.MainPlayer.RoleAttr.HasFirstReCharge = true;
             Tap("ui_world/Recharge");
-            Frames(() => ChargeData.InitRewardRuleFlag);
+            Steps.Frames(() => ChargeData.InitRewardRuleFlag);
 
             Input.PressKey(KeyCode.Escape);
-            Frames(() => Box() == "Leave the game?");
+            Steps.Frames(() => Box() == "Leave the game?");
             TapBox("Box/YesNoBtns/Yes");
             Assert.True(EngineLoop.Quit);
         }
@@ -103,14 +93,14 @@ namespace Client.Tests
         [Fact]
         public void ARefusedLoginShowsItsErrorAndALostServerTheDisconnectBox()
         {
-            Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
             GameObject.Find("ThirdLoginControl").SendMessage("OnMessageAsia", "10002&@&&@&token");
-            Frames(() => Box() == "The server refused this account: sign in with another.");
+            Steps.Frames(() => Box() == "The server refused this account: sign in with another.");
             TapBox("Box/YesBtns/Sure");
             Assert.Null(Box());
 
             m_Server.Stop();
-            Frames(() => Box() == "The connection to the server was lost.");
+            Steps.Frames(() => Box() == "The connection to the server was lost.");
             m_Server = new GameServer();
         }
     }
