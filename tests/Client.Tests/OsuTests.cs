@@ -103,7 +103,7 @@ namespace Client.Tests
             Assert.Equal(1, osu.OsuResult.AllComboCombo.Value);
             Assert.Contains("PlayAllCombo", allCombo.m_SentEvents);
             Assert.Equal("600", Part<UILabel>(wnd, "TopInfo/RoundMark").text);
-            osu.OnOperatorEnd(new GameObject("key"), new COsuOperator(EOSU_OPERATOR_TYPE.EOSU_OPERATOR_TYPE_CLICK, 0, 2.6f, Vector3.zero) { IsKeyBall = true }, BeatResultRank.None);
+            Assert.Empty(Steps.Logged(() => osu.OnOperatorEnd(new GameObject("key"), new COsuOperator(EOSU_OPERATOR_TYPE.EOSU_OPERATOR_TYPE_CLICK, 0, 2.6f, Vector3.zero) { IsKeyBall = true }, BeatResultRank.Miss)));
             Assert.Equal(0, osu.OsuResult.AllComboCombo.Value);
 
             PlayTo(wnd, 5f);

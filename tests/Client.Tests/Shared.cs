@@ -175,6 +175,16 @@ namespace Client.Tests
             }
             Assert.True(until());
         }
+
+        // The engine's log lines ("Type: text") while the action runs.
+        public static List<string> Logged(Action action)
+        {
+            List<string> logged = new List<string>();
+            Application.RegisterLogCallback((text, stackTrace, type) => logged.Add(type + ": " + text));
+            action();
+            Application.RegisterLogCallback(null);
+            return logged;
+        }
     }
 
     // A loopback game server NetworkMgr is connected to for one test, and disconnected from after.

@@ -78,8 +78,7 @@ namespace Client.Tests
             Tap("ui_world/Welfare");
             Assert.True(UIMgr.IsUIShowing(UIFlag.ui_welfare));
 
-            Tap("ui_world/Recharge");
-            Assert.False(UIMgr.IsUIShowing(UIFlag.ui_firstrecharge));
+            Assert.Contains("Error: UIMgr, no prefab UI/ui_firstrecharge", Steps.Logged(() => Tap("ui_world/Recharge")));
             CommonLogicData.MainPlayer.RoleAttr.HasFirstReCharge = true;
             Tap("ui_world/Recharge");
             Steps.Frames(() => ChargeData.InitRewardRuleFlag);
