@@ -20,6 +20,11 @@ public class WorldScene : MonoBehaviour
     /// </summary>
     public IEnumerator InBuilding(UIFlag buildingUI)
     {
+        // The fairy window opens on the fairy land's own scene once the server lets the player in.
+        if (buildingUI == UIFlag.ui_dancegroup_fairy)
+        {
+            buildingUI = UIFlag.ui_world;
+        }
         IEnumerator itor = UIMgr.ShowUIAsync(buildingUI);
         while (itor.MoveNext())
         {

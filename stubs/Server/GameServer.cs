@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using PrideLor.Client.Common;
+using PrideLor.Client.Logic.DanceGroup;
 using PrideLor.Client.Network;
 
 namespace Server
@@ -20,9 +21,19 @@ namespace Server
         private static readonly int[][] s_RechargeRules = { new int[] { 1, 1000, 10, 100, 10, 100 } };
         // level, recharge needed
         private static readonly uint[][] s_LongRechargeLevels = { new uint[] { 1, 100 }, new uint[] { 2, 500 } };
+        // the fairy land's levels: song, song mode, song level, target score
+        private static readonly int[][] s_FairyLevels = { new int[] { 101, (int)SongMode.Osu, 1, 20000 }, new int[] { 102, (int)SongMode.Osu, 2, 40000 }, new int[] { 103, (int)SongMode.Osu, 3, 60000 } };
+        private const int FairyChallenges = 3;
+        // the group's boss event is open; its round is an osu song with this stage
+        private const byte BigMamaOpen = 1;
+        private const ushort BigMamaSong = 201;
+        private const string BigMamaStage = "0 4 0 0\n1.5 0 0 0\n3 4 0 0\n";
+        private const int BigMamaGuideMoney = 100;
 
         private TcpListener m_Listener;
         private List<TcpClient> m_Clients = new List<TcpClient>();
+        private List<FairyRoom> m_FairyRooms = new List<FairyRoom>();
+        private uint m_LastRoomID;
 
         public int Port { get; private set; }
 
@@ -32,6 +43,18 @@ namespace Server
             public string m_Account = string.Empty;
             public uint m_RoleID;
             public int m_LineID = 1;
+            public int m_FairyLevel = 1;
+            public int m_FairyLevelAsked = 1;
+            public int m_FairyChallenges = FairyChallenges;
+            public byte m_FairyGuideStep = (byte)FairyGuideStep.OpenLevel;
+            public bool m_BigMamaGuideRewarded;
+        }
+
+        private class FairyRoom
+        {
+            public uint m_RoomID;
+            public int m_Level;
+            public List<Session> m_Members = new List<Session>();
         }
 
         public void Start(int port)
@@ -148,6 +171,7 @@ namespace Server
                     reply.PutString(string.Empty);
                     Send(stream, GameMsgType.MSG_ACCOUNT_LoginResult, reply);
                     SendRole(session, stream);
+                    SendBigMamaConfig(stream);
                     return true;
                 case GameMsgType.MSG_C2S_PlayerLogout:
                     return false;
@@ -194,6 +218,110 @@ namespace Server
                     reply.PutUShort(0);
                     Send(stream, GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, reply);
                     return true;
+                case GameMsgType.MSG_C2S_EnterFairyLand:
+                    reply.PutByte((byte)FairyState.Start);
+                    reply.PutInt(session.m_FairyLevel);
+                    reply.PutInt(s_FairyLevels.Length);
+                    reply.PutInt(session.m_FairyChallenges);
+                    reply.PutInt(FairyChallenges);
+                    reply.PutBool(false);
+                    reply.PutByte(session.m_FairyGuideStep);
+                    Send(stream, GameMsgType.MSG_S2C_EnterFairyLandRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_FairyLandChapterInfo:
+                    int levelID = request.GetInt();
+                    session.m_FairyLevelAsked = levelID;
+                    reply.PutInt(levelID);
+                    PutFairySong(reply, levelID);
+                    reply.PutUInt((uint)s_FairyLevels[levelID - 1][3]);
+                    // the group's score on it: no fairy match ends here
+                    reply.PutUInt(0);
+                    Send(stream, GameMsgType.MSG_S2C_FAIRYLAND_CHAPTER_INFO, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_GetFairyLandRoomList:
+                    ushort page = request.GetUShort();
+                    ushort count = request.GetUShort();
+                    reply.PutUShort(page);
+                    lock (m_FairyRooms)
+                    {
+                        int first = Math.Min(page * count, m_FairyRooms.Count);
+                        List<FairyRoom> rooms = m_FairyRooms.GetRange(first, Math.Min(count, m_FairyRooms.Count - first));
+                        reply.PutUShort((ushort)m_FairyRooms.Count);
+                        reply.PutUShort((ushort)rooms.Count);
+                        foreach (FairyRoom room in rooms)
+                        {
+                            reply.PutUInt(room.m_RoomID);
+                            reply.PutString(room.m_Members[0].m_Account);
+                            reply.PutByte((byte)room.m_Members.Count);
+                        }
+                    }
+                    Send(stream, GameMsgType.MSG_S2C_GetFairyLandRoomListResult, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_CreateFairyLandRoom:
+                    if (request.GetBool())
+                    {
+                        session.m_FairyGuideStep = (byte)FairyGuideStep.NONE;
+                    }
+                    FairyRoom created = new FairyRoom();
+                    created.m_Level = session.m_FairyLevelAsked;
+                    created.m_Members.Add(session);
+                    lock (m_FairyRooms)
+                    {
+                        created.m_RoomID = ++m_LastRoomID;
+                        m_FairyRooms.Add(created);
+                    }
+                    reply.PutByte((byte)CreateRoomType.Fairy);
+                    reply.PutUInt(created.m_RoomID);
+                    reply.PutString(session.m_Account);
+                    reply.PutBool(false);
+                    reply.PutString(string.Empty);
+                    reply.PutBool(true);
+                    reply.PutByte(0);
+                    PutFairySong(reply, created.m_Level);
+                    reply.PutByte(0);
+                    reply.PutUShort(1);
+                    reply.PutUInt(session.m_RoleID);
+                    reply.PutString(session.m_Account);
+                    reply.PutBool(false);
+                    reply.PutByte((byte)RoleRoomType.Dancer);
+                    reply.PutByte(0);
+                    reply.PutByte((byte)RoleRoomState.Wait);
+                    reply.PutBool(true);
+                    reply.PutByte(0);
+                    reply.PutBool(false);
+                    reply.PutInt(0);
+                    Send(stream, GameMsgType.MSG_S2C_NewCreateRoomSuc, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_RequestBigMamaGuideReward:
+                    request.GetByte();
+                    reply.PutByte(session.m_BigMamaGuideRewarded ? (byte)2 : (byte)0);
+                    reply.PutBool(true);
+                    reply.PutUInt(0);
+                    reply.PutUShort(0);
+                    reply.PutInt(session.m_BigMamaGuideRewarded ? 0 : BigMamaGuideMoney);
+                    reply.PutInt(0);
+                    session.m_BigMamaGuideRewarded = true;
+                    Send(stream, GameMsgType.MSG_S2C_RequestGetBigMamaRewardRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_RequestFightBigMama:
+                    request.GetByte();
+                    reply.PutByte(0);
+                    lock (m_FairyRooms)
+                    {
+                        reply.PutUInt(++m_LastRoomID);
+                    }
+                    reply.PutByte(0);
+                    reply.PutUShort(BigMamaSong);
+                    reply.PutByte((byte)SongMode.Osu);
+                    reply.PutByte(1);
+                    reply.PutUShort(1);
+                    reply.PutUInt(session.m_RoleID);
+                    reply.PutString(session.m_Account);
+                    reply.PutBool(false);
+                    reply.PutString(string.Empty);
+                    reply.PutString(BigMamaStage);
+                    Send(stream, GameMsgType.MSG_S2C_RequestFightBigMamaRes, reply);
+                    return true;
             }
             Console.WriteLine("no answer for " + type);
             return true;
@@ -231,6 +359,24 @@ namespace Server
             role.PutBool(true);
             role.PutInt(60);
             Send(stream, GameMsgType.MSG_S2C_CreateRoleSuc, role);
+        }
+
+        private static void PutFairySong(NetWriteBuffer reply, int levelID)
+        {
+            int[] level = s_FairyLevels[levelID - 1];
+            reply.PutUShort((ushort)level[0]);
+            reply.PutByte((byte)level[1]);
+            reply.PutByte((byte)level[2]);
+        }
+
+        private static void SendBigMamaConfig(Stream stream)
+        {
+            NetWriteBuffer config = new NetWriteBuffer();
+            config.PutByte(BigMamaOpen);
+            config.PutByte(0);
+            config.PutString(string.Empty);
+            config.PutByte(0);
+            Send(stream, GameMsgType.MSG_S2C_SyncBigMamaConfig, config);
         }
 
         private static uint RoleIDOf(string account)

@@ -47,6 +47,7 @@ namespace Client.Tests
             UIMgr.DestoryAllUI();
             UnityEngine.Object.Destroy(m_Me.gameObject);
             UnityEngine.Object.Destroy(m_Scene);
+            UnityEngine.Object.Destroy(CSceneBehaviour.Current != null ? CSceneBehaviour.Current.gameObject : null);
             CommonLogicData.MainPlayer = null;
         }
 
@@ -237,7 +238,7 @@ namespace Client.Tests
                 Assert.Equal("Challenges left: 2/5", Text(wnd, "Main/ChallengeCount"));
                 Assert.True(Active(wnd, "Main/LastRank/Tip") && Active(wnd, "Guide/OpenLevel") && !Active(wnd, "Stage"));
 
-                wnd.SendMessage("OnClickLevelItem", 4);
+                CSceneBehaviour.Current.transform.Find("Level4").gameObject.SendMessage("OnClick");
                 Assert.Equal(4, server.Read(GameMsgType.MSG_C2S_FairyLandChapterInfo).GetInt());
                 Assert.True(Active(wnd, "Stage") && Active(wnd, "Guide/Challenge"));
                 Assert.Equal("Your group has not reached this level yet.", TipsBoxMgr.s_Boxes[0].m_strContent);

@@ -6,6 +6,7 @@ using PrideLor.Client.Common;
 using PrideLor.Client.Data.Setting;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.Charge;
+using PrideLor.Client.Logic.Room;
 using PrideLor.Client.Network;
 using Server;
 using UnityEngine;
@@ -102,6 +103,25 @@ namespace Client.Tests
             m_Server.Stop();
             Steps.Frames(() => Box() == "The connection to the server was lost.");
             m_Server = new GameServer();
+        }
+
+        [Fact]
+        public void TheDanceGroupHallLeadsToTheFairyLandWhoseLevelAndLobbyMakeARoom()
+        {
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
+            Tap("ui_world/DanceGroupHall");
+            Tap("ui_dancegrouphall/Fairy");
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_dancegroup_fairy));
+
+            Tap("fairyland/Level1");
+            Steps.Frames(() => GameObject.Find("ui_dancegroup_fairy/Stage/Target").GetComponent<UILabel>().text == "20000");
+            Tap("ui_dancegroup_fairy/Stage/Start");
+            Tap("ui_dancegroup_fairy/Lobby/Create");
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_room));
+            Assert.True(RoomData.IsFairyDance());
+
+            UIMgr.DestoryAllUI();
+            RoomData.DestroyRoom();
         }
     }
 }
