@@ -2,7 +2,7 @@ using PrideLor.Client.Network.Amusement;
 using UnityEngine;
 
 /// <summary>
-/// The amusement room scene: runs the room's events that the server notifies.
+/// The amusement room scene: runs the room's events that the server notifies; its behaviour handler plays the players' device uses.
 /// </summary>
 public class AmusementScene : IScenceType
 {
@@ -14,6 +14,7 @@ public class AmusementScene : IScenceType
     void Awake()
     {
         m_MerryGoRound = gameObject.AddComponent<SceneEvent_MerryGoRound>();
+        gameObject.AddComponent<SceneBehaviourHandler>();
     }
 
     public Transform GetUnderseaBoatDockTrans()

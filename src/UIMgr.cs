@@ -24,18 +24,18 @@ public static class UIMgr
     }
 
     /// <summary>
-    /// A null or none hideID hides nothing.
+    /// A null or none hideID hides nothing; a window that does not load hides nothing either.
     /// </summary>
     public static void ShowUISync(UIFlag showID, object exData, UIFlag? hideID)
     {
-        if (hideID.HasValue && hideID.Value != UIFlag.none)
-        {
-            HideUI(hideID.Value);
-        }
         UIWnd wnd = LoadWnd(showID);
         if (wnd == null)
         {
             return;
+        }
+        if (hideID.HasValue && hideID.Value != UIFlag.none)
+        {
+            HideUI(hideID.Value);
         }
         wnd.gameObject.SetActive(true);
         if (!s_Showing.Contains(showID))

@@ -20,9 +20,14 @@ namespace Server
         private static readonly int[][] s_RechargeRules = { new int[] { 1, 1000, 10, 100, 10, 100 } };
         // level, recharge needed
         private static readonly uint[][] s_LongRechargeLevels = { new uint[] { 1, 100 }, new uint[] { 2, 500 } };
+        // The hall's room items show four seats; AmusementHall_RoomUnit shows six rooms a page.
+        private const byte RoomCapacity = 4;
+        private const int RoomsPerPage = 6;
 
         private TcpListener m_Listener;
         private List<TcpClient> m_Clients = new List<TcpClient>();
+        private List<Room> m_Rooms = new List<Room>();
+        private uint m_LastRoomID;
 
         public int Port { get; private set; }
 
@@ -32,6 +37,18 @@ namespace Server
             public string m_Account = string.Empty;
             public uint m_RoleID;
             public int m_LineID = 1;
+            public bool m_IsBoy;
+        }
+
+        private class Room
+        {
+            public uint m_RoomID;
+            public string m_Name;
+            public string m_Password;
+            public byte m_SceneID;
+            public byte m_Color;
+            public uint m_HostID;
+            public List<Session> m_Guests = new List<Session>();
         }
 
         public void Start(int port)
@@ -114,6 +131,7 @@ namespace Server
                 }
             }
             client.Close();
+            LeaveRoom(session);
             lock (m_Clients)
             {
                 m_Clients.Remove(client);
@@ -194,6 +212,16 @@ namespace Server
                     reply.PutUShort(0);
                     Send(stream, GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, reply);
                     return true;
+                case GameMsgType.MSG_C2S_GetAmuseRoomList:
+                case GameMsgType.MSG_C2S_CreateAmuseRoom:
+                case GameMsgType.MSG_C2S_TryEnterAmuseRoom:
+                case GameMsgType.MSG_C2S_EnterAmuseRoom:
+                case GameMsgType.MSG_C2S_QuitAmusementRoom:
+                    lock (m_Rooms)
+                    {
+                        AnswerAmusement(session, type, request, stream);
+                    }
+                    return true;
             }
             Console.WriteLine("no answer for " + type);
             return true;
@@ -204,7 +232,7 @@ namespace Server
             NetWriteBuffer role = new NetWriteBuffer();
             role.PutUInt(session.m_RoleID);
             role.PutString(session.m_Account);
-            role.PutBool(false);
+            role.PutBool(session.m_IsBoy);
             role.PutUShort(1);
             role.PutUInt(0);
             role.PutUInt(0);
@@ -231,6 +259,116 @@ namespace Server
             role.PutBool(true);
             role.PutInt(60);
             Send(stream, GameMsgType.MSG_S2C_CreateRoleSuc, role);
+        }
+
+        private void AnswerAmusement(Session session, GameMsgType type, NetReadBuffer request, Stream stream)
+        {
+            NetWriteBuffer reply = new NetWriteBuffer();
+            if (type == GameMsgType.MSG_C2S_GetAmuseRoomList)
+            {
+                ushort page = request.GetUShort();
+                int first = Math.Min(page * RoomsPerPage, m_Rooms.Count);
+                List<Room> rooms = m_Rooms.GetRange(first, Math.Min(RoomsPerPage, m_Rooms.Count - first));
+                reply.PutUShort(page);
+                reply.PutUShort((ushort)m_Rooms.Count);
+                reply.PutUShort((ushort)rooms.Count);
+                foreach (Room room in rooms)
+                {
+                    reply.PutUInt(room.m_RoomID);
+                    reply.PutString(room.m_Name);
+                    reply.PutBool(room.m_Password.Length > 0);
+                    reply.PutUShort(room.m_SceneID);
+                    reply.PutByte(room.m_Color);
+                    reply.PutUShort(RoomCapacity);
+                    for (int seat = 0; seat < RoomCapacity; seat++)
+                    {
+                        reply.PutByte(seat < room.m_Guests.Count ? (byte)(room.m_Guests[seat].m_IsBoy ? Sex_Type.Male : Sex_Type.Female) : (byte)0);
+                    }
+                }
+                Send(stream, GameMsgType.MSG_S2C_GetAmuseRoomListRes, reply);
+                return;
+            }
+            if (type == GameMsgType.MSG_C2S_QuitAmusementRoom)
+            {
+                byte hall = request.GetByte();
+                LeaveRoom(session);
+                reply.PutByte(0);
+                reply.PutUInt(0);
+                reply.PutByte(hall);
+                Send(stream, GameMsgType.MSG_S2C_QuitAmuseRoomSuc, reply);
+                return;
+            }
+            Room entered;
+            string error = null;
+            if (type == GameMsgType.MSG_C2S_CreateAmuseRoom)
+            {
+                entered = new Room { m_RoomID = ++m_LastRoomID, m_SceneID = request.GetByte(), m_Color = request.GetByte(), m_HostID = session.m_RoleID };
+                entered.m_Name = request.GetPerfixString();
+                entered.m_Password = request.GetPerfixString();
+                m_Rooms.Add(entered);
+            }
+            else
+            {
+                uint roomID = request.GetUInt();
+                entered = m_Rooms.Find(room => room.m_RoomID == roomID);
+                if (entered == null)
+                {
+                    error = "Amusement_RoomNotExist";
+                }
+                else if (entered.m_Guests.Count >= RoomCapacity)
+                {
+                    error = "Amusement_RoomFull";
+                }
+                else if (type == GameMsgType.MSG_C2S_TryEnterAmuseRoom && entered.m_Password.Length > 0)
+                {
+                    reply.PutUInt(roomID);
+                    Send(stream, GameMsgType.MSG_S2C_AmuseRoomRequirePwd, reply);
+                    return;
+                }
+                else if (type == GameMsgType.MSG_C2S_EnterAmuseRoom && request.GetPerfixString() != entered.m_Password)
+                {
+                    error = "Amusement_WrongPwd";
+                }
+            }
+            if (error != null)
+            {
+                reply.PutString(error);
+                Send(stream, GameMsgType.MSG_S2C_EnterAmuseRoomFail, reply);
+                return;
+            }
+            LeaveRoom(session);
+            entered.m_Guests.Add(session);
+            reply.PutUInt(entered.m_RoomID);
+            reply.PutString(entered.m_Name);
+            reply.PutString(entered.m_HostID == session.m_RoleID ? entered.m_Password : string.Empty);
+            reply.PutBool(entered.m_Password.Length > 0);
+            reply.PutUInt(entered.m_HostID);
+            reply.PutByte(RoomCapacity);
+            reply.PutByte(entered.m_SceneID);
+            reply.PutByte(entered.m_Color);
+            reply.PutUShort((ushort)entered.m_Guests.Count);
+            foreach (Session guest in entered.m_Guests)
+            {
+                reply.PutUInt(guest.m_RoleID);
+                reply.PutString(guest.m_Account);
+                reply.PutByte((byte)(guest.m_IsBoy ? Sex_Type.Male : Sex_Type.Female));
+                // Position and facing: the scene's origin.
+                for (int i = 0; i < 4; i++)
+                {
+                    reply.PutFloat(0f);
+                }
+                reply.PutBool(false);
+            }
+            Send(stream, GameMsgType.MSG_S2C_CreateAmuseRoomSuc, reply);
+        }
+
+        // An emptied room goes from the hall.
+        private void LeaveRoom(Session session)
+        {
+            lock (m_Rooms)
+            {
+                m_Rooms.RemoveAll(room => room.m_Guests.Remove(session) && room.m_Guests.Count == 0);
+            }
         }
 
         private static uint RoleIDOf(string account)

@@ -5,6 +5,7 @@ using System.Reflection;
 using PrideLor.Client.Common;
 using PrideLor.Client.Data.Setting;
 using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Amusement;
 using PrideLor.Client.Logic.Charge;
 using PrideLor.Client.Network;
 using Server;
@@ -102,6 +103,28 @@ namespace Client.Tests
             m_Server.Stop();
             Steps.Frames(() => Box() == "The connection to the server was lost.");
             m_Server = new GameServer();
+        }
+
+        [Fact]
+        public void TheLobbysHallCreatesARoomThatTheClientEntersAndWhoseBagOpens()
+        {
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
+            Tap("ui_world/Lobby");
+            Tap("ui_lobby/AmusementHall");
+            Steps.Frames(() => GameObject.Find("ui_amusementhall/Bottom/Page").GetComponent<UILabel>().text == "1/1");
+            Tap("ui_amusementhall/Bottom/Create");
+            Tap("ui_amusementhall/Create/Dock/Types/Panel/Grid/Type(Clone)");
+            GameObject.Find("ui_amusementhall/Create/Dock/Name").GetComponent<UIInput>().text = "Tea party";
+            Tap("ui_amusementhall/Create/Confirm");
+
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_amusementroom));
+            Assert.Equal("Tea party", GameObject.Find("ui_amusementroom/Top/Info/RoomName").GetComponent<UILabel>().text);
+            Assert.Equal("amusement_garden", CSceneBehaviour.Current.name);
+            Assert.NotNull(CSceneBehaviour.Current.GetComponent<SceneBehaviourHandler>());
+            Tap("ui_amusementroom/OffDevice/Bag");
+            Assert.True(UIMgr.IsUIShowing(UIFlag.ui_itembag));
+            UIMgr.DestoryAllUI();
+            AmusementData.DestroyRoom();
         }
     }
 }

@@ -385,9 +385,7 @@ namespace PrideLor.Client.Logic.Amusement
             {
                 return;
             }
-            GameObject scene = CSceneBehaviour.Current.gameObject;
-            SceneBehaviourHandler handler = scene.GetComponent<SceneBehaviourHandler>() ?? scene.AddComponent<SceneBehaviourHandler>();
-            handler.SendMessage(strMethod, param);
+            CSceneBehaviour.Current.gameObject.SendMessage(strMethod, param);
         }
 
         private static IEnumerator CreateAmusementPlayer(AmusementPlayer info)
