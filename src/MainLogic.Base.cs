@@ -63,7 +63,7 @@ public partial class MainLogic : NetMonoBehaviour
     {
         GameObject go = new GameObject("MainPlayer");
         DontDestroyOnLoad(go);
-        PlayerBase mainPlayer = go.AddComponent<PlayerBase>();
+        NewPlayer mainPlayer = go.AddComponent<NewPlayer>();
         mainPlayer.RoleAttr = RoleData.m_MainRoleAttr;
         mainPlayer.RoleItem = new PlayerItem();
         CommonLogicData.MainPlayer = mainPlayer;
@@ -74,6 +74,11 @@ public partial class MainLogic : NetMonoBehaviour
         {
             yield return null;
         }
+        PlayerTitle title = (PlayerTitle)Instantiate(CommonUI.PlayerTitle);
+        title.transform.parent = go.transform;
+        title.OwnPlayer = mainPlayer;
+        title.SetPlayerName(role.m_strRoleName, true);
+        mainPlayer.RoleTitle = title;
         itor = BackToWorld(UIFlag.ui_world, new BackToWorldData());
         while (itor.MoveNext())
         {

@@ -7,6 +7,8 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using PrideLor.Client.Common;
+using PrideLor.Client.Logic.CatWalk;
+using PrideLor.Client.Logic.DanceGroup;
 using PrideLor.Client.Network;
 
 namespace Server
@@ -20,6 +22,24 @@ namespace Server
         private static readonly int[][] s_RechargeRules = { new int[] { 1, 1000, 10, 100, 10, 100 } };
         // level, recharge needed
         private static readonly uint[][] s_LongRechargeLevels = { new uint[] { 1, 100 }, new uint[] { 2, 500 } };
+        private const uint GroupResource = 100;
+        private const ushort GroupBadge = 1;
+        // The catwalk contest: each stage lasts this long from the session's first entry; the server's state of each stage.
+        private const uint StageSeconds = 30;
+        private static readonly ETShowState[] s_StageStates = { ETShowState.ETShowState_SigningUp, ETShowState.ETShowState_SigningUp, ETShowState.ETShowState_Preparing, ETShowState.ETShowState_Entering, ETShowState.ETShowState_Fighting, ETShowState.ETShowState_End };
+        private const string ContestTitle = "Spring show";
+        private const uint SignUpCost = 10;
+        private const byte ClothGroupSlots = 3;
+        // style attribute, weight in percent
+        private static readonly byte[][] s_ContestStyles = { new byte[] { 1, 100 }, new byte[] { 2, 50 } };
+        private const uint RivalGroupID = 2;
+        private const uint RivalRoleID = 2;
+        private const ushort RivalBadge = 2;
+        private const string RivalGroupName = "Moonlight";
+        private const string RivalName = "Luna";
+        private const uint BackroomID = 1;
+        private const ushort BackroomScene = 7001;
+        private const byte BackroomCapacity = 3;
 
         private TcpListener m_Listener;
         private List<TcpClient> m_Clients = new List<TcpClient>();
@@ -32,6 +52,16 @@ namespace Server
             public string m_Account = string.Empty;
             public uint m_RoleID;
             public int m_LineID = 1;
+            public uint m_ContestStart;
+            public bool m_SignedUp;
+            public bool m_InBackroom;
+            public bool m_RoundLoaded;
+            public Timer m_FightStart;
+
+            public string GroupName
+            {
+                get { return m_Account + "'s group"; }
+            }
         }
 
         public void Start(int port)
@@ -148,6 +178,9 @@ namespace Server
                     reply.PutString(string.Empty);
                     Send(stream, GameMsgType.MSG_ACCOUNT_LoginResult, reply);
                     SendRole(session, stream);
+                    NetWriteBuffer group = new NetWriteBuffer();
+                    PutGroup(session, group);
+                    Send(stream, GameMsgType.MSG_S2C_SendDanceGroupInfo, group);
                     return true;
                 case GameMsgType.MSG_C2S_PlayerLogout:
                     return false;
@@ -194,6 +227,185 @@ namespace Server
                     reply.PutUShort(0);
                     Send(stream, GameMsgType.MSG_S2C_GetInvitationInviterInfoSuc, reply);
                     return true;
+                case GameMsgType.MSG_C2S_RequestMyDanceGroup:
+                    reply.PutByte(request.GetByte());
+                    PutGroup(session, reply);
+                    Send(stream, GameMsgType.MSG_S2C_DanceGroupInfo, reply);
+                    Send(stream, GameMsgType.MSG_S2C_RequestMyDanceGroupResult, new NetWriteBuffer());
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_Enter:
+                    if (session.m_ContestStart == 0)
+                    {
+                        session.m_ContestStart = Now();
+                    }
+                    reply.PutByte(ClothGroupSlots);
+                    reply.PutUInt(0);
+                    reply.PutUInt(StageTime(session, 5));
+                    reply.PutUInt(StageTime(session, 6));
+                    for (int stage = 0; stage < 6; stage++)
+                    {
+                        reply.PutUInt(StageTime(session, stage));
+                    }
+                    reply.PutUInt(Now());
+                    reply.PutUShort(1);
+                    reply.PutByte(1);
+                    reply.PutByte((byte)s_StageStates[Stage(session)]);
+                    reply.PutBool(session.m_SignedUp);
+                    reply.PutUShort(0);
+                    reply.PutUShort(0);
+                    reply.PutString(ContestTitle);
+                    reply.PutString(session.m_SignedUp && Stage(session) > 0 ? RivalGroupName : string.Empty);
+                    reply.PutUShort((ushort)s_ContestStyles.Length);
+                    foreach (byte[] style in s_ContestStyles)
+                    {
+                        reply.PutByte(style[0]);
+                    }
+                    reply.PutUInt(SignUpCost);
+                    reply.PutUInt(SignUpCost);
+                    reply.PutUInt(SignUpCost);
+                    reply.PutUShort((ushort)s_ContestStyles.Length);
+                    foreach (byte[] style in s_ContestStyles)
+                    {
+                        reply.PutByte(style[0]);
+                        reply.PutUShort(style[1]);
+                    }
+                    Send(stream, GameMsgType.MSG_S2C_TShow_EnterRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_SignUp:
+                    session.m_SignedUp = true;
+                    reply.PutByte(0);
+                    Send(stream, GameMsgType.MSG_S2C_TShow_SignUpRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_RequestEnemyName:
+                    reply.PutByte((byte)(session.m_SignedUp ? 0 : 1));
+                    reply.PutString(session.m_SignedUp ? RivalGroupName : string.Empty);
+                    Send(stream, GameMsgType.MSG_S2C_TShow_RequestEnemyNameRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_RequestClothCount:
+                    reply.PutUShort(0);
+                    reply.PutUShort(0);
+                    Send(stream, GameMsgType.MSG_S2C_TShow_RequestClothCountRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_GetRankList:
+                    PutRankPage(session, request.GetUInt(), request.GetUInt(), request.GetUInt(), reply);
+                    Send(stream, GameMsgType.MSG_S2C_TShow_GetRankListRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_GetRecordListCount:
+                    reply.PutUInt(0);
+                    Send(stream, GameMsgType.MSG_S2C_TShow_GetRecordListCountRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShowBackroom_GetList:
+                    uint page = request.GetUInt();
+                    bool listed = session.m_SignedUp && page * request.GetUInt() == 0;
+                    reply.PutUShort((ushort)page);
+                    reply.PutUShort((ushort)(session.m_SignedUp ? 1 : 0));
+                    reply.PutUShort((ushort)(listed ? 1 : 0));
+                    if (listed)
+                    {
+                        reply.PutUInt(BackroomID);
+                        reply.PutUInt(session.m_RoleID);
+                        reply.PutString(session.GroupName);
+                        reply.PutUShort(BackroomScene);
+                        reply.PutUShort((ushort)(session.m_InBackroom ? 1 : 0));
+                        if (session.m_InBackroom)
+                        {
+                            reply.PutByte(0);
+                        }
+                    }
+                    Send(stream, GameMsgType.MSG_S2C_TShowBackroom_GetListRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_GroupAmuse_TryEnterRoom:
+                    request.GetUInt();
+                    if (!session.m_SignedUp || request.GetUInt() != BackroomID)
+                    {
+                        break;
+                    }
+                    session.m_InBackroom = true;
+                    reply.PutUInt(BackroomID);
+                    reply.PutString(session.GroupName);
+                    reply.PutByte(BackroomCapacity);
+                    reply.PutUShort(BackroomScene);
+                    reply.PutUShort(1);
+                    reply.PutUInt(session.m_RoleID);
+                    reply.PutString(session.m_Account);
+                    reply.PutByte(0);
+                    for (int i = 0; i < 4; i++)
+                    {
+                        reply.PutFloat(0);
+                    }
+                    reply.PutBool(false);
+                    Send(stream, GameMsgType.MSG_S2C_GroupAmuse_CreateRoomSuc, reply);
+                    if (session.m_FightStart == null)
+                    {
+                        session.m_FightStart = new Timer(state => StartFighting(session, stream), null, Math.Max(0, (int)(StageTime(session, 4) - Now())) * 1000, Timeout.Infinite);
+                    }
+                    return true;
+                case GameMsgType.MSG_C2S_TShowBackroom_GetTeamID:
+                    request.GetUInt();
+                    reply.PutUInt(session.m_RoleID);
+                    Send(stream, GameMsgType.MSG_S2C_TShowBackroom_GetTeamIDRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_RequestTeamClothGroup:
+                    ushort teams = request.GetUShort();
+                    reply.PutByte(0);
+                    reply.PutUShort(teams);
+                    for (int i = 0; i < teams; i++)
+                    {
+                        uint team = request.GetUInt();
+                        reply.PutUInt(team);
+                        reply.PutUShort((ushort)(team == session.m_RoleID ? 1 : 0));
+                        if (team == session.m_RoleID)
+                        {
+                            reply.PutUInt(session.m_RoleID);
+                            reply.PutBool(false);
+                        }
+                    }
+                    Send(stream, GameMsgType.MSG_S2C_TShow_RequestTeamClothGroupRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_SyncFightTime:
+                    reply.PutByte((byte)s_StageStates[Stage(session)]);
+                    reply.PutUInt(Now());
+                    reply.PutUInt(StageTime(session, 4));
+                    Send(stream, GameMsgType.MSG_S2C_TShow_SyncFightTimeRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_RequestFightData:
+                    request.GetUInt();
+                    session.m_RoundLoaded = false;
+                    reply.PutUShort(2);
+                    foreach (uint groupID in new uint[] { session.m_RoleID, RivalGroupID })
+                    {
+                        reply.PutUInt(groupID);
+                        reply.PutFloat(0);
+                    }
+                    reply.PutUShort(2);
+                    foreach (uint role in new uint[] { session.m_RoleID, RivalRoleID })
+                    {
+                        reply.PutUInt(role);
+                        reply.PutByte(0);
+                        reply.PutInt(0);
+                        reply.PutUShort(0);
+                    }
+                    reply.PutUShort(1);
+                    reply.PutUInt(session.m_RoleID);
+                    Send(stream, GameMsgType.MSG_S2C_TShow_RequestFightDataRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_SyncLoading:
+                    // The room hears each loading step until all of it (the player; the rival is offline) has loaded the round.
+                    request.GetUInt();
+                    byte percent = request.GetByte();
+                    if (!session.m_RoundLoaded)
+                    {
+                        session.m_RoundLoaded = percent == 100;
+                        reply.PutUInt(session.m_RoleID);
+                        reply.PutByte(percent);
+                        Send(stream, GameMsgType.MSG_S2C_TShow_NotifyLoading, reply);
+                    }
+                    return true;
+                case GameMsgType.MSG_C2S_TShow_RequestPeriodReward:
+                    reply.PutUShort(0);
+                    reply.PutUShort(0);
+                    Send(stream, GameMsgType.MSG_S2C_TShow_RequestPeriodRewardRes, reply);
+                    return true;
             }
             Console.WriteLine("no answer for " + type);
             return true;
@@ -231,6 +443,115 @@ namespace Server
             role.PutBool(true);
             role.PutInt(60);
             Send(stream, GameMsgType.MSG_S2C_CreateRoleSuc, role);
+        }
+
+        // Our team (the player) against the rival's (its one dancer), in the backroom's fight room.
+        private static void StartFighting(Session session, Stream stream)
+        {
+            NetWriteBuffer fight = new NetWriteBuffer();
+            fight.PutUInt(BackroomID);
+            fight.PutUInt(session.m_RoleID);
+            fight.PutUInt(RivalGroupID);
+            fight.PutUShort(1);
+            fight.PutUInt(session.m_RoleID);
+            fight.PutByte(0);
+            fight.PutUShort(1);
+            fight.PutUInt(RivalRoleID);
+            fight.PutByte(0);
+            fight.PutUShort(2);
+            fight.PutUInt(session.m_RoleID);
+            fight.PutString(session.m_Account);
+            fight.PutUInt(RivalRoleID);
+            fight.PutString(RivalName);
+            try
+            {
+                Send(stream, GameMsgType.MSG_S2C_TShow_StartFighting, fight);
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        private static void PutGroup(Session session, NetWriteBuffer reply)
+        {
+            reply.PutUInt(session.m_RoleID);
+            reply.PutString(session.GroupName);
+            reply.PutUShort(1);
+            reply.PutUShort(GroupBadge);
+            reply.PutUShort(0);
+            for (int i = 0; i < 3; i++)
+            {
+                reply.PutUInt(GroupResource);
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                reply.PutUInt(GroupResource * 10);
+            }
+            reply.PutInt(0);
+            reply.PutString(string.Empty);
+            reply.PutString(string.Empty);
+            reply.PutUInt(0);
+            reply.PutUInt(0);
+            reply.PutUShort(1);
+            reply.PutUInt(session.m_RoleID);
+            reply.PutString(session.m_Account);
+            reply.PutByte((byte)TuanHuiPositionType.Tuanhuizhang);
+            reply.PutUShort(0);
+        }
+
+        private static uint Now()
+        {
+            return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        private static uint StageTime(Session session, int stage)
+        {
+            return session.m_ContestStart + (uint)stage * StageSeconds;
+        }
+
+        private static int Stage(Session session)
+        {
+            return (int)Math.Min((Now() - session.m_ContestStart) / StageSeconds, s_StageStates.Length - 1);
+        }
+
+        // The contest's groups (id, leader, badge): ours once signed up, and the rival; none has a score yet.
+        private static void PutRankPage(Session session, uint page, uint count, uint maxMembers, NetWriteBuffer reply)
+        {
+            List<uint[]> groups = new List<uint[]>();
+            if (session.m_SignedUp)
+            {
+                groups.Add(new uint[] { session.m_RoleID, session.m_RoleID, GroupBadge });
+            }
+            groups.Add(new uint[] { RivalGroupID, RivalRoleID, RivalBadge });
+            reply.PutUInt(page);
+            reply.PutUInt((uint)groups.Count);
+            reply.PutUInt((uint)(groups.FindIndex(group => group[0] == session.m_RoleID) + 1));
+            int first = (int)Math.Min(page * count, (uint)groups.Count);
+            int rows = (int)Math.Min(count, (uint)(groups.Count - first));
+            reply.PutUShort((ushort)rows);
+            for (int i = first; i < first + rows; i++)
+            {
+                bool ours = groups[i][0] == session.m_RoleID;
+                reply.PutUInt((uint)i + 1);
+                reply.PutUInt(groups[i][0]);
+                reply.PutString(ours ? session.GroupName : RivalGroupName);
+                reply.PutUInt(groups[i][1]);
+                reply.PutString(ours ? session.m_Account : RivalName);
+                reply.PutByte(0);
+                reply.PutUInt(1);
+                reply.PutUShort((ushort)groups[i][2]);
+                reply.PutByte(0);
+                reply.PutUInt(0);
+                reply.PutUShort((ushort)Math.Min(1, maxMembers));
+                if (maxMembers > 0)
+                {
+                    reply.PutUInt(groups[i][1]);
+                    reply.PutByte(0);
+                }
+            }
         }
 
         private static uint RoleIDOf(string account)

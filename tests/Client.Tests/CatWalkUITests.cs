@@ -34,6 +34,11 @@ namespace Client.Tests
                 if (scene != null)
                 {
                     Messenger.RemoveListener("CATWALK_ROUNDSWITCH_END", (Callback)Delegate.CreateDelegate(typeof(Callback), scene, "OnMessengerCutSceneFinishPlay"));
+                    // The show's dancers, which the scene now builds from its templates.
+                    foreach (PlayerBase dancer in ((Dictionary<byte, PlayerBase>)typeof(CatWalkScene).GetField("m_dicPlayerBase", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scene)).Values)
+                    {
+                        UnityEngine.Object.Destroy(dancer.gameObject);
+                    }
                 }
                 UnityEngine.Object.Destroy(CSceneBehaviour.Current.gameObject);
             }

@@ -5,7 +5,9 @@ using System.Reflection;
 using PrideLor.Client.Common;
 using PrideLor.Client.Data.Setting;
 using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Logic.Charge;
+using PrideLor.Client.Logic.DanceGroup;
 using PrideLor.Client.Network;
 using Server;
 using UnityEngine;
@@ -35,6 +37,9 @@ namespace Client.Tests
             EngineLoop.Quit = false;
             m_Boot.Add(GameObject.Find("MainPlayer"));
             m_Boot.Add(CSceneBehaviour.Current != null ? CSceneBehaviour.Current.gameObject : null);
+            m_Boot.Add(GameObject.Find("CommonUI(Clone)"));
+            MyDanceGroupData.ClearDanceGroupCache();
+            CatWalkData.ReleaseCatWalkData();
             foreach (GameObject made in m_Boot)
             {
                 UnityEngine.Object.Destroy(made);
@@ -102,6 +107,17 @@ namespace Client.Tests
             m_Server.Stop();
             Steps.Frames(() => Box() == "The connection to the server was lost.");
             m_Server = new GameServer();
+        }
+
+        [Fact]
+        public void TheDanceGroupBuildingLeadsToTheCatwalkLobbyUnderATitleNamingTheGroup()
+        {
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
+            Tap("ui_world/DanceGroupHall");
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_dancegrouphall));
+            Tap("ui_dancegrouphall/CatWalk");
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkmain));
+            Assert.Equal("tester's group", ((NewPlayer)CommonLogicData.MainPlayer).RoleTitle.GameObject.transform.Find("DanceGroup/Name").GetComponent<UILabel>().text);
         }
     }
 }

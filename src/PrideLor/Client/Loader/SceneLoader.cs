@@ -4,7 +4,8 @@ using UnityEngine;
 namespace PrideLor.Client.Loader
 {
     /// <summary>
-    /// Loads a stage scene: the previous scene's root goes and the new scene's root, with its scene behaviour, comes.
+    /// Loads a stage scene: the previous scene's root goes and the new scene's root, with its scene behaviour, comes;
+    /// a scene whose scripts its callers look up has its objects in Resources/Scene.
     /// </summary>
     public static class SceneLoader
     {
@@ -14,7 +15,10 @@ namespace PrideLor.Client.Loader
             {
                 Object.Destroy(CSceneBehaviour.Current.gameObject);
             }
-            new GameObject(sceneName).AddComponent<CSceneBehaviour>();
+            Object scene = Resources.Load("Scene/" + sceneName);
+            GameObject root = scene != null ? (GameObject)Object.Instantiate(scene) : new GameObject();
+            root.name = sceneName;
+            root.AddComponent<CSceneBehaviour>();
             yield return null;
         }
     }

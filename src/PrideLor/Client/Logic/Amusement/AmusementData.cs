@@ -20,7 +20,7 @@ namespace PrideLor.Client.Logic.Amusement
         public static bool m_HasPwd = false;
         public static bool m_IsHost = false;
         public static byte m_RoomCapacity = 0;
-        public static byte m_SceneId = 0;
+        public static ushort m_SceneId = 0;
         public static byte m_RoomColor = 0;
         public static uint m_ClothEffectTransformID = 0;
         public static int m_MeItemIndex = 0;

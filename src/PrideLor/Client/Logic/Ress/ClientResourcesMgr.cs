@@ -1,9 +1,10 @@
 using System.Collections;
+using UnityEngine;
 
 namespace PrideLor.Client.Logic.Ress
 {
     /// <summary>
-    /// The loaders read each asset from Resources on its first use, so these steps only record what is ready.
+    /// The loaders read each asset from Resources on its first use; the shared UI templates (CommonUI) are made once.
     /// </summary>
     public static class ClientResourcesMgr
     {
@@ -29,6 +30,10 @@ namespace PrideLor.Client.Logic.Ress
 
         public static IEnumerator LoadCommonUI()
         {
+            if (!s_bCommonUILoaded)
+            {
+                Object.Instantiate(Resources.Load("UI/CommonUI"));
+            }
             s_bCommonUILoaded = true;
             yield break;
         }

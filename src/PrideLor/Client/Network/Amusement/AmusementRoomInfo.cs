@@ -11,7 +11,7 @@ namespace PrideLor.Client.Network.Amusement
         public bool m_HasPwd;
         public uint m_HostID;
         public byte m_Capacity;
-        public byte m_SceneID;
+        public ushort m_SceneID;
         public byte m_Color;
         public bool m_isCatWalk;
         public List<AmusementPlayer> m_PlayerList = new List<AmusementPlayer>();

@@ -8,7 +8,7 @@ namespace PrideLor.Client.Network.CatWalk
         public uint m_nRoomID;
         public string m_strRoomName = string.Empty;
         public byte m_nCapacity;
-        public byte m_nSceneID;
+        public ushort m_nSceneID;
         public List<AmusementPlayer> m_listPlayers = new List<AmusementPlayer>();
 
         public void doDecode(NetReadBuffer DataIn)
@@ -16,7 +16,7 @@ namespace PrideLor.Client.Network.CatWalk
             m_nRoomID = DataIn.GetUInt();
             m_strRoomName = DataIn.GetPerfixString();
             m_nCapacity = DataIn.GetByte();
-            m_nSceneID = DataIn.GetByte();
+            m_nSceneID = DataIn.GetUShort();
             m_listPlayers.Clear();
             ushort count = DataIn.GetUShort();
             for (int i = 0; i < count; ++i)
