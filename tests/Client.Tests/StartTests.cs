@@ -6,7 +6,9 @@ using PrideLor.Client.Common;
 using PrideLor.Client.Data.Setting;
 using PrideLor.Client.Logic;
 using PrideLor.Client.Logic.Amusement;
+using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Logic.Charge;
+using PrideLor.Client.Logic.DanceGroup;
 using PrideLor.Client.Logic.Room;
 using PrideLor.Client.Network;
 using Server;
@@ -37,6 +39,9 @@ namespace Client.Tests
             EngineLoop.Quit = false;
             m_Boot.Add(GameObject.Find("MainPlayer"));
             m_Boot.Add(CSceneBehaviour.Current != null ? CSceneBehaviour.Current.gameObject : null);
+            m_Boot.Add(GameObject.Find("CommonUI(Clone)"));
+            MyDanceGroupData.ClearDanceGroupCache();
+            CatWalkData.ReleaseCatWalkData();
             foreach (GameObject made in m_Boot)
             {
                 UnityEngine.Object.Destroy(made);
@@ -144,6 +149,17 @@ namespace Client.Tests
             Assert.True(UIMgr.IsUIShowing(UIFlag.ui_itembag));
             UIMgr.DestoryAllUI();
             AmusementData.DestroyRoom();
+        }
+
+        [Fact]
+        public void TheDanceGroupBuildingLeadsToTheCatwalkLobbyUnderATitleNamingTheGroup()
+        {
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
+            Tap("ui_world/DanceGroupHall");
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_dancegrouphall));
+            Tap("ui_dancegrouphall/CatWalk");
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_catwalkmain));
+            Assert.Equal("tester's group", ((NewPlayer)CommonLogicData.MainPlayer).RoleTitle.GameObject.transform.Find("DanceGroup/Name").GetComponent<UILabel>().text);
         }
     }
 }
