@@ -450,9 +450,9 @@ namespace Server
                     Send(stream, GameMsgType.MSG_S2C_TShow_GetRecordListCountRes, reply);
                     return true;
                 case GameMsgType.MSG_C2S_TShowBackroom_GetList:
-                    uint page = request.GetUInt();
-                    bool listed = session.m_SignedUp && page * request.GetUInt() == 0;
-                    reply.PutUShort((ushort)page);
+                    uint backroomPage = request.GetUInt();
+                    bool listed = session.m_SignedUp && backroomPage * request.GetUInt() == 0;
+                    reply.PutUShort((ushort)backroomPage);
                     reply.PutUShort((ushort)(session.m_SignedUp ? 1 : 0));
                     reply.PutUShort((ushort)(listed ? 1 : 0));
                     if (listed)
