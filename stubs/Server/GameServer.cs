@@ -317,7 +317,7 @@ namespace Server
                     created.m_Members.Add(session);
                     lock (m_FairyRooms)
                     {
-                        created.m_RoomID = ++m_LastRoomID;
+                        created.m_RoomID = Interlocked.Increment(ref m_LastRoomID);
                         m_FairyRooms.Add(created);
                     }
                     reply.PutByte((byte)CreateRoomType.Fairy);
@@ -356,10 +356,7 @@ namespace Server
                 case GameMsgType.MSG_C2S_RequestFightBigMama:
                     request.GetByte();
                     reply.PutByte(0);
-                    lock (m_FairyRooms)
-                    {
-                        reply.PutUInt(++m_LastRoomID);
-                    }
+                    reply.PutUInt(Interlocked.Increment(ref m_LastRoomID));
                     reply.PutByte(0);
                     reply.PutUShort(BigMamaSong);
                     reply.PutByte((byte)SongMode.Osu);
@@ -659,7 +656,7 @@ namespace Server
             string error = null;
             if (type == GameMsgType.MSG_C2S_CreateAmuseRoom)
             {
-                entered = new Room { m_RoomID = ++m_LastRoomID, m_SceneID = request.GetByte(), m_Color = request.GetByte(), m_HostID = session.m_RoleID };
+                entered = new Room { m_RoomID = Interlocked.Increment(ref m_LastRoomID), m_SceneID = request.GetByte(), m_Color = request.GetByte(), m_HostID = session.m_RoleID };
                 entered.m_Name = request.GetPerfixString();
                 entered.m_Password = request.GetPerfixString();
                 m_Rooms.Add(entered);
