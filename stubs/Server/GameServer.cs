@@ -83,6 +83,11 @@ namespace Server
             {
                 get { return m_Account + "'s group"; }
             }
+
+            public byte Sex
+            {
+                get { return (byte)(m_IsBoy ? Sex_Type.Male : Sex_Type.Female); }
+            }
         }
 
         private class FairyRoom
@@ -478,14 +483,7 @@ namespace Server
                     reply.PutByte(BackroomCapacity);
                     reply.PutUShort(BackroomScene);
                     reply.PutUShort(1);
-                    reply.PutUInt(session.m_RoleID);
-                    reply.PutString(session.m_Account);
-                    reply.PutByte(0);
-                    for (int i = 0; i < 4; i++)
-                    {
-                        reply.PutFloat(0);
-                    }
-                    reply.PutBool(false);
+                    PutAmusementPlayer(session, reply);
                     Send(stream, GameMsgType.MSG_S2C_GroupAmuse_CreateRoomSuc, reply);
                     if (session.m_FightStart == null)
                     {
@@ -636,7 +634,7 @@ namespace Server
                     reply.PutUShort(RoomCapacity);
                     for (int seat = 0; seat < RoomCapacity; seat++)
                     {
-                        reply.PutByte(seat < room.m_Guests.Count ? (byte)(room.m_Guests[seat].m_IsBoy ? Sex_Type.Male : Sex_Type.Female) : (byte)0);
+                        reply.PutByte(seat < room.m_Guests.Count ? room.m_Guests[seat].Sex : (byte)0);
                     }
                 }
                 Send(stream, GameMsgType.MSG_S2C_GetAmuseRoomListRes, reply);
@@ -703,17 +701,22 @@ namespace Server
             reply.PutUShort((ushort)entered.m_Guests.Count);
             foreach (Session guest in entered.m_Guests)
             {
-                reply.PutUInt(guest.m_RoleID);
-                reply.PutString(guest.m_Account);
-                reply.PutByte((byte)(guest.m_IsBoy ? Sex_Type.Male : Sex_Type.Female));
-                // Position and facing: the scene's origin.
-                for (int i = 0; i < 4; i++)
-                {
-                    reply.PutFloat(0f);
-                }
-                reply.PutBool(false);
+                PutAmusementPlayer(guest, reply);
             }
             Send(stream, GameMsgType.MSG_S2C_CreateAmuseRoomSuc, reply);
+        }
+
+        // A player in an amusement room, at the scene's origin.
+        private static void PutAmusementPlayer(Session player, NetWriteBuffer reply)
+        {
+            reply.PutUInt(player.m_RoleID);
+            reply.PutString(player.m_Account);
+            reply.PutByte(player.Sex);
+            for (int i = 0; i < 4; i++)
+            {
+                reply.PutFloat(0f);
+            }
+            reply.PutBool(false);
         }
 
         // An emptied room goes from the hall.
