@@ -22,9 +22,9 @@ public class ChatUI_Ctrl : UIWnd
     public override void OnShowWnd(WndData wndData)
     {
         ChatChannel channel = ChatChannel.Lobby;
-        if (wndData != null && wndData.ExData is ChatChannel)
+        if (wndData != null && wndData.ExData is ChatWndParam)
         {
-            channel = (ChatChannel)wndData.ExData;
+            channel = ((ChatWndParam)wndData.ExData).m_Channel;
         }
         m_ScreenList.RefreshBigWindowList(channel);
         base.OnShowWnd(wndData);

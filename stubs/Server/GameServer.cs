@@ -30,6 +30,10 @@ namespace Server
         private const ushort BigMamaSong = 201;
         private const string BigMamaStage = "0 4 0 0\n1.5 0 0 0\n3 4 0 0\n";
         private const int BigMamaGuideMoney = 100;
+        // the event's stage (its round is the osu song above) and its rules
+        private const ushort BigMamaRound = 1;
+        private const uint BigMamaTarget = 30000;
+        private const string BigMamaRule = "Beat the round's target score with your group to win it; win every round to beat the boss.";
 
         // The hall's room items show four seats; AmusementHall_RoomUnit shows six rooms a page.
         private const byte RoomCapacity = 4;
@@ -374,6 +378,9 @@ namespace Server
                     reply.PutString(BigMamaStage);
                     Send(stream, GameMsgType.MSG_S2C_RequestFightBigMamaRes, reply);
                     return true;
+                case GameMsgType.MSG_C2S_RequestBigMamaStageInfo:
+                    SendBigMamaStage(stream);
+                    return true;
                 case GameMsgType.MSG_C2S_GetAmuseRoomList:
                 case GameMsgType.MSG_C2S_CreateAmuseRoom:
                 case GameMsgType.MSG_C2S_TryEnterAmuseRoom:
@@ -611,6 +618,22 @@ namespace Server
             config.PutString(string.Empty);
             config.PutByte(0);
             Send(stream, GameMsgType.MSG_S2C_SyncBigMamaConfig, config);
+            SendBigMamaStage(stream);
+            NetWriteBuffer rule = new NetWriteBuffer();
+            rule.PutString(BigMamaRule);
+            Send(stream, GameMsgType.MSG_S2C_BigMamaIntroduce, rule);
+        }
+
+        private static void SendBigMamaStage(Stream stream)
+        {
+            NetWriteBuffer stage = new NetWriteBuffer();
+            stage.PutUShort(BigMamaRound);
+            stage.PutByte((byte)SongMode.Osu);
+            stage.PutUInt(BigMamaTarget);
+            stage.PutBool(false);
+            stage.PutByte(0);
+            stage.PutString(string.Empty);
+            Send(stream, GameMsgType.MSG_S2C_SyncBigMamaStageInfo, stage);
         }
 
         private void AnswerAmusement(Session session, GameMsgType type, NetReadBuffer request, Stream stream)

@@ -117,6 +117,8 @@ namespace Client.Tests
             Tap("ui_world/DanceGroupHall");
             Tap("ui_dancegrouphall/Fairy");
             Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_dancegroup_fairy));
+            Tap("ui_dancegroup_fairy/Main/Chat");
+            Assert.Contains(ChatUI_Ctrl.Singletion.GetComponentsInChildren<ChatUI_ContentItem>(), row => row.CurChatInfo != null && row.CurChatInfo.ShowTxt == "You are in the dance group tester's group.");
 
             Tap("fairyland/Level1");
             Steps.Frames(() => GameObject.Find("ui_dancegroup_fairy/Stage/Target").GetComponent<UILabel>().text == "20000");

@@ -9,7 +9,7 @@ namespace PrideLor.Client.Common
         Lobby,
         Private,
         Guild,
-        DanceGroup,
+        DanceGroup = Guild,
         SmallHorn,
         BigHorn,
         AntiAddiction,
