@@ -6,8 +6,14 @@ using UnityEngine;
 /// </summary>
 public class AmusementUI_OptionList : MonoBehaviour
 {
+    [SerializeField]
+    private AmusementUI_Control m_Control;
+
+    private AmusementPlayer m_Guest;
+
     public void ShowOptionList(Transform anchor, AmusementPlayer guest)
     {
+        m_Guest = guest;
         transform.position = anchor.position;
         gameObject.SetActive(true);
     }
@@ -15,5 +21,17 @@ public class AmusementUI_OptionList : MonoBehaviour
     public void HideObject()
     {
         gameObject.SetActive(false);
+    }
+
+    private void OnClickKick()
+    {
+        m_Control.RequestKickPlayer(m_Guest.m_RoleId);
+        HideObject();
+    }
+
+    private void OnClickHost()
+    {
+        m_Control.RequestSetHost(m_Guest.m_RoleId);
+        HideObject();
     }
 }

@@ -52,9 +52,15 @@ namespace Server
         private const uint BackroomID = 1;
         private const ushort BackroomScene = 7001;
         private const byte BackroomCapacity = 3;
+        // The tips keys of a room request by a guest who is not the host, and of an invite to a player who is not logged in.
+        private const string NotHostTip = "Amusement_NotHost";
+        private const string OfflineTip = "Amusement_InviteeOffline";
+        // The quit type of a kicked guest (Amusement_QuitType_1).
+        private const byte KickedQuit = 1;
 
         private TcpListener m_Listener;
         private List<TcpClient> m_Clients = new List<TcpClient>();
+        private List<Session> m_Sessions = new List<Session>();
         private List<FairyRoom> m_FairyRooms = new List<FairyRoom>();
         private List<Room> m_Rooms = new List<Room>();
         private uint m_LastRoomID;
@@ -78,6 +84,7 @@ namespace Server
             public bool m_InBackroom;
             public bool m_RoundLoaded;
             public Timer m_FightStart;
+            public Stream m_Stream;
 
             public string GroupName
             {
@@ -160,6 +167,11 @@ namespace Server
             Session session = new Session();
             NetworkStream stream = client.GetStream();
             BinaryReader reader = new BinaryReader(stream);
+            session.m_Stream = stream;
+            lock (m_Sessions)
+            {
+                m_Sessions.Add(session);
+            }
             try
             {
                 while (true)
@@ -188,6 +200,10 @@ namespace Server
                 }
             }
             client.Close();
+            lock (m_Sessions)
+            {
+                m_Sessions.Remove(session);
+            }
             LeaveRoom(session);
             lock (m_Clients)
             {
@@ -223,6 +239,7 @@ namespace Server
                     reply.PutString(string.Empty);
                     Send(stream, GameMsgType.MSG_ACCOUNT_LoginResult, reply);
                     SendRole(session, stream);
+                    SendFriends(session, stream);
                     SendBigMamaConfig(stream);
                     NetWriteBuffer group = new NetWriteBuffer();
                     PutGroup(session, group);
@@ -379,11 +396,25 @@ namespace Server
                 case GameMsgType.MSG_C2S_TryEnterAmuseRoom:
                 case GameMsgType.MSG_C2S_EnterAmuseRoom:
                 case GameMsgType.MSG_C2S_QuitAmusementRoom:
+                case GameMsgType.MSG_C2S_AmusementInviteResponse:
                     lock (m_Rooms)
                     {
                         AnswerAmusement(session, type, request, stream);
                     }
                     return true;
+                case GameMsgType.MSG_C2S_DoAmusementAction:
+                case GameMsgType.MSG_C2S_ChangeAmusementRoomInfo:
+                case GameMsgType.MSG_C2S_KickAmusementPlayer:
+                case GameMsgType.MSG_C2S_ChangeAmusementRoomHost:
+                case GameMsgType.MSG_C2S_InviteAmusementPlayer:
+                    lock (m_Rooms)
+                    {
+                        if (AnswerInRoom(session, type, request, stream))
+                        {
+                            return true;
+                        }
+                    }
+                    break;
                 case GameMsgType.MSG_C2S_RequestMyDanceGroup:
                     reply.PutByte(request.GetByte());
                     PutGroup(session, reply);
@@ -650,6 +681,11 @@ namespace Server
                 Send(stream, GameMsgType.MSG_S2C_QuitAmuseRoomSuc, reply);
                 return;
             }
+            // A refused invite: no message tells the inviter.
+            if (type == GameMsgType.MSG_C2S_AmusementInviteResponse && !request.GetBool())
+            {
+                return;
+            }
             Room entered;
             string error = null;
             if (type == GameMsgType.MSG_C2S_CreateAmuseRoom)
@@ -685,10 +721,11 @@ namespace Server
             if (error != null)
             {
                 reply.PutString(error);
-                Send(stream, GameMsgType.MSG_S2C_EnterAmuseRoomFail, reply);
+                Send(stream, type == GameMsgType.MSG_C2S_AmusementInviteResponse ? GameMsgType.MSG_S2C_AmuseInviteeFail : GameMsgType.MSG_S2C_EnterAmuseRoomFail, reply);
                 return;
             }
             LeaveRoom(session);
+            TellRoom(entered, GameMsgType.MSG_S2C_AmuseEnterPlayer, (body, pwd) => PutAmusementPlayer(session, body));
             entered.m_Guests.Add(session);
             reply.PutUInt(entered.m_RoomID);
             reply.PutString(entered.m_Name);
@@ -719,13 +756,190 @@ namespace Server
             reply.PutBool(false);
         }
 
-        // An emptied room goes from the hall.
+        // The guests left hear of it; a host who leaves hands the room to the first of them; an emptied room goes from the hall.
         private void LeaveRoom(Session session)
         {
             lock (m_Rooms)
             {
-                m_Rooms.RemoveAll(room => room.m_Guests.Remove(session) && room.m_Guests.Count == 0);
+                Room left = m_Rooms.Find(room => room.m_Guests.Remove(session));
+                if (left == null)
+                {
+                    return;
+                }
+                uint newHost = left.m_HostID == session.m_RoleID && left.m_Guests.Count > 0 ? left.m_Guests[0].m_RoleID : 0;
+                if (newHost != 0)
+                {
+                    left.m_HostID = newHost;
+                }
+                TellRoom(left, GameMsgType.MSG_S2C_AmuseQuitPlayer, (body, pwd) =>
+                {
+                    body.PutUInt(session.m_RoleID);
+                    body.PutUInt(newHost);
+                    body.PutString(pwd);
+                });
+                if (left.m_Guests.Count == 0)
+                {
+                    m_Rooms.Remove(left);
+                }
             }
+        }
+
+        /// <summary>
+        /// A request of a guest in an amusement room; false when the stand-in has no answer for it.
+        /// </summary>
+        private bool AnswerInRoom(Session session, GameMsgType type, NetReadBuffer request, Stream stream)
+        {
+            Room room = m_Rooms.Find(r => r.m_Guests.Contains(session));
+            if (room == null)
+            {
+                return false;
+            }
+            NetWriteBuffer reply = new NetWriteBuffer();
+            if (type == GameMsgType.MSG_C2S_DoAmusementAction)
+            {
+                // Only a pose and its stop: the other actions play on the scene's devices.
+                byte action = request.GetByte();
+                if (action != (byte)AmusementActionType.Pose && action != (byte)AmusementActionType.StopPose)
+                {
+                    return false;
+                }
+                byte pose = action == (byte)AmusementActionType.Pose ? request.GetByte() : (byte)0;
+                TellRoom(room, GameMsgType.MSG_S2C_DoAmusementActionSuc, (body, pwd) =>
+                {
+                    body.PutByte(action);
+                    body.PutUInt(session.m_RoleID);
+                    if (action == (byte)AmusementActionType.Pose)
+                    {
+                        body.PutByte(pose);
+                    }
+                });
+                return true;
+            }
+            if (type == GameMsgType.MSG_C2S_InviteAmusementPlayer)
+            {
+                bool invited = false;
+                ushort count = request.GetUShort();
+                for (int i = 0; i < count; i++)
+                {
+                    uint roleID = request.GetUInt();
+                    Session invitee;
+                    lock (m_Sessions)
+                    {
+                        invitee = m_Sessions.Find(other => other.m_RoleID == roleID);
+                    }
+                    NetWriteBuffer notice = new NetWriteBuffer();
+                    if (invitee == null)
+                    {
+                        notice.PutString(OfflineTip);
+                        Send(stream, GameMsgType.MSG_S2C_AmuseInvitePlayerFail, notice);
+                        continue;
+                    }
+                    notice.PutUInt(room.m_RoomID);
+                    notice.PutString(room.m_Name);
+                    notice.PutUInt(session.m_RoleID);
+                    notice.PutString(session.m_Account);
+                    notice.PutBool(false);
+                    notice.PutUShort(0);
+                    Tell(invitee.m_Stream, GameMsgType.MSG_S2C_AmuseInviteeNotice, notice);
+                    invited = true;
+                }
+                if (invited)
+                {
+                    Send(stream, GameMsgType.MSG_S2C_AmuseInvitePlayerSuc, reply);
+                }
+                return true;
+            }
+            if (room.m_HostID != session.m_RoleID)
+            {
+                reply.PutString(NotHostTip);
+                Send(stream, type == GameMsgType.MSG_C2S_ChangeAmusementRoomInfo ? GameMsgType.MSG_S2C_ChangeAmuseRoomInfoFail : type == GameMsgType.MSG_C2S_KickAmusementPlayer ? GameMsgType.MSG_S2C_AmuseKickPlayerFail : GameMsgType.MSG_S2C_AmusePromoteHostFail, reply);
+                return true;
+            }
+            if (type == GameMsgType.MSG_C2S_ChangeAmusementRoomInfo)
+            {
+                room.m_Name = request.GetPerfixString();
+                room.m_Password = request.GetPerfixString();
+                TellRoom(room, GameMsgType.MSG_S2C_ChangeAmuseRoomInfoSuc, (body, pwd) =>
+                {
+                    body.PutString(room.m_Name);
+                    body.PutString(pwd);
+                    body.PutBool(room.m_Password.Length > 0);
+                });
+                return true;
+            }
+            uint guestID = request.GetUInt();
+            Session guest = room.m_Guests.Find(other => other.m_RoleID == guestID);
+            if (guest == null)
+            {
+                return false;
+            }
+            if (type == GameMsgType.MSG_C2S_KickAmusementPlayer)
+            {
+                reply.PutByte(KickedQuit);
+                reply.PutUInt(session.m_RoleID);
+                reply.PutByte((byte)RoomQuitToOther.Unknown);
+                Tell(guest.m_Stream, GameMsgType.MSG_S2C_QuitAmuseRoomSuc, reply);
+                LeaveRoom(guest);
+                return true;
+            }
+            room.m_HostID = guestID;
+            TellRoom(room, GameMsgType.MSG_S2C_AmusePromoteHostSuc, (body, pwd) =>
+            {
+                body.PutUInt(session.m_RoleID);
+                body.PutUInt(guestID);
+                body.PutString(pwd);
+            });
+            return true;
+        }
+
+        // Each guest of the room hears it; only the host is told the room's password.
+        private static void TellRoom(Room room, GameMsgType type, Action<NetWriteBuffer, string> put)
+        {
+            foreach (Session guest in room.m_Guests)
+            {
+                NetWriteBuffer body = new NetWriteBuffer();
+                put(body, guest.m_RoleID == room.m_HostID ? room.m_Password : string.Empty);
+                Tell(guest.m_Stream, type, body);
+            }
+        }
+
+        // A send from outside the session's own thread: its client may have gone, which does not end the sender.
+        private static void Tell(Stream stream, GameMsgType type, NetWriteBuffer body)
+        {
+            try
+            {
+                Send(stream, type, body);
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        // The accounts logged in at this moment are the player's friends.
+        private void SendFriends(Session session, Stream stream)
+        {
+            NetWriteBuffer friends = new NetWriteBuffer();
+            lock (m_Sessions)
+            {
+                List<Session> online = m_Sessions.FindAll(other => other != session && other.m_RoleID != 0);
+                friends.PutUShort((ushort)online.Count);
+                foreach (Session friend in online)
+                {
+                    friends.PutUInt(friend.m_RoleID);
+                    friends.PutString(friend.m_Account);
+                    friends.PutByte(friend.Sex);
+                    // relation, called by, called to: none
+                    friends.PutByte(0);
+                    friends.PutByte(0);
+                    friends.PutByte(0);
+                    friends.PutBool(false);
+                    friends.PutUShort(0);
+                }
+            }
+            Send(stream, GameMsgType.MSG_S2C_GetFriendOnlineInfoReuslt, friends);
         }
 
         // Our team (the player) against the rival's (its one dancer), in the backroom's fight room.
@@ -746,16 +960,7 @@ namespace Server
             fight.PutString(session.m_Account);
             fight.PutUInt(RivalRoleID);
             fight.PutString(RivalName);
-            try
-            {
-                Send(stream, GameMsgType.MSG_S2C_TShow_StartFighting, fight);
-            }
-            catch (IOException)
-            {
-            }
-            catch (ObjectDisposedException)
-            {
-            }
+            Tell(stream, GameMsgType.MSG_S2C_TShow_StartFighting, fight);
         }
 
         private static void PutGroup(Session session, NetWriteBuffer reply)
