@@ -1,17 +1,21 @@
 using System.Collections.Generic;
 using PrideLor.Client.Common;
 using PrideLor.Client.Logic;
+using PrideLor.Client.Logic.Cloth;
 using PrideLor.Client.Logic.Itembag;
 using PrideLor.Client.Network.Item;
 using UnityEngine;
 
 /// <summary>
 /// The item bag window: remembers which window opened it, holds the fitting shown on the player, and shows
-/// the held items in cells; a long press on a cell starts arranging, in which items are moved to storage.
+/// the held items in cells, or those its search finds; a long press on a cell starts arranging, in which
+/// items are moved to storage.
 /// </summary>
-public class ItemBagControl : UIWnd
+public class ItemBagControl : UIWnd, IUISearchHandler
 {
     private const float LONG_PRESS_SECONDS = 1.0f;
+    // The search's kind of a cloth, by its slot (ItemCloth_Type).
+    private static readonly ItemBagFilter[] s_ClothKinds = { ItemBagFilter.OTHER, ItemBagFilter.HAIR, ItemBagFilter.JACKET, ItemBagFilter.JACKET, ItemBagFilter.PANT, ItemBagFilter.SHOES };
 
     [SerializeField]
     private Camera m_MainCamera;
@@ -19,6 +23,8 @@ public class ItemBagControl : UIWnd
     private Transform m_ItemGrid;
     [SerializeField]
     private ItemBag_Item m_ItemCell;
+    [SerializeField]
+    private SearchUI m_Search;
 
     private UIFlag m_FromWhere = UIFlag.none;
     private ItemBagFitting m_Fitting = new ItemBagFitting();
@@ -75,7 +81,47 @@ public class ItemBagControl : UIWnd
         m_bInArrange = false;
         m_MovedToStorage.Clear();
         m_ClothEffectChoosedItem = 0;
-        ShowItems();
+        m_Search.gameObject.SetActive(false);
+        m_Search.SetHandler(this);
+        ShowItems(HeldItems);
+    }
+
+    public void OnSearchName(string itemName)
+    {
+        ShowItems(HeldItems.FindAll(item => item.ItemInfo.m_strName.Contains(itemName)));
+    }
+
+    public void OnSearchAttribute(byte typs, List<byte> attrList)
+    {
+        ShowItems(ClothAttributeData.GetItemBagListByAttr(HeldItems.FindAll(item => KindOf(item) == (ItemBagFilter)typs), attrList));
+    }
+
+    private static ItemBagFilter KindOf(CItemBase item)
+    {
+        if (item.IsCloth())
+        {
+            return s_ClothKinds[item.ItemInfo.GetClothPos()];
+        }
+        return item.ItemInfo.IsBadge() ? ItemBagFilter.BADGE : item.ItemInfo.IsWeddingRing() ? ItemBagFilter.WEDDINGRING : ItemBagFilter.PROPS;
+    }
+
+    private List<CItemBase> HeldItems
+    {
+        get
+        {
+            PlayerBase player = CommonLogicData.MainPlayer;
+            return player != null && player.RoleItem != null ? player.RoleItem.m_ListItem : new List<CItemBase>();
+        }
+    }
+
+    private void OnClickSearch()
+    {
+        m_Search.gameObject.SetActive(true);
+    }
+
+    private void OnClickBack()
+    {
+        UIMgr.ShowUISync(m_FromWhere, null, UIID);
     }
 
     private void Update()
@@ -137,7 +183,7 @@ public class ItemBagControl : UIWnd
         m_PressTime = -1f;
     }
 
-    private void ShowItems()
+    private void ShowItems(List<CItemBase> items)
     {
         foreach (ItemBag_Item cell in m_Cells)
         {
@@ -145,13 +191,11 @@ public class ItemBagControl : UIWnd
         }
         m_Cells.Clear();
 
-        PlayerBase player = CommonLogicData.MainPlayer;
-        if (m_ItemCell == null || player == null || player.RoleItem == null)
+        if (m_ItemCell == null)
         {
             return;
         }
         m_ItemCell.gameObject.SetActive(false);
-        List<CItemBase> items = player.RoleItem.m_ListItem;
         for (int i = 0; i < items.Count; ++i)
         {
             ItemBag_Item cell = (ItemBag_Item)Instantiate(m_ItemCell);

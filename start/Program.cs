@@ -69,6 +69,8 @@ public class TouchScreen : MonoBehaviour
                 GameObject target = Target(parts);
                 if (target != null)
                 {
+                    target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                    target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
                     target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
                 }
                 break;

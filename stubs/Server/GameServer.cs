@@ -7,9 +7,14 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using PrideLor.Client.Common;
+using PrideLor.Client.Data.Cloth;
+using PrideLor.Client.Data.Item;
+using PrideLor.Client.Data.StaticData;
 using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Logic.DanceGroup;
+using PrideLor.Client.Logic.Role;
 using PrideLor.Client.Network;
+using PrideLor.Client.Network.Item;
 
 namespace Server
 {
@@ -52,6 +57,15 @@ namespace Server
         private const uint BackroomID = 1;
         private const ushort BackroomScene = 7001;
         private const byte BackroomCapacity = 3;
+        // The player's gold coins and items (type, count, seconds left or -1 for ever; a cloth has the effect ItemInfo gives it), all in one bag column.
+        private const uint StartMoney = 1000;
+        private static readonly int[][] s_StartItems = { new int[] { 10001, 1, -1 }, new int[] { 20001, 4, -1 }, new int[] { 20002, 3, -1 }, new int[] { 10003, 1, 3 * 24 * 3600 }, new int[] { 30001, 1, -1 } };
+        private const byte ItemColumn = 0;
+        // A refused effect level-up's item errors: the cloth or the stuff it asks is not held; its money is short.
+        private const uint LevelUpNoStuff = 1;
+        private const uint LevelUpNoMoney = 55;
+        // The player's cloth groups, none worn at first.
+        private const byte ClothGroups = 3;
 
         private TcpListener m_Listener;
         private List<TcpClient> m_Clients = new List<TcpClient>();
@@ -78,6 +92,10 @@ namespace Server
             public bool m_InBackroom;
             public bool m_RoundLoaded;
             public Timer m_FightStart;
+            public uint m_Money = StartMoney;
+            public PlayerItem m_Bag = StartBag();
+            public byte m_ClothGroup;
+            public List<ClothGroupInfo> m_ClothGroups = StartClothGroups();
 
             public string GroupName
             {
@@ -551,6 +569,69 @@ namespace Server
                         Send(stream, GameMsgType.MSG_S2C_TShow_NotifyLoading, reply);
                     }
                     return true;
+                case GameMsgType.MSG_C2S_LevelUpEffect:
+                    byte column = request.GetByte();
+                    ushort slot = request.GetUShort();
+                    CEquipItem cloth = column == ItemColumn && slot < session.m_Bag.m_ListItem.Count ? session.m_Bag.m_ListItem[slot] as CEquipItem : null;
+                    ClothEffectLevelUpInfo levelUp = cloth != null ? EffectInfoMgr.m_ClothEffectStaticDataMgr.GetLevelUpInfo(cloth.m_EffectId) : null;
+                    ClothEffectLevelUpCostInfo cost = levelUp != null ? levelUp.m_LevelUpCostInfo : null;
+                    uint money = cost != null && cost.m_LevelCostMoneyType == (byte)Money_Type.GoldCoin ? session.m_Money : 0;
+                    bool stuffHeld = cost != null && cost.m_ListLevelCostItem.TrueForAll(stuff => session.m_Bag.GetAllItemTotalCount(stuff.ItemID) >= stuff.ItemCount);
+                    if (!stuffHeld || money < cost.m_LevelCostMoneyNum)
+                    {
+                        reply.PutUInt(stuffHeld ? LevelUpNoMoney : LevelUpNoStuff);
+                        Send(stream, GameMsgType.MSG_S2C_LevelUpEffectFail, reply);
+                        return true;
+                    }
+                    // The player holds one stack a type; an emptied stack goes.
+                    foreach (ClothEffectItemConfig stuff in cost.m_ListLevelCostItem)
+                    {
+                        session.m_Bag.GetItemByType(stuff.ItemID).m_nCount -= stuff.ItemCount;
+                    }
+                    session.m_Bag.m_ListItem.RemoveAll(held => held.m_nCount == 0);
+                    cloth.m_EffectId = levelUp.m_NextLevelEffectId;
+                    SendItems(session, stream);
+                    reply.PutUInt(cloth.ItemInfo.m_nType);
+                    reply.PutUInt(cloth.m_EffectId);
+                    Send(stream, GameMsgType.MSG_S2C_LevelUpEffectResult, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_SelectClothGroup:
+                    ClothGroupInfo selected = ClothGroupOf(session, request.GetByte());
+                    if (selected == null)
+                    {
+                        break;
+                    }
+                    session.m_ClothGroup = selected.m_nGroupID;
+                    reply.PutByte(selected.m_nGroupID);
+                    reply.PutString(string.Empty);
+                    reply.PutUShort(0);
+                    Send(stream, GameMsgType.MSG_S2C_SelectClothGroupRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_UpdateClothGroup:
+                    ClothGroupInfo saved = ClothGroupOf(session, request.GetByte());
+                    if (saved == null)
+                    {
+                        break;
+                    }
+                    saved.m_listClothInfo = ClothGroupItemInfo.DecodeList(request);
+                    reply.PutByte(saved.m_nGroupID);
+                    reply.PutString(string.Empty);
+                    reply.PutUShort(0);
+                    PutClothes(saved.m_listClothInfo, reply);
+                    Send(stream, GameMsgType.MSG_S2C_UpdateClothGroupRes, reply);
+                    return true;
+                case GameMsgType.MSG_C2S_UpdateClothGroupName:
+                    ClothGroupInfo renamed = ClothGroupOf(session, request.GetByte());
+                    if (renamed == null)
+                    {
+                        break;
+                    }
+                    renamed.m_strGroupName = request.GetPerfixString();
+                    reply.PutByte(renamed.m_nGroupID);
+                    reply.PutString(renamed.m_strGroupName);
+                    reply.PutString(string.Empty);
+                    Send(stream, GameMsgType.MSG_S2C_UpdateClothGroupNameRes, reply);
+                    return true;
                 case GameMsgType.MSG_C2S_TShow_RequestPeriodReward:
                     reply.PutUShort(0);
                     reply.PutUShort(0);
@@ -568,7 +649,7 @@ namespace Server
             role.PutString(session.m_Account);
             role.PutBool(session.m_IsBoy);
             role.PutUShort(1);
-            role.PutUInt(0);
+            role.PutUInt(session.m_Money);
             role.PutUInt(0);
             role.PutUInt(0);
             role.PutUInt(0);
@@ -593,6 +674,82 @@ namespace Server
             role.PutBool(true);
             role.PutInt(60);
             Send(stream, GameMsgType.MSG_S2C_CreateRoleSuc, role);
+            SendItems(session, stream);
+            NetWriteBuffer groups = new NetWriteBuffer();
+            groups.PutByte(session.m_ClothGroup);
+            groups.PutUShort((ushort)session.m_ClothGroups.Count);
+            foreach (ClothGroupInfo group in session.m_ClothGroups)
+            {
+                groups.PutByte(group.m_nGroupID);
+                groups.PutString(group.m_strGroupName);
+                groups.PutByte(group.m_nVipLevReq);
+                PutClothes(group.m_listClothInfo, groups);
+            }
+            Send(stream, GameMsgType.MSG_S2C_GetClothGroups, groups);
+        }
+
+        private static PlayerItem StartBag()
+        {
+            PlayerItem bag = new PlayerItem();
+            foreach (int[] start in s_StartItems)
+            {
+                CItemInfo info = ItemDataMgr.GetByID((uint)start[0]);
+                CEquipItem cloth = CEquipItem.CreateEquip(info);
+                CItemBase item = cloth ?? CItemBase.CreateItem(info.m_nType);
+                if (cloth != null)
+                {
+                    cloth.m_EffectId = info.m_nClothEffect;
+                }
+                item.m_nCount = (ushort)start[1];
+                item.m_nMatune = start[2];
+                bag.m_ListItem.Add(item);
+            }
+            return bag;
+        }
+
+        // Each item with its slot in the one column; a cloth with its effect.
+        private static void SendItems(Session session, Stream stream)
+        {
+            List<CItemBase> items = session.m_Bag.m_ListItem;
+            NetWriteBuffer refresh = new NetWriteBuffer();
+            refresh.PutUShort((ushort)items.Count);
+            for (int i = 0; i < items.Count; i++)
+            {
+                refresh.PutUInt(items[i].ItemInfo.m_nType);
+                refresh.PutByte(ItemColumn);
+                refresh.PutUShort((ushort)i);
+                refresh.PutUShort(items[i].m_nCount);
+                refresh.PutInt(items[i].m_nMatune);
+                if (items[i].IsCloth())
+                {
+                    refresh.PutUInt(((CEquipItem)items[i]).m_EffectId);
+                }
+            }
+            Send(stream, GameMsgType.MSG_S2C_RefreshItem, refresh);
+        }
+
+        private static List<ClothGroupInfo> StartClothGroups()
+        {
+            List<ClothGroupInfo> groups = new List<ClothGroupInfo>();
+            for (byte id = 1; id <= ClothGroups; id++)
+            {
+                groups.Add(new ClothGroupInfo { m_nGroupID = id, m_strGroupName = "Group " + id });
+            }
+            return groups;
+        }
+
+        private static ClothGroupInfo ClothGroupOf(Session session, byte groupID)
+        {
+            return session.m_ClothGroups.Find(group => group.m_nGroupID == groupID);
+        }
+
+        private static void PutClothes(List<ClothGroupItemInfo> clothes, NetWriteBuffer reply)
+        {
+            reply.PutUShort((ushort)clothes.Count);
+            foreach (ClothGroupItemInfo cloth in clothes)
+            {
+                cloth.doEncode(reply);
+            }
         }
 
         private static void PutFairySong(NetWriteBuffer reply, int levelID)

@@ -10,7 +10,9 @@ using PrideLor.Client.Logic.CatWalk;
 using PrideLor.Client.Logic.Charge;
 using PrideLor.Client.Logic.DanceGroup;
 using PrideLor.Client.Logic.Room;
+using PrideLor.Client.Logic.Tips;
 using PrideLor.Client.Network;
+using PrideLor.Client.Network.Item;
 using Server;
 using UnityEngine;
 using Xunit;
@@ -130,7 +132,7 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void TheLobbysHallCreatesARoomThatTheClientEntersAndWhoseBagOpens()
+        public void TheLobbysHallCreatesARoomThatTheClientEntersWhoseBagLevelsUpAClothsEffect()
         {
             Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
             Tap("ui_world/Lobby");
@@ -146,7 +148,16 @@ namespace Client.Tests
             Assert.Equal("amusement_garden", CSceneBehaviour.Current.name);
             Assert.NotNull(CSceneBehaviour.Current.GetComponent<SceneBehaviourHandler>());
             Tap("ui_amusementroom/OffDevice/Bag");
-            Assert.True(UIMgr.IsUIShowing(UIFlag.ui_itembag));
+            Assert.Equal("Pink Ribbon Dress", GameObject.Find("ui_itembag/Items/Cell(Clone)/Info/Name").GetComponent<UILabel>().text);
+            Tap("ui_itembag/Items/Cell(Clone)");
+            Tap("ui_itembag/Items/Cell(Clone)/LevelUp");
+            Steps.Frames(() => GameObject.Find("ui_clotheffect/LevelUp/Panel/Money/Num").GetComponent<UILabel>().text == "500");
+            TipsBoxMgr.s_Boxes.Clear();
+            Tap("ui_clotheffect/LevelUp/Panel/LevelUp");
+            Tap("TipsBox/Box/Yes");
+            Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_clotheffectsuc));
+            Assert.Equal(102u, ((CEquipItem)CommonLogicData.MainPlayer.RoleItem.GetItemByType(10001)).m_EffectId);
+            Assert.Null(CommonLogicData.MainPlayer.RoleItem.GetItemByType(20001));
             UIMgr.DestoryAllUI();
             AmusementData.DestroyRoom();
         }
