@@ -273,10 +273,16 @@ namespace Client.Tests
 
         public void Write(GameMsgType type, NetWriteBuffer body)
         {
+            Write(m_Client.GetStream(), type, body);
+        }
+
+        // One frame at a socket: a client's request or a server's message.
+        public static void Write(Stream stream, GameMsgType type, NetWriteBuffer body)
+        {
             byte[] bytes = body.ToArray();
-            m_Client.GetStream().Write(BitConverter.GetBytes((ushort)(2 + bytes.Length)), 0, 2);
-            m_Client.GetStream().Write(BitConverter.GetBytes((ushort)type), 0, 2);
-            m_Client.GetStream().Write(bytes, 0, bytes.Length);
+            stream.Write(BitConverter.GetBytes((ushort)(2 + bytes.Length)), 0, 2);
+            stream.Write(BitConverter.GetBytes((ushort)type), 0, 2);
+            stream.Write(bytes, 0, bytes.Length);
         }
 
         public void Dispose()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
@@ -166,24 +165,15 @@ namespace Client.Tests
             AmusementData.DestroyRoom();
         }
 
-        // A second player's request at the server's socket.
-        static void Request(Stream stream, GameMsgType type, params object[] fields)
-        {
-            byte[] body = Wire.Body(fields).ToArray();
-            stream.Write(BitConverter.GetBytes((ushort)(2 + body.Length)), 0, 2);
-            stream.Write(BitConverter.GetBytes((ushort)type), 0, 2);
-            stream.Write(body, 0, body.Length);
-        }
-
         [Fact]
         public void ASecondPlayersInviteWaitsInTheMessageBoxWhoseEntryLeadsIntoTheRoom()
         {
             Steps.Frames(() => UIMgr.IsUIShowing(UIFlag.ui_world));
             using (TcpClient second = new TcpClient("127.0.0.1", m_Server.Port))
             {
-                Request(second.GetStream(), GameMsgType.MSG_ACCOUNT_Login, (byte)0, (byte)0, (byte)0, "20002", string.Empty, "second");
-                Request(second.GetStream(), GameMsgType.MSG_C2S_CreateAmuseRoom, (byte)1, (byte)0, "Tea party", string.Empty);
-                Request(second.GetStream(), GameMsgType.MSG_C2S_InviteAmusementPlayer, (ushort)1, CommonLogicData.MainPlayerID);
+                Loopback.Write(second.GetStream(), GameMsgType.MSG_ACCOUNT_Login, Wire.Body((byte)0, (byte)0, (byte)0, "20002", string.Empty, "second"));
+                Loopback.Write(second.GetStream(), GameMsgType.MSG_C2S_CreateAmuseRoom, Wire.Body((byte)1, (byte)0, "Tea party", string.Empty));
+                Loopback.Write(second.GetStream(), GameMsgType.MSG_C2S_InviteAmusementPlayer, Wire.Body((ushort)1, CommonLogicData.MainPlayerID));
                 Steps.Frames(() => GameObject.Find("ui_world/MsgBoxDock/MsgBox").GetComponent<UILabel>().text == "1");
                 Tap("ui_world/MsgBoxDock/MsgBox");
                 Assert.Equal("second", GameObject.Find("ui_world/MsgBoxDock/MsgBox/0").GetComponent<UILabel>().text);
