@@ -31,7 +31,7 @@ public class AnimationProgress : MonoBehaviour
             m_AniState.speed = 0;
             // 取得动画长度
             m_nAniLen = m_AniState.length;
-            m_Animation.Play();
+            m_Animation.Play(m_strClipName);
         }
         else
         {
@@ -83,7 +83,7 @@ public class AnimationProgress : MonoBehaviour
         m_AniState.time = 0;
         m_isDoAni = false;
         m_AniState.speed = 0;
-        m_Animation.Play();
+        m_Animation.Play(m_strClipName);
     }
     void Update()
     {
