@@ -178,7 +178,7 @@ public class COsuAnimation : MonoBehaviour
         COsuRankFx cRank = null;
         GameObject go = null;
         int nRankArryIndex = (int)eRank - 1;
-        if (nRankArryIndex < m_Ranks.Length)
+        if (nRankArryIndex >= 0 && nRankArryIndex < m_Ranks.Length)
         {
             List<COsuRankFx> listRanks = m_oRanks[nRankArryIndex];
             if(listRanks.Count > 0)
@@ -376,11 +376,12 @@ public class COsuAnimation : MonoBehaviour
 
     /// <summary>
     /// Shows the effect at the note's position for its duration, then returns it to the pool; a
-    /// null from GetRanks would throw here.
+    /// null from GetRanks shows nothing.
     /// </summary>
     IEnumerator PlayRankFx(Transform t, BeatResultRank eRank)
     {
         COsuRankFx fx = GetRanks(eRank);
+        if (fx == null) yield break;
         fx.PlayInPostion(t.position);
         yield return new WaitForSeconds(fx.Duration);
         fx.Stop();
