@@ -848,6 +848,8 @@ public class CatWalkScene : NetMonoBehaviour
                 byte gtLMulti = CatWalkReplayData.GetReplayPoseScore(CatWalkBattleData.RoundCount,m_nLeftRoleID,m_nMovePart);
 
                 CatWalkBattlePlayerInfo gtLeftInfo = CatWalkBattleData.GetCatWalkPlayerInfo(m_nLeftRoleID);
+                if (gtLeftInfo != null)
+                {
                 // Replay score is the outfit score scaled by the stored percent: an outfit worth
                 // 200 with 50 adds 100. The player and the group totals both grow.
                 float gtLeftScore = ((gtLeftInfo.m_ClothGroup.m_nScore * gtLMulti) / 100);
@@ -857,9 +859,12 @@ public class CatWalkScene : NetMonoBehaviour
                 uint nLGroupID = CatWalkBattleData.GetCatWalkGroupID(CatWalkBattleData.CheckPlayerIsLeftOrRight(m_nLeftRoleID));
                 float gtLGroupScore = CatWalkBattleData.GetCatWalkGroupScore(nLGroupID);
                 CatWalkBattleData.SetCatWalkGroupScore(nLGroupID, gtLGroupScore + gtLeftScore);
+                }
 
                 byte gtRMulti = CatWalkReplayData.GetReplayPoseScore(CatWalkBattleData.RoundCount, m_nRightRoleID, m_nMovePart);
                 CatWalkBattlePlayerInfo gtRightInfo = CatWalkBattleData.GetCatWalkPlayerInfo(m_nRightRoleID);
+                if (gtRightInfo != null)
+                {
                 float gtRightScore = ((gtRightInfo.m_ClothGroup.m_nScore * gtRMulti) / 100);
                 gtRightInfo.m_nTotalScore += gtRightScore;
                 gtRightInfo.m_nTotalAdditional += gtRMulti;
@@ -867,6 +872,7 @@ public class CatWalkScene : NetMonoBehaviour
                 uint nRGroupID = CatWalkBattleData.GetCatWalkGroupID(CatWalkBattleData.CheckPlayerIsLeftOrRight(m_nRightRoleID));
                 float gtRGroupScore = CatWalkBattleData.GetCatWalkGroupScore(nRGroupID);
                 CatWalkBattleData.SetCatWalkGroupScore(nRGroupID, gtRGroupScore + gtRightScore);
+                }
             }
 
              Messenger.Broadcast("CATWALK_PK_REFRESH_SCORE");
@@ -1435,19 +1441,25 @@ public class CatWalkScene : NetMonoBehaviour
                 {
                     // 如果是回放，直接读取回放的得分
                     CatWalkBattlePlayerInfo gtLeftInfo = CatWalkBattleData.GetCatWalkPlayerInfo(m_nLeftRoleID);
+                    if (gtLeftInfo != null)
+                    {
                     gtLeftInfo.m_nCurRoundAdditional = CatWalkReplayData.GetReplayPoseScore(CatWalkBattleData.RoundCount,m_nLeftRoleID,m_nMovePart);
 
                     // Same scale as the live score: a replay value of 4 becomes 80 percent.
                     byte gtLPoseLevel = (byte)(gtLeftInfo.m_nCurRoundAdditional * 20);
 
                     ResetLeftDancePoseLevel(gtLPoseLevel);
+                    }
 
                     CatWalkBattlePlayerInfo gtRightInfo = CatWalkBattleData.GetCatWalkPlayerInfo(m_nRightRoleID);
+                    if (gtRightInfo != null)
+                    {
                     gtRightInfo.m_nCurRoundAdditional = CatWalkReplayData.GetReplayPoseScore(CatWalkBattleData.RoundCount, m_nRightRoleID, m_nMovePart);
 
                     byte gtRPoseLevel = (byte)(gtRightInfo.m_nCurRoundAdditional * 20);
 
                     ResetRightDancePoseLevel(gtRPoseLevel);
+                    }
                 }
             }
         }
