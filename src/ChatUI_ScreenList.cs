@@ -163,7 +163,7 @@ public class ChatUI_ScreenList : MonoBehaviour
 
                 if (m_Cam == null)
                 {
-                    while (t.parent != null)
+                    while (t != null)
                     {
                         if (t.camera != null)
                         {
