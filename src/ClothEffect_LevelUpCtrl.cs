@@ -186,9 +186,9 @@ public class ClothEffect_LevelUpCtrl : NetMonoBehaviour, IClothEffectPickItemLis
             {
                 m_CurSelectItemType = 0;
             }
-            // The argument is 0 even when the selection is kept; RefreshWnd then reads no equipped
-            // item, while SetBtnState and SetGuideState use the field.
-            RefreshStuff(0);
+            // The argument is the current selection, which is 0 once cleared above; RefreshWnd
+            // reads the equipped item for it, while SetBtnState and SetGuideState use the field.
+            RefreshStuff(m_CurSelectItemType);
             if(InGuide())
             {
                 // Reports step 32 of the tutorial quest only while the level-up tutorial is
