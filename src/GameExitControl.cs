@@ -152,6 +152,7 @@ public class GameExitControl : MonoBehaviour
         }
 
         m_YesCB = yesCallback;
+        m_CancelCB = yesCallback;
 
         m_HideObject.SetActive(true);
     }

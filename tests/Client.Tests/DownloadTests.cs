@@ -133,18 +133,22 @@ namespace Client.Tests
 
                 Assert.Equal(new[] { "Config/ConfigVersion.txt", "Config/SceneConfig.txt", "Config/ClothConfig.txt" }, server.m_Requests);
 
-                // The next start, on wifi, with a bundled scene config older than the one downloaded.
-                UnityEngine.Object.Destroy(DownLoadControl.downLoadControl.gameObject);
-                File.WriteAllText(CommonValue.InServerVerDir + "SceneConfig.txt", "scene_world 1\n");
-                DownLoadControl.InitDownLoadControl();
-                WWWDownLoaderConfig.HasParseServerConfig = false;
-                DownLoadControl.downLoadControl.gameObject.SendMessage("CallBack_NetowrkType", ((int)NetworkType._Wifi).ToString());
-                EngineLoop.Step(0.02f);
-                Find(exitBox, "Box").SetActive(false);
-                DownLoadControl.StartDownloadConfig();
-                StepUntil(() => Find(exitBox, "Box").activeSelf);
-                Find(exitBox, "Box/YesBtns/Sure").SendMessage("OnClick");
-                StepUntil(() => WWWDownLoaderConfig.HasParseServerConfig);
+                // The next starts, on wifi, with a bundled scene config older than the one downloaded;
+                // the box's Cancel goes on as its Sure does.
+                foreach (string button in new[] { "Sure", "Cancel" })
+                {
+                    UnityEngine.Object.Destroy(DownLoadControl.downLoadControl.gameObject);
+                    File.WriteAllText(CommonValue.InServerVerDir + "SceneConfig.txt", "scene_world 1\n");
+                    DownLoadControl.InitDownLoadControl();
+                    WWWDownLoaderConfig.HasParseServerConfig = false;
+                    DownLoadControl.downLoadControl.gameObject.SendMessage("CallBack_NetowrkType", ((int)NetworkType._Wifi).ToString());
+                    EngineLoop.Step(0.02f);
+                    Find(exitBox, "Box").SetActive(false);
+                    DownLoadControl.StartDownloadConfig();
+                    StepUntil(() => Find(exitBox, "Box").activeSelf);
+                    Find(exitBox, "Box/YesBtns/" + button).SendMessage("OnClick");
+                    StepUntil(() => WWWDownLoaderConfig.HasParseServerConfig);
+                }
             }
             Assert.Equal("ui_main 4\n", File.ReadAllText(CommonValue.ServerVerDir + "UIConfig.txt"));
             Assert.Equal("scene_world 5\n", File.ReadAllText(CommonValue.ServerVerDir + "SceneConfig.txt"));
