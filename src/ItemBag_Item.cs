@@ -397,9 +397,9 @@ public class ItemBag_Item : DragpanelItem
             pos = m_BtnReplace.transform.localPosition;
             pos.y = -23.0f;
             m_BtnReplace.SetActive(showReplace);
-            // When both buttons show, they are placed at y = 0. Otherwise replace sits at -23 and
-            // level-up at +23.
-            if (showReplace == true && showLevelUp == true)
+            // When both buttons show, replace sits at -23 and level-up at +23. Otherwise the one
+            // that shows is placed at y = 0.
+            if (showReplace == false || showLevelUp == false)
             {
                 pos.y = 0.0f;
             }
@@ -411,7 +411,7 @@ public class ItemBag_Item : DragpanelItem
             pos = m_BtnLevelUp.transform.localPosition;
             pos.y = 23.0f;
             m_BtnLevelUp.SetActive(showLevelUp);
-            if (showReplace == true && showLevelUp == true)
+            if (showReplace == false || showLevelUp == false)
             {
                 pos.y = 0.0f;
             }
