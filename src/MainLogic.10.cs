@@ -470,6 +470,7 @@ public partial class MainLogic
             TipsBoxControl.ShowOKTipsBox(
                 PrideLor.Client.Data.Tips.SystemTips.GetTipsContent("TShowErrorCode_" + errorStr[1]),
                 null);
+            return;
         }
 
         if (!CatWalkTeamData.HasTeam)
