@@ -244,9 +244,8 @@ namespace PrideLor.Client.Logic.CatWalk
         }
 
         /// <summary>
-        /// Appends seven slots and places nTargetTime only at the current stage's index. The value
-        /// is raw seconds, not ticks, and an existing list is not cleared, so entries stack after
-        /// the old ones.
+        /// Makes sure seven slots exist and stores nTargetTime, converted to ticks, at the current
+        /// stage's index. Existing slots are overwritten in place rather than appended.
         /// </summary>
         public static void RefreshCurrentTime(CatWalkTimeStage timeStage, uint nServerTime, uint nTargetTime)
         {
@@ -257,20 +256,22 @@ namespace PrideLor.Client.Logic.CatWalk
 
             for(int i = 0;i<7;i++)
             {
-                if (i == (byte)timeStage)
-                {
-                    m_listTimeTicks.Add(nTargetTime);
-                }
-                else
+                if (i >= m_listTimeTicks.Count)
                 {
                     m_listTimeTicks.Add(0);
+                }
+                if (i == (byte)timeStage)
+                {
+                    m_listTimeTicks[i] = CommonFunc.ConvertSecondToDateTime(nTargetTime).Ticks;
                 }
             }
 
             // The countdown starts from the server's difference, for example target 1000 and
-            // server 940 gives 60 s. m_nMaxCountDown and m_nClientTimeTicks are not reset here.
+            // server 940 gives 60 s. m_nMaxCountDown and m_nClientTimeTicks are reset here too.
             long tickSpan = CommonFunc.ConvertSecondToDateTime(nTargetTime).Ticks - CommonFunc.ConvertSecondToDateTime(nServerTime).Ticks;
             m_nCountDown = (float)new TimeSpan(tickSpan).TotalSeconds;
+            m_nMaxCountDown = m_nCountDown;
+            m_nClientTimeTicks = DateTime.Now.Ticks;
             m_isRunCountDown = true;
         }
         
