@@ -595,8 +595,9 @@ public class CatWalkScene : NetMonoBehaviour
                 // The round is advanced first, so the replay check below uses the new round count.
                 CatWalkBattleData.SelectNextRound();
 
-                // In a replay the winning group comes from the replay record, not from the server.
-                if(CatWalkReplayData.CheckHasRound((uint)(CatWalkBattleData.RoundCount)))
+                // A replay with no round left takes the winning group from its record, not from the
+                // server.
+                if(CatWalkBattleData.IsReplay && !CatWalkReplayData.CheckHasRound((uint)(CatWalkBattleData.RoundCount)))
                 {
                     CatWalkBattleData.SetWinGroupID(CatWalkReplayData.SelectReplayInfo.m_nWinGroup);
                 }

@@ -53,7 +53,12 @@ namespace PrideLor.Client.Logic.CatWalk
             if (m_dicRounds == null)
                 return false;
 
-            return m_dicRounds.ContainsKey(nRound);
+            foreach (List<TShowRecordRound> listRounds in m_dicRounds.Values)
+            {
+                if (listRounds == null || listRounds.Count <= nRound)
+                    return false;
+            }
+            return m_dicRounds.Count > 0;
         }
     }
 }
