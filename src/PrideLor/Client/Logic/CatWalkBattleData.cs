@@ -138,10 +138,10 @@ namespace PrideLor.Client.Logic
 				m_nWinGroupID = 0;
 				m_nMyGroupID = 0 ;
 				m_nGroupAID = 0;
-				m_listTeamA.Clear() ;
+				if(m_listTeamA != null) m_listTeamA.Clear() ;
 				m_listTeamA = null ;
 				m_nGroupBID = 0;
-				m_listTeamB.Clear() ;
+				if(m_listTeamB != null) m_listTeamB.Clear() ;
 				m_listTeamB = null ;
                 if(m_dicGroupIDtoTotalScore != null)
 				{
@@ -318,7 +318,7 @@ namespace PrideLor.Client.Logic
 			/// </summary>
 			static public float GetCatWalkGroupScore(uint nGroupID)
 			{
-				if(m_dicGroupIDtoTotalScore.ContainsKey(nGroupID))
+				if(m_dicGroupIDtoTotalScore != null && m_dicGroupIDtoTotalScore.ContainsKey(nGroupID))
 				{
 					return m_dicGroupIDtoTotalScore[nGroupID] ;
 				}
