@@ -195,9 +195,16 @@ namespace PrideLor.Client.Logic.DanceGroup
             m_strOpenChatContent = string.Empty;
             m_strSucChatContent = string.Empty;
 
-            DestroyRoom();
             //AddCoroutine
-            MainCoroutine.mainCoroutine.StartCoroutine(DestroyBigMamaPlayer());
+            MainCoroutine.mainCoroutine.StartCoroutine(DestroyBigMamaPlayerAndRoom());
+        }
+
+        private static System.Collections.IEnumerator DestroyBigMamaPlayerAndRoom()
+        {
+            System.Collections.IEnumerator itor = DestroyBigMamaPlayer();
+            while (itor.MoveNext()) { yield return null; }
+
+            DestroyRoom();
         }
 
         public static void DestroyRoom()
