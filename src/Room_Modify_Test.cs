@@ -134,6 +134,11 @@ public class Room_Modify_Test : MonoBehaviour
                 // out.
                 mTempRotateSpeed = Mathf.Lerp(mDragSpeed, 0, progress);
                 mTempRotateSpeed *= mSpeed;
+                // A step too small to change the rotation ends the spin.
+                if (mTargetRot.y + mTempRotateSpeed == mTargetRot.y)
+                {
+                    mAngleY = 0;
+                }
 
                 if (mDirection == Direction.Left)
                 {
