@@ -601,13 +601,21 @@ public class SceneBehaviourHandler : MonoBehaviour
 					// Always uses the invitee effect, whatever relationType says.
 					PlayExpressLoveEffect(AmusementRelationType.Invitee);
 				}
+				else if (finish != null)
+				{
+					finish(finishData);
+				}
+			}
+			else if (finish != null)
+			{
+				finish(finishData);
 			}
 			
 		}
 		else
 		{
-			// With no item the callback still fires, so callers waiting on it do not hang. With no
-			// partner it never fires.
+			// With no item the callback still fires, so callers waiting on it do not hang. The same
+			// holds with no partner.
 			if (finish != null)
 			{
 				finish(finishData);
