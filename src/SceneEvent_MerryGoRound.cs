@@ -139,8 +139,8 @@ public class SceneEvent_MerryGoRound : MonoBehaviour
 					if (!NeedPlayMusic())
 					{
 						m_IsMusic = false;
-						// The scene music is not resumed here, so it stays stopped until the ride
-						// ends.
+						// The scene music is resumed as soon as the local player leaves the seat.
+						MediaPlayerMgr.StartMusic();
 						ReleaseMusic();
 					}
 				}
