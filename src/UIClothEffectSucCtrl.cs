@@ -29,11 +29,13 @@ public class UIClothEffectSucCtrl : UIWnd
     {
         // The coroutine is started by name so it can be found by name later. ExData is expected to
         // be a ClothEffectSucWndParm.
+        StopCoroutine("PrepareWnd");
         StartCoroutine("PrepareWnd", wndData.ExData);
     }
 
     public override void OnHideWnd()
     {
+        StopCoroutine("PrepareWnd");
         DestroyPlayer();
         // Other screens listen for this close event. No listener is required, so the broadcast
         // never throws when nobody is listening.
