@@ -1607,7 +1607,7 @@ public class WorldUI_Control : UIWnd
 			groupStr = Logic.DanceGroup.MyDanceGroupData.m_MyGroupInfo.m_strGroupName;
 		}
 		string urlStr = Data.Tips.SystemTips.GetTipsContent("LB_WORLD_VoteActivity_URL", 
-		                                                    string.Empty,
+		                                                    strId,
 		                                                    strName,
 		                                                    strSex,
 		                                                    groupStr,
