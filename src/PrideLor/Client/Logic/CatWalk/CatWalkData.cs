@@ -136,7 +136,7 @@ namespace PrideLor.Client.Logic.CatWalk
 
         /// <summary>
         /// Converts each server stage start time to ticks and stores it after a leading zero for
-        /// None. If the current stage is below 6, it also starts the countdown to the next stage.
+        /// None. Before the End stage, it also starts the countdown to the next stage.
         /// </summary>
         public static void InitCatWalkInfo(List<uint> listTimePos, uint nNowTimePos, short nSeasonID, byte nPeriod, 
             CatWalkTimeStage nState, bool isAlreadySignUp, short nOurCount, short nEnemyCount, string strTitle, string strEnemyName, List<byte> listClothAttrs,
@@ -170,9 +170,9 @@ namespace PrideLor.Client.Logic.CatWalk
             m_dicClothAttrScore = dicClothAttrScore;
 
             m_nClientTimeTicks = DateTime.Now.Ticks;
-            // Stages 6 and above have no following stage, so no countdown runs. TimeStage + 1 must
-            // have an entry in the tick list.
-            if ((byte)TimeStage < 6)
+            // End and later stages have no following stage, so no countdown runs. TimeStage + 1
+            // must have an entry in the tick list.
+            if (TimeStage < CatWalkTimeStage.End)
             {
                 //倒数计时
                 long targetTicks = GetStageTimeTick(TimeStage + 1);
@@ -254,7 +254,7 @@ namespace PrideLor.Client.Logic.CatWalk
                 m_listTimeTicks = new List<long>();
             }
 
-            for(int i = 0;i<7;i++)
+            for(int i = 0;i<(byte)CatWalkTimeStage.COUNT;i++)
             {
                 if (i >= m_listTimeTicks.Count)
                 {
@@ -354,7 +354,7 @@ namespace PrideLor.Client.Logic.CatWalk
             if (m_nCountDown <= 0)
             {
                 m_CatWalkTimeStage += 1;
-                if((byte)m_CatWalkTimeStage >= 6)
+                if(m_CatWalkTimeStage >= CatWalkTimeStage.End)
                 {
                     m_nCountDown = 0;
                     m_isRunCountDown = false;
