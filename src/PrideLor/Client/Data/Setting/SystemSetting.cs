@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace PrideLor.Client.Data.Setting
 {
@@ -34,21 +33,7 @@ namespace PrideLor.Client.Data.Setting
         {
             if (s_Settings == null)
             {
-                s_Settings = new Dictionary<string, string>();
-                TextAsset asset = Resources.Load("Setting/SystemSetting") as TextAsset;
-                if (asset == null)
-                {
-                    Debug.LogError("SystemSetting, Setting/SystemSetting is missing");
-                    return string.Empty;
-                }
-                foreach (string line in asset.text.Split('\n'))
-                {
-                    string[] pair = line.Trim().Split(new char[] { '=' }, 2);
-                    if (pair.Length == 2)
-                    {
-                        s_Settings[pair[0]] = pair[1];
-                    }
-                }
+                s_Settings = ServerSetting.LoadSettingFile("Setting/SystemSetting");
             }
             string strValue;
             return s_Settings.TryGetValue(strKey, out strValue) ? strValue : string.Empty;
