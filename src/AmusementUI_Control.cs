@@ -246,6 +246,7 @@ public class AmusementUI_Control : UIWnd {
 
     // Overrid:
     public override void OnHideWnd() {
+        JoystickControl.Singletion.RemoveMoveCallBack(new JoystickControl.OnMoved(OnJoystickMoved));
 
         // These docks are shared with other windows, so they are released on hide. ChangeToRoomUI
         // attaches them again.
@@ -731,6 +732,8 @@ public class AmusementUI_Control : UIWnd {
                         }
                     } else if (item.InviteType == (int)Common.InviteType.All) {
                         m_Invite.InitDeviceInviteAllList();
+                    } else if (item.InviteType == (int)Common.InviteType.Same) {
+                        m_Invite.InitDeviceInviteSameSexList();
                     } else if (item.InviteType == (int)Common.InviteType.Opposite) {
                         m_Invite.InitDeviceInviteDiffSexList();
                     }

@@ -38,12 +38,17 @@ public class AmusementUI_Invite : MonoBehaviour
 
     public void InitDeviceInviteAllList()
     {
-        FillDeviceList(false);
+        FillDeviceList(InviteType.All);
+    }
+
+    public void InitDeviceInviteSameSexList()
+    {
+        FillDeviceList(InviteType.Same);
     }
 
     public void InitDeviceInviteDiffSexList()
     {
-        FillDeviceList(true);
+        FillDeviceList(InviteType.Opposite);
     }
 
     /// <summary>
@@ -51,13 +56,13 @@ public class AmusementUI_Invite : MonoBehaviour
     /// </summary>
     public void InitDeviceInviteTimeEggList()
     {
-        FillDeviceList(false);
+        FillDeviceList(InviteType.All);
     }
 
     /// <summary>
-    /// Onto the local player's device: the other guests on no device, of the other sex when asked.
+    /// Onto the local player's device: the other guests on no device, of the sex the device asks for.
     /// </summary>
-    private void FillDeviceList(bool diffSex)
+    private void FillDeviceList(InviteType inviteType)
     {
         m_Candidates.Clear();
         PlayerBase mainPlayer = CommonLogicData.MainPlayer;
@@ -68,7 +73,7 @@ public class AmusementUI_Invite : MonoBehaviour
             {
                 continue;
             }
-            if (!diffSex || guest.m_RoleSex != mySex)
+            if (inviteType == InviteType.All || (guest.m_RoleSex == mySex) == (inviteType == InviteType.Same))
             {
                 m_Candidates.Add(guest);
             }

@@ -23,4 +23,9 @@ public class JoystickControl
             m_MoveCallBacks.Add(callBack);
         }
     }
+
+    public void RemoveMoveCallBack(OnMoved callBack)
+    {
+        m_MoveCallBacks.Remove(callBack);
+    }
 }

@@ -130,6 +130,12 @@ namespace Client.Tests
                 }
                 AmusementMgr.RequestStopPose();
                 Assert.Equal((byte)AmusementActionType.StopPose, server.Read(GameMsgType.MSG_C2S_DoAmusementAction).GetByte());
+                // The joystick stops the pose while the room is shown, and not while it is hidden.
+                UIMgr.HideUI(UIFlag.ui_amusementroom);
+                JoystickControl.Singletion.m_MoveCallBacks.ForEach(moved => moved());
+                wnd = ShowRoom();
+                JoystickControl.Singletion.m_MoveCallBacks.ForEach(moved => moved());
+                Assert.Equal((byte)AmusementActionType.StopPose, server.Read(GameMsgType.MSG_C2S_DoAmusementAction).GetByte());
 
                 Click("Top/Info/Password");
                 Assert.True(Go("RoomInfo").activeSelf);
@@ -249,6 +255,12 @@ namespace Client.Tests
             Assert.Equal("Invite", Text("OnDevice/Invite/Label"));
 
             AmusementMgr.ChangeDeviceInviteBtn(new List<int> { 4 }, false);
+            // A device for the same sex lists the boys off a device.
+            Fields.Set(item, "m_InviteType", (int)InviteType.Same);
+            AmusementData.m_GuestList.Add(new AmusementPlayer { m_RoleId = 13, m_RoleName = "Bob", m_RoleSex = (byte)Sex_Type.Male });
+            AmusementMgr.ChangeToDeviceUI(BehaviourUIType.OnDeviceUI);
+            Click("OnDevice/Invite");
+            Assert.Equal(new[] { 13u }, Go("Invite").GetComponent<AmusementUI_Invite>().m_Candidates.Select(c => c.m_RoleId));
             AmusementData.RecordItemUseState(12, 4);
             Click("OnDevice/Arrow");
             Assert.False(button.isEnabled);
